@@ -1,0 +1,1648 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using velveRex.Class;
+using Environment = System.Environment;
+using Lyquidity.UtilityLibrary.Controls;
+using Point = System.Drawing.Point;
+
+
+
+namespace Class
+{
+    public class labeleditor : UserControl
+    {
+        #region Event definition
+        /// <summary>
+        /// 对齐触发事件
+        /// </summary>
+        public EventHandler OnAlign;
+        /// <summary>
+        /// 复制标签触发事件
+        /// </summary>
+        public EventHandler OnCopyElement;
+        /// <summary>
+        /// 删除对象触发事件
+        /// </summary>
+        public EventHandler OnDelete;
+        /// <summary>
+        /// 对象Edit触发事件
+        /// </summary>
+        public EventHandler OnEditElement;
+        /// <summary>
+        /// 鼠标移到空白处触发事件
+        /// </summary>
+        public EventHandler Onemptyclick;
+        /// <summary>
+        /// 对象刷新触发事件
+        /// </summary>
+        public EventHandler OnLabelRefresh;
+        /// <summary>
+        /// 新增标签触发事件
+        /// </summary>
+        public EventHandler OnNewElement;
+        /// <summary>
+        /// 粘贴标签触发事件
+        /// </summary>
+        public EventHandler OnPasteElement;
+        public PrintOnPoint OnPoint;
+        public PrintOnSelectCtl OnSelectCtl;
+        public EventHandler OnSelectLabel;
+        public UndoEvent Onundo;
+        public PrintOnDoubleClick PrDoubleClick;
+        #endregion
+
+        /// <summary>
+        /// XML数据包
+        /// </summary>
+        private XmlDataWRer xmlwr = new XmlDataWRer();
+
+        #region variant
+        /// <summary>
+        /// 标签底图
+        /// </summary>
+        private string backgroundfile="";
+        private EditorItems backitems = new EditorItems();
+        private int coefficient = 1;
+        private EditorItem curItem = null;
+        private labelcorneritem curlabelcorner = null;
+        private Point CurPoint = new Point(0, 0);
+        private Element elelabels = new Element();
+        private QuanotraEncoding encoding = new QuanotraEncoding();
+        private Point endPoint = new Point(0, 0);
+        private RulerControl fRule = null;
+        private RulerControl hRule = null;
+        private bool isAdjust = false;
+        private bool isCtrl = false;
+        private bool IsDraw = false;
+        private bool isMousedown = false;
+        private bool isMove = false;
+        private bool isAppend = false;
+        private bool isIntersectsed = false;
+        private EditorItems labelitems = new EditorItems();
+        private LEContextMenuStrip leContextMenuStrip = null;
+        private int package_db_len = 0x20;
+        private EditorItems selectitems = new EditorItems();
+        private Point startPoint = new Point(0, 0);
+        public UndoManager undo1 = new UndoManager();
+        #endregion
+
+        Bitmap b_Bitmap = null;
+        #region public method
+        public labeleditor()
+        {
+            DoubleBuffered = true;
+            elelabels.LoadLanguage();
+            labelitems.OnRefresh+=new EventHandler(labelitems_OnRefresh);
+        }
+
+        public void SetAppend(bool f)
+        {
+            isAppend = f;
+        }
+        /// <summary>
+        /// 增加
+        /// </summary>
+        public EditorItem Add()
+        {
+            EditorItem tem= labelitems.AddItem(0, 0, 0, 0, 0);
+            tem.OnRefresh+=new EventHandler(labelitems_OnRefresh);
+            return tem;
+        }
+        /// <summary>
+        /// 从文件在载入
+        /// </summary>
+        /// <param name="filename">SD卡文件名</param>
+        public void UnPackageM3Data(string filename, LoadDataOption Mode)
+        {
+            
+            labelitems.Clear();
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                using (StreamReader sr = new StreamReader(fs, Encoding.Default))
+                {
+                    bool t = false;
+                    string s = "";
+                    // The text section begins 0x10000 characters into the file, just past the
+                    // bitmap. The Substring throws if the file is shorter than that.
+                    s = sr.ReadToEnd().Substring(0x10000);
+                    try
+                    {
+                        // Splits on CR, LF and NUL so that the zero padding written during packing
+                        // produces no entries. The first non-empty line is the header, and each
+                        // later line is one element.
+                        string[] ss = s.Split(new char[] { '\x000d', '\x000a', '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int i = 0; i < ss.Length; i++)
+                        {
+                            string m = ss[i].ToString();
+                            if (m.Length > 0)
+                            {
+                                if (!t)
+                                {
+                                    unpackageheaddata(m);
+                                    t = true;
+                                }
+                                else
+                                {
+                                    if (Mode == LoadDataOption.loHEAD)
+                                    {
+                                        // Header-only mode stops right after the header, with the
+                                        // element list left empty.
+                                        return;
+                                    }
+                                    Add().unexecute(m);
+                                }
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// 增加标签
+        /// </summary>
+        /// <param name="id">标签ID</param>
+        /// <param name="Pty2">二次额外增加ID</param>
+        /// <param name="value">标签所在区域</param>
+        /// <param name="x">标签出现的横坐标位置</param>
+        /// <param name="y">标签出现的纵坐标位置</param>
+        /// <param name="width">标签宽度(条码有效)</param>
+        /// <param name="height">标签高度(条码有效)</param>
+        /// <param name="Visibles">标签属性</param>
+        /// <param name="DisplayName">标签前缀显示文字</param>
+        /// <param name="Caption">标签显示文字</param>
+        /// <param name="LabelOption">标签存储数据类型</param>
+        public EditorItem AddLabel(int id,int Pty2,int value, int x, int y, int width, int height, PropertyPeriods Visibles, string DisplayName, string Caption,LabelDataOption LabelOption)
+        {
+            EditorItem eitem = labelitems.IndexOf(id);
+            if (eitem == null)
+            {
+                eitem = Add();
+                eitem.Id = id;
+                eitem.Property2 = Pty2;
+                // Elements with id 7031 always get a fixed width of 200, whatever width was passed
+                // in. Other ids keep the width given.
+                if (eitem.Id == 7031)
+                {
+                    eitem.SetRect(x, y, 200, height);
+                }
+                else
+                eitem.SetRect(x, y, width, height);                
+                eitem.Visibles = Visibles;
+                eitem.Caption = DisplayName;
+                eitem.Labeloption = LabelOption;
+                eitem.DisplayName = Caption;
+                eitem.Name = Caption;
+                eitem.Type = value;
+            }
+            else
+            if (eitem.Id == 7031)
+            {
+                eitem = Add();
+                eitem.Id = id;
+                eitem.Property2 = Pty2;
+                eitem.SetRect(x, y, 200, height);
+                eitem.Visibles = Visibles;
+                eitem.Caption = DisplayName;
+                eitem.Labeloption = LabelOption;
+                eitem.DisplayName = Caption;
+                eitem.Name = Caption;
+                eitem.Type = value;
+            }
+            return eitem;
+        }
+        private void AdjustItemWithKey(int step, KeyEventArgs key)
+        {
+            for (int i = 0; i < selectitems.Count; i++)
+            {
+                switch (key.KeyCode)
+                {
+                    case Keys.Left:
+                    case Keys.Right:
+                        if (isCtrl)
+                        {
+                            selectitems[i].Width += step;
+                        }
+                        else
+                        {
+                            selectitems[i].X += step;
+                        }
+                        break;
+                    case Keys.Up:
+                    case Keys.Down:
+                        if (isCtrl)
+                        {
+                            selectitems[i].Height += step;
+                        }
+                        else
+                        {
+                            selectitems[i].Y += step;
+                        }
+                        break;
+                }
+            }
+        }
+        /// <summary>
+        /// 撤销
+        /// </summary>
+        public void Back()
+        {
+            undo1.Back(labelitems);
+        }
+        /// <summary>
+        /// 清除所有
+        /// </summary>
+        public void Clear()
+        {
+            undo1.Clear();
+            labelitems.Clear();
+            isMove = false;
+            isMousedown = false;
+            isAdjust = false;
+            curItem = null;
+            curlabelcorner = null;
+        }
+        /// <summary>
+        /// 复制标签
+        /// </summary>
+        public void CopyLabel()
+        {
+            backitems.Clear();
+            if (selectitems.Count > 0)
+            {
+                for (int i = 0; i < selectitems.Count; i++)
+                {
+                    backitems.Add(selectitems[i]);
+                }
+            }
+        }
+        private void DrawMoveLine(Graphics e)
+        {
+            if ((labelitems.IsShowLine != 0) && IsDraw)
+            {
+                Pen p = new Pen(System.Drawing.Color.Black, 1);
+                p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+                p.Color = System.Drawing.Color.FromName("Gray");
+                e.DrawLine(p, new Point(CurPoint.X, 0), new Point(CurPoint.X, Height));
+                e.DrawLine(p, new Point(0, CurPoint.Y), new Point(Width, CurPoint.Y));
+                Invalidate();
+            }
+        }
+
+        private Rectangle DrawVirtualRect(EditorItem a, bool mode)
+        {
+            int ax=0, ay=0, aw=0, ah=0;
+            // Called only while a corner handle is being dragged, so curlabelcorner must not be
+            // null here. Indexes 1 to 8 pick which edges follow endPoint; any other index yields
+            // an empty rectangle at 0,0.
+            switch (curlabelcorner.Index)
+            {
+                case 1:
+                    ax=endPoint.X;
+                    ay=endPoint.Y;
+                    // For handle 1, the top-left corner moves. Moving it up or left grows the size
+                    // by the distance moved, and moving it down or right shrinks it. For example,
+                    // X 10 and width 50 dragged to X 4 gives width 56.
+                    aw = Math.Abs(ax - a.X) + a.Width;
+                    ah = Math.Abs(ay - a.Y) + a.Height;
+                    if (ax > a.X)
+                    {
+                        aw = a.Width - Math.Abs(ax - a.X);
+                    }
+                    if (ay > a.Y)
+                    {
+                        ah= a.Height - Math.Abs(ay - a.Y);
+                    }
+                    break;
+                case 2:
+                    ax = a.X;
+                    ay = endPoint.Y;
+                    aw = a.Width;
+                    ah = a.Height- Math.Abs(ay - a.Y);
+                    if (ay < a.Y) ah = Math.Abs(ay - a.Y) + a.Height;
+                    break;
+                case 3:
+                    ax = a.X;
+                    ay = endPoint.Y;
+                    aw = Math.Abs(endPoint.X - ax);
+                    ah = Math.Abs(ay - a.Y) + a.Height;
+                    if (ax > a.X)
+                        {
+                            aw = a.Width - Math.Abs(ax - a.X);
+                        }
+                        if (ay > a.Y)
+                        {
+                            ah = a.Height - Math.Abs(ay - a.Y);
+                        }
+                    break;
+                case 4:
+                    ax = endPoint.X;
+                    ay = a.Y;
+                    ah = a.Height;
+                    aw = Math.Abs(ax - a.X) + a.Width;
+                    if (ax > a.X)
+                    {
+                        aw = a.Width - Math.Abs(ax - a.X);
+                    }
+                    break;
+                case 5:
+                    ax = a.X;
+                    ay = a.Y;
+                    ah = a.Height;
+                    aw = Math.Abs(ax - endPoint.X);
+                    break;
+                case 6:
+                    ay = a.Y;
+                    ax = endPoint.X;
+                    // Handle 6 uses a signed difference, so dragging past the right edge gives a
+                    // negative width.
+                    aw =a.X- endPoint.X + a.Width;
+                    ah=Math.Abs(endPoint.Y - a.Y);
+                    break;
+                case 7:
+                    ax = a.X;
+                    ay = a.Y;
+                    aw = a.Width;
+                    ah = Math.Abs(ay - endPoint.Y);
+                    break;
+                case 8:
+                    ax = a.X;
+                    ay = a.Y;
+                    aw = Math.Abs(endPoint.X - ax);
+                    ah =Math.Abs(endPoint.Y - ay);
+                    break;
+            }
+            if (mode)
+            {
+                // With mode set, the dragged rectangle is committed to the element. Without it,
+                // the rectangle is only returned for preview drawing.
+                a.SetRect(ax, ay, aw, ah);
+            }
+            return new Rectangle(ax,ay,aw,ah);
+        }
+        private int LabelItemsCount()
+        {
+            int j = 0;
+            for (int i = 0; i < labelitems.Count; i++)
+            {
+                if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
+                {
+                    j++;
+                }
+            }
+            return j;
+        }
+
+        private void execute(ref byte[] buf)
+        {
+            int index = 0;
+            // Layout of the 32-byte header: type, pty, record count, three zero bytes with two
+            // gaps left untouched, width and height as high byte then low byte, one zero byte, and
+            // eddy.
+            buf[index] = encoding.Lo(labelitems.Elementtype);
+            index++;
+            buf[index] = encoding.Lo(labelitems.Pty);
+            index++;
+            buf[index] = encoding.Lo(LabelItemsCount());
+            index++;
+            buf[index] = 0;
+            index++;
+            buf[index] = 0;
+            index++;
+            index++;
+            buf[index] = 0;
+            index++;
+            index++;
+            buf[index] = encoding.Hi(Width);
+            index++;
+            buf[index] = encoding.Lo(Width);
+            index++;
+            buf[index] = encoding.Hi(Height);
+            index++;
+            buf[index] = encoding.Lo(Height);
+            index++;
+            buf[index] = 0;
+            index++;
+            int eddy = labelitems.Eddy;
+            buf[index] = encoding.Lo(eddy);
+            index++;
+        }
+
+        private void executeVer(ref byte[] buf)
+        {
+            int index = 0;
+            // Writes the two-byte version tag. The rest of the 16 bytes written by the caller stay
+            // zero.
+            buf[index] = 86;
+            index++;
+            buf[index] = 49;
+            index++;
+        }
+        private void FillEmptyDb(FileStream fs, byte[] buf, int lastid, int curid)
+        {
+            for (int i = lastid; i < curid; i++)
+            {
+                fs.Write(buf, 0, package_db_len);
+            }
+        }
+        public Bitmap Getmap(string mapfile="")
+        {
+            EditorItems tem = new EditorItems();
+            tem.Assign(labelitems);
+            tem.PackageMap();
+                SolidBrush br = new SolidBrush(Color.White);
+                Pen p = new Pen(Color.White, 1);
+                Bitmap bmp = new Bitmap(Width, Height);
+                Graphics gra = Graphics.FromImage(bmp);
+                gra.FillRectangle(br, 0, 0, Width, Height);
+                gra.DrawRectangle(p, new Rectangle(0, 0, Width, Height));
+                if (File.Exists(backgroundfile))
+                {
+                    using (Bitmap abmp = new Bitmap(backgroundfile))
+                    {
+                        GraphicsUnit u = GraphicsUnit.Pixel;
+                        // The source rectangle starts at 1,1 while keeping the full image size, so
+                        // the background is drawn shifted by one pixel.
+                        gra.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                    }
+                }
+                int i;
+                // Elements without an image are drawn first from the prepared copy. Image elements
+                // are drawn afterwards from the live list, so images always end up on top.
+                for (i = 0; i < tem.Count; i++)
+                {
+                    if (string.IsNullOrEmpty(tem[i].Imagefile))
+                        tem[i].Display(gra, this);
+                }
+                for (i = 0; i < labelitems.Count; i++)
+                {
+                    if (!string.IsNullOrEmpty(labelitems[i].Imagefile))
+                    {
+                        labelitems[i].Display(gra, this);
+                        // Drawing for export resets the design state of image elements.
+                        labelitems[i].Design = DesignOption.doNULL;
+                    }
+                }
+                if (mapfile.Trim() != "")
+                {
+                    bmp.Save(mapfile);
+                }
+                return bmp;
+        }
+        private void gridline(Graphics e)
+        {
+            if (labelitems.IsGridLine != 0)
+            {
+                Pen p = new Pen(System.Drawing.Color.Black, 2);
+                p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+                p.Color = System.Drawing.Color.FromName("Gray");
+                int a = 20;
+                int k = 0;
+                int j = 0;
+                // Adding 1 also draws the dots on the last partial row and column. The dots are
+                // placed every 20 pixels, offset by 2.
+                k = Height / a + 1;
+                j = Width / a + 1;
+                for (int i = 0; i < k; i++)
+                {
+                    for (int m = 0; m < j; m++)
+                    {
+                        Rectangle r = new Rectangle(m * a + 2, i * a + 2, 1, 1);
+                        e.DrawEllipse(p, r);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// 标签编辑器初始化
+        /// </summary>
+        public void InitLabel()
+        {
+            undo1_Onundo(null,UndoOption.uoNULL);
+            for (int i = 0; i < labelitems.Count; i++)
+            {
+                labelitems[i].OnRefresh +=new EventHandler(labelitems_OnRefresh);
+            }
+            PrintAlign();
+        }
+        /// <summary>
+        /// 设置元素选中状态
+        /// </summary>
+        /// <param name="t"></param>
+        public void InitLabelItem(SelectOption t)
+        {
+            for (int i = 0; i < labelitems.Count; i++)
+            {
+                labelitems[i].Option = t;
+            }            
+        }
+        /// <summary>
+        /// 触发画面重画事件
+        /// </summary>
+        void labelitems_OnRefresh(object sender, EventArgs e)
+        {
+            Refresh();
+            if (OnLabelRefresh != null)
+            {
+                OnLabelRefresh(sender, e);
+            }
+        }
+        /// <summary>
+        /// 删除
+        /// </summary>
+        public void Delete()
+        {
+            // The current state is recorded for undo before the selected elements are removed.
+            Back();
+            for (int i = 0; i < selectitems.Count; i++)
+            {
+                labelitems.Remove(selectitems[i]);
+                if (OnDelete != null)
+                {
+                    OnDelete.Invoke(selectitems[i], null);
+                }
+            }
+            selectitems.Clear();
+            if (OnSelectCtl != null)
+            {
+                OnSelectCtl(null,0,0,0,0);
+            }
+            LabelRefresh();
+        }
+        /// <summary>
+        /// 鼠标移到控件上,键盘按键事件
+        /// </summary>
+        /// <returns></returns>
+        public void LabelKeyDown(KeyEventArgs e)
+        {
+            int step = 1;
+            if (e.KeyCode == Keys.Y && e.Modifiers == Keys.Control)
+            {
+                Redo();
+            }
+            else if (e.KeyCode == Keys.Z && e.Modifiers == Keys.Control)
+            {
+                Undo();
+            }
+            else
+                switch (e.KeyCode)
+                {
+                    case Keys.ControlKey:
+                        isCtrl = true;
+                        break;
+                    case Keys.Delete:
+                        Delete();
+                        break;
+                    case Keys.Left:
+                        // Each arrow press records undo state first, then moves the selection by 1
+                        // pixel, or resizes it while Ctrl is held. Left and Up move negatively.
+                        Back();
+                        AdjustItemWithKey(-step,e);
+                        LabelRefresh();
+                        break;
+                    case Keys.Up:
+                        Back();
+                        AdjustItemWithKey(-step, e);
+                        LabelRefresh();
+                        break;
+                    case Keys.Right:
+                        Back();
+                        AdjustItemWithKey(step, e);
+                        LabelRefresh();
+                        break;
+                    case Keys.Down:
+                        Back();
+                        AdjustItemWithKey(step, e);
+                        LabelRefresh();
+                        break;
+                }
+        }
+
+        public void LabelKeyUp(KeyEventArgs e)
+        {
+            int step = 1;
+            switch (e.KeyCode)
+            {
+                case Keys.Left:
+                    // Key release repeats the move, so a single press and release shifts the
+                    // selection by 2 pixels in total.
+                    Back();
+                    AdjustItemWithKey(-step, e);
+                    LabelRefresh();
+                    break;
+                case Keys.Up:
+                    Back();
+                    AdjustItemWithKey(-step, e);
+                    LabelRefresh();
+                    break;
+                case Keys.Right:
+                    Back();
+                    AdjustItemWithKey(step, e);
+                    LabelRefresh();
+                    break;
+                case Keys.Down:
+                    Back();
+                    AdjustItemWithKey(step, e);
+                    LabelRefresh();
+                    break;
+                case Keys.ControlKey:
+                    isCtrl = false;
+                    break;
+            }
+        }
+        
+        private void LabelRefresh()
+        {
+            labelitems_OnRefresh(null, null);
+        }
+        //弹出菜单的菜单项被点击事件
+        private void leContextMenuStrip_Onclick(object sender, EventArgs e)
+        {
+            // The menu item's Tag must hold a decimal number, otherwise Convert throws.
+            int id = Convert.ToInt32((sender as ToolStripMenuItem).Tag.ToString(), 10);
+            switch (id)
+            {
+                case 201:
+                    break;
+                default: break;
+            }
+        }
+        void leContextMenuStrip_OnCopyElement(object sender, EventArgs e)
+        {
+            if (OnCopyElement != null)
+            {
+                OnCopyElement.Invoke(sender, e);
+            }
+        }
+        //弹出菜单的删除菜单项被点击事件
+        void leContextMenuStrip_OnDelete(object sender, EventArgs e)
+        {
+            LabelKeyDown(new KeyEventArgs(Keys.Delete));
+        }
+        //弹出菜单的编辑菜单项被点击事件
+        void leContextMenuStrip_OnEditElement(object sender, EventArgs e)
+        {
+            if (selectitems.Count == 1)
+            {
+                EditorItem eitem = selectitems[0];
+                if (OnEditElement != null)
+                {
+                    OnEditElement.Invoke(eitem, e);
+                }
+            }
+        }
+        void leContextMenuStrip_OnNewElement(object sender, EventArgs e)
+        {
+            if (OnNewElement != null)
+            {
+                OnNewElement.Invoke(sender, e);
+            }
+        }
+        void leContextMenuStrip_OnPasteElement(object sender, EventArgs e)
+        {
+            if (OnPasteElement != null)
+            {
+                OnPasteElement.Invoke(sender, e);
+            }
+        }
+        /// <summary>
+        /// 从文件在载入
+        /// </summary>
+        /// <param name="filename">SD卡文件名</param>
+        public void LoadToFile(string filename, LoadDataOption Mode)
+        {
+
+            labelitems.Clear();
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                using (StreamReader sr = new StreamReader(fs, Encoding.Default))
+                {
+                    bool t = false;
+                    string s = "";
+                    // Reads the plain text save format: one header line, then one line per
+                    // element.
+                    while ((s = sr.ReadLine()) != null)
+                    {
+                        if (!t)
+                        {
+                            unpackageheaddata(s);
+                            t = true;
+                        }
+                        else
+                        {
+                            if (Mode == LoadDataOption.loHEAD)
+                            {
+                                return;
+                            }
+                            Add().unexecute(s);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void moverect(EditorItem a, Graphics g)
+        {
+            // The preview is offset by the current drag distance. The element itself only moves
+            // when the mouse button is released.
+            int ax = a.X + endPoint.X - startPoint.X;
+            int ay = a.Y + endPoint.Y - startPoint.Y;
+            Rectangle r = new Rectangle(ax, ay, a.Width, a.Height);
+            Pen p = new Pen(Color.DarkSlateGray, 1);
+            Font f = new Font("Arial", 9);
+            SolidBrush s = new SolidBrush(Color.HotPink);
+            p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+            p.Color = a.CheckPenColor(p.Color, this, ref r);
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Center;
+            sf.LineAlignment = StringAlignment.Center;
+            g.DrawRectangle(p, r);
+            g.DrawString(a.LabelName, f, s, r, sf); 
+        }
+        /// <summary>
+        /// 鼠标双击事件
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if ((selectitems.Count > 0)&&(PrDoubleClick!=null))
+            {
+                PrDoubleClick(this, selectitems[0]);
+            }
+        }
+        private bool CheckisIntersectsed(Point p)
+        {
+            for (int i=0;i<selectitems.Count;i++)
+            {
+                if (selectitems[i].PtInRect(p))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        /// <summary>
+        /// 鼠标按下事件
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button==MouseButtons.Left)
+            {
+                curItem = null;
+                // Without Ctrl, clicking outside the current selection clears it. With Ctrl held,
+                // the clicked element is added to the selection.
+                if (!isCtrl)
+                {
+                    if (!CheckisIntersectsed(e.Location))
+                        ClearLabelItems();
+                }
+                startPoint.X = e.X;
+                startPoint.Y = e.Y;
+                EditorItem item = labelitems.IndexOf(new Point(e.X, e.Y));
+                if (item != null)
+                {
+                    item.Option = SelectOption.soSelected;
+                }
+                if (item != null)
+                {
+                    if (OnSelectLabel != null)
+                    {
+                        OnSelectLabel(item, null);
+                    }
+                    isMousedown=true;
+                    curItem = item;
+                    selectitems.Additem(item);
+                    PrintAlign();
+                }
+                else
+                {
+                    if (Onemptyclick != null)
+                    {
+                        Onemptyclick(item, null);
+                    }
+                }
+                LabelRefresh();
+            }
+        }
+        /// <summary>
+        /// 鼠标进入
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            IsDraw = true;
+            base.OnMouseEnter(e);
+        }
+        /// <summary>
+        /// 鼠标离开
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            IsDraw = false;
+            base.OnMouseLeave(e);
+        }
+        /// <summary>
+        /// 鼠标移动事件
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (IsDraw)
+            {
+                CurPoint.X = e.X;
+                CurPoint.Y = e.Y;
+                Refresh();
+            }
+            base.OnMouseMove(e);
+            if (!isMousedown)
+            {
+                this.Cursor = Cursors.Default;
+                // Reset to the default cursor first, then upgrade it to a move cursor over a
+                // selected element, or a resize cursor over a corner of the current element.
+                if(this.Cursor==Cursors.Default)
+                {
+                    for (int i = 0; i < selectitems.Count; i++)
+                    {
+                        if (selectitems[i].PtInRect(new Point(e.X, e.Y)))
+                        {
+                            this.Cursor = Cursors.SizeAll;
+                            break;
+                        }
+                    }
+                }
+                if ((curItem!=null)&&curItem.IslabelcorneritemUse)
+                {
+                    curlabelcorner = curItem.GetLabelCorner(new Point(e.X, e.Y));
+                    if (curlabelcorner != null)
+                    {
+                        this.Cursor = curlabelcorner.Cr;
+                    }
+                }
+            }
+            if (e.Button == MouseButtons.Left)
+            {
+                endPoint.X = e.X;
+                endPoint.Y = e.Y;
+                isMove = true;
+                // The cursor shape tells a resize drag apart from a move, so the corner cursors
+                // must stay within these sizing cursors.
+                if ((this.Cursor == Cursors.SizeNWSE) || (this.Cursor == Cursors.SizeNS)
+                    || (this.Cursor == Cursors.SizeNESW)
+                    || (this.Cursor == Cursors.SizeWE)
+                    || (this.Cursor == Cursors.SizeWE)
+                    || (this.Cursor == Cursors.SizeNESW)
+                    || (this.Cursor == Cursors.SizeNS)
+                    || (this.Cursor == Cursors.SizeNWSE))
+                {
+                    isAdjust = true;
+                }
+                LabelRefresh();
+            }
+            if (OnPoint != null)
+            {
+                OnPoint(this, e.X, e.Y);
+            }
+        }
+        private bool ClearLabelItems()
+        {
+            try
+            {
+                InitLabelItem(SelectOption.soNULL);
+                selectitems.Clear();
+                return true;
+            }
+            catch { return false; }
+        }
+        /// <summary>
+        /// 鼠标释放事件
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            int ax = 0;
+            int ay = 0;
+            int aw = 0;
+            int ah = 0;
+            bool f = true;
+            // f marks a click with under 2 pixels of movement on both axes. It is not read
+            // afterwards.
+            if (Math.Abs(e.X - startPoint.X) < 2)
+            {
+                f = true;
+            }
+            else
+            {
+                f = false;
+            }
+            if (f)
+            {
+                if (Math.Abs(e.Y - startPoint.Y) < 2)
+                {
+                    f = true;
+                }
+                else
+                {
+                    f = false;
+                }
+            }
+                if (isMove)
+                {
+                    // Undo state is recorded before the drag is applied, so the drag can be
+                    // undone.
+                    Back();
+                        if (isAdjust)
+                        {
+                            DrawVirtualRect(curItem, true);
+                        }
+                        else
+                        {
+                            for (int i = 0; i < selectitems.Count; i++)
+                            {
+                                // Every selected element moves by the same distance the mouse
+                                // travelled.
+                                selectitems[i].SetPoint( selectitems[i].X + e.X - startPoint.X , selectitems[i].Y + e.Y - startPoint.Y );
+                            }
+                        }
+                    ax = Math.Min(startPoint.X, endPoint.X);
+                    ay = Math.Min(startPoint.Y, endPoint.Y);
+                    aw = Math.Abs(startPoint.X - endPoint.X);
+                    ah = Math.Abs(startPoint.Y - endPoint.Y);
+                    // A drag that starts on empty space is a rubber-band selection. The elements
+                    // that intersect the band rectangle are selected.
+                    if (curItem == null)
+                    {
+                        labelitems.Intersects(selectitems, new Rectangle(ax, ay, aw, ah));
+                        PrintAlign();
+                    }
+                    isMove = false;
+                    isAdjust = false;
+                    if (OnSelectCtl != null)
+                    {
+                        OnSelectCtl(this, ax, ay, aw, ah);
+                    }
+                    LabelRefresh();
+                }
+                isMousedown = false;
+                curlabelcorner = null;
+                this.Cursor = Cursors.Default;
+        }
+        /// <summary>
+        /// 重画事件
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // The back buffer is created once, at the control size in effect at the first paint,
+            // and reused after that. Drawing is done on it before copying it to the screen.
+            if (b_Bitmap == null) b_Bitmap = new Bitmap(Width, Height);
+            Graphics g1 = Graphics.FromImage(b_Bitmap);
+            SolidBrush br =new SolidBrush (Color.White);
+            Pen p =new Pen(Color.Black,1);
+            g1.FillRectangle(br, 0, 0, Width, Height);
+            g1.DrawRectangle(p, new Rectangle(0, 0, Width, Height));
+            if (File.Exists(backgroundfile))
+            {
+                using (Bitmap abmp = new Bitmap(backgroundfile))
+                {
+                    GraphicsUnit u = GraphicsUnit.Pixel;
+                    g1.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                }
+            }
+            gridline(g1);
+
+            // The guide lines are drawn before the elements, so elements paint over them.
+            DrawMoveLine(g1);
+            for (int i = 0; i < labelitems.Count; i++)
+            {
+                labelitems[i].Display(g1, this);
+            }
+            if (isMove)
+            {
+                if (curItem != null)
+                {
+                    if (isAdjust)
+                    {
+                        selectrectadjust(curItem, g1);
+                    }
+                    else
+                    {                        
+                        for (int j = 0; j < selectitems.Count; j++)
+                        {
+                            moverect(selectitems[j], g1);
+                        }
+                    }
+                }
+                else
+                {
+                    selectrect(g1);
+                }
+            }
+            e.Graphics.DrawImage(b_Bitmap, 0, 0);
+        }
+        /// <summary>
+        /// 格式化数据包
+        /// </summary>
+        /// <param name="filename">包文件名</param>
+        public void Package(string filename,ref bool result)
+        {
+            result=PackageM3Data(filename);
+        }
+        private string packageheaddata()
+        {
+            EditorItem tee = new EditorItem();
+            int version = labelitems.LVersion;
+            // Header line format: width, height, pty, element type, eddy, label index, version,
+            // background image data, separated by commas. unpackageheaddata reads these fields in
+            // the same order.
+            return Width +","+ Height+","+ labelitems.Pty +","+ labelitems.Elementtype +","+ labelitems.Eddy +","+ labelitems.LabelIndex +","+ version +","+ tee.GetImageData(backgroundfile);
+        }
+        private void packageheaddatatoxml()
+        {
+            EditorItem tee = new EditorItem();
+            int version = labelitems.LVersion;
+        }
+        /// <summary>
+        /// 标签数据打包成新数据包
+        /// </summary>
+        /// <param name="filename"></param>
+        private bool PackageM3Data(string filename)
+        {
+            FileStream fs;
+            bool r = true;
+            int jj = 0;
+            byte[] ver = new byte[package_db_len];
+            labelitems.Sort();
+            int ls = 0;
+            int x = 0;
+
+            //创建文件后，执行写HEAD字段
+            using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                Array.Clear(ver, 0, package_db_len);
+                executeVer(ref ver);
+                // Only the first 16 bytes of the version buffer are written. The next header
+                // therefore starts at offset 16 and the element records start at offset 48.
+                fs.Write(ver, 0, 16);
+                Array.Clear(ver, 0, package_db_len);
+                execute(ref ver);
+                fs.Write(ver, 0, package_db_len);
+                //执行写DB字段
+                for (int i = 0; i < labelitems.Count; i++)
+                {
+                    // Only elements whose data option is ldoNULL get binary records. This has to
+                    // match LabelItemsCount, which supplies the record count written in the
+                    // header.
+                    if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
+                    {
+                        if (labelitems[i].CheckPenColor(System.Drawing.Color.Black, this) == System.Drawing.Color.Red)
+                        {
+                            // An element drawn in red has failed its placement check. Packing
+                            // still writes the file, but the method then returns false.
+                            r = false;
+                        }
+                        int j = labelitems[i].Type;
+                        Array.Clear(ver, 0, package_db_len);
+                        jj = labelitems[i].Type;
+                        labelitems[i].execute(ref ver);
+                        if ((labelitems[i].DisplayName.IndexOf("日期") >= 0) || (labelitems[i].DisplayName.IndexOf("date") >= 0))
+                        {
+                            // Byte 16 of an element record is overwritten with the date format
+                            // only when the display name contains the date keyword. This runs
+                            // after execute, so it replaces whatever execute wrote at that
+                            // position.
+                            ver[16] = (byte)(((int)labelitems[i].DateFormat) & 0xFF);
+                        }
+                        fs.Write(ver, 0, package_db_len);
+                    }
+                }
+                // The header and element records must fit inside the first 1024 bytes. With 16 +
+                // 32 header bytes and 32 bytes per record, at most 30 records fit before len
+                // becomes negative and the write fails.
+                int len = (int)(1024 - fs.Length);
+                byte[] b = new byte[len];
+                Array.Clear(b, 0, len);
+                fs.Write(b, 0, len);
+                PackageMap(fs, (int)fs.Length);                    
+                using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
+                {
+                    sw.WriteLine(packageheaddata());
+                    for (int i = 0; i < labelitems.Count; i++)
+                    {
+                        string s = labelitems[i].execute();
+                        sw.WriteLine(s);
+                    }
+                }
+            }
+            using (fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                using (StreamReader sr = new StreamReader(fs, Encoding.ASCII))
+                {
+                    // The packed file is laid out as a 1024-byte record area, then a 65536-byte
+                    // bitmap area, so the text section starts at byte 66560 (1024 + 65536). Only
+                    // that text is measured here, and its length in bytes comes from a hex round
+                    // trip.
+                    ls = ScaleConverter.HexStr2ByteArr(ScaleConverter.StrHexAsc(sr.ReadToEnd().Substring(66560))).Length;
+                    // Computes the zero padding that brings the text section up to a multiple of
+                    // 256 bytes. For example, a 600-byte text gives 256 - 88 = 168 bytes of
+                    // padding. When the length is already a multiple of 256, the result is a full
+                    // 256 bytes rather than zero.
+                    x = 256 - ls % 256;
+                }
+            }
+            using (fs = new FileStream(filename, FileMode.Append, FileAccess.Write, FileShare.None))
+            {
+                byte[] b2 = new byte[x];
+                Array.Clear(b2, 0, x);
+                fs.Write(b2, 0, x);
+            }
+            return r;
+        }
+
+        public void PackageMap(string filename)
+        {
+            using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
+            {
+                PackageMap(fs, 0);
+            }
+        }
+
+        public void PackageMap(FileStream stream,int offset)
+        {
+            try
+            {
+                // Each row is packed one bit per pixel and rounded up to whole bytes. For example,
+                // a width of 100 gives 13 bytes per row, and the last 4 bits of each row stay
+                // zero.
+                int ll = Width / 8;
+                if ((Width % 8) != 0)
+                {
+                    ll = Width / 8 + 1;
+                }
+                byte[] bb = new byte[ll];
+                // The label is rendered to a bitmap, which is also saved as 1.bmp in the startup
+                // folder.
+                Bitmap bmp = Getmap(Application.StartupPath + "\\1.bmp");
+                for (int j = 0; j < bmp.Height; j++)
+                {
+                    int ii = 0;
+                    Array.Clear(bb, 0, ll);
+                    for (int i = 0; i < ll; i++)
+                    {
+                        byte m = 0;
+                        for (int k = 0; k < 8; k++)
+                        {
+                            // Bits are filled starting from the most significant bit, so the
+                            // leftmost pixel of each group of 8 ends up in bit 7.
+                            m *= 2;
+                            int kk = i * 8 + k;
+                            // Any pixel that is not pure opaque white counts as a set bit. Columns
+                            // past the bitmap width always stay 0.
+                            if (kk < bmp.Width && bmp.GetPixel(kk, j) != Color.FromArgb(0xff, 0xff, 0xff))
+                            {
+                                m |= 1;
+                            }
+                        }
+                        bb[ii] = m;
+                        ii++;
+                    }
+                    stream.Write(bb, 0, ll);
+                }
+                // Pads the bitmap area out to exactly 65536 bytes counted from offset. If the rows
+                // already fill more than that, len is negative and the array allocation throws.
+                int len = (int)(65536 + offset - stream.Length);
+                byte[] b = new byte[len];
+                Array.Clear(b, 0, len);
+                stream.Write(b, 0, len);
+            }
+            finally
+            {
+                // Always resets the print data mode on every element and repaints, even when
+                // packing fails.
+                PdataOption = PackageDataOption.pdoNULL;
+                LabelRefresh();
+            }
+        }
+
+        /// <summary>
+        /// 标签数据打包成旧数据包
+        /// </summary>
+        /// <param name="filename"></param>
+        private void PackageOLDData(string filename)
+        {
+            int len = 8;
+            byte[] ver = new byte[len];
+            labelitems.Sort();
+
+            //创建文件后，执行写HEAD字段
+            using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                Array.Clear(ver, 0, len);
+                // Old format: an 8-byte header holding index, width and height as low byte then
+                // high byte, and eddy. It is followed by 31 slots of 8 bytes, one per type from 1
+                // to 31, with empty slots left all zero.
+                ver[0] = encoding.Lo(labelitems.LabelIndex);
+                ver[1] = encoding.Lo(Width);
+                ver[2] = encoding.Hi(Width);
+                ver[3] = encoding.Lo(Height);
+                ver[4] = encoding.Hi(Height);
+                ver[5] = encoding.Lo(labelitems.Eddy);
+                fs.Write(ver, 0, len);
+                //执行写DB字段
+                for (int i = 1; i < 0x20; i++)
+                {
+                    Array.Clear(ver, 0, len);
+                    EditorItem item = labelitems.IndexOfType(i);
+                    if (item != null)
+                    {
+                        ver[0] = 1;
+                        ver[1] = encoding.Lo(item.X);
+                        ver[2] = encoding.Hi(item.X);
+                        ver[3] = encoding.Lo(item.Y);
+                        ver[4] = encoding.Hi(item.Y);
+                        ver[5] = encoding.Lo(item.Fonttype);
+                        ver[6] = 0;
+                        if ((OldElementLabelOption)i == OldElementLabelOption.tpnBarCode)
+                        {
+                            // Only the barcode slot carries eddy in byte 6. The other slots leave
+                            // it 0.
+                            ver[6] = encoding.Lo(item.Eddy);
+                        }
+                        ver[7] = encoding.Lo(item.HorizontalAlign);
+                    }
+                    fs.Write(ver, 0, len);
+                }
+            }
+        }
+        /// <summary>
+        /// 粘贴标签
+        /// </summary>
+        public void PasteLabel()
+        {
+            if (backitems.Count > 0)
+            {
+                for (int i = 0; i < backitems.Count; i++)
+                {
+                        // AddLabel skips ids that already exist, so pasting into the same label
+                        // adds nothing except for id 7031. Note that DisplayName and Caption are
+                        // passed in swapped order, matching AddLabel's own swap.
+                        AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].DisplayName, backitems[i].Caption, backitems[i].Labeloption);
+                }
+            }
+        }
+
+        private void PrintAlign()
+        {
+            if (OnAlign != null)
+            {
+                OnAlign(selectitems, null);
+            }
+        }
+        /// <summary>
+        /// 恢复
+        /// </summary>
+        public void Redo()
+        {
+            EditorItems tem = undo1.Next();
+            if (tem != null)
+            {
+                undo1.Resume(tem, labelitems);
+                LabelRefresh();
+            }
+        }
+
+        /// <summary>
+        /// 保存文件	
+        /// </summary>
+        /// <param name="FileName">文件名</param>
+        public void SaveToFileXml(string FileName)
+        {
+            labelitems.Sort();
+
+            packageheaddatatoxml();
+            xmlwr.Save(FileName);
+                
+        }
+        /// <summary>
+        /// 保存文件	
+        /// </summary>
+        /// <param name="FileName">文件名</param>
+        public void SaveToFile(string filename)
+        {
+            labelitems.Sort();
+            using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                using (StreamWriter sr = new StreamWriter(fs, Encoding.Default))
+                {
+                    sr.WriteLine(packageheaddata());
+                    for (int i = 0; i < labelitems.Count; i++)
+                    {
+                        string s = labelitems[i].execute();
+                        sr.WriteLine(s);
+                    }
+                }
+            }
+        }
+
+        private void selectrect(Graphics g)
+        {
+            int ax = Math.Min(startPoint.X, endPoint.X);
+            int ay = Math.Min(startPoint.Y, endPoint.Y);
+            int aw = Math.Abs(startPoint.X - endPoint.X);
+            int ah = Math.Abs(startPoint.Y - endPoint.Y);
+            Rectangle r = new Rectangle(ax, ay, aw, ah);
+            Pen p = new Pen(Color.DarkSlateGray, 1);
+            p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+            g.DrawRectangle(p, r);
+        }
+
+        private void selectrectadjust(EditorItem a, Graphics g)
+        {
+            Rectangle r = DrawVirtualRect(a, false);
+            Pen p = new Pen(Color.FromName("Control"), 1);
+            p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+            g.DrawRectangle(p, r);
+        }
+        /// <summary>
+        /// 设置排列方式
+        /// </summary>
+        /// <param name="align">排列方式</param>
+        public void SetComponentAlign(AlignOption align)
+        {
+            if (selectitems.Count != 0)
+            {
+                int ax, ay, aw, ah;
+                switch (align)
+                {
+                    case AlignOption.aoLeft:
+                        // The first selected element is the reference. The others take its left,
+                        // right, top or bottom edge.
+                        ax = selectitems[0].X;
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            selectitems[i].X = ax;
+                        }
+                        break;
+                    case AlignOption.aoRight:
+                        ax = selectitems[0].Width+selectitems[0].X;
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            aw=selectitems[i].Width+selectitems[i].X;
+                            selectitems[i].X +=ax-aw;
+                        }
+                        break;
+                    case AlignOption.aoTop:
+                        ax =selectitems[0].Y;
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            selectitems[i].Y =ax;
+                        }
+                        break;
+                    case AlignOption.aoBottom:
+                        ax = selectitems[0].Height + selectitems[0].Y;
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            ay = selectitems[i].Height + selectitems[i].Y;
+                            selectitems[i].Y += ax - ay;
+                        }
+                        break;
+                    case AlignOption.aoCenter:
+                        for (int i = 0; i < selectitems.Count; i++)
+                        {
+                            ay = (this.Width - selectitems[i].Width) / 2;
+                            selectitems[i].X = ay;
+                        }
+                        break;
+                    case AlignOption.aoHEqual:
+                        // Equal spacing uses the gap between the first two elements. This needs at
+                        // least two selected elements, otherwise the index throws.
+                        ay = selectitems[1].Y - (selectitems[0].Height + selectitems[0].Y);
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            selectitems[i].Y = selectitems[i - 1].Y+selectitems[i-1].Height+ay;
+                        }
+                        break;
+                    case AlignOption.aoVEqual:
+                        ay = selectitems[1].X - (selectitems[0].Width + selectitems[0].X);
+                        for (int i = 1; i < selectitems.Count; i++)
+                        {
+                            selectitems[i].X = selectitems[i - 1].X + selectitems[i - 1].Width + ay;
+                        }
+                        break;
+                    case AlignOption.aoSamenessHeight:
+                        if (selectitems.Count>0)
+                        {
+                            ax=selectitems[0].Height;
+                            for (int i = 1; i < selectitems.Count; i++)
+                            {
+                                selectitems[i].Height = ax;
+                            }
+                        }
+                        break;
+                    case AlignOption.aoSamenessWidth:
+                        if (selectitems.Count > 0)
+                        {
+                            ax = selectitems[0].Width;
+                            for (int i = 1; i < selectitems.Count; i++)
+                            {
+                                selectitems[i].Width = ax;
+                            }
+                        }
+                        break;
+                }
+                Refresh();
+            }
+        }
+        /// <summary>
+        /// 设置标签文字的水平排列
+        /// </summary>
+        /// <param name="option">排列方式</param>
+        public void SetHorizontalAlign(HorizontalOption option)
+        {
+            for (int i = 0; i < selectitems.Count; i++)
+            {
+                selectitems[i].HorizontalAlign = (int)option;
+            }
+            Refresh();
+        }
+        /// <summary>
+        /// 设置元素选中状态
+        /// </summary>
+        public void SetLabelItem(EditorItem e)
+        {
+            if (e.Option == SelectOption.soNULL)
+            {
+                InitLabelItem(SelectOption.soNULL);
+                e.Option = SelectOption.soSelected;
+                selectitems.Clear();
+                selectitems.Add(e);
+                if (OnSelectLabel != null)
+                {
+                    OnSelectLabel(e, null);
+                }
+                PrintAlign();
+            }
+        }
+
+        public void setRule(RulerControl hrule, RulerControl frule)
+        {
+            hRule = hrule;
+            fRule = frule;
+        }
+
+        /// <summary>
+        /// 设置标签文字的垂直排列
+        /// </summary>
+        /// <param name="option">排列方式</param>
+		public void SetVerticalAlign(VerticalOption option)
+        {
+            for (int i = 0; i < selectitems.Count; i++)
+            {
+                selectitems[i].VerticalAlign = (int)option;
+            }
+            Refresh();
+        }
+        /// <summary>
+        /// 撤销
+        /// </summary>
+        public void Undo()
+        {
+            EditorItems tem = undo1.Prior();
+            if (tem != null)
+            {
+                undo1.Resume(tem, labelitems);
+                LabelRefresh();
+            }
+        }
+
+        private void undo1_Onundo(object sender, UndoOption mode)
+        {
+            if (Onundo != null)
+            {
+                Onundo(sender, mode);
+            }
+        }
+
+        private void unpackageheaddata(string s)
+        {
+            try
+            {
+                EditorItem tee = new EditorItem();
+                string[] ss = s.Split(new char[] { ',' });
+                // Fields are parsed in the order packageheaddata writes them. Any bad or missing
+                // field stops the parse, leaving the earlier fields already applied.
+                Width = Convert.ToInt32(ss[0],10);
+                Height = Convert.ToInt32(ss[1],10);
+                labelitems.Pty=Convert.ToInt32(ss[2], 10);
+                labelitems.Elementtype = Convert.ToInt32(ss[3], 10);
+                labelitems.Eddy = Convert.ToInt32(ss[4], 10);
+                labelitems.LabelIndex = Convert.ToInt32(ss[5], 10);
+                labelitems.LVersion = Convert.ToInt32(ss[6], 10);
+                backgroundfile = tee.SetImageData(ss[7],"bg");
+            }
+            catch
+            {
+            }
+        }
+        #endregion
+
+        #region public property
+        public string BackGroundFile
+        {
+            get
+            { return backgroundfile; }
+            set
+            {
+                backgroundfile = value;
+            }
+        }
+
+
+        /// <summary>
+        /// 坐标系数
+        /// </summary>
+        public int Coefficient
+        {
+            get
+            {
+                return coefficient;
+            }
+            set
+            {
+                for (int i = 0; i < labelitems.Count; i++)
+                {
+                    // When scaling up, positions and sizes are multiplied by the new value.
+                    // Otherwise they are divided by the old one. Going from 2 to 3 multiplies by
+                    // 3, not by 1.5.
+                    if (coefficient < value)
+                    {
+                        labelitems[i].Width *= value;
+                        labelitems[i].Height *= value;
+                        labelitems[i].X *= value;
+                        labelitems[i].Y *= value;
+                    }
+                    else
+                    {
+                        labelitems[i].Width /= coefficient;
+                        labelitems[i].Height /= coefficient;
+                        labelitems[i].X /= coefficient;
+                        labelitems[i].Y /= coefficient;
+                    }
+                    labelitems[i].Coefficient = value;
+                }
+                coefficient = value;                
+            }
+        }
+        /// <summary>
+        /// 标签数据集
+        /// </summary>
+        public EditorItems LabelItems
+        {
+            get
+            {
+                return labelitems;
+            }
+        }
+		/// <summary>
+		/// 几种标签
+		/// </summary>
+		public Element Labels
+		{
+			get
+			{
+				return elelabels;
+			}
+		}
+
+        /// <summary>
+        /// 打印信息类型
+        /// </summary>
+        public PackageDataOption PdataOption
+        {
+            // There is no getter. Setting the value pushes it to every element.
+            set
+            {
+                for (int i = 0; i < labelitems.Count; i++)
+                {
+                    labelitems[i].PdataOption = value;
+                }
+            }
+        }
+
+        #endregion
+
+
+    }
+}

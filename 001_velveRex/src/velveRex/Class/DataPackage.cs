@@ -1,0 +1,221 @@
+using velveRex.Controls;
+using StoreDAL;
+
+namespace velveRex.Class
+{
+    /// <summary>
+    /// 光标标签控制方式
+    /// </summary>
+    public enum ExpressionsOption
+    {
+        /// <summary>
+        /// 加价标签
+        /// </summary>
+        eoExpressionsRide,
+
+        /// <summary>
+        /// 减价标签
+        /// </summary>
+        eoExpressionsExcept,
+
+        /// <summary>
+        /// 进价(+)
+        /// </summary>
+        eoExpressionsPlus,
+
+        /// <summary>
+        /// 进价(-)
+        /// </summary>
+        eoExpressionsDecrease,
+
+        /// <summary>
+        /// 空
+        /// </summary>
+        eoNull
+    }
+
+    /// <summary>
+    /// 进度条更新事件委托，显示当前对象的位置(position)，总共有多少需要同步的(max),isTermianl是否终止同步
+    /// </summary>
+    public delegate void OnEventPosition(int position, int max, ref bool isTermianl);
+
+    #region 同步设备事件
+
+    /// <summary>
+    /// 电子秤效应状态
+    /// </summary>
+    public enum devicestatusoption
+    {
+        /// <summary>
+        /// Members take implicit values from 0 in declaration order, so dtoNULL is the default for
+        /// an unassigned field; reordering or inserting changes any stored or cast numbers.
+        /// </summary>
+        dtoNULL,
+
+        dtoUseing,
+
+        dtoOK,
+
+        dtoFail,
+
+        dtoRecycle
+    }
+
+    /// <summary>
+    /// 电子秤设备类型
+    /// </summary>
+    public enum deviceoption
+    {
+        /// <summary>
+        /// doUDP is 0, so it is the default value of an uninitialised deviceoption.
+        /// </summary>
+        doUDP,
+
+        doCOM
+    }
+    /// <summary>
+    /// 设备信息交互接口类型
+    /// </summary>
+    public enum DeviceInterfaceOption
+    {
+        /// <summary>
+        /// Values run from 0 in this order with diONULL last; adding a member anywhere but before
+        /// diONULL shifts every later number.
+        /// </summary>
+        diOTDepartment,
+        diOTGroup,
+        diOTDefBarCode,
+        diOTDiscount,
+        diOTHotKey,
+        diOTIngredient,
+        diOTReceipt,
+        diOTOtherMsg,
+        diOTUnitWeight,
+        diOTPLU,
+        diOTDanRe,
+        diOTZuRe,
+        diOTBuRe,
+        diOTLinRe,
+        dioTTotalRe,
+        dioTMonthRe,
+        dioTDayRe,
+        dioTWeekRe,
+        dioTHourRe,
+        diOTXcLabel,
+        diOTProgram,
+        diOTFont,
+        diOTADMessage,
+        diOTareTable,
+        diOSyncDatetime,
+        diOTJiQi,
+        dioPLUClear,
+        diONULL
+    }
+
+    /// <summary>
+    /// 设备任务选项
+    /// </summary>
+    public enum TaskOption
+    {
+        /// <summary>
+        /// 读
+        /// </summary>
+        toRead,
+
+        /// <summary>
+        /// 写
+        /// </summary>
+        toWrite,
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        toUpdate,
+
+        /// <summary>
+        /// Sits between toUpdate and toPing, so it holds the value 3; moving it renumbers toPing
+        /// and toClearData.
+        /// </summary>
+        toSyncDatetime,
+
+        /// <summary>
+        /// 电子秤testPing
+        /// </summary>
+        toPing,
+
+        /// <summary>
+        /// 清除数据
+        /// </summary>
+        toClearData
+    }
+
+    /// <summary>
+    /// Each device callback carries the macid so one handler can tell which scale raised it.
+    /// </summary>
+    public delegate void EventDeviceOnProgress(object e, string macid,int Max, int Value);
+    public delegate void EventDeviceOnError(object e, string macid,int ErrId, string ErrMessage);
+    public delegate void EventDeviceOnComplete(object e, string macid,bool t);
+    public delegate void EventOnComplete(object e);
+    #endregion
+
+    /// <summary>
+    /// 字段类型选项
+    /// </summary>
+    public enum BatchFieldModel
+    { 
+        /// <summary>
+        /// bfmText is 0 and is the default for an unset BatchFieldModel.
+        /// </summary>
+        bfmText,
+        bfmInt
+    }
+
+    /// <summary>
+    /// 导出数据类型选项
+    /// </summary>
+    public enum DataTypeOption
+    {
+        /// <summary>
+        /// 文本
+        /// </summary>
+        dtoText,
+
+        /// <summary>
+        /// excel
+        /// </summary>
+        dtoExcel
+    }
+
+    /// <summary>
+    /// loLabel is 0 and is the default, so an unset LanguageOption selects the scale name.
+    /// </summary>
+    public enum LanguageOption
+    {
+        /// <summary>
+        /// 秤名
+        /// </summary>
+        loLabel,
+
+        /// <summary>
+        /// PLU名
+        /// </summary>
+        loPLU
+    }
+
+    /// <summary>
+    /// 保存引擎进度条回调，Max1总行数，Value1当前行，Max2列数，Value2当前列,Terminal是否取消
+    /// </summary>
+    public delegate void DataPackageOnProgress(int Max1, int Value1, int Max2, int Value2, ref bool Terminal);
+
+    /// <summary>
+    /// 保存引擎进度条回调
+    /// </summary>
+    public delegate void SavePackageOnProgress(string id, int Max, int Value, bool iStatus, ref bool Terminal);
+
+    /// <summary>
+    /// These callbacks take no cancel flag, unlike the ref bool progress delegates above.
+    /// </summary>
+    public delegate void OnReviceComplete();
+    public delegate void OnReviceData(object sender);
+    public delegate void OnReviceProgressData(int N);
+}

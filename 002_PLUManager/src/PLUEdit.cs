@@ -1,0 +1,855 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Data;
+using System.IO;
+using velveRex.Class;
+using DAL.Access;
+using PLUManager.FormBase;
+
+namespace PLUManager
+{
+    /// <summary>
+    /// PluManage
+    /// </summary>
+    public partial class PLUEdit : basegform
+    {
+        #region 代码自动生成
+        private void New()
+        {
+            this.plunumtext1.Text = "";
+            this.codetext1.Text = "";
+            this.depttext1.Text = "1";
+            this.name1text.Text = "";
+            this.name2text.Text = "";
+            this.pricetext1.Text = "0.00";
+            this.packagetypetext.SelectedIndex = 0;
+            this.barcode1text.Text = "32";
+            this.barcode2text.Text = "0";
+            //包装天数，保质天数，上架日期，      
+            this.packagedatetextval.Text = "0";
+            this.vaildatetext.Text = "0";
+            this.saledatetextVal.Text = "0";
+            this.packagetimetext.Text = DateTime.Now.ToString();
+            this.saletimetext.Text = DateTime.Now.ToString();
+            this.label1text.Text = "1";
+            this.label2text.Text = "0";
+            this.unitwd1.SelectedIndex = 0;
+            this.overdiscount1.Checked = false;
+            this.fixWeightedt.Text = "0";
+            this.tareidxtext1.Text = "0";
+
+            // Both slots start with no barcode source chosen and both combos disabled, until a
+            // radio button is checked.
+            this.combarcode1.SelectedItem = null;
+            this.combarcode2.SelectedItem = null;
+
+            this.comdefbarcode1.SelectedItem = null;
+            this.comdefbarcode2.SelectedItem = null;
+
+            this.comdefbarcode2.Enabled = false;
+            this.comdefbarcode1.Enabled = false;
+
+            this.combarcode2.Enabled = false;
+            this.combarcode1.Enabled = false;
+
+            this.barcode1.Checked = false;
+            this.barcode2.Checked = false;
+
+            this.defbarcode1.Checked = false;
+            this.defbarcode2.Checked = false;
+
+            this.overprice1.Checked = false;
+
+            this.printvaildate.Checked = false;
+            this.printpackagedate.Checked = false;
+            this.printpackagetime.Checked = false;
+            this.printsaledate.Checked = false;
+            this.printsaletime.Checked = false;
+
+            // The first tare type is the default. Line 82 applies its read-only state without
+            // moving focus.
+            this.tarechk1.Checked = true;
+            this.tarechk2.Checked = false;
+            this.taretext.Text = "0.000";
+            this.tareidxtext1.Text = "0";
+            this.taretext.Text = "0.000";
+            this.icetext.Text = "0";
+            this.lmpricetext.Text = "0";
+            this.txtfixprice.Text = "0";
+            tarechk1_CheckedChanged(null, null);
+        }
+
+        private void PasetToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            isGridEdit = true;
+            try
+            {
+                DataTable dt = GetDgvToTable(GridView1);
+                // Paste only runs with a current cell and non-blank clipboard text. Otherwise the
+                // grid is left unchanged.
+                if (GridView1.CurrentCell != null && !string.IsNullOrEmpty(Clipboard.GetText().ToString().Trim()))
+                {
+                    char[] rowSplitter = new[] { '\r', '\n' };
+                    char[] columnSplitter = { '\t' };
+                    //从剪切板读取数据保存为IDataObject对象 
+                    var iData = (IDataObject)Clipboard.GetDataObject();
+                    var result = (string)iData.GetData(DataFormats.Text);
+                    //将已经复制得数据进行一行一行的拆分保存
+                    string[] tempRows = result.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
+                    result = result.Replace("?", "");
+                    int rowsIndex = GridView1.SelectedCells[0].RowIndex;
+                    int columnIndex = GridView1.SelectedCells[0].ColumnIndex;
+
+                    // The bound columns are dropped and rebuilt unbound, so the pasted text can be
+                    // written cell by cell without type checks from the data source. The column
+                    // names must match the column names of dt, because they are used as keys when
+                    // rows are copied back.
+                    GridView1.Columns.Clear();
+                    GridView1.DataSource = null;
+                    GridView1.Columns.Add("lfcode", "单品编码");
+                    GridView1.Columns["lfcode"].ValueType = typeof(int);
+                    GridView1.Columns.Add("code", "货号");
+                    GridView1.Columns["code"].ValueType = typeof(string);
+                    GridView1.Columns.Add("barcode", "条码");
+                    GridView1.Columns["barcode"].ValueType = typeof(string);
+                    GridView1.Columns.Add("dept", "部门");
+                    GridView1.Columns["dept"].ValueType = typeof(int);
+                    GridView1.Columns.Add("groupid", "组");
+                    GridView1.Columns["groupid"].ValueType = typeof(int);
+                    GridView1.Columns.Add("name1", "名称1");
+                    GridView1.Columns["name1"].ValueType = typeof(string);
+                    GridView1.Columns.Add("name2", "名称2");
+                    GridView1.Columns["name2"].ValueType = typeof(string);
+                    GridView1.Columns.Add("price", "单价");
+                    GridView1.Columns["price"].ValueType = typeof(double);
+                    GridView1.Columns.Add("orgprice", "原价");
+                    GridView1.Columns["orgprice"].ValueType = typeof(double);
+                    GridView1.Columns.Add("packagetype", "包装类型");
+                    GridView1.Columns["packagetype"].ValueType = typeof(int);
+                    GridView1.Columns.Add("barcode1", "条码1");
+                    GridView1.Columns["barcode1"].ValueType = typeof(int);
+                    GridView1.Columns.Add("barcode2", "条码2");
+                    GridView1.Columns["barcode2"].ValueType = typeof(int);
+                    GridView1.Columns.Add("packagedate", "包装天数");
+                    GridView1.Columns["packagedate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("vailddate", "保质天数");
+                    GridView1.Columns["vailddate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("SaleDate", "出售日期");
+                    GridView1.Columns["SaleDate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("packagetime", "推荐天数");
+                    GridView1.Columns["packagetime"].ValueType = typeof(DateTime);
+                    GridView1.Columns.Add("SaleTime", "出售时间");
+                    GridView1.Columns["SaleTime"].ValueType = typeof(DateTime);
+                    GridView1.Columns.Add("label1", "标签1");
+                    GridView1.Columns["label1"].ValueType = typeof(int);
+                    GridView1.Columns.Add("label2", "标签2");
+                    GridView1.Columns["label2"].ValueType = typeof(int);
+                    GridView1.Columns.Add("unitweight", "重量单位");
+                    GridView1.Columns["unitweight"].ValueType = typeof(int);
+                    GridView1.Columns.Add("Overprice", "改价");
+                    GridView1.Columns["Overprice"].ValueType = typeof(int);
+                    GridView1.Columns.Add("Ingredients", "成份信息");
+                    GridView1.Columns["Ingredients"].ValueType = typeof(int);
+                    GridView1.Columns.Add("OtherMsg", "特殊信息");
+                    GridView1.Columns["OtherMsg"].ValueType = typeof(int);
+                    GridView1.Columns.Add("Tracemsg", "追溯信息");
+                    GridView1.Columns["Tracemsg"].ValueType = typeof(int);
+                    GridView1.Columns.Add("Discount", "折扣");
+                    GridView1.Columns["Discount"].ValueType = typeof(int);
+                    GridView1.Columns.Add("tareweight", "皮重");
+                    GridView1.Columns["tareweight"].ValueType = typeof(double);
+                    GridView1.Columns.Add("icetbl", "含冰量");
+                    GridView1.Columns["icetbl"].ValueType = typeof(double);
+                    GridView1.Columns.Add("tax1", "税1");
+                    GridView1.Columns["tax1"].ValueType = typeof(int);
+                    GridView1.Columns.Add("tax2", "税2");
+                    GridView1.Columns["tax2"].ValueType = typeof(int);
+                    GridView1.Columns.Add("tax3", "税3");
+                    GridView1.Columns["tax3"].ValueType = typeof(int);
+                    GridView1.Columns.Add("tax4", "税4");
+                    GridView1.Columns["tax4"].ValueType = typeof(int);
+                    GridView1.Columns.Add("limtMaxPrice", "限价");
+                    GridView1.Columns["limtMaxPrice"].ValueType = typeof(double);
+                    GridView1.Columns.Add("PrintVaildDate", "打印有效期");
+                    GridView1.Columns["PrintVaildDate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("PrintPackageDate", "打印包装日期");
+                    GridView1.Columns["PrintPackageDate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("PrintPackageTime", "打印包装时间");
+                    GridView1.Columns["PrintPackageTime"].ValueType = typeof(int);
+                    GridView1.Columns.Add("PrintSaleDate", "打印销售日期");
+                    GridView1.Columns["PrintSaleDate"].ValueType = typeof(int);
+                    GridView1.Columns.Add("PrintSaleTime", "打印销售时间");
+                    GridView1.Columns["PrintSaleTime"].ValueType = typeof(int);
+
+                    GridView1.Columns.Add("overdiscount", "是否允许打折");
+                    GridView1.Columns["overdiscount"].ValueType = typeof(int);
+
+                    GridView1.Columns.Add("fixWeight", "固定重量");
+                    GridView1.Columns["fixWeight"].ValueType = typeof(double);
+                    GridView1.Columns.Add("tareidx", "皮重号");
+                    GridView1.Columns["tareidx"].ValueType = typeof(int);
+                    GridView1.Columns.Add("tarechk", "皮重校验");
+                    GridView1.Columns["tarechk"].ValueType = typeof(int);
+                    GridView1.Columns.Add("fixprice", "固定价格");
+                    GridView1.Columns["fixprice"].ValueType = typeof(double);
+
+                    // Grows the grid so every pasted line has a row, counted from the selected
+                    // row. For example, pasting 3 lines at row 5 into a grid with 0 rows adds 8
+                    // rows.
+                    GridView1.Rows.Add(rowsIndex + tempRows.Length - GridView1.Rows.Count);
+                    for (var i = 0; i < tempRows.Length; i++)
+                    {
+                        //按列拆分 
+                        string[] tempChar = tempRows[i].TrimStart().Split(columnSplitter);
+                        for (var j = 0; j < tempChar.Length; j++)
+                        {
+                            // Lines that fall past the last grid row are skipped.
+                            if (rowsIndex + i > GridView1.Rows.Count - 1)
+                            {
+                                break;
+                            }
+                            else
+                            {
+                                // Tab fields to the right of the last column are dropped rather
+                                // than raising an error.
+                                if (GridView1.ColumnCount - 1 >= columnIndex + j)
+                                {
+                                    GridView1.Rows[rowsIndex + i].Cells[columnIndex + j].Value = tempChar[j];
+                                }
+                            }
+                        }
+                    }
+                    // Only grid rows at or beyond the original row count are copied back into dt
+                    // as new rows. Rows with a lower index come back from dt when it is rebound.
+                    if (dt.Rows.Count > 0)
+                    {
+                        for (int i = dt.Rows.Count; i < GridView1.Rows.Count; i++)
+                        {
+                            DataRow dr = dt.NewRow();
+                            for (int j = 0; j < GridView1.Columns.Count; j++)
+                            {
+                                // A pasted value that cannot be stored in the typed DataTable
+                                // column is stored as 0.
+                                try { dr[GridView1.Columns[j].Name] = GridView1.Rows[i].Cells[j].Value; }
+                                catch { dr[GridView1.Columns[j].Name] = 0; }
+                            }
+                            dt.Rows.Add(dr);
+                        }
+
+                        // Rebinding creates the columns again from dt, so the Chinese headers must
+                        // be set again when language 0 is active.
+                        GridView1.Columns.Clear();
+                        GridView1.DataSource = dt;
+                        if (PublicDefine.CurrentlyLanguageId == 0)
+                        {
+                            GridView1.Columns["lfcode"].HeaderText = "单品编码";
+                            GridView1.Columns["code"].HeaderText = "货号";
+                            GridView1.Columns["barcode"].HeaderText = "条码";
+                            GridView1.Columns["dept"].HeaderText = "部门";
+                            GridView1.Columns["groupid"].HeaderText = "组";
+                            GridView1.Columns["name1"].HeaderText = "名称1";
+                            GridView1.Columns["name2"].HeaderText = "名称2";
+                            GridView1.Columns["price"].HeaderText = "单价";
+                            GridView1.Columns["orgprice"].HeaderText = "原价";
+                            GridView1.Columns["packagetype"].HeaderText = "包装类型";
+                            GridView1.Columns["barcode1"].HeaderText = "条码1";
+                            GridView1.Columns["barcode2"].HeaderText = "条码2";
+                            GridView1.Columns["packagedate"].HeaderText = "包装天数";
+                            GridView1.Columns["vailddate"].HeaderText = "保质天数";
+                            GridView1.Columns["SaleDate"].HeaderText = "出售日期";
+                            GridView1.Columns["packagetime"].HeaderText = "推荐天数";
+                            GridView1.Columns["SaleTime"].HeaderText = "出售时间";
+                            GridView1.Columns["label1"].HeaderText = "标签1";
+                            GridView1.Columns["label2"].HeaderText = "标签2";
+                            GridView1.Columns["unitweight"].HeaderText = "重量单位";
+                            GridView1.Columns["Overprice"].HeaderText = "改价";
+                            GridView1.Columns["Ingredients"].HeaderText = "成份信息";
+                            GridView1.Columns["OtherMsg"].HeaderText = "特殊信息";
+                            GridView1.Columns["Tracemsg"].HeaderText = "追溯信息";
+                            GridView1.Columns["Discount"].HeaderText = "折扣";
+                            GridView1.Columns["tareweight"].HeaderText = "皮重";
+                            GridView1.Columns["icetbl"].HeaderText = "含冰量";
+                            GridView1.Columns["tax1"].HeaderText = "税1";
+                            GridView1.Columns["tax2"].HeaderText = "税2";
+                            GridView1.Columns["tax3"].HeaderText = "税3";
+                            GridView1.Columns["tax4"].HeaderText = "税4";
+                            GridView1.Columns["limtMaxPrice"].HeaderText = "限价";
+                            GridView1.Columns["PrintVaildDate"].HeaderText = "打印有效期";
+                            GridView1.Columns["PrintPackageDate"].HeaderText = "打印包装日期";
+                            GridView1.Columns["PrintPackageTime"].HeaderText = "打印包装时间";
+                            GridView1.Columns["PrintSaleDate"].HeaderText = "打印销售日期";
+                            GridView1.Columns["PrintSaleTime"].HeaderText = "打印销售时间";
+                            GridView1.Columns["overdiscount"].HeaderText = "是否允许打折";
+                            GridView1.Columns["fixWeight"].HeaderText = "固定重量";
+                            GridView1.Columns["tareidx"].HeaderText = "皮重号";
+                            GridView1.Columns["tarechk"].HeaderText = "皮重校验";
+                            GridView1.Columns["fixprice"].HeaderText = "固定价格";
+                        }
+                    }
+                    ControlButtons(ButtonOption.boEdit);
+
+                }
+            }
+            catch
+            {
+                // Any failure during paste ends up here with one generic message.
+                MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("CopyMessage", "复制粘贴操作错误"));
+            }
+        }
+        #endregion
+
+        #region 代码自动生成
+
+        private void PLUEdit_FormClosing(object sender, FormClosingEventArgs e)
+        {
+
+        }
+        private void PLUEdit_Load(object sender, System.EventArgs e)
+        {
+            // The grid is filled before the column layout and saved configuration are applied.
+            toolStripSeparator2_Click(this.sendbutton, e);
+            gridcolumnmanager1.Load();
+            ConfectGridColumns();
+            PublicDefine.translatelanguage1.Execute("MANAGER", this);
+            PublicDefine.LoadGridConfig(GridView1, "PLUGrid.txt");
+            PublicDefine.LoadGridConfig(dataGridView1, "PLUGrid.txt");
+            RefreshCom();
+        }
+        private void pluform1_OnCommunicateView(object sender, System.EventArgs e)
+        {
+            // The view opens only when there are queued tasks. It is created once and reused.
+            if (PublicDefine.TaskManager1.Items.Count != 0)
+            {
+                if (PublicDefine.CmmView == null) PublicDefine.CmmView = new velveRex.Controls.CommunicateView();
+                PublicDefine.CmmView.Execute();
+                PublicDefine.CmmView.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Normalises an item code typed by staff before it is placed in a query.
+        /// </summary>
+        private static string NumericCode(string text)
+        {
+            // Parses and reprints the code as a plain integer so it can go into SQL unquoted, for
+            // example " 0012 " becomes "12". Text that is not a whole number, or that falls
+            // outside the long range, throws here.
+            return long.Parse(text.Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Replaces the item's discount. The old row is always deleted first, and a new one is
+        /// inserted only when a bargain price is entered. An empty price therefore leaves the item
+        /// with no discount row.
+        /// </summary>
+        private void PostDiscount(string lfcode)
+        {
+            string sSQL = "";
+            string code = NumericCode(lfcode);
+            db1.DeleteRows("delete from Discounttbl where lfcode = " + code);
+            if (!string.IsNullOrEmpty(tjPrice1.Text))
+            {
+                sSQL = "insert into Discounttbl (lfCode, typeflag, bargainprice, bargainstartdate, bargainstarttime, bargainenddate, bargainendtime, Name) Values(";
+                // Values are joined in the same order as the column list above, so the two lists
+                // must stay aligned.
+                sSQL = sSQL + code + "," + GetTypeFlag().ToString() + "," +
+                   ConverDToString(tjPrice1.Text) + "," + PublicDefine.QuotedStr(tjBdate.Text.ToString()) + "," + PublicDefine.QuotedStr(tjBtime.Text.ToString()) + "," + PublicDefine.QuotedStr(tjEdate.Text.ToString()) + "," + PublicDefine.QuotedStr(tjEtime.Text.ToString()) + "," + PublicDefine.QuotedStr(txtName.Text.ToString()) + ")";
+                db1.PostRow(sSQL);
+            }
+        }
+
+        /// <summary>
+        /// 更新或插入配料，其它信息，打折
+        /// </summary>
+        /// <param name="lfcode"></param>
+        private void PostMessage(string lfcode)
+        {
+            string code = NumericCode(lfcode);
+            // Commits any cell still being edited, so its value is saved.
+            IngredientsGridView1.EndEdit();
+            for (int i = 0; i < IngredientsGridView1.Rows.Count; i++)
+            {
+                DataGridViewRow dr = IngredientsGridView1.Rows[i];
+                string val = string.Empty;
+                // An empty cell is stored as an empty string, so the line keeps its id.
+                if (dr.Cells[0].Value == null)
+                {
+                    val = "";
+                }
+                else
+                {
+                    val = dr.Cells[0].Value.ToString();
+                }
+                // The existence check quotes the raw code, while the update and insert use the
+                // integer form from NumericCode.
+                if (db1.ReadRowsCount("select id from Ingredients where lfcode = " + PublicDefine.QuotedStr(lfcode.ToString()) + "  and id = " + i.ToString()) > 0)
+                {
+                    string sSQL = "update Ingredients set text = " + PublicDefine.QuotedStr(val) + " where lfcode = " + code + "  and id = " + i.ToString();
+                    db1.PostRow(sSQL);
+                }
+                else
+                {
+                    string sSQL = "insert into Ingredients (id,lfcode,text) Values(";
+                    sSQL = sSQL + i.ToString() + "," + code + "," + PublicDefine.QuotedStr(val) + ")";
+                    db1.PostRow(sSQL);
+                }
+            }
+
+            OtherGridView1.EndEdit();
+            for (int i = 0; i < OtherGridView1.Rows.Count; i++)
+            {
+                DataGridViewRow dr = OtherGridView1.Rows[i];
+                string val = string.Empty;
+                if (dr.Cells[0].Value == null)
+                {
+                    val = "";
+                }
+                else
+                {
+                    val = dr.Cells[0].Value.ToString();
+                }
+                if (db1.ReadRowsCount("select id from OtherMessage where lfcode = " + PublicDefine.QuotedStr(lfcode.ToString()) + "  and id = " + i.ToString()) > 0)
+                {
+                    string sSQL = "update OtherMessage set text = " + PublicDefine.QuotedStr(val) + " where lfcode = " + code + "  and id = " + i.ToString();
+                    db1.PostRow(sSQL);
+                }
+                else
+                {
+                    string sSQL = "insert into OtherMessage (id,lfcode,text) Values(";
+                    sSQL = sSQL + i.ToString() + "," + code + "," + PublicDefine.QuotedStr(val) + ")";
+                    db1.PostRow(sSQL);
+                }
+            }
+            // The discount is written last, after the ingredient and extra text lines.
+            PostDiscount(lfcode.ToString());
+        }
+        public void radioBtn_CheckedChange(Object sender, EventArgs e)
+        {
+            // Both radio buttons of a pair raise this event. Only the one being checked acts,
+            // which keeps exactly one combo of each pair enabled.
+            if (((RadioButton)sender).Checked == true)
+            {
+                switch (((RadioButton)sender).Name.ToString())
+                {
+                    case "barcode1":
+                        this.combarcode1.BackColor = System.Drawing.Color.White;
+                        this.comdefbarcode1.BackColor = Color.FromName("Control");
+                        this.comdefbarcode1.Enabled = false;
+                        this.combarcode1.Enabled = true;
+                        // Clearing the other combo means only the enabled list holds a selection.
+                        this.comdefbarcode1.SelectedItem = null;
+                        break;
+                    case "defbarcode1":
+                        this.combarcode1.BackColor = Color.FromName("Control");
+                        this.comdefbarcode1.BackColor = System.Drawing.Color.White;
+                        this.comdefbarcode1.Enabled = true;
+                        this.combarcode1.Enabled = false;
+                        this.combarcode1.SelectedItem = null;
+                        break;
+                    case "barcode2":
+                        this.combarcode2.BackColor = System.Drawing.Color.White;
+                        this.comdefbarcode2.BackColor = Color.FromName("Control");
+                        this.comdefbarcode2.Enabled = false;
+                        this.combarcode2.Enabled = true;
+                        this.comdefbarcode2.SelectedItem = null;
+                        break;
+                    case "defbarcode2":
+                        this.combarcode2.BackColor = Color.FromName("Control");
+                        this.comdefbarcode2.BackColor = System.Drawing.Color.White;
+                        this.comdefbarcode2.Enabled = true;
+                        this.combarcode2.Enabled = false;
+                        this.combarcode2.SelectedItem = null;
+                        break;
+                }
+            }
+        }
+        /// <summary>
+        /// Reloads both lists into both barcode slots. Any current selection is lost, so callers
+        /// must select again afterwards.
+        /// </summary>
+        public void RefreshCom()
+        {
+            comdefbarcode1.Items.Clear();
+            comdefbarcode2.Items.Clear();
+            combarcode1.Items.Clear();
+            combarcode2.Items.Clear();
+            int i;
+            DataTable dt = db1.ReadRowsDataTable("select * from cuscode");
+            if (dt.Rows.Count > 0)
+            {
+                for (i = 0; i < dt.Rows.Count; i++)
+                {
+                    combarcode1.Items.Add(new ComboBoxItem(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["id"]));
+                    combarcode2.Items.Add(new ComboBoxItem(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["id"]));
+                }
+            }
+            dt = db1.ReadRowsDataTable("select * from DefBarCodeItems");
+            if (dt.Rows.Count > 0)
+            {
+                for (i = 0; i < dt.Rows.Count; i++)
+                {
+                    comdefbarcode1.Items.Add(new ComboBoxItem(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["id"]));
+                    comdefbarcode2.Items.Add(new ComboBoxItem(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["id"]));
+                }
+            }
+        }
+        private void saveasbutton_Click(object sender, System.EventArgs e)
+        {
+            SaveFileDialog hSFDlg = new SaveFileDialog();
+            hSFDlg.Filter = "PLU File(*.txt)|*.txt|PLU File(*.xls)|*.xls";
+            if (hSFDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                switch (hSFDlg.FilterIndex)
+                {
+                    case 1:
+                        FileInfo fiPath = new FileInfo(hSFDlg.FileName);
+                        string strPath = fiPath.FullName;
+                        // A name typed without an extension gets the one for the chosen filter. A
+                        // name with any extension is kept as it is.
+                        if (fiPath.Extension.ToString() == "")
+                            strPath = fiPath.FullName + ".txt";
+                        PublicDefine.SaveText(strPath, GridView1);
+                        break;
+                    case 2:
+                        FileInfo fiPath1 = new FileInfo(hSFDlg.FileName);
+                        string strPath1 = fiPath1.FullName;
+                        if (fiPath1.Extension.ToString() == "")
+                            strPath1 = fiPath1.FullName + ".xls";
+                        PublicDefine.SaveXls(strPath1, GridView1);
+                        break;
+
+                }
+            }
+        }
+
+        private void SelectCom(int Icom)
+        {
+            ComboBoxItem select;  //这个就是当前要设置为选定的
+            // A cuscode match by id wins. DefBarCodeItems is tried only when no cuscode row has
+            // this id.
+            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + Icom.ToString() + '\'') > 0)
+            {
+                select = null;
+                foreach (ComboBoxItem c in combarcode1.Items)
+                {
+                    if (((ComboBoxItem)c).Value.ToString() == Icom.ToString())
+                    {
+                        select = (ComboBoxItem)c;
+                        break;
+                    }
+                }
+                if (select != null)
+                {
+                    combarcode1.SelectedItem = select;
+                    barcode1.Checked = true;
+                }
+                // Returns even when no combo item matched, so the radio button is left as it was.
+                return;
+            }
+            // Default barcode items are matched by name against the combo text, not by id.
+            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + Icom.ToString() + '\'') > 0)
+            {
+                select = null;
+                foreach (ComboBoxItem c in comdefbarcode1.Items)
+                {
+                    if (((ComboBoxItem)c).Text == Icom.ToString())
+                    {
+                        select = (ComboBoxItem)c;
+                        break;
+                    }
+                }
+                if (select != null)
+                {
+                    comdefbarcode1.SelectedItem = select;
+                    defbarcode1.Checked = true;
+                }
+                return;
+            }
+        }
+        /// <summary>
+        /// Same rules as SelectCom, applied to the second barcode slot.
+        /// </summary>
+        private void SelectCom2(int Icom)
+        {
+            ComboBoxItem select;  //这个就是当前要设置为选定的
+            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + Icom.ToString() + '\'') > 0)
+            {
+                select = null;
+                foreach (ComboBoxItem c in combarcode2.Items)
+                {
+                    if (((ComboBoxItem)c).Value.ToString() == Icom.ToString())
+                    {
+                        select = (ComboBoxItem)c;
+                        break;
+                    }
+                }
+                if (select != null)
+                {
+                    combarcode2.SelectedItem = select;
+                    barcode2.Checked = true;
+                }
+                return;
+            }
+            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + Icom.ToString() + '\'') > 0)
+            {
+                select = null;
+                foreach (ComboBoxItem c in comdefbarcode2.Items)
+                {
+                    if (((ComboBoxItem)c).Text == Icom.ToString())
+                    {
+                        select = (ComboBoxItem)c;
+                        break;
+                    }
+                }
+                if (select != null)
+                {
+                    comdefbarcode2.SelectedItem = select;
+                    defbarcode2.Checked = true;
+                }
+                return;
+            }
+        }
+        #endregion
+        private void sendbutton_Click(object sender, System.EventArgs e)
+        {
+            velveRex.Controls.CommunicateWindow CmmWin = new velveRex.Controls.CommunicateWindow(true);
+            if (CmmWin.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                // An empty grid sends a clean task to the scales. A grid with rows sends the PLU
+                // table.
+                DataTable dt = (DataTable)GridView1.DataSource;
+                if (dt.Rows.Count > 0)
+                {
+                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toSend, DeviceInterfaceOption.diLFGPCControl, DeviceInterfaceOption.diNetS2000Control, DeviceInterfaceOption.diNetS1000Control, DeviceInterfaceOption.diETHERNET);
+                    pwd = new PackageWd();
+                    pwd.execute();
+                    // The handler is added each time a send starts.
+                    DataPackageClass.OnProgress += new DataPackageOnProgress(DataPackageClass_OnProgress);
+                    // Extra text, ingredients and discounts are sent only after the PLU package
+                    // succeeds. Each is read ordered by lfcode.
+                    if (DataPackageClass.PLUPackage(device, dt, db1))
+                    {
+
+                        DataTable dtM = new DataTable();
+                        dtM = db1.ReadRowsDataTable("select * from OtherMessage order by lfcode");
+                        DataPackageClass.OtherMessagePackage(device, dtM);
+                        dtM = db1.ReadRowsDataTable("select * from Ingredients order by lfcode");
+                        DataPackageClass.IngredientsPackage(device, dtM);
+                        dtM = db1.ReadRowsDataTable("select * from Discounttbl order by lfcode");
+                        DataPackageClass.DiscountPackage(device, dtM);
+                    }
+                }
+                else
+                {
+                    //删除
+                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toSendClean,
+                                                                      DeviceInterfaceOption.diNetS500ControlEx);
+                }
+                PrintCommunicateView();
+            }
+        }
+        /// <summary>
+        /// 按位还原对应的方式
+        /// </summary>
+        /// <param name="val"></param>
+        private void SetTypeFlag(int val)
+        {
+            // Only the low 8 bits of val survive the cast. Bit 0 alone sets the checkbox, so 3
+            // checks it and 2 leaves it cleared.
+            byte bval = (byte)val;
+            tjCheckBox.Checked = ((bval & 1) == 1);
+        }
+        //tarechk1_CheckedChanged皮重类型1改变事件
+        private void tarechk1_CheckedChanged(object sender, EventArgs e)
+        {
+            this.tareidxtext1.ReadOnly = true;
+            this.tareidxtext1.BackColor = Color.FromName("Control");
+
+            this.taretext.ReadOnly = false;
+            this.taretext.BackColor = Color.White;
+            // sender is null when New calls this from code. In that case focus is not moved.
+            if (sender != null)
+                this.taretext.Focus();
+        }
+        //tarechk2_CheckedChanged皮重类型2改变事件
+        private void tarechk2_CheckedChanged(object sender, EventArgs e)
+        {
+            this.tareidxtext1.ReadOnly = false;
+            this.tareidxtext1.BackColor = Color.White;
+            // Focus moves only when the user switched the tare type.
+            if (sender != null)
+                this.tareidxtext1.Focus();
+
+            this.taretext.ReadOnly = true;
+            this.taretext.BackColor = Color.FromName("Control");
+        }
+        #region 代码自动生成
+        //新增
+        private void toolStripButton1_Click(object sender, System.EventArgs e)
+        {
+            New();
+            // Called after New so the tare price box gets focus for a user-started add.
+            tarechk1_CheckedChanged(sender, e);
+            this.isAppend = true;
+            this.plunumtext1.Focus();
+            ControlButtons(ButtonOption.boAppend);
+
+        }
+        // 修改
+        private void toolStripButton2_Click(object sender, System.EventArgs e)
+        {
+            this.isAppend = false;
+            m_row = GridView1.CurrentRow;
+            if (m_row != null) Edit(m_row);
+            ControlButtons(ButtonOption.boEdit);
+            this.plunumtext1.Focus();
+        }
+        //修改GridView事件
+        private void toolStripButton2_Click(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        //删除
+        private void toolStripButton3_Click(object sender, System.EventArgs e)
+        {
+            #region
+            // In grid mode, selected rows are only removed from the grid and nothing is written to
+            // the database.
+            if (this.isGridEdit)
+            {
+                this.isAppend = false;
+                int rowscount = GridView1.SelectedRows.Count;
+                if (rowscount > 0)
+                    for (var i = 0; i < rowscount; i++)
+                    {
+                        // Index 0 is read every time because each removal shifts the remaining
+                        // selected rows down.
+                        m_row = GridView1.SelectedRows[0];
+                        if (m_row != null)
+                        {
+                            GridView1.Rows.Remove(m_row);
+                            m_row.Dispose();
+                        }
+                    }
+            }
+            else
+            {
+                // Anything other than Yes in the dialog goes on to delete. The buttons offer only
+                // Yes or No.
+                if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("DelAsAsk", "Delete?"), PublicDefine.translatelanguage1.GetMsg("MessageBoxTitle", "Delete"), MessageBoxButtons.YesNo) == DialogResult.No)
+                    return;
+                db1.DataLayer1.BeginTransaction();
+                try
+                {
+                    this.isAppend = false;
+                    ArrayList list = new ArrayList();
+                    for (int i = 0; i < GridView1.SelectedRows.Count; i++)
+                    {
+                        m_row = GridView1.SelectedRows[i];
+                        // Rows without a code, such as the new-row placeholder, are skipped.
+                        if (m_row.Cells["lfcode"].Value != null)
+                        {
+                            list.Add(m_row.Cells["lfcode"].Value);
+                            m_row.Dispose();
+                        }
+                    }
+                    Delete(list);
+                }
+                catch (Exception)
+                {
+                    db1.DataLayer1.RollbackTransaction();
+                }
+                finally
+                {
+                    db1.DataLayer1.CommitTransaction();
+                }
+                // Reloads the grid after the database delete.
+                toolStripSeparator2_Click(this.sendbutton, e);
+            }
+            #endregion
+        }
+        //post事件
+        private void toolStripButton5_Click(object sender, System.EventArgs e)
+        {
+            bool isPost = false;
+            db1.DataLayer1.BeginTransaction();
+            try
+            {
+                var canDel = "";
+                DataGridViewRow dr = GridView1.CurrentRow;
+                // canDel holds the code of the selected row. When adding it is blanked, so a new
+                // code is always checked for duplicates.
+                if (dr != null) canDel = dr.Cells["lfcode"].Value.ToString();
+                if (this.isAppend) canDel = "";
+
+                // Only the exact text "0" is refused. "00" passes this check and becomes 0 in
+                // NumericCode.
+                if (this.plunumtext1.Text.Trim() == "0") //不允许增加0的单品编码!
+                {
+                    MessageBox.Show("(" + plunumtext1.Text + ")" + PublicDefine.translatelanguage1.GetMsg("plucodenotzero", "单品编码不允许为0"));
+                    // Returning here still runs the finally block, so the commit rules below still
+                    // apply.
+                    return;
+                }
+                // The duplicate check is skipped when editing keeps the same code. A code equal to
+                // the selected one in text but not in form, such as "012", is still checked.
+                if (canDel != plunumtext1.Text.ToString())
+                {
+                    if (db1.ReadRowsCount("select lfcode from PLU where lfcode = " + NumericCode(plunumtext1.Text.ToString())) > 0)
+                    {
+                        MessageBox.Show("(" + plunumtext1.Text + ")" + PublicDefine.translatelanguage1.GetMsg("plucodeisexits", "单品编码已存在"));
+                        return;
+                    }
+                }
+
+                // isPost is still false here, so extra text and discounts are posted only when
+                // editing one record from the form, not when adding or in grid mode.
+                if ((isPost && isAppend) || (!isAppend && !isGridEdit))
+                {
+                    PostMessage(plunumtext1.Text.ToString());
+                }
+
+                if (isAppend)
+                {
+                    isPost = Append();
+                }
+                else if (isGridEdit)
+                {
+                    m_row = GridView1.CurrentRow;
+                    if (m_row != null) GridsEdit(m_row);
+
+
+                }
+                else
+                {
+                    // Uses m_row as set by the last edit. It must still refer to the row being
+                    // edited.
+                    UpDate(m_row.Cells["lfcode"].Value.ToString());
+
+                }
+
+            }
+            catch
+            {
+                db1.DataLayer1.RollbackTransaction();
+            }
+            finally
+            {
+                // The transaction is committed and the grid reloaded only after a successful add
+                // or a form edit. In grid mode no commit happens here.
+                if ((isPost && isAppend) || (!isAppend && !isGridEdit))
+                {
+                    db1.DataLayer1.CommitTransaction();
+                    this.isAppend = false;
+                    toolStripSeparator2_Click(this.sendbutton, e);
+                }
+            }
+
+        }
+        #endregion
+
+    }
+}
