@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using velveRex.Class;
-using DAL.Access;
 using PLUManager.FormBase;
 
 namespace PLUManager

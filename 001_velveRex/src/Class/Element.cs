@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using velveRex.Class;
 using System.Data;
 using System.Drawing;
-using velveRex.ASFComm;
 
 namespace Class
 {

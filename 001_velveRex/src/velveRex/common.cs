@@ -5,12 +5,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using QuanotraDAL;
 using ThoughtWorks.QRCode.Codec;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Data;
-using BarStruct;
 
 namespace velveRex
 {
@@ -20,8 +18,6 @@ namespace velveRex
         using System.Collections.Generic;
         using System.Text;
         using System.Windows.Forms;
-        using BarStruct;
-        using ListViewExt;
         using System.Data;
         using System.Reflection;
         using System.Runtime.InteropServices;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Data;
-using PDLL;
 
 namespace velveRex.Class
 {

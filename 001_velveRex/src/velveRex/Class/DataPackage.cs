@@ -1,5 +1,4 @@
 using velveRex.Controls;
-using StoreDAL;
 
 namespace velveRex.Class
 {
@@ -212,10 +211,4 @@ namespace velveRex.Class
     /// </summary>
     public delegate void SavePackageOnProgress(string id, int Max, int Value, bool iStatus, ref bool Terminal);
 
-    /// <summary>
-    /// These callbacks take no cancel flag, unlike the ref bool progress delegates above.
-    /// </summary>
-    public delegate void OnReviceComplete();
-    public delegate void OnReviceData(object sender);
-    public delegate void OnReviceProgressData(int N);
 }

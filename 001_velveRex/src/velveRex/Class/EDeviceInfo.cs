@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using velveRex.ServiceReferenceZalvetro;
 
 namespace velveRex.Class
 {

@@ -5,8 +5,6 @@ using System.Data.SQLite;
 using System.Data.SqlClient;
 using velveRex.Class;
 using velrilia;
-using RulerClientDataService.Class;
-using utility;
 using ThoughtWorks.QRCode.Codec;
 
 #endregion

@@ -6,7 +6,6 @@ using System.Threading;
 
 using velrilia;
 using velveRex.Class;
-using PLUManager.Class;
 using PLUManager.FormBase;
 
 namespace velveRex.Controls
