@@ -155,7 +155,7 @@ namespace PLUManager
             this.tareidxtext1.Size = new System.Drawing.Size(50, 21);
             this.tareidxtext1.TabIndex = 94;
             this.tareidxtext1.Tag = "tareidx";
-            this.tareidxtext1.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.tareidxtext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // tarechk1
             // 
@@ -181,7 +181,7 @@ namespace PLUManager
             this.taretext.Size = new System.Drawing.Size(38, 21);
             this.taretext.TabIndex = 82;
             this.taretext.Tag = "tareweight";
-            this.taretext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.taretext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // tarechk2
             // 
@@ -245,7 +245,7 @@ namespace PLUManager
             this.txtfixprice.Size = new System.Drawing.Size(43, 21);
             this.txtfixprice.TabIndex = 95;
             this.txtfixprice.Tag = "fixprice";
-            this.txtfixprice.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.txtfixprice.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // icetext
             // 
@@ -258,7 +258,7 @@ namespace PLUManager
             this.icetext.Size = new System.Drawing.Size(41, 21);
             this.icetext.TabIndex = 85;
             this.icetext.Tag = "icetbl";
-            this.icetext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.icetext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // labelfixprice
             // 
@@ -306,7 +306,7 @@ namespace PLUManager
             this.fixWeightedt.Size = new System.Drawing.Size(41, 21);
             this.fixWeightedt.TabIndex = 79;
             this.fixWeightedt.Tag = "fixWeight";
-            this.fixWeightedt.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.fixWeightedt.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label62
             // 
@@ -518,7 +518,7 @@ namespace PLUManager
             this.blcgroup.Size = new System.Drawing.Size(46, 21);
             this.blcgroup.TabIndex = 57;
             this.blcgroup.Tag = "groupid";
-            this.blcgroup.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.blcgroup.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // lblgroup
             // 
@@ -564,7 +564,7 @@ namespace PLUManager
             this.lmpricetext.Size = new System.Drawing.Size(70, 21);
             this.lmpricetext.TabIndex = 5;
             this.lmpricetext.Tag = "limtMaxPrice";
-            this.lmpricetext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.lmpricetext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label17
             // 
@@ -586,7 +586,7 @@ namespace PLUManager
             this.label2text.Size = new System.Drawing.Size(42, 21);
             this.label2text.TabIndex = 13;
             this.label2text.Tag = "label2";
-            this.label2text.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.label2text.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label20
             // 
@@ -617,7 +617,7 @@ namespace PLUManager
             this.label1text.Size = new System.Drawing.Size(42, 21);
             this.label1text.TabIndex = 12;
             this.label1text.Tag = "label1";
-            this.label1text.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.label1text.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // overprice1
             // 
@@ -650,7 +650,7 @@ namespace PLUManager
             this.depttext1.Size = new System.Drawing.Size(49, 21);
             this.depttext1.TabIndex = 2;
             this.depttext1.Tag = "dept";
-            this.depttext1.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.depttext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label3
             // 
@@ -672,7 +672,7 @@ namespace PLUManager
             this.codetext1.Size = new System.Drawing.Size(130, 21);
             this.codetext1.TabIndex = 7;
             this.codetext1.Tag = "code";
-            this.codetext1.TextType = velveRex.Controls.QuanotraTextType.Unsign_Int;
+            this.codetext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label2
             // 
@@ -772,7 +772,7 @@ namespace PLUManager
             this.saledatetextVal.Size = new System.Drawing.Size(32, 21);
             this.saledatetextVal.TabIndex = 56;
             this.saledatetextVal.Tag = "SaleDate";
-            this.saledatetextVal.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.saledatetextVal.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // packagedatetextval
             // 
@@ -785,7 +785,7 @@ namespace PLUManager
             this.packagedatetextval.Size = new System.Drawing.Size(32, 21);
             this.packagedatetextval.TabIndex = 55;
             this.packagedatetextval.Tag = "packagedate";
-            this.packagedatetextval.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.packagedatetextval.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // printpackagedate
             // 
@@ -840,7 +840,7 @@ namespace PLUManager
             this.vaildatetext.Size = new System.Drawing.Size(32, 21);
             this.vaildatetext.TabIndex = 17;
             this.vaildatetext.Tag = "vailddate";
-            this.vaildatetext.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.vaildatetext.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label13
             // 

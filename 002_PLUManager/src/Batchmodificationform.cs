@@ -189,11 +189,11 @@ namespace PLUManager
            
             if (barcode1.Checked==true||defbarcode1.Checked==true)
             {
-                batchfield1.AddItems("barcode1", Getbarcode().ToString(), BatchFieldModel.String);
+                batchfield1.AddItems("barcode1", Getbarcode().ToString(), BatchFieldModel.bfmText);
             }
             if (barcode2.Checked == true || defbarcode2.Checked == true)
             {
-                batchfield1.AddItems("barcode2", Getbarcode2().ToString(), BatchFieldModel.String);
+                batchfield1.AddItems("barcode2", Getbarcode2().ToString(), BatchFieldModel.bfmText);
             }
             // The tare choice is added only after this count check, so choosing a tare mode alone
             // never triggers an update.
@@ -204,7 +204,7 @@ namespace PLUManager
                     // "0" means the tare weight box was chosen and "1" means the tare number box
                     // was chosen.
                     string strtarech=tarechk1.Checked==true?"0":"1";
-                    batchfield1.AddItems("tarechk",strtarech, BatchFieldModel.String);
+                    batchfield1.AddItems("tarechk",strtarech, BatchFieldModel.bfmText);
                 }
                 string sqlstr = " update PLU Set " + batchfield1.SqlString;
                 // With a search text, rows must match it in lfcode, code, name1 or name2. If

@@ -106,7 +106,7 @@ namespace PLUManager
             ScaleNotxt.Name = "ScaleNotxt";
             ScaleNotxt.Size = new System.Drawing.Size(100, 21);
             ScaleNotxt.TabIndex = 1;
-            ScaleNotxt.TextType = velveRex.Controls.QuanotraTextType.Interger;
+            ScaleNotxt.TextType = velveRex.Controls.QuanotraTextType.attInt;
             label1.AutoSize = true;
             label1.Location = new System.Drawing.Point(22, 13);
             label1.Name = "label1";
