@@ -36,6 +36,7 @@ namespace PLUManager
             this.taretext = new velveRex.Controls.zalvetroTextBox();
             this.tarechk2 = new System.Windows.Forms.RadioButton();
             this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
             this.label64 = new System.Windows.Forms.Label();
             this.groupBox17 = new System.Windows.Forms.GroupBox();
             this.txtfixprice = new velveRex.Controls.zalvetroTextBox();
@@ -685,6 +686,7 @@ namespace PLUManager
             // 
             // groupBox1
             // 
+            this.groupBox1.Controls.Add(this.button2);
             this.groupBox1.Controls.Add(this.printpackagedatedef);
             this.groupBox1.Controls.Add(this.printsaledatedef);
             this.groupBox1.Controls.Add(this.printvaildatedef);
@@ -706,6 +708,16 @@ namespace PLUManager
             this.groupBox1.TabIndex = 53;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "日期时间";
+            // 
+            // button2
+            // 
+            this.button2.Location = new System.Drawing.Point(230, 22);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(30, 23);
+            this.button2.TabIndex = 112;
+            this.button2.Text = "...";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // printpackagedatedef
             // 
@@ -929,6 +941,7 @@ namespace PLUManager
         private velveRex.Controls.zalvetroTextBox taretext;
         private System.Windows.Forms.RadioButton tarechk2;
         private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label label64;
         private System.Windows.Forms.GroupBox groupBox17;
         private velveRex.Controls.zalvetroTextBox txtfixprice;

@@ -79,6 +79,12 @@ namespace PLUManager
             this.lmpricetext.Text = "0";
             this.txtfixprice.Text = "0";
             tarechk1_CheckedChanged(null, null);
+            // Lines and bargain price of the item shown before are not carried over.
+            this.IngredientsGridView1.Rows.Clear();
+            this.OtherGridView1.Rows.Clear();
+            this.tjPrice1.Text = "";
+            this.txtName.Text = "";
+            SetTypeFlag(0);
         }
 
         private void PasetToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -108,6 +114,7 @@ namespace PLUManager
                     // rows are copied back.
                     GridView1.Columns.Clear();
                     GridView1.DataSource = null;
+                    GridView1.AllowUserToAddRows = false;
                     GridView1.Columns.Add("lfcode", "单品编码");
                     GridView1.Columns["lfcode"].ValueType = typeof(int);
                     GridView1.Columns.Add("code", "货号");
@@ -221,26 +228,30 @@ namespace PLUManager
                             }
                         }
                     }
-                    // Only grid rows at or beyond the original row count are copied back into dt
-                    // as new rows. Rows with a lower index come back from dt when it is rebound.
-                    if (dt.Rows.Count > 0)
+                    // Pasted lines are copied back into dt: onto its rows where they exist (only the
+                    // pasted cells), as new rows past its end. The other rows come back from dt
+                    // when it is rebound.
+                    if (dt.Columns.Count > 0)
                     {
-                        for (int i = dt.Rows.Count; i < GridView1.Rows.Count; i++)
+                        for (int i = rowsIndex; i < GridView1.Rows.Count; i++)
                         {
-                            DataRow dr = dt.NewRow();
+                            bool isNew = i >= dt.Rows.Count;
+                            DataRow dr = isNew ? dt.NewRow() : dt.Rows[i];
                             for (int j = 0; j < GridView1.Columns.Count; j++)
                             {
+                                if (!isNew && GridView1.Rows[i].Cells[j].Value == null) continue;
                                 // A pasted value that cannot be stored in the typed DataTable
                                 // column is stored as 0.
                                 try { dr[GridView1.Columns[j].Name] = GridView1.Rows[i].Cells[j].Value; }
                                 catch { dr[GridView1.Columns[j].Name] = 0; }
                             }
-                            dt.Rows.Add(dr);
+                            if (isNew) dt.Rows.Add(dr);
                         }
 
                         // Rebinding creates the columns again from dt, so the Chinese headers must
                         // be set again when language 0 is active.
                         GridView1.Columns.Clear();
+                        GridView1.AllowUserToAddRows = true;
                         GridView1.DataSource = dt;
                         if (PublicDefine.CurrentlyLanguageId == 0)
                         {
@@ -372,6 +383,8 @@ namespace PLUManager
             for (int i = 0; i < IngredientsGridView1.Rows.Count; i++)
             {
                 DataGridViewRow dr = IngredientsGridView1.Rows[i];
+                // The row for typing a new line is not a line.
+                if (dr.IsNewRow) continue;
                 string val = string.Empty;
                 // An empty cell is stored as an empty string, so the line keeps its id.
                 if (dr.Cells[0].Value == null)
@@ -401,6 +414,8 @@ namespace PLUManager
             for (int i = 0; i < OtherGridView1.Rows.Count; i++)
             {
                 DataGridViewRow dr = OtherGridView1.Rows[i];
+                // The row for typing a new line is not a line.
+                if (dr.IsNewRow) continue;
                 string val = string.Empty;
                 if (dr.Cells[0].Value == null)
                 {
@@ -779,9 +794,9 @@ namespace PLUManager
             {
                 var canDel = "";
                 DataGridViewRow dr = GridView1.CurrentRow;
-                // canDel holds the code of the selected row. When adding it is blanked, so a new
-                // code is always checked for duplicates.
-                if (dr != null) canDel = dr.Cells["lfcode"].Value.ToString();
+                // canDel holds the code of the selected row (empty on the new-row placeholder).
+                // When adding it is blanked, so a new code is always checked for duplicates.
+                if (dr != null) canDel = Convert.ToString(dr.Cells["lfcode"].Value);
                 if (this.isAppend) canDel = "";
 
                 // Only the exact text "0" is refused. "00" passes this check and becomes 0 in
@@ -789,13 +804,13 @@ namespace PLUManager
                 if (this.plunumtext1.Text.Trim() == "0") //不允许增加0的单品编码!
                 {
                     MessageBox.Show("(" + plunumtext1.Text + ")" + PublicDefine.translatelanguage1.GetMsg("plucodenotzero", "单品编码不允许为0"));
-                    // Returning here still runs the finally block, so the commit rules below still
-                    // apply.
+                    // Returning here still runs the finally block, which ends the transaction.
                     return;
                 }
-                // The duplicate check is skipped when editing keeps the same code. A code equal to
-                // the selected one in text but not in form, such as "012", is still checked.
-                if (canDel != plunumtext1.Text.ToString())
+                // The duplicate check is skipped when editing keeps the same code, and in grid
+                // mode, where the rows carry their own codes. A code equal to the selected one in
+                // text but not in form, such as "012", is still checked.
+                if (!isGridEdit && canDel != plunumtext1.Text.ToString())
                 {
                     if (db1.ReadRowsCount("select lfcode from PLU where lfcode = " + NumericCode(plunumtext1.Text.ToString())) > 0)
                     {
@@ -804,49 +819,377 @@ namespace PLUManager
                     }
                 }
 
-                // isPost is still false here, so extra text and discounts are posted only when
-                // editing one record from the form, not when adding or in grid mode.
-                if ((isPost && isAppend) || (!isAppend && !isGridEdit))
-                {
-                    PostMessage(plunumtext1.Text.ToString());
-                }
-
                 if (isAppend)
                 {
                     isPost = Append();
                 }
                 else if (isGridEdit)
                 {
-                    m_row = GridView1.CurrentRow;
-                    if (m_row != null) GridsEdit(m_row);
-
-
+                    // Every row of the grid is written, so all pasted rows are kept.
+                    foreach (DataGridViewRow row in GridView1.Rows)
+                        if (!row.IsNewRow) GridsEdit(row);
+                    isPost = true;
                 }
                 else
                 {
                     // Uses m_row as set by the last edit. It must still refer to the row being
                     // edited.
                     UpDate(m_row.Cells["lfcode"].Value.ToString());
+                    isPost = true;
+                }
 
+                // Ingredients, extra text and discounts are posted after an add or edit from the
+                // form, not in grid mode.
+                if (isPost && !isGridEdit)
+                {
+                    PostMessage(plunumtext1.Text.ToString());
                 }
 
             }
             catch
             {
+                isPost = false;
                 db1.DataLayer1.RollbackTransaction();
             }
             finally
             {
-                // The transaction is committed and the grid reloaded only after a successful add
-                // or a form edit. In grid mode no commit happens here.
-                if ((isPost && isAppend) || (!isAppend && !isGridEdit))
+                // The transaction always ends here (after a rollback the commit does nothing); the
+                // grid is reloaded after a save.
+                db1.DataLayer1.CommitTransaction();
+                if (isPost)
                 {
-                    db1.DataLayer1.CommitTransaction();
                     this.isAppend = false;
                     toolStripSeparator2_Click(this.sendbutton, e);
                 }
             }
 
+        }
+        #endregion
+
+        #region 窗体成员
+        /// <summary>
+        /// 工具栏按钮状态
+        /// </summary>
+        private enum ButtonOption
+        {
+            boAppend,
+            boEdit,
+            boNull
+        }
+
+        /// <summary>
+        /// 编辑控件对应的单品字段，顺序与 FieldParams 的值一致
+        /// </summary>
+        private static readonly string[] PLUFields = { "lfcode", "code", "barcode", "dept", "groupid", "name1", "name2", "price", "packagetype", "barcode1", "barcode2", "packagedate", "vailddate", "SaleDate", "packagetime", "SaleTime", "label1", "label2", "unitweight", "Overprice", "tareweight", "icetbl", "limtMaxPrice", "PrintVaildDate", "PrintPackageDate", "PrintPackageTime", "PrintSaleDate", "PrintSaleTime", "overdiscount", "fixWeight", "tareidx", "tarechk", "fixprice" };
+
+        /// <summary>
+        /// 批量修改的查找文本，空时不按它过滤
+        /// </summary>
+        public static string RuleStr = "";
+        /// <summary>
+        /// 批量修改限定的单品编码列表（逗号分隔），空时不限定
+        /// </summary>
+        public static string PluBarCode = "";
+
+        private DbClass db1 = new DbClass();
+        private GridColumnManager gridcolumnmanager1 = new GridColumnManager();
+        private bool isAppend = false;
+        private bool isGridEdit = false;
+        private DataGridViewRow m_row = null;
+        private PackageWd pwd = null;
+
+        public PLUEdit()
+        {
+            InitializeComponent();
+        }
+
+        private void ControlButtons(ButtonOption mode)
+        {
+            switch (mode)
+            {
+                case ButtonOption.boAppend:
+                    toolStripButton2.Enabled = false;
+                    toolStripButton3.Enabled = false;
+                    sendbutton.Enabled = false;
+                    batchbutton.Enabled = false;
+                    toolStripButton1.Enabled = true;
+                    break;
+                case ButtonOption.boEdit:
+                    toolStripButton1.Enabled = false;
+                    toolStripButton2.Enabled = false;
+                    sendbutton.Enabled = false;
+                    batchbutton.Enabled = false;
+                    toolStripButton3.Enabled = true;
+                    break;
+                case ButtonOption.boNull:
+                    toolStripButton1.Enabled = true;
+                    toolStripButton2.Enabled = true;
+                    toolStripButton3.Enabled = true;
+                    sendbutton.Enabled = true;
+                    batchbutton.Enabled = true;
+                    break;
+            }
+        }
+
+        //刷新
+        private void toolStripSeparator2_Click(object sender, EventArgs e)
+        {
+            GridView1.Columns.Clear();
+            GridView1.DataSource = db1.ReadRowsDataTable("select * from PLU order by lfcode");
+            ConfectGridColumns();
+            this.isAppend = false;
+            this.isGridEdit = false;
+            ControlButtons(ButtonOption.boNull);
+        }
+
+        /// <summary>
+        /// 按列管理器中 PLU 表的设置显示列和列标题；没有设置时全部显示
+        /// </summary>
+        private void ConfectGridColumns()
+        {
+            GridColumnItems items = gridcolumnmanager1.IndexOf("PLU");
+            if (items.Count == 0) return;
+            foreach (DataGridViewColumn c in GridView1.Columns)
+            {
+                GridColumnItem item = items.Find(i => i.FieldName.ToUpper() == c.Name.ToUpper());
+                c.Visible = item != null;
+                if (item != null)
+                    c.HeaderText = PublicDefine.translatelanguage1.GetMsg(item.FieldNameEx, c.HeaderText);
+            }
+        }
+
+        /// <summary>
+        /// 把表格的列和行复制到新的 DataTable
+        /// </summary>
+        private DataTable GetDgvToTable(DataGridView dgv)
+        {
+            DataTable dt = new DataTable();
+            foreach (DataGridViewColumn c in dgv.Columns)
+                dt.Columns.Add(c.Name, c.ValueType ?? typeof(string));
+            foreach (DataGridViewRow r in dgv.Rows)
+            {
+                if (r.IsNewRow) continue;
+                DataRow dr = dt.NewRow();
+                foreach (DataGridViewColumn c in dgv.Columns)
+                    dr[c.Name] = r.Cells[c.Index].Value ?? DBNull.Value;
+                dt.Rows.Add(dr);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 表格行读入编辑控件，连同配料、特殊信息和特价
+        /// </summary>
+        private void Edit(DataGridViewRow row)
+        {
+            New();
+            plunumtext1.Text = Cell(row, "lfcode");
+            codetext1.Text = Cell(row, "code");
+            barcode1text.Text = Cell(row, "barcode");
+            depttext1.Text = Cell(row, "dept");
+            blcgroup.Text = Cell(row, "groupid");
+            name1text.Text = Cell(row, "name1");
+            name2text.Text = Cell(row, "name2");
+            pricetext1.Text = Cell(row, "price");
+            SetIndex(packagetypetext, Cell(row, "packagetype"));
+            SelectCom((int)N(Cell(row, "barcode1")));
+            SelectCom2((int)N(Cell(row, "barcode2")));
+            packagedatetextval.Text = Cell(row, "packagedate");
+            vaildatetext.Text = Cell(row, "vailddate");
+            saledatetextVal.Text = Cell(row, "SaleDate");
+            SetTime(packagetimetext, Cell(row, "packagetime"));
+            SetTime(saletimetext, Cell(row, "SaleTime"));
+            label1text.Text = Cell(row, "label1");
+            label2text.Text = Cell(row, "label2");
+            SetIndex(unitwd1, Cell(row, "unitweight"));
+            overprice1.Checked = Cell(row, "Overprice") == "1";
+            taretext.Text = Cell(row, "tareweight");
+            icetext.Text = Cell(row, "icetbl");
+            lmpricetext.Text = Cell(row, "limtMaxPrice");
+            printvaildate.Checked = Cell(row, "PrintVaildDate") == "1";
+            printpackagedate.Checked = Cell(row, "PrintPackageDate") == "1";
+            printpackagetime.Checked = Cell(row, "PrintPackageTime") == "1";
+            printsaledate.Checked = Cell(row, "PrintSaleDate") == "1";
+            printsaletime.Checked = Cell(row, "PrintSaleTime") == "1";
+            overdiscount1.Checked = Cell(row, "overdiscount") == "1";
+            fixWeightedt.Text = Cell(row, "fixWeight");
+            tareidxtext1.Text = Cell(row, "tareidx");
+            tarechk2.Checked = Cell(row, "tarechk") == "1";
+            tarechk1.Checked = !tarechk2.Checked;
+            txtfixprice.Text = Cell(row, "fixprice");
+
+            System.Data.SQLite.SQLiteParameter code = P("@lfcode", long.Parse(NumericCode(plunumtext1.Text)));
+            foreach (DataRow dr in db1.ReadRowsDataTable("select text from Ingredients where lfcode = @lfcode order by id", code).Rows)
+                IngredientsGridView1.Rows.Add(dr["text"]);
+            foreach (DataRow dr in db1.ReadRowsDataTable("select text from OtherMessage where lfcode = @lfcode order by id", code).Rows)
+                OtherGridView1.Rows.Add(dr["text"]);
+            DataTable dt = db1.ReadRowsDataTable("select * from Discounttbl where lfcode = @lfcode", code);
+            if (dt.Rows.Count > 0)
+            {
+                DataRow dr = dt.Rows[0];
+                SetTypeFlag((int)N(Convert.ToString(dr["typeflag"], System.Globalization.CultureInfo.InvariantCulture)));
+                tjPrice1.Text = Convert.ToString(dr["bargainprice"], System.Globalization.CultureInfo.InvariantCulture);
+                SetTime(tjBdate, dr["bargainstartdate"].ToString());
+                SetTime(tjBtime, dr["bargainstarttime"].ToString());
+                SetTime(tjEdate, dr["bargainenddate"].ToString());
+                SetTime(tjEtime, dr["bargainendtime"].ToString());
+                txtName.Text = dr["Name"].ToString();
+            }
+        }
+
+        /// <summary>
+        /// 用编辑控件的值新增单品
+        /// </summary>
+        private bool Append()
+        {
+            return db1.PostRow("insert into PLU (" + string.Join(",", PLUFields) + ") values (@" + string.Join(",@", PLUFields) + ")", FieldParams()) > 0;
+        }
+
+        /// <summary>
+        /// 用编辑控件的值修改单品 lfcode；编码改变时配料、特殊信息和特价跟着改
+        /// </summary>
+        private void UpDate(string lfcode)
+        {
+            System.Data.SQLite.SQLiteParameter old = P("@oldcode", long.Parse(NumericCode(lfcode)));
+            System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> ps = new System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter>(FieldParams());
+            ps.Add(old);
+            db1.PostRow("update PLU set " + string.Join(",", Array.ConvertAll(PLUFields, f => f + " = @" + f)) + " where lfcode = @oldcode", ps.ToArray());
+            foreach (string table in new string[] { "Ingredients", "OtherMessage", "Discounttbl" })
+                db1.PostRow("update " + table + " set lfcode = @lfcode where lfcode = @oldcode", ps[0], old);
+        }
+
+        /// <summary>
+        /// 表格模式：按表格行的单品编码修改或新增该行
+        /// </summary>
+        private void GridsEdit(DataGridViewRow row)
+        {
+            string[] fields = new string[GridView1.Columns.Count];
+            System.Data.SQLite.SQLiteParameter[] ps = new System.Data.SQLite.SQLiteParameter[fields.Length];
+            for (int i = 0; i < fields.Length; i++)
+            {
+                fields[i] = GridView1.Columns[i].Name;
+                ps[i] = P("@" + fields[i], row.Cells[i].Value ?? DBNull.Value);
+            }
+            if (db1.ReadRowsDataTable("select lfcode from PLU where lfcode = @lfcode", ps).Rows.Count > 0)
+                db1.PostRow("update PLU set " + string.Join(",", Array.ConvertAll(fields, f => f + " = @" + f)) + " where lfcode = @lfcode", ps);
+            else
+                db1.PostRow("insert into PLU (" + string.Join(",", fields) + ") values (@" + string.Join(",@", fields) + ")", ps);
+        }
+
+        /// <summary>
+        /// 删除单品及其配料、特殊信息和特价
+        /// </summary>
+        private void Delete(ArrayList lfcodes)
+        {
+            foreach (object lfcode in lfcodes)
+                foreach (string table in new string[] { "PLU", "Ingredients", "OtherMessage", "Discounttbl" })
+                    db1.PostRow("delete from " + table + " where lfcode = @lfcode", P("@lfcode", lfcode));
+        }
+
+        /// <summary>
+        /// 特价方式按位组合，与 SetTypeFlag 相反
+        /// </summary>
+        private int GetTypeFlag()
+        {
+            return tjCheckBox.Checked ? 1 : 0;
+        }
+
+        /// <summary>
+        /// 数字文本转为 SQL 中的数字，空为 0
+        /// </summary>
+        private string ConverDToString(string value)
+        {
+            return N(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private void DataPackageClass_OnProgress(int Max1, int Value1, int Max2, int Value2, ref bool Terminal)
+        {
+            // Each package of one send reports its own progress; the window closes when a
+            // package is done and opens again for the next.
+            if (pwd == null || pwd.IsDisposed)
+            {
+                pwd = new PackageWd();
+                pwd.execute();
+            }
+            Terminal = pwd.Position(Max1, Value1, Max2, Value2);
+            if (Terminal || (Value1 >= Max1 && Value2 >= Max2))
+                pwd.Close();
+        }
+
+        //批量修改
+        private void batchbutton_Click(object sender, EventArgs e)
+        {
+            Batchmodificationform f = new Batchmodificationform();
+            if (f.ShowDialog() == DialogResult.OK)
+            {
+                f.PostData();
+                toolStripSeparator2_Click(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// 编辑控件的值，顺序同 PLUFields
+        /// </summary>
+        private System.Data.SQLite.SQLiteParameter[] FieldParams()
+        {
+            object[] values = { long.Parse(NumericCode(plunumtext1.Text)), codetext1.Text, barcode1text.Text, I(depttext1.Text), I(blcgroup.Text),
+                name1text.Text, name2text.Text, N(pricetext1.Text), packagetypetext.SelectedIndex,
+                Getbarcode(barcode1, combarcode1, defbarcode1, comdefbarcode1), Getbarcode(barcode2, combarcode2, defbarcode2, comdefbarcode2),
+                I(packagedatetextval.Text), I(vaildatetext.Text), I(saledatetextVal.Text), packagetimetext.Text, saletimetext.Text,
+                I(label1text.Text), I(label2text.Text), unitwd1.SelectedIndex, overprice1.Checked ? 1 : 0,
+                N(taretext.Text), N(icetext.Text), N(lmpricetext.Text),
+                printvaildate.Checked ? 1 : 0, printpackagedate.Checked ? 1 : 0, printpackagetime.Checked ? 1 : 0, printsaledate.Checked ? 1 : 0, printsaletime.Checked ? 1 : 0,
+                overdiscount1.Checked ? 1 : 0, N(fixWeightedt.Text), I(tareidxtext1.Text), tarechk1.Checked ? 0 : 1, N(txtfixprice.Text) };
+            System.Data.SQLite.SQLiteParameter[] ps = new System.Data.SQLite.SQLiteParameter[PLUFields.Length];
+            for (int i = 0; i < ps.Length; i++)
+                ps[i] = P("@" + PLUFields[i], values[i]);
+            return ps;
+        }
+
+        /// <summary>
+        /// 条码方式：标准条码取 cuscode 的 id，自定义条码取下拉框的文本，都未选时为 0
+        /// </summary>
+        private static int Getbarcode(RadioButton std, ComboBox stdcom, RadioButton def, ComboBox defcom)
+        {
+            int barcode = 0;
+            if (std.Checked && stdcom.SelectedItem != null)
+                return Convert.ToInt32(((ComboBoxItem)stdcom.SelectedItem).Value);
+            if (def.Checked && defcom.SelectedItem != null)
+                int.TryParse(defcom.Text, out barcode);
+            return barcode;
+        }
+
+        private static System.Data.SQLite.SQLiteParameter P(string name, object value)
+        {
+            return new System.Data.SQLite.SQLiteParameter(name, value);
+        }
+
+        private static string Cell(DataGridViewRow row, string name)
+        {
+            return Convert.ToString(row.Cells[name].Value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static double N(string value)
+        {
+            value = value.Trim();
+            return value == "" ? 0 : double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static long I(string value)
+        {
+            return (long)N(value);
+        }
+
+        private static void SetIndex(ComboBox c, string value)
+        {
+            int i;
+            c.SelectedIndex = int.TryParse(value, out i) && i >= 0 && i < c.Items.Count ? i : 0;
+        }
+
+        private static void SetTime(DateTimePicker p, string value)
+        {
+            DateTime d;
+            if (DateTime.TryParse(value, out d)) p.Value = d;
         }
         #endregion
 

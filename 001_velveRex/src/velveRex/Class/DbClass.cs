@@ -40,13 +40,13 @@ namespace velveRex.Class
             }
         }
 
-        public DataTable ReadRowsDataTable(string sql)
+        public DataTable ReadRowsDataTable(string sql, params SQLiteParameter[] parameters)
         {
             DataLayer layer = DataLayer1;
             lock (layer)
             {
                 DataTable table = new DataTable();
-                using (SQLiteCommand cmd = layer.Command(sql))
+                using (SQLiteCommand cmd = layer.Command(sql, parameters))
                 using (SQLiteDataReader reader = cmd.ExecuteReader())
                 {
                     table.Load(reader);
@@ -73,12 +73,12 @@ namespace velveRex.Class
             }
         }
 
-        public int PostRow(string sql)
+        public int PostRow(string sql, params SQLiteParameter[] parameters)
         {
             DataLayer layer = DataLayer1;
             lock (layer)
             {
-                using (SQLiteCommand cmd = layer.Command(sql))
+                using (SQLiteCommand cmd = layer.Command(sql, parameters))
                 {
                     return cmd.ExecuteNonQuery();
                 }
@@ -128,10 +128,11 @@ namespace velveRex.Class
             }
         }
 
-        internal SQLiteCommand Command(string sql)
+        internal SQLiteCommand Command(string sql, params SQLiteParameter[] parameters)
         {
             SQLiteCommand cmd = connection.CreateCommand();
             cmd.CommandText = sql;
+            cmd.Parameters.AddRange(parameters);
             cmd.Transaction = transaction;
             return cmd;
         }
