@@ -48,7 +48,6 @@ namespace PLUManager
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.barcode2text = new System.Windows.Forms.TextBox();
             this.barcode1text = new System.Windows.Forms.TextBox();
-            this.label6 = new System.Windows.Forms.Label();
             this.pricetext1 = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.name2text = new System.Windows.Forms.TextBox();
@@ -302,7 +301,6 @@ namespace PLUManager
             // 
             this.groupBox2.Controls.Add(this.barcode2text);
             this.groupBox2.Controls.Add(this.barcode1text);
-            this.groupBox2.Controls.Add(this.label6);
             this.groupBox2.Controls.Add(this.pricetext1);
             this.groupBox2.Controls.Add(this.label5);
             this.groupBox2.Controls.Add(this.name2text);
@@ -328,20 +326,11 @@ namespace PLUManager
             // 
             // barcode1text
             // 
-            this.barcode1text.Location = new System.Drawing.Point(80, 105);
-            this.barcode1text.MaxLength = 20;
+            this.barcode1text.Location = new System.Drawing.Point(180, 105);
             this.barcode1text.Name = "barcode1text";
-            this.barcode1text.Size = new System.Drawing.Size(190, 21);
+            this.barcode1text.Size = new System.Drawing.Size(40, 21);
             this.barcode1text.TabIndex = 9;
-            // 
-            // label6
-            // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(15, 108);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(35, 12);
-            this.label6.TabIndex = 8;
-            this.label6.Text = "条码:";
+            this.barcode1text.Visible = false;
             // 
             // pricetext1
             // 
@@ -1292,7 +1281,6 @@ namespace PLUManager
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.TextBox barcode2text;
         private System.Windows.Forms.TextBox barcode1text;
-        private System.Windows.Forms.Label label6;
         private System.Windows.Forms.TextBox pricetext1;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox name2text;

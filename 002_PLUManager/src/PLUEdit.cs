@@ -31,8 +31,8 @@ namespace PLUManager
             this.packagedatetextval.Text = "0";
             this.vaildatetext.Text = "0";
             this.saledatetextVal.Text = "0";
-            this.packagetimetext.Text = DateTime.Now.ToString();
-            this.saletimetext.Text = DateTime.Now.ToString();
+            this.packagetimetext.Value = DateTime.Now;
+            this.saletimetext.Value = DateTime.Now;
             this.label1text.Text = "1";
             this.label2text.Text = "0";
             this.unitwd1.SelectedIndex = 0;
@@ -366,7 +366,7 @@ namespace PLUManager
                 // Values are joined in the same order as the column list above, so the two lists
                 // must stay aligned.
                 sSQL = sSQL + code + "," + GetTypeFlag().ToString() + "," +
-                   ConverDToString(tjPrice1.Text) + "," + PublicDefine.QuotedStr(tjBdate.Text.ToString()) + "," + PublicDefine.QuotedStr(tjBtime.Text.ToString()) + "," + PublicDefine.QuotedStr(tjEdate.Text.ToString()) + "," + PublicDefine.QuotedStr(tjEtime.Text.ToString()) + "," + PublicDefine.QuotedStr(txtName.Text.ToString()) + ")";
+                   ConverDToString(tjPrice1.Text) + "," + PublicDefine.QuotedStr(PickerText(tjBdate)) + "," + PublicDefine.QuotedStr(PickerText(tjBtime)) + "," + PublicDefine.QuotedStr(PickerText(tjEdate)) + "," + PublicDefine.QuotedStr(PickerText(tjEtime)) + "," + PublicDefine.QuotedStr(txtName.Text.ToString()) + ")";
                 db1.PostRow(sSQL);
             }
         }
@@ -880,7 +880,7 @@ namespace PLUManager
         /// <summary>
         /// 编辑控件对应的单品字段，顺序与 FieldParams 的值一致
         /// </summary>
-        private static readonly string[] PLUFields = { "lfcode", "code", "barcode", "dept", "groupid", "name1", "name2", "price", "packagetype", "barcode1", "barcode2", "packagedate", "vailddate", "SaleDate", "packagetime", "SaleTime", "label1", "label2", "unitweight", "Overprice", "tareweight", "icetbl", "limtMaxPrice", "PrintVaildDate", "PrintPackageDate", "PrintPackageTime", "PrintSaleDate", "PrintSaleTime", "overdiscount", "fixWeight", "tareidx", "tarechk", "fixprice" };
+        private static readonly string[] PLUFields = { "lfcode", "code", "dept", "groupid", "name1", "name2", "price", "packagetype", "barcode1", "barcode2", "packagedate", "vailddate", "SaleDate", "packagetime", "SaleTime", "label1", "label2", "unitweight", "Overprice", "tareweight", "icetbl", "limtMaxPrice", "PrintVaildDate", "PrintPackageDate", "PrintPackageTime", "PrintSaleDate", "PrintSaleTime", "overdiscount", "fixWeight", "tareidx", "tarechk", "fixprice" };
 
         /// <summary>
         /// 批量修改的查找文本，空时不按它过滤
@@ -982,18 +982,21 @@ namespace PLUManager
         /// </summary>
         private void Edit(DataGridViewRow row)
         {
+            // The new-row placeholder holds no item.
+            if (row.IsNewRow) return;
             New();
             plunumtext1.Text = Cell(row, "lfcode");
             codetext1.Text = Cell(row, "code");
-            barcode1text.Text = Cell(row, "barcode");
             depttext1.Text = Cell(row, "dept");
             blcgroup.Text = Cell(row, "groupid");
             name1text.Text = Cell(row, "name1");
             name2text.Text = Cell(row, "name2");
             pricetext1.Text = Cell(row, "price");
             SetIndex(packagetypetext, Cell(row, "packagetype"));
-            SelectCom((int)N(Cell(row, "barcode1")));
-            SelectCom2((int)N(Cell(row, "barcode2")));
+            barcode1text.Text = Cell(row, "barcode1");
+            barcode2text.Text = Cell(row, "barcode2");
+            SelectCom((int)N(barcode1text.Text));
+            SelectCom2((int)N(barcode2text.Text));
             packagedatetextval.Text = Cell(row, "packagedate");
             vaildatetext.Text = Cell(row, "vailddate");
             saledatetextVal.Text = Cell(row, "SaleDate");
@@ -1132,10 +1135,10 @@ namespace PLUManager
         /// </summary>
         private System.Data.SQLite.SQLiteParameter[] FieldParams()
         {
-            object[] values = { long.Parse(NumericCode(plunumtext1.Text)), codetext1.Text, barcode1text.Text, I(depttext1.Text), I(blcgroup.Text),
+            object[] values = { long.Parse(NumericCode(plunumtext1.Text)), codetext1.Text, I(depttext1.Text), I(blcgroup.Text),
                 name1text.Text, name2text.Text, N(pricetext1.Text), packagetypetext.SelectedIndex,
-                Getbarcode(barcode1, combarcode1, defbarcode1, comdefbarcode1), Getbarcode(barcode2, combarcode2, defbarcode2, comdefbarcode2),
-                I(packagedatetextval.Text), I(vaildatetext.Text), I(saledatetextVal.Text), packagetimetext.Text, saletimetext.Text,
+                Getbarcode(barcode1, combarcode1, defbarcode1, comdefbarcode1, barcode1text), Getbarcode(barcode2, combarcode2, defbarcode2, comdefbarcode2, barcode2text),
+                I(packagedatetextval.Text), I(vaildatetext.Text), I(saledatetextVal.Text), PickerText(packagetimetext), PickerText(saletimetext),
                 I(label1text.Text), I(label2text.Text), unitwd1.SelectedIndex, overprice1.Checked ? 1 : 0,
                 N(taretext.Text), N(icetext.Text), N(lmpricetext.Text),
                 printvaildate.Checked ? 1 : 0, printpackagedate.Checked ? 1 : 0, printpackagetime.Checked ? 1 : 0, printsaledate.Checked ? 1 : 0, printsaletime.Checked ? 1 : 0,
@@ -1147,16 +1150,20 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// 条码方式：标准条码取 cuscode 的 id，自定义条码取下拉框的文本，都未选时为 0
+        /// 条码方式：标准条码取 cuscode 的 id，自定义条码取下拉框的文本（不是数字时为 0），
+        /// 都未选时保留 value 中的原值
         /// </summary>
-        private static int Getbarcode(RadioButton std, ComboBox stdcom, RadioButton def, ComboBox defcom)
+        private static long Getbarcode(RadioButton std, ComboBox stdcom, RadioButton def, ComboBox defcom, TextBox value)
         {
             int barcode = 0;
             if (std.Checked && stdcom.SelectedItem != null)
                 return Convert.ToInt32(((ComboBoxItem)stdcom.SelectedItem).Value);
             if (def.Checked && defcom.SelectedItem != null)
+            {
                 int.TryParse(defcom.Text, out barcode);
-            return barcode;
+                return barcode;
+            }
+            return I(value.Text);
         }
 
         private static System.Data.SQLite.SQLiteParameter P(string name, object value)
@@ -1184,6 +1191,15 @@ namespace PLUManager
         {
             int i;
             c.SelectedIndex = int.TryParse(value, out i) && i >= 0 && i < c.Items.Count ? i : 0;
+        }
+
+        /// <summary>
+        /// The picker's value in its own format. Its Text can't be used: under Mono a picker on a
+        /// tab page not yet shown has no text.
+        /// </summary>
+        private static string PickerText(DateTimePicker p)
+        {
+            return p.Value.ToString(p.CustomFormat, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static void SetTime(DateTimePicker p, string value)

@@ -768,8 +768,8 @@ namespace velveRex
             /// </summary>
             public string Field
             {
-                get { return field; }
-                set { field = value; }
+                get { return this.field; }
+                set { this.field = value; }
             }
             string value = "";
             /// <summary>
@@ -806,7 +806,7 @@ namespace velveRex
                         if (v != null)
                             v = v.Replace("'", "''");
                     }
-                    return string.Format(s,field,v);
+                    return string.Format(s,this.field,v);
                 }
             }
 
