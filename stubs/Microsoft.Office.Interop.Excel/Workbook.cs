@@ -122,9 +122,15 @@ namespace Microsoft.Office.Interop.Excel
                 sheet.Values.TryGetValue(Key(row, column), out value);
                 return value;
             }
+            // An empty value empties the cell and does not widen the sheet.
             set
             {
                 int r = (int)row, c = (int)column;
+                if (value == null || value is System.DBNull)
+                {
+                    sheet.Values.Remove(Key(row, column));
+                    return;
+                }
                 sheet.Values[Key(row, column)] = value;
                 if (r > sheet.LastRow) sheet.LastRow = r;
                 if (c > sheet.LastColumn) sheet.LastColumn = c;
