@@ -35,7 +35,7 @@ namespace Microsoft.Office.Interop.Excel
         // A new workbook holds one empty worksheet.
         public Workbook Add(object template)
         {
-            Workbook book = new Workbook(this, null);
+            Workbook book = new Workbook(this);
             book.Worksheets.Add(new Worksheet("Sheet1"));
             books.Add(book);
             return book;
@@ -53,7 +53,7 @@ namespace Microsoft.Office.Interop.Excel
                 for (int c = 0; c < cells.Length; c++)
                     sheet.Cells[r + 1, c + 1] = cells[c];
             }
-            Workbook book = new Workbook(this, filename);
+            Workbook book = new Workbook(this);
             book.Worksheets.Add(sheet);
             book.Saved = true;
             books.Add(book);

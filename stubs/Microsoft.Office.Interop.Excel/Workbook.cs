@@ -14,13 +14,11 @@ namespace Microsoft.Office.Interop.Excel
     public class Workbook : _Workbook
     {
         private Workbooks owner;
-        private string fullName;
         private Sheets sheets = new Sheets();
 
-        internal Workbook(Workbooks owner, string fullName)
+        internal Workbook(Workbooks owner)
         {
             this.owner = owner;
-            this.fullName = fullName;
         }
 
         public Sheets Worksheets { get { return sheets; } }
@@ -29,11 +27,10 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool Saved { get; set; }
 
-        // The workbook becomes the file it is saved as. Only the file name is used of the options.
+        // Only the file name is used of the options.
         public void SaveAs(object filename, params object[] options)
         {
             Write(filename.ToString());
-            fullName = filename.ToString();
             Saved = true;
         }
 
