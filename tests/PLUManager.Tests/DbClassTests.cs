@@ -6,6 +6,7 @@ using Xunit;
 
 namespace PLUManager.Tests
 {
+    [Collection("db")]
     public class DbClassTests
     {
         internal static string FreshDatabase()

@@ -1157,10 +1157,78 @@ namespace velveRex
     /// </summary>
     public class inifiles
     {
-        [DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
-        [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        // kernel32's profile functions in managed code: section and key names match whatever
+        // their case, values are trimmed, and a missing file, section or key gives the default.
+        private static int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath)
+        {
+            string value = def;
+            try
+            {
+                string[] lines = File.ReadAllLines(filePath);
+                int i = FindSection(lines, section);
+                for (i++; i > 0 && i < lines.Length && !lines[i].Trim().StartsWith("["); i++)
+                {
+                    int eq = lines[i].IndexOf('=');
+                    if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        value = lines[i].Substring(eq + 1).Trim();
+                        break;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            retVal.Length = 0;
+            retVal.Append(value.Length < size ? value : value.Substring(0, size - 1));
+            return retVal.Length;
+        }
+        private static long WritePrivateProfileString(string section, string key, string val, string filePath)
+        {
+            try
+            {
+                List<string> lines = File.Exists(filePath) ? new List<string>(File.ReadAllLines(filePath)) : new List<string>();
+                int at = FindSection(lines.ToArray(), section);
+                if (at < 0)
+                {
+                    lines.Add("[" + section + "]");
+                    at = lines.Count - 1;
+                }
+                // the key's line, or the line after the section's last entry
+                int end = at + 1;
+                for (int i = at + 1; i < lines.Count && !lines[i].Trim().StartsWith("["); i++)
+                {
+                    int eq = lines[i].IndexOf('=');
+                    if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        lines.RemoveAt(i);
+                        end = i;
+                        break;
+                    }
+                    if (lines[i].Trim() != "")
+                    {
+                        end = i + 1;
+                    }
+                }
+                lines.Insert(end, key + "=" + val);
+                File.WriteAllLines(filePath, lines);
+                return 1;
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+        private static int FindSection(string[] lines, string section)
+        {
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string s = lines[i].Trim();
+                if (s.StartsWith("[") && s.EndsWith("]") && string.Equals(s.Substring(1, s.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase))
+                    return i;
+            }
+            return -1;
+        }
         private string IniPath;
         public inifiles(string FileName)
         {

@@ -660,6 +660,7 @@ namespace velveRex.Class
             }
             return buff;
         }
+        public string GetMsg(string[] msg) { return GetMsg(msg[0], msg[1]); }
         /// <summary>
         /// 把文字写入到控件中去
         /// </summary>
@@ -892,5 +893,6 @@ namespace velveRex.Class
             if (PublicDefine.CurrentlyLanguageId ==1) return evalue;
             else return desc;
         }
+        public string TrMsg(string[] msg) { return TrMsg(msg[0], msg[1]); }
     }
 }
