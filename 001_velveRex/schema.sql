@@ -18,7 +18,6 @@ create table User (id INTEGER, name TEXT, psw TEXT);
 
 create table PGroup (groupid INTEGER, groupName TEXT);
 
-create table Weight (WeightNo INTEGER, WeightName TEXT, description TEXT);
 create table WeightEx (WeightNo INTEGER, WeightName TEXT, description TEXT);
 
 create table taretable (id INTEGER, name TEXT, tareweight REAL);
@@ -92,12 +91,11 @@ insert into cuscode (id, Name) values (36, 'EAN-13 FF CCCCC UUUUU X');
 insert into cuscode (id, Name) values (41, 'EAN-8 FF CCCCC X');
 insert into cuscode (id, Name) values (51, 'EAN-128 FF CCCCC WWWWW PPPPPP X');
 
--- weight units (UnitSetting edits Weight, the import reads WeightEx: both hold the same list)
-insert into Weight (WeightNo, WeightName, description) values (0, 'Kg', '千克');
-insert into Weight (WeightNo, WeightName, description) values (1, 'Pcs', '件');
-insert into Weight (WeightNo, WeightName, description) values (2, 'g', '克');
-insert into Weight (WeightNo, WeightName, description) values (3, '100g', '百克');
-insert into Weight (WeightNo, WeightName, description) values (4, '500g', '斤');
-insert into Weight (WeightNo, WeightName, description) values (5, 'lb', '磅');
-insert into Weight (WeightNo, WeightName, description) values (6, 'oz', '盎司');
-insert into WeightEx select * from Weight;
+-- weight units (WeightNo 0-24; the unit form edits the descriptions)
+insert into WeightEx (WeightNo, WeightName, description) values (0, 'Kg', '千克');
+insert into WeightEx (WeightNo, WeightName, description) values (1, 'Pcs', '件');
+insert into WeightEx (WeightNo, WeightName, description) values (2, 'g', '克');
+insert into WeightEx (WeightNo, WeightName, description) values (3, '100g', '百克');
+insert into WeightEx (WeightNo, WeightName, description) values (4, '500g', '斤');
+insert into WeightEx (WeightNo, WeightName, description) values (5, 'lb', '磅');
+insert into WeightEx (WeightNo, WeightName, description) values (6, 'oz', '盎司');

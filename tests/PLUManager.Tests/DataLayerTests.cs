@@ -19,7 +19,6 @@ namespace PLUManager.Tests
             Assert.Equal("admin", early.GetStr("select psw from User where name = 'admin'"));
             Assert.True(File.Exists(Path.Combine(dir, "data", "db.db")));
             Assert.Equal(1, early.ReadRowsCount("select * from cuscode  where id ='32'"));
-            Assert.Equal("Kg", early.GetStr("select WeightName from Weight where WeightNo = 0"));
             Assert.Equal("Kg", early.GetStr("select WeightName from WeightEx where WeightNo = 0"));
 
             Assert.Equal(1, early.PostRow("insert into PLU (lfcode,code,name1,price,packagetime) values (7,'0007','apple',12.5,'2024-05-01 08:00')"));

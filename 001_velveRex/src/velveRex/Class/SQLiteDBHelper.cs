@@ -17,7 +17,7 @@ namespace velveRex.Class
         /// </summary>
         public static void SyncDb(DbClass current, string path)
         {
-            string[] lists = { "User", "cuscode", "Weight", "WeightEx" };
+            string[] lists = { "User", "cuscode", "WeightEx" };
             string file = path.Replace('\\', Path.DirectorySeparatorChar);
             File.Delete(file);
             DataTable schema = current.ReadRowsDataTable("select name, sql from sqlite_master where sql is not null and name not like 'sqlite_%'");
