@@ -652,8 +652,8 @@ namespace velveRex.Class
         /// <returns></returns>
         public string GetMsg(string value, string desc)
         {
-            // desc is used only when the lookup comes back empty.
-            string buff = inifile.IniReadValue("PublicMessage", value, value);
+            // desc is the text when the language file holds none for value.
+            string buff = inifile.IniReadValue("PublicMessage", value, desc);
             if (string.IsNullOrEmpty(buff))
             {
                 buff = desc;
