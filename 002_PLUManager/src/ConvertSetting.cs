@@ -288,6 +288,12 @@ namespace PLUManager
 
         private void savebutton_Click(object sender, EventArgs e)
         {
+            // A saved format keeps its id and settings, so its ConvertDataItem rows stay attached;
+            // a new row takes the next id above the largest.
+            List<FieldItems> saved = new List<FieldItems>(filem1);
+            int newid = 0;
+            foreach (FieldItems f in saved)
+                newid = Math.Max(newid, f.Id);
             filem1.Clear();
             // Commits the cell being edited so its value is read below.
             dataGridView1.EndEdit();
@@ -303,9 +309,12 @@ namespace PLUManager
                     continue;
                 if (row.Cells[2].Value == null)
                     continue;
-                // Numbers follow grid position, so skipped rows leave gaps; keeping rows 0 and 2
-                // gives 1 and 3.
-                FieldItems item = filem1.AddItems(i + 1);
+                FieldItems item = saved.Find(f => f.Id.ToString() == Convert.ToString(row.Cells[4].Value));
+                if (item == null)
+                    item = filem1.AddItems(++newid);
+                else
+                    filem1.Add(item);
+                row.Cells[4].Value = item.Id.ToString();
                 item.Caption = row.Cells[0].Value.ToString();
                 item.Ext = row.Cells[1].Value.ToString();
                 item.Pyfile = row.Cells[2].Value.ToString();

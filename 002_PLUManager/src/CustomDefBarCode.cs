@@ -769,12 +769,12 @@ namespace PLUManager
                 return;
             }
 
+            // Layout numbers 100 to 109 map to ids 0 to 9, so entering 105 stores the layout
+            // under id 5.
+            FItemNo = Convert.ToInt32(nametext1.Text.ToString().Trim()) - 100;//对编号的值做转换
+
             if (GridView1.RowCount > 0)
             {
-                // Layout numbers 100 to 109 map to ids 0 to 9, so entering 105 stores the layout
-                // under id 5.
-                FItemNo = Convert.ToInt32(nametext1.Text.ToString().Trim()) - 100;//对编号的值做转换
-
                 if (isEditMode)
                 {
                     row = GridView1.CurrentRow;

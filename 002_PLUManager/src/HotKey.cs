@@ -784,6 +784,8 @@ namespace PLUManager
             {
                 String line = hotkeyviewer.RowsCount.ToString() + ";" + hotkeyviewer.ColumnsCount.ToString();
                 sw.WriteLine(line);
+                // Each key is saved under its position, so the table keeps the keys' order.
+                int keyid = 0;
                 foreach (ButtonLayout button in hotkeyviewer.Buttons)
                 {
                     line = "";
@@ -802,7 +804,7 @@ namespace PLUManager
                     line += button.DownFont.Name.ToString() + ";" + button.DownFont.Size.ToString() + ";" + downfontstyle.ToString() + ";";
                     line += downfcolor.ToString() + ";" + downbcolor.ToString() + ";" + isline.ToString() + ";" + button.UpTypeIndex.ToString() + ";" + button.DownTypeIndex.ToString() + ";" + button.BackBmp;
                     sw.WriteLine(line);
-                    SaveToDb(0, button);
+                    SaveToDb(keyid++, button);
                 }
                 sw.Close();
             }

@@ -41,10 +41,17 @@ namespace PLUManager
         {
             var dataGridViewRow = new DataGridViewRow();
             dataGridViewRow.CreateCells(GridView1);
-            // Header and id both take the row count plus one, so with three rows shown the new row
-            // gets "4". The id is not checked against existing ones.
+            // The header is the row count plus one; the id is one above the largest id in the grid,
+            // so after a delete it does not repeat an id that is still there.
+            int newId = 0;
+            foreach (DataGridViewRow row in GridView1.Rows)
+            {
+                int rowId;
+                if (int.TryParse(Convert.ToString(row.Cells[0].Value), out rowId) && rowId > newId)
+                    newId = rowId;
+            }
             dataGridViewRow.HeaderCell.Value = (GridView1.Rows.Count + 1).ToString();
-            dataGridViewRow.Cells[0].Value = (GridView1.Rows.Count + 1).ToString();
+            dataGridViewRow.Cells[0].Value = (newId + 1).ToString();
             // Name and weight start empty, and Post skips the row until both are filled in.
             dataGridViewRow.Cells[1].Value = "";
             dataGridViewRow.Cells[2].Value = "";

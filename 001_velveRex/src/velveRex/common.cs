@@ -343,8 +343,8 @@ namespace velveRex
                                 continue;
                         }
                         // ExteriorFieldIndex is 1-based and 0 means "no source column". Index k
-                        // reads vals[k - 1] only while k is below vals.Length.
-                        if (item.ExteriorFieldIndex > 0 && item.ExteriorFieldIndex < vals.Length)
+                        // reads vals[k - 1], so the last column of a line is read too.
+                        if (item.ExteriorFieldIndex > 0 && item.ExteriorFieldIndex <= vals.Length)
                         {
                             // 取索引字段的值
                             string s = vals[item.ExteriorFieldIndex - 1];
@@ -702,15 +702,14 @@ namespace velveRex
                 try
                 {
                     db1.DataLayer1.BeginTransaction();
-                    // The whole table is rewritten from this list. db_type, splitterchar and
-                    // headerlines are always stored as 0, and ConvertDataItem rows are not
-                    // touched.
+                    // The whole table is rewritten from this list, each format with its own
+                    // db_type, splitterchar and headerlines; ConvertDataItem rows are not touched.
                     db1.PostRow("delete from ConvertDataMain");
-                    string strf = "insert into ConvertDataMain (id,caption,ext,pyfile,db_type,splitterchar,headerlines) Values({0},{1},{2},{3},0,0,0)";
+                    string strf = "insert into ConvertDataMain (id,caption,ext,pyfile,db_type,splitterchar,headerlines) Values({0},{1},{2},{3},{4},{5},{6})";
                     for (int i = 0; i < this.Count; i++)
                     {
                         FieldItems item = this[i];
-                        string sql = string.Format(strf, item.Id, PublicDefine.QuotedStr(item.Caption), PublicDefine.QuotedStr(item.Ext), PublicDefine.QuotedStr(item.Pyfile));
+                        string sql = string.Format(strf, item.Id, PublicDefine.QuotedStr(item.Caption), PublicDefine.QuotedStr(item.Ext), PublicDefine.QuotedStr(item.Pyfile), item.Db_type, item.SplitterChar, item.HeaderLines);
                         db1.PostRow(sql);
                     }
                 }
