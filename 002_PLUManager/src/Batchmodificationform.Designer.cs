@@ -36,6 +36,7 @@ namespace PLUManager
             this.taretext = new velveRex.Controls.zalvetroTextBox();
             this.tarechk2 = new System.Windows.Forms.RadioButton();
             this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
             this.label64 = new System.Windows.Forms.Label();
             this.groupBox17 = new System.Windows.Forms.GroupBox();
             this.txtfixprice = new velveRex.Controls.zalvetroTextBox();
@@ -155,7 +156,7 @@ namespace PLUManager
             this.tareidxtext1.Size = new System.Drawing.Size(50, 21);
             this.tareidxtext1.TabIndex = 94;
             this.tareidxtext1.Tag = "tareidx";
-            this.tareidxtext1.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.tareidxtext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // tarechk1
             // 
@@ -181,7 +182,7 @@ namespace PLUManager
             this.taretext.Size = new System.Drawing.Size(38, 21);
             this.taretext.TabIndex = 82;
             this.taretext.Tag = "tareweight";
-            this.taretext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.taretext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // tarechk2
             // 
@@ -245,7 +246,7 @@ namespace PLUManager
             this.txtfixprice.Size = new System.Drawing.Size(43, 21);
             this.txtfixprice.TabIndex = 95;
             this.txtfixprice.Tag = "fixprice";
-            this.txtfixprice.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.txtfixprice.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // icetext
             // 
@@ -258,7 +259,7 @@ namespace PLUManager
             this.icetext.Size = new System.Drawing.Size(41, 21);
             this.icetext.TabIndex = 85;
             this.icetext.Tag = "icetbl";
-            this.icetext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.icetext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // labelfixprice
             // 
@@ -306,7 +307,7 @@ namespace PLUManager
             this.fixWeightedt.Size = new System.Drawing.Size(41, 21);
             this.fixWeightedt.TabIndex = 79;
             this.fixWeightedt.Tag = "fixWeight";
-            this.fixWeightedt.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.fixWeightedt.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label62
             // 
@@ -518,7 +519,7 @@ namespace PLUManager
             this.blcgroup.Size = new System.Drawing.Size(46, 21);
             this.blcgroup.TabIndex = 57;
             this.blcgroup.Tag = "groupid";
-            this.blcgroup.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.blcgroup.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // lblgroup
             // 
@@ -564,7 +565,7 @@ namespace PLUManager
             this.lmpricetext.Size = new System.Drawing.Size(70, 21);
             this.lmpricetext.TabIndex = 5;
             this.lmpricetext.Tag = "limtMaxPrice";
-            this.lmpricetext.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.lmpricetext.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label17
             // 
@@ -586,7 +587,7 @@ namespace PLUManager
             this.label2text.Size = new System.Drawing.Size(42, 21);
             this.label2text.TabIndex = 13;
             this.label2text.Tag = "label2";
-            this.label2text.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.label2text.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // label20
             // 
@@ -617,7 +618,7 @@ namespace PLUManager
             this.label1text.Size = new System.Drawing.Size(42, 21);
             this.label1text.TabIndex = 12;
             this.label1text.Tag = "label1";
-            this.label1text.TextType = velveRex.Controls.QuanotraTextType.Unsign;
+            this.label1text.TextType = velveRex.Controls.QuanotraTextType.attDouble;
             // 
             // overprice1
             // 
@@ -650,7 +651,7 @@ namespace PLUManager
             this.depttext1.Size = new System.Drawing.Size(49, 21);
             this.depttext1.TabIndex = 2;
             this.depttext1.Tag = "dept";
-            this.depttext1.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.depttext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label3
             // 
@@ -672,7 +673,7 @@ namespace PLUManager
             this.codetext1.Size = new System.Drawing.Size(130, 21);
             this.codetext1.TabIndex = 7;
             this.codetext1.Tag = "code";
-            this.codetext1.TextType = velveRex.Controls.QuanotraTextType.Unsign_Int;
+            this.codetext1.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label2
             // 
@@ -685,6 +686,7 @@ namespace PLUManager
             // 
             // groupBox1
             // 
+            this.groupBox1.Controls.Add(this.button2);
             this.groupBox1.Controls.Add(this.printpackagedatedef);
             this.groupBox1.Controls.Add(this.printsaledatedef);
             this.groupBox1.Controls.Add(this.printvaildatedef);
@@ -706,6 +708,16 @@ namespace PLUManager
             this.groupBox1.TabIndex = 53;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "日期时间";
+            // 
+            // button2
+            // 
+            this.button2.Location = new System.Drawing.Point(230, 22);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(30, 23);
+            this.button2.TabIndex = 112;
+            this.button2.Text = "...";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // printpackagedatedef
             // 
@@ -772,7 +784,7 @@ namespace PLUManager
             this.saledatetextVal.Size = new System.Drawing.Size(32, 21);
             this.saledatetextVal.TabIndex = 56;
             this.saledatetextVal.Tag = "SaleDate";
-            this.saledatetextVal.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.saledatetextVal.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // packagedatetextval
             // 
@@ -785,7 +797,7 @@ namespace PLUManager
             this.packagedatetextval.Size = new System.Drawing.Size(32, 21);
             this.packagedatetextval.TabIndex = 55;
             this.packagedatetextval.Tag = "packagedate";
-            this.packagedatetextval.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.packagedatetextval.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // printpackagedate
             // 
@@ -840,7 +852,7 @@ namespace PLUManager
             this.vaildatetext.Size = new System.Drawing.Size(32, 21);
             this.vaildatetext.TabIndex = 17;
             this.vaildatetext.Tag = "vailddate";
-            this.vaildatetext.TextType = velveRex.Controls.QuanotraTextType.Int;
+            this.vaildatetext.TextType = velveRex.Controls.QuanotraTextType.attInt;
             // 
             // label13
             // 
@@ -929,6 +941,7 @@ namespace PLUManager
         private velveRex.Controls.zalvetroTextBox taretext;
         private System.Windows.Forms.RadioButton tarechk2;
         private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label label64;
         private System.Windows.Forms.GroupBox groupBox17;
         private velveRex.Controls.zalvetroTextBox txtfixprice;
