@@ -47,6 +47,9 @@ namespace PLUManager
 
 			this.StartPosition = FormStartPosition.CenterParent;
 			this._objIp = objIp;//记录当前的IP地址
+            // 指定了IP时只查这一台, 否则发往 Config.ini [net] SearchAddress (未设时为广播地址)
+            inifiles con = new inifiles(Application.StartupPath + "\\Config.ini");
+            this.bstocker1.Address = string.IsNullOrEmpty(objIp) ? con.IniReadValue("net", "SearchAddress", "255.255.255.255") : objIp;
 
 			this.Text = PublicDefine.translatelanguage1.GetMsg("查找设备", "MachineSearch");
             this.lbDeviceNumDesc.TextAlign = ContentAlignment.MiddleLeft;

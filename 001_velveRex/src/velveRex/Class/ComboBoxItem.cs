@@ -144,4 +144,160 @@ namespace velveRex.Class
             return true;
         }
     }
+    /// <summary>
+    /// Offers a fixed list of captions; only these may be chosen. The captions are the texts the
+    /// device form turns into the codes it stores.
+    /// </summary>
+    public class CaptionListConverter : StringConverter
+    {
+        private readonly string[] captions;
+
+        protected CaptionListConverter(params string[] captions)
+        {
+            this.captions = captions;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return new StandardValuesCollection(captions);
+        }
+
+        public override bool GetStandardValuesExclusive(
+            ITypeDescriptorContext context)
+        {
+            return true;
+        }
+        public override bool GetStandardValuesSupported(
+            ITypeDescriptorContext context)
+        {
+            return true;
+        }
+    }
+
+    public class EModeConverter : CaptionListConverter
+    {
+        public EModeConverter() : base("Ethernet", "Serialport") { }
+    }
+
+    public class EPaperTypeConverter : CaptionListConverter
+    {
+        public EPaperTypeConverter() : base("Receiptpaper", "Tagpaper") { }
+    }
+
+    public class EPreprintModeConverter : CaptionListConverter
+    {
+        public EPreprintModeConverter() : base("Normal", "Prespit", "Preprint") { }
+    }
+
+    public class EIsZeroPrintConverter : CaptionListConverter
+    {
+        public EIsZeroPrintConverter() : base("Noprint", "Print") { }
+    }
+
+    public class EMinWeightAllowConverter : CaptionListConverter
+    {
+        public EMinWeightAllowConverter() : base("Noprint", "Print") { }
+    }
+
+    public class ETakePaperAlertConverter : CaptionListConverter
+    {
+        public ETakePaperAlertConverter() : base("Off", "On") { }
+    }
+
+    public class EContinueTareConverter : CaptionListConverter
+    {
+        public EContinueTareConverter() : base("No", "Yes") { }
+    }
+
+    public class WeiUnitConverter : CaptionListConverter
+    {
+        public WeiUnitConverter() : base("KG", "500G", "G") { }
+    }
+
+    public class PLUNameFAConverter : CaptionListConverter
+    {
+        public PLUNameFAConverter() : base("Left", "Middle", "Right") { }
+    }
+
+    /// <summary>
+    /// The serial ports of this PC, read on every drop-down.
+    /// </summary>
+    public class ComNameConverter : StringConverter
+    {
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return new StandardValuesCollection(System.IO.Ports.SerialPort.GetPortNames());
+        }
+
+        public override bool GetStandardValuesExclusive(
+            ITypeDescriptorContext context)
+        {
+            return true;
+        }
+        public override bool GetStandardValuesSupported(
+            ITypeDescriptorContext context)
+        {
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Offers the usual values of a one-byte device setting; another number may still be typed.
+    /// </summary>
+    public class NumberListConverter : Int32Converter
+    {
+        private readonly int[] values;
+
+        protected NumberListConverter(params int[] values)
+        {
+            this.values = values;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return new StandardValuesCollection(values);
+        }
+
+        public override bool GetStandardValuesExclusive(
+            ITypeDescriptorContext context)
+        {
+            return false;
+        }
+        public override bool GetStandardValuesSupported(
+            ITypeDescriptorContext context)
+        {
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Decimal places of the amount.
+    /// </summary>
+    public class AmountDotConverter : NumberListConverter
+    {
+        public AmountDotConverter() : base(0, 1, 2, 3) { }
+    }
+
+    /// <summary>
+    /// Decimal places of the unit price.
+    /// </summary>
+    public class InputDotConverter : NumberListConverter
+    {
+        public InputDotConverter() : base(0, 1, 2, 3) { }
+    }
+
+    public class LcddensityConverter : NumberListConverter
+    {
+        public LcddensityConverter() : base(0, 1, 2, 3, 4, 5, 6, 7) { }
+    }
+
+    public class PrinterDesityConverter : NumberListConverter
+    {
+        public PrinterDesityConverter() : base(0, 1, 2, 3, 4, 5, 6, 7) { }
+    }
+
+    public class YearBitConverter : NumberListConverter
+    {
+        public YearBitConverter() : base(0, 1) { }
+    }
 }

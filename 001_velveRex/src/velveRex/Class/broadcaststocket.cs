@@ -35,6 +35,12 @@ namespace velveRex.Class
         /// </summary>
         public int Timeout { get { return timeout; } set { timeout = value; } }
 
+        private string address = "255.255.255.255";
+        /// <summary>
+        /// The address the query is sent to; the limited broadcast address unless set.
+        /// </summary>
+        public string Address { get { return address; } set { address = value; } }
+
         /// <summary>
         /// hex转换为字节数组
         /// </summary>
@@ -110,9 +116,9 @@ namespace velveRex.Class
         {
             try
             {
-                IPEndPoint ipe = new IPEndPoint(IPAddress.Parse("255.255.255.255"), port);
-                // The query is sent to UDP port 5001 on the limited broadcast address; bytes 5 to
-                // 8 carry the tag that Execute checks for in replies.
+                IPEndPoint ipe = new IPEndPoint(IPAddress.Parse(address), port);
+                // The query is sent to UDP port 5001 on Address; bytes 5 to 8 carry the tag that
+                // Execute checks for in replies.
                 byte[] buff = HexStr2ByteArr("03 ff ff ff ff 00 0b 80 04 00 00 00 00 00 00 8b 04");
                 int sendct = 0;
                 while (true)
