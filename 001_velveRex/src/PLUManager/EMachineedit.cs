@@ -75,6 +75,11 @@ namespace PLUManager
         private IContainer components = null;
         private Type typeReadOnly = typeof(ReadOnlyAttribute);
         /// <summary>
+        /// The private field behind ReadOnlyAttribute.IsReadOnly: "isReadOnly" in the .NET
+        /// Framework, the property's backing field in Mono.
+        /// </summary>
+        private static readonly string isReadOnlyField = typeof(ReadOnlyAttribute).GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) != null ? "isReadOnly" : "<IsReadOnly>k__BackingField";
+        /// <summary>
         /// This is the pending-save mode that savebutton_Click reads: 0 means nothing pending, 1
         /// means grid rows were edited (SPost), and 2 means the property grid was edited (Post). It
         /// is static, so all open instances of this form share it.
@@ -181,7 +186,7 @@ namespace PLUManager
                     // written through reflection. The flag sits on the attribute object the
                     // descriptor returns, not on NewDevice, so it stays in force until another of
                     // these loops changes it.
-                    typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                    typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                     .SetValue(pd.Attributes[typeReadOnly], false);
                 }
             }
@@ -410,6 +415,11 @@ namespace PLUManager
 
         private void EMachineedit_Load(object sender, EventArgs e)
         {
+            // Menus and serial ports before the grid is filled, then the property grid on the
+            // device being edited, shown beside the list.
+            InitData();
+            SetPropertyGridObject(NewDevice);
+            ShowParaW(true);
         }
 
         private byte[] GetBuffer()
@@ -1433,7 +1443,7 @@ namespace PLUManager
                     PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(NewDevice);
                     foreach (PropertyDescriptor pd in pdc)
                     {
-                        typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                        typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                         .SetValue(pd.Attributes[typeReadOnly], true);
                     }
                     RefreshPropertyGrid();
@@ -1465,7 +1475,7 @@ namespace PLUManager
                     {
                         if (pd.Name == "PreprintLen")
                         {
-                            typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                            typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                             .SetValue(pd.Attributes[typeReadOnly], false);
                         }
                     }
@@ -1478,7 +1488,7 @@ namespace PLUManager
                     {
                         if (pd.Name == "PreprintLen")
                         {
-                            typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                            typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                             .SetValue(pd.Attributes[typeReadOnly], true);
                         }
                     }
@@ -1499,7 +1509,7 @@ namespace PLUManager
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(NewDevice);
             foreach (PropertyDescriptor pd in pdc)
             {
-                typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                 .SetValue(pd.Attributes[typeReadOnly], true);
             }
             RefreshPropertyGrid();
@@ -1906,7 +1916,7 @@ namespace PLUManager
                 {
                     if (pd.Name != "MACAddress" && pd.Name != "Mcvalid" && pd.Name != "PreprintLen")
                     {
-                        typeReadOnly.GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
+                        typeReadOnly.GetField(isReadOnlyField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.CreateInstance)
                         .SetValue(pd.Attributes[typeReadOnly], false);
                     }
 
