@@ -855,7 +855,7 @@ namespace PLUManager
                 // screen.
                 dt = db1.ReadRowsDataTable("select * from DefBarCodeItem order by Pid");
 
-                DataPackageClass.DefBarCodePackage(PublicDefine.TaskManager1.AddTask(winForm.Items, TaskOption.toSendFile, new DeviceInterfaceOption[] { DeviceInterfaceOption.doCommunicateObject }),dt);
+                DataPackageClass.DefBarCodePackage(PublicDefine.TaskManager1.AddTask(winForm.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTDefBarCode }),dt);
 
                 PrintCommunicateView();
             }

@@ -263,8 +263,8 @@ namespace PLUManager
                 dataTable1 = DB1.ReadRowsDataTable("select * from pgroup order by groupid");
 
                 DataPackageClass.GroupPackage(
-                    PublicDefine.TaskManager1.AddTask(communicateForm.Items, TaskOption.Weighing,
-                        new DeviceInterfaceOption[] {DeviceInterfaceOption.Ethernet}),
+                    PublicDefine.TaskManager1.AddTask(communicateForm.Items, TaskOption.toWrite,
+                        new DeviceInterfaceOption[] {DeviceInterfaceOption.diOTGroup}),
                     dataTable1);
 
                 PrintCommunicateView();

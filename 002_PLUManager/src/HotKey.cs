@@ -741,7 +741,7 @@ namespace PLUManager
 
 					// The whole table is packaged as one download task over the 232 interface
 					// only.
-					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.Download, new DeviceInterfaceOption[] { DeviceInterfaceOption._232 }), dt);
+					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTHotKey }), dt);
 
                 PrintCommunicateView();
             }

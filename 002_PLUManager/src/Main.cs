@@ -422,7 +422,7 @@ namespace PLUManager
             if (c.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The review task is queued and viewed like the other device tasks.
-                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.review, new DeviceInterfaceOption[] { DeviceInterfaceOption.rdt });
+                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toPing, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTJiQi });
                 if (di.Count != 0)
                 {
                     pluform1_OnCommunicateView(sender, e);
@@ -493,39 +493,39 @@ namespace PLUManager
                     {
                         for (int i = 0; i < frm.DeviceOp.ToArray().Count(); i++)
                         {
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downbureport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTBuRe)
                             {
                                 s1 += "delete from BuReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downdanreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTDanRe)
                             {
                                 s1 += "delete from DanReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downdayreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTDayRe)
                             {
                                 s1 += "delete from DayReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downhourreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTHourRe)
                             {
                                 s1 += "delete from HourReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downlinreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTLinRe)
                             {
                                 s1 += "delete from LinReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downmonreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTMonthRe)
                             {
                                 s1 += "delete from MonthReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downtolreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTTotalRe)
                             {
                                 s1 += "delete from TotalReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downweekreport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTWeekRe)
                             {
                                 s1 += "delete from WeekReport; \r\n";
                             }
-                            if (frm.DeviceOp[i] == DeviceInterfaceOption.downzureport)
+                            if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTZuRe)
                             {
                                 s1 += "delete from ZuReport; \r\n";
                             }
@@ -616,7 +616,7 @@ namespace PLUManager
             {
                 // The file is asked for only when at least one device took the task. The returned
                 // device list and the file are then handed on together.
-                devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.downtask, new DeviceInterfaceOption[] { DeviceInterfaceOption.downprgtask });
+                devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toUpdate, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTProgram });
                 if (deviceids.Count != 0)
                 {
                     OpenFileDialog o = new OpenFileDialog();
@@ -637,7 +637,7 @@ namespace PLUManager
             if (c.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Fonts follow the same flow as programs, with a looser file filter.
-                devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.downtask, new DeviceInterfaceOption[] { DeviceInterfaceOption.downfonttask });
+                devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toUpdate, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTFont });
                 if (deviceids.Count != 0)
                 {
                     OpenFileDialog o = new OpenFileDialog();
@@ -669,7 +669,7 @@ namespace PLUManager
             if (c.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The progress view opens only if at least one device accepted the clean task.
-                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.cleantask, new DeviceInterfaceOption[] { DeviceInterfaceOption.downcleanplution });
+                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toClearData, new DeviceInterfaceOption[] { DeviceInterfaceOption.dioPLUClear });
                 if (di.Count != 0)
                 {
                     pluform1_OnCommunicateView(sender, e);
@@ -691,7 +691,7 @@ namespace PLUManager
             {
                 // Clock sync is queued like the other device tasks. The view opens only when a
                 // device accepted it.
-                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.synctask, new DeviceInterfaceOption[] { DeviceInterfaceOption.synctimetask});
+                List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toSyncDatetime, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOSyncDatetime});
                 if(di.Count !=0)
                 {
                     pluform1_OnCommunicateView(sender, e);
@@ -709,7 +709,7 @@ namespace PLUManager
                 {
                     // The report types chosen in the first dialog become the interface options for
                     // every selected device.
-                    devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.uploadtask, frm.DeviceOp.ToArray());
+                    devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toRead, frm.DeviceOp.ToArray());
                     if (deviceids.Count != 0)
                     {
                         pluform1_OnCommunicateView(sender, e);

@@ -622,7 +622,7 @@ namespace PLUManager
                 DataTable dt = (DataTable)GridView1.DataSource;
                 if (dt.Rows.Count > 0)
                 {
-                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toSend, DeviceInterfaceOption.diLFGPCControl, DeviceInterfaceOption.diNetS2000Control, DeviceInterfaceOption.diNetS1000Control, DeviceInterfaceOption.diETHERNET);
+                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toWrite, DeviceInterfaceOption.diOTPLU, DeviceInterfaceOption.diOTOtherMsg, DeviceInterfaceOption.diOTIngredient, DeviceInterfaceOption.diOTDiscount);
                     pwd = new PackageWd();
                     pwd.execute();
                     // The handler is added each time a send starts.
@@ -644,8 +644,8 @@ namespace PLUManager
                 else
                 {
                     //删除
-                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toSendClean,
-                                                                      DeviceInterfaceOption.diNetS500ControlEx);
+                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toClearData,
+                                                                      DeviceInterfaceOption.dioPLUClear);
                 }
                 PrintCommunicateView();
             }

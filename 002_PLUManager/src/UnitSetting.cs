@@ -202,8 +202,8 @@ namespace PLUManager
                 // result is not checked, and the communication view is shown in every case.
                 dataTable = db1.ReadRowsDataTable("select * from Weight order by WeightNo");
                 DataPackageClass.UnitWeightPackage(
-                    PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.taWrite,
-                        DeviceInterfaceOption.diUnitWeight), dataTable);
+                    PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
+                        DeviceInterfaceOption.diOTUnitWeight), dataTable);
                 base.PrintCommunicateView();
             }
         }

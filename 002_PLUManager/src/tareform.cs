@@ -299,8 +299,8 @@ namespace PLUManager
                 dataTable = db1.ReadRowsDataTable("select * from taretable");
                 // The communication view is shown only when packaging reports success.
                 if (DataPackageClass.TarttbPackage(
-                    PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.taWrite,
-                        DeviceInterfaceOption.diModbusMaster), dataTable))
+                    PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
+                        DeviceInterfaceOption.diOTareTable), dataTable))
                 {
                     base.PrintCommunicateView();
                 }

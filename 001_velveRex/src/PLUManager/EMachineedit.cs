@@ -122,7 +122,7 @@ namespace PLUManager
         /// whatever column 5 holds. Column 1 must not be null, and column 8 must parse as an int
         /// when present.
         /// </summary>
-        void SetDeviceSocket(TInterfaceBase dev, DataGridViewRow row)
+        void SetDeviceSocket(ITInterfaceBase dev, DataGridViewRow row)
         {
             dev.Clear();
             dev.AddDevice(row.Cells[1].Value.ToString());
@@ -140,14 +140,14 @@ namespace PLUManager
 
         /// <summary>
         /// Reuses the one tplu instance for every row, re-pointing it each time, so rows are pinged
-        /// one after another. tplu must derive from TInterfaceBase for the cast to succeed.
+        /// one after another. tplu must derive from ITInterfaceBase for the cast to succeed.
         /// </summary>
         void CheckOnline()
         {
             for (int i = 0; i < GridView1.Rows.Count; i++)
             {
                 DataGridViewRow row = GridView1.Rows[i];
-                SetDeviceSocket((TInterfaceBase)tplu, row);
+                SetDeviceSocket((ITInterfaceBase)tplu, row);
                 if (tplu.Ping())
                 {
                     row.DefaultCellStyle.BackColor = Color.FromName("PeachPuff");

@@ -112,4 +112,77 @@ namespace velrilia
 
     [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITXcLabelEvents_OnProgressEventHandler")]
     public delegate void ITXcLabelEvents_OnProgressEventHandler([In] int Max, [In] int Value, [In, MarshalAs(UnmanagedType.BStr)] string MacId);
+
+    /// <summary>
+    /// Complete and error events of the other kinds, in the shape of the receipt's: MacId, then the
+    /// result, or MacId, ErrId and ErrMessage.
+    /// </summary>
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITDepartmentEvents_OnErrorEventHandler")]
+    public delegate void ITDepartmentEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITDiscountEvents_OnCompleteEventHandler")]
+    public delegate void ITDiscountEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITDiscountEvents_OnErrorEventHandler")]
+    public delegate void ITDiscountEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITGroupEvents_OnCompleteEventHandler")]
+    public delegate void ITGroupEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITGroupEvents_OnErrorEventHandler")]
+    public delegate void ITGroupEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITHotKeyEvents_OnCompleteEventHandler")]
+    public delegate void ITHotKeyEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITHotKeyEvents_OnErrorEventHandler")]
+    public delegate void ITHotKeyEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITIAdMessageEvents_OnCompleteEventHandler")]
+    public delegate void ITIAdMessageEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITIAdMessageEvents_OnErrorEventHandler")]
+    public delegate void ITIAdMessageEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITIngredientEvents_OnCompleteEventHandler")]
+    public delegate void ITIngredientEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITIngredientEvents_OnErrorEventHandler")]
+    public delegate void ITIngredientEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITOtherMsgEvents_OnCompleteEventHandler")]
+    public delegate void ITOtherMsgEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITOtherMsgEvents_OnErrorEventHandler")]
+    public delegate void ITOtherMsgEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITPLUEvents_OnCompleteEventHandler")]
+    public delegate void ITPLUEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITPLUEvents_OnErrorEventHandler")]
+    public delegate void ITPLUEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITProgramEvents_OnCompleteEventHandler")]
+    public delegate void ITProgramEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITProgramEvents_OnErrorEventHandler")]
+    public delegate void ITProgramEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITTaretableEvents_OnCompleteEventHandler")]
+    public delegate void ITTaretableEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITTaretableEvents_OnErrorEventHandler")]
+    public delegate void ITTaretableEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITUnitWeightEvents_OnCompleteEventHandler")]
+    public delegate void ITUnitWeightEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITUnitWeightEvents_OnErrorEventHandler")]
+    public delegate void ITUnitWeightEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITXcLabelEvents_OnCompleteEventHandler")]
+    public delegate void ITXcLabelEvents_OnCompleteEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] bool t);
+
+    [TypeIdentifier("dde16172-ddaf-489b-8006-26665ffbb767", "velrilia.ITXcLabelEvents_OnErrorEventHandler")]
+    public delegate void ITXcLabelEvents_OnErrorEventHandler([In, MarshalAs(UnmanagedType.BStr)] string MacId, [In] int ErrId, [In, MarshalAs(UnmanagedType.BStr)] string ErrMessage);
 }

@@ -1,4 +1,9 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Reflection;
 using velveRex.Controls;
+using velrilia;
 
 namespace velveRex.Class
 {
@@ -211,4 +216,134 @@ namespace velveRex.Class
     /// </summary>
     public delegate void SavePackageOnProgress(string id, int Max, int Value, bool iStatus, ref bool Terminal);
 
+    /// <summary>
+    /// 数据打包：把数据装入任务的设备对象(Dev)，不启动任务
+    /// </summary>
+    public static class DataPackageClass
+    {
+        public static event DataPackageOnProgress OnProgress;
+
+        public static bool PLUPackage(devices items, DataTable dt, DbClass db)
+        {
+            return Package(items, DeviceInterfaceOption.diOTPLU, typeof(TPLU), dt,
+                "pricetype=packagetype", "OverDiscountCheck=overdiscount", "group=groupid");
+        }
+
+        public static bool OtherMessagePackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTOtherMsg, typeof(TOtherMsg), dt);
+        }
+
+        public static bool IngredientsPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTIngredient, typeof(TIngredient), dt);
+        }
+
+        public static bool DiscountPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTDiscount, typeof(TDiscount), dt);
+        }
+
+        public static bool HotKeyPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTHotKey, typeof(THotKey), dt);
+        }
+
+        public static bool TarttbPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTareTable, typeof(TTaretable), dt);
+        }
+
+        public static bool DefBarCodePackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTDefBarCode, typeof(TDefBarCode), dt);
+        }
+
+        public static bool GroupPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTGroup, typeof(TGroup), dt);
+        }
+
+        public static bool UnitWeightPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTUnitWeight, typeof(TUnitWeight), dt);
+        }
+
+        /// <summary>
+        /// 程序文件
+        /// </summary>
+        public static void ProgressPg(devices items, string file)
+        {
+            bool terminal = false;
+            foreach (devicesitem e in items)
+            {
+                if (e.InterfaceOption != DeviceInterfaceOption.diOTProgram) continue;
+                ((TProgram)e.Dev).FileName = file;
+                if (OnProgress != null) OnProgress(1, 1, 1, 1, ref terminal);
+            }
+        }
+
+        /// <summary>
+        /// 字库文件
+        /// </summary>
+        public static void ProgressFont(devices items, string file)
+        {
+            bool terminal = false;
+            foreach (devicesitem e in items)
+            {
+                if (e.InterfaceOption != DeviceInterfaceOption.diOTFont) continue;
+                ((TFont)e.Dev).FileName = file;
+                if (OnProgress != null) OnProgress(1, 1, 1, 1, ref terminal);
+            }
+        }
+
+        /// <summary>
+        /// Adds each row of dt as one record to the object of every task of that option: a field of
+        /// the kind takes the column of its own name, or the one an alias "field=column" names.
+        /// False when OnProgress asked to stop.
+        /// </summary>
+        private static bool Package(devices items, DeviceInterfaceOption option, Type kind, DataTable dt, params string[] alias)
+        {
+            bool terminal = false;
+            foreach (devicesitem e in items)
+            {
+                if (e.InterfaceOption != option) continue;
+                for (int r = 0; r < dt.Rows.Count; r++)
+                {
+                    foreach (PropertyInfo p in kind.GetProperties())
+                    {
+                        string column = p.Name;
+                        foreach (string a in alias)
+                        {
+                            if (a.StartsWith(p.Name + "=")) column = a.Substring(p.Name.Length + 1);
+                        }
+                        if (p.CanWrite && dt.Columns.Contains(column))
+                            p.SetValue(e.Dev, ToValue(dt.Rows[r][column], p.PropertyType), null);
+                    }
+                    kind.GetMethod("Add").Invoke(e.Dev, null);
+                    if (OnProgress != null)
+                    {
+                        OnProgress(dt.Rows.Count, r + 1, dt.Columns.Count, dt.Columns.Count, ref terminal);
+                        if (terminal) return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A cell as a field's type: text as it is; a number from its text, a check box 1 or 0, an
+        /// empty cell 0.
+        /// </summary>
+        private static object ToValue(object cell, Type type)
+        {
+            string s = cell == DBNull.Value ? "" : Convert.ToString(cell, CultureInfo.InvariantCulture);
+            if (type == typeof(string)) return s;
+            double d;
+            bool b;
+            if (bool.TryParse(s, out b)) d = b ? 1 : 0;
+            else if (!double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out d)) d = 0;
+            return Convert.ChangeType(d, type, CultureInfo.InvariantCulture);
+        }
+    }
 }

@@ -224,6 +224,7 @@ namespace velveRex.Class
                 MachineItem e = new MachineItem();
                 e.Set(port,baud,name,name,wlip,mode,ComNum);
                 e.ScaleNum = rows["mcvalid"].ToString() ;
+                e.ID = rows["id"].ToString();
                 this.Add(e); 
             }
         }
