@@ -80,7 +80,13 @@ namespace velveRex.Class
             get { return closed; }
         }
 
-        private static readonly string[] OptionCaptions = { "读", "写", "更新", "同步时间", "通讯测试", "清除数据" };
+        /// <summary>
+        /// Task names: TaskOption's, then DeviceInterfaceOption's, in the enums' order.
+        /// </summary>
+        private static readonly string[] OptionCaptions = { "读", "写", "更新", "同步", "通讯测试", "清除" };
+        private static readonly string[] InterfaceCaptions = { "部门", "组", "自定义条码", "打折", "热键", "配料", "小票",
+            "附加信息", "单位", "PLU", "单品统计表", "组报表", "部门报表", "临时销售表", "总营业额表", "月营业额表", "日营业额表",
+            "周时段表", "小时时段表", "标签", "程序", "字库", "广告", "皮重表", "日期时间", "电子秤", "PLU", "" };
 
         /// <summary>
         /// Queues one task per scale and interface option and returns the tasks queued.
@@ -104,7 +110,7 @@ namespace velveRex.Class
                     dev.Multithreading = false;
 
                     devicesitem e = new devicesitem();
-                    e.TaskCaption = OptionCaptions[(int)option] + " " + di.ToString().Substring(3);
+                    e.TaskCaption = OptionCaptions[(int)option] + " " + InterfaceCaptions[(int)di];
                     e.Status = devicestatusoption.dtoNULL;
                     e.SocketItem = m;
                     e.Option = option;
