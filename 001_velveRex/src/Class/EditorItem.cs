@@ -817,7 +817,6 @@ namespace Class
             {
                 Graphics g = System.Drawing.Graphics.FromImage(map);
                 DisplayString(g, editors, blackPen, true);
-                map.Save(@"d:\1.bmp");
                 e.DrawImage(map, Rect);
             }
             // In design mode with no package data the element name is drawn as a gray tag at the

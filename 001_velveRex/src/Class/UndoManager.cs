@@ -18,12 +18,12 @@ namespace Class
         /// 
         public void Back(EditorItems items)
         {
+            // A new change drops the states that were undone, which can no longer be redone.
+            if (index + 1 < Count) RemoveRange(index + 1, Count - index - 1);
             // A deep copy is stored, so later edits to the live list do not change the snapshot.
             EditorItems ei = new EditorItems();
             ei.Assign(items);
             Add(ei);
-            // Any snapshots after the current position stay in the list; the index simply moves to
-            // the newest entry.
             index = Count - 1;
             Printevent();
         }
@@ -33,57 +33,57 @@ namespace Class
         /// 
         public EditorItems Next()
         {
-            index++;
-            // Past the end the index is held at the last entry, so repeated calls keep returning
-            // the newest snapshot. On an empty list it becomes -1 and null is returned.
-            if (!(index < Count)) index = Count - 1;//到了集合的尾部
-            if (index >= Count || index == -1)
+            // After an undo or redo the shown state is the entry just past the index, so the state
+            // to give back is two past it; at the newest state there is nothing to redo.
+            if (index + 2 < Count)
             {
+                index++;
                 Printevent();
-                return null;
+                return this[index + 1];
             }
-            else
-            {
-                Printevent();
-                return this[index];
-            }
+            Printevent();
+            return null;
         }
 
         private void Printevent()
         {
             UndoOption uo = UndoOption.uoNULL;
-            if (Count > 0)
-            {
-                // With one snapshot, index 0 matches first, so uoRedo is reported, not uoUndo. No
-                // event is raised while the list is empty.
-                if (index == 0) uo = UndoOption.uoRedo;
-                else if (index == Count - 1) uo = UndoOption.uoUndo;
-                else if (index > 0) uo = UndoOption.uoUndoRedo;
-                if (Onundo != null) { Onundo(this, uo); }
-            }
+            bool canundo = index >= 0 && index < Count;
+            bool canredo = index + 2 < Count;
+            if (canundo && canredo) uo = UndoOption.uoUndoRedo;
+            else if (canundo) uo = UndoOption.uoUndo;
+            else if (canredo) uo = UndoOption.uoRedo;
+            if (Onundo != null) { Onundo(this, uo); }
         }
 
         /// 
         /// 步骤前进方法
         /// 
-        public EditorItems Prior()
+        public EditorItems Prior(EditorItems current)
         {
             EditorItems ei = null;
+            // At the newest entry the state after the last change is stored too, so that Next can
+            // give it back.
+            if (Count > 0 && index == Count - 1)
+            {
+                ei = new EditorItems();
+                ei.Assign(current);
+                Add(ei);
+            }
             // A negative index left by an earlier call is raised back to 0 before reading.
             if (index < 0) index = 0;
             if (!(index < Count))
             {
-                Printevent();
                 ei = null;
             }
             else
             {
-                Printevent();
                 ei = this[index];
             }
             // The decrement happens after reading, so the next call returns the entry one before;
             // from 0 it drops to -1, and the next call resets it and returns entry 0 again.
             index--;
+            Printevent();
             return ei;
         }
 

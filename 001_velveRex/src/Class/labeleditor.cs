@@ -15,6 +15,8 @@ using Point = System.Drawing.Point;
 
 namespace Class
 {
+    public delegate void PrintOnDoubleClick(object sender, EditorItem item);
+
     public class labeleditor : UserControl
     {
         #region Event definition
@@ -99,6 +101,15 @@ namespace Class
             DoubleBuffered = true;
             elelabels.LoadLanguage();
             labelitems.OnRefresh+=new EventHandler(labelitems_OnRefresh);
+            undo1.Onundo = new UndoEvent(undo1_Onundo);
+            leContextMenuStrip = new LEContextMenuStrip();
+            leContextMenuStrip.OnNewElement = new EventHandler(leContextMenuStrip_OnNewElement);
+            leContextMenuStrip.OnEditElement = new EventHandler(leContextMenuStrip_OnEditElement);
+            leContextMenuStrip.OnCopyElement = new EventHandler(leContextMenuStrip_OnCopyElement);
+            leContextMenuStrip.OnPasteElement = new EventHandler(leContextMenuStrip_OnPasteElement);
+            leContextMenuStrip.OnDelete = new EventHandler(leContextMenuStrip_OnDelete);
+            leContextMenuStrip.Execute();
+            ContextMenuStrip = leContextMenuStrip.FruitContextMenuStrip;
         }
 
         public void SetAppend(bool f)
@@ -493,7 +504,8 @@ namespace Class
                 }
                 if (mapfile.Trim() != "")
                 {
-                    bmp.Save(mapfile);
+                    // GDI+ takes the name as it is, so the path is written with this system's separator
+                    bmp.Save(mapfile.Replace('\\', Path.DirectorySeparatorChar));
                 }
                 return bmp;
         }
@@ -1005,9 +1017,9 @@ namespace Class
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            // The back buffer is created once, at the control size in effect at the first paint,
-            // and reused after that. Drawing is done on it before copying it to the screen.
-            if (b_Bitmap == null) b_Bitmap = new Bitmap(Width, Height);
+            // The back buffer is made at the control size and made again when zoom or loading
+            // changes the size. Drawing is done on it before copying it to the screen.
+            if (b_Bitmap == null || b_Bitmap.Size != Size) b_Bitmap = new Bitmap(Width, Height);
             Graphics g1 = Graphics.FromImage(b_Bitmap);
             SolidBrush br =new SolidBrush (Color.White);
             Pen p =new Pen(Color.Black,1);
@@ -1296,9 +1308,9 @@ namespace Class
                 for (int i = 0; i < backitems.Count; i++)
                 {
                         // AddLabel skips ids that already exist, so pasting into the same label
-                        // adds nothing except for id 7031. Note that DisplayName and Caption are
-                        // passed in swapped order, matching AddLabel's own swap.
-                        AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].DisplayName, backitems[i].Caption, backitems[i].Labeloption);
+                        // adds nothing except for id 7031. AddLabel's DisplayName parameter fills
+                        // the element's Caption and its Caption parameter the DisplayName.
+                        AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].Caption, backitems[i].DisplayName, backitems[i].Labeloption);
                 }
             }
         }
@@ -1319,6 +1331,7 @@ namespace Class
             if (tem != null)
             {
                 undo1.Resume(tem, labelitems);
+                selectitems.Clear();
                 LabelRefresh();
             }
         }
@@ -1426,8 +1439,9 @@ namespace Class
                         }
                         break;
                     case AlignOption.aoHEqual:
-                        // Equal spacing uses the gap between the first two elements. This needs at
-                        // least two selected elements, otherwise the index throws.
+                        // Equal spacing uses the gap between the first two elements; with one
+                        // selected element there is nothing to space.
+                        if (selectitems.Count < 2) break;
                         ay = selectitems[1].Y - (selectitems[0].Height + selectitems[0].Y);
                         for (int i = 1; i < selectitems.Count; i++)
                         {
@@ -1435,6 +1449,7 @@ namespace Class
                         }
                         break;
                     case AlignOption.aoVEqual:
+                        if (selectitems.Count < 2) break;
                         ay = selectitems[1].X - (selectitems[0].Width + selectitems[0].X);
                         for (int i = 1; i < selectitems.Count; i++)
                         {
@@ -1519,10 +1534,11 @@ namespace Class
         /// </summary>
         public void Undo()
         {
-            EditorItems tem = undo1.Prior();
+            EditorItems tem = undo1.Prior(labelitems);
             if (tem != null)
             {
                 undo1.Resume(tem, labelitems);
+                selectitems.Clear();
                 LabelRefresh();
             }
         }

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Class;
+using velveRex.Class;
+using Xunit;
+
+namespace PLUManager.Tests
+{
+    [Collection("db")]
+    public class LabelEditorTests
+    {
+        // A label page as bltlabel makes it; the element catalogue reads EqMessage from the
+        // program folder's database.
+        static PageControls Pages(out Pageitems page)
+        {
+            DbClass.connectionString = "Data Source=" + Application.StartupPath + "\\data\\db.db";
+            new DbClass().PostRow("create table if not exists EqMessage (msg text)");
+            PageControls pages = new PageControls();
+            page = pages.Add(LabelVersion.lvV1000, 0, 480, 320);
+            return pages;
+        }
+
+        // Adds a catalogue element the way bltlabel's Elements menu does.
+        static EditorItem AddElement(labeleditor label, int id, int x, int y)
+        {
+            ElementItem e = label.Labels.IndexOf(id);
+            return label.AddLabel(e.Id, e.PropertyId, e.Type, x, y, e.Width, e.Height, e.Visibles, e.DisplayName, e.Caption, e.LabelOption);
+        }
+
+        static void Mouse(labeleditor label, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(labeleditor).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(label, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        static void Drag(labeleditor label, int x0, int y0, int x1, int y1)
+        {
+            Mouse(label, "OnMouseDown", MouseButtons.Left, x0, y0);
+            Mouse(label, "OnMouseMove", MouseButtons.Left, x1, y1);
+            Mouse(label, "OnMouseUp", MouseButtons.Left, x1, y1);
+        }
+
+        static string TempFile(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void TextAndBarcodeSaveAndLoadBackEqual()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            AddElement(page.Label, 60001, 20, 100).Caption = "Apples";
+            AddElement(page.Label, 10001, 10, 10).BarcodeType = BarcodeTypeOption.EAN13;
+            string file = TempFile("label.txt");
+
+            pages.SaveToFileTxt(page, file);
+            Pageitems loaded = pages.LoadToFileTxt(file);
+
+            Assert.Equal(2, pages.Pages.Count);
+            Assert.Equal(480, loaded.Width);
+            Assert.Equal(320, loaded.Height);
+            Assert.Equal(2, loaded.Label.LabelItems.Count);
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(page.Label.LabelItems[i].execute(), loaded.Label.LabelItems[i].execute());
+            Assert.Equal("Apples", loaded.Label.LabelItems.IndexOf(60001).Caption);
+        }
+
+        [Fact]
+        public void PackageHoldsRecordsBitmapAndText()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            AddElement(page.Label, 10001, 8, 16);
+            AddElement(page.Label, 7031, 0, 200).Caption = "HELLO";    // a fixed text: drawn into the bitmap
+            string file = TempFile("label.lab"), map = Path.ChangeExtension(file, ".map");
+
+            pages.Packagefile(page, file, map);
+            byte[] p = File.ReadAllBytes(file);
+
+            Assert.Equal(new byte[] { (byte)'V', (byte)'1' }, new[] { p[0], p[1] });
+            Assert.Equal(1, p[16 + 2]);                                   // one record: the barcode
+            Assert.Equal(new byte[] { 1, 224, 1, 64 }, new[] { p[16 + 8], p[16 + 9], p[16 + 10], p[16 + 11] });
+            Assert.Equal(new byte[] { 1, 1, 0, 8, 0, 16 }, new[] { p[48], p[49], p[52], p[53], p[54], p[55] });
+            Assert.Equal(0, p[80]);                                       // no second record
+
+            // the bitmap: 60 bytes a row from byte 1024, set only where the text lies (rows 200..229)
+            int row(int y) => 1024 + y * 60;
+            Assert.Contains(p, b => b != 0);
+            for (int y = 0; y < 320; y++)
+            {
+                bool any = false;
+                for (int x = 0; x < 60; x++) any |= p[row(y) + x] != 0;
+                if (any) Assert.InRange(y, 200, 229);
+            }
+            Assert.Equal(new ArraySegment<byte>(p, 1024, 65536), File.ReadAllBytes(map));
+
+            string text = System.Text.Encoding.Default.GetString(p, 66560, p.Length - 66560).TrimEnd('\0').TrimStart('\uFEFF');
+            Assert.StartsWith("480,320,", text);
+            Assert.Contains(",HELLO,", text);
+            Assert.Equal(0, p.Length % 256);
+        }
+
+        [Fact]
+        public void UndoThenRedoAMove()
+        {
+            Pageitems page;
+            Pages(out page);
+            labeleditor label = page.Label;
+            AddElement(label, 60001, 20, 100);
+
+            Drag(label, 25, 105, 65, 125);                                // moves it by 40, 20
+            Assert.Equal(60, label.LabelItems[0].X);
+            label.Undo();
+            Assert.Equal(new[] { 20, 100 }, new[] { label.LabelItems[0].X, label.LabelItems[0].Y });
+            label.Redo();
+            Assert.Equal(new[] { 60, 120 }, new[] { label.LabelItems[0].X, label.LabelItems[0].Y });
+            label.Redo();                                                 // nothing more to redo
+            Assert.Equal(60, label.LabelItems[0].X);
+
+            label.Undo();
+            Drag(label, 25, 105, 35, 105);                                // a new move after the undo
+            label.Undo();
+            label.Undo();                                                 // the undone move is not offered again
+            Assert.Equal(20, label.LabelItems[0].X);
+            label.Redo();
+            Assert.Equal(30, label.LabelItems[0].X);
+        }
+
+        [Fact]
+        public void AlignTwoElements()
+        {
+            Pageitems page;
+            Pages(out page);
+            labeleditor label = page.Label;
+            EditorItem text = AddElement(label, 60001, 40, 10);
+            EditorItem other = AddElement(label, 60002, 100, 80);
+
+            label.SetLabelItem(other);
+            label.SetComponentAlign(AlignOption.aoHEqual);                // one element: nothing to space
+            label.SetComponentAlign(AlignOption.aoVEqual);
+
+            Drag(label, 300, 300, 1, 1);                                  // select both with a frame
+            label.SetComponentAlign(AlignOption.aoLeft);
+            Assert.Equal(40, other.X);
+            label.SetComponentAlign(AlignOption.aoTop);
+            Assert.Equal(10, other.Y);
+        }
+    }
+}
