@@ -33,8 +33,8 @@ namespace bltlabel
         }
 
         /// <summary>
-        /// 接上标签页的事件: selecting shows the element in the grid, the page's context menu copies,
-        /// pastes and offers the element catalogue.
+        /// 接上标签页的事件: selecting shows the element in the grid, which follows moves; the page's
+        /// context menu copies, pastes and offers the element catalogue.
         /// </summary>
         private Pageitems Join(Pageitems page)
         {
@@ -45,6 +45,7 @@ namespace bltlabel
             label.OnCopyElement = (sender, e) => label.CopyLabel();
             label.OnPasteElement = (sender, e) => { label.Back(); label.PasteLabel(); };
             label.OnNewElement = (sender, e) => elementMenu.ShowDropDown();
+            label.OnSelectCtl = (sender, x, y, w, h) => propertyGrid1.Refresh();
             return page;
         }
 
