@@ -659,7 +659,7 @@ namespace PLUManager
             string file = Application.StartupPath + "\\bltlabel.exe";
             if (File.Exists(file))
             {
-                Process.Start(file);
+                Process.Start(file.Replace('\\', Path.DirectorySeparatorChar));
             }
         }
 
