@@ -1,11 +1,40 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
 
 namespace PLUManager.Tests
 {
+    /// <summary>
+    /// PublicDefine reads its settings from Application.StartupPath, which under the test host is
+    /// the test host's own folder (in the .NET SDK), not this output folder: the settings that ship
+    /// with the program are copied there once per run, before any test of the "db" collection.
+    /// </summary>
+    public class ProgramFolder
+    {
+        public ProgramFolder()
+        {
+            string from = AppDomain.CurrentDomain.BaseDirectory;
+            string to = Application.StartupPath;
+            if (Path.GetFullPath(from).TrimEnd('/') == Path.GetFullPath(to))
+            {
+                return;
+            }
+            Directory.CreateDirectory(Path.Combine(to, "Language"));
+            foreach (string file in new[] { "Config.ini", "Language/Config.ini", "Language/Chinese.ini", "Language/English.ini" })
+            {
+                File.Copy(Path.Combine(from, file), Path.Combine(to, file), true);
+            }
+        }
+    }
+
+    [CollectionDefinition("db")]
+    public class DbCollection : ICollectionFixture<ProgramFolder>
+    {
+    }
+
     [Collection("db")]
     public class DataLayerTests
     {
@@ -29,7 +58,8 @@ namespace PLUManager.Tests
             // the scale list's insert gives 8 columns; the device editor parses the others as numbers
             early.PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(0,'s',1,0,'',9600,'127.0.0.1','0')");
             DataRow scale = early.ReadRowsDataTable("select * from MachineManger").Rows[0];
-            Assert.Equal(0, int.Parse(scale["PrinterDesity"].ToString()) + Convert.ToInt16(scale["ScaleNo"].ToString()));
+            Assert.Equal(0, int.Parse(scale["PrinterDesity"].ToString()));
+            Assert.Equal(0, Convert.ToInt16(scale["ScaleNo"].ToString()));
         }
 
         [Fact]
@@ -51,6 +81,37 @@ namespace PLUManager.Tests
             Assert.Equal(1, db.ReadRowsCount("select * from User where name = 'admin'"));
             Assert.Equal(1, db.ReadRowsCount("select * from cuscode where id = 32"));
             Assert.Equal(0, db.ReadRowsCount("select * from Extra"));
+        }
+
+        [Fact]
+        public void IniFilesReadWriteAndMatchCase()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(DbClassTests.FreshDatabase()), "t.ini");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            inifiles ini = new inifiles(file);
+            Assert.Equal("0", ini.IniReadValue("default", "Languageid", "0"));   // no file yet
+
+            ini.IniWriteValue("Default", "Languageid", "1");
+            ini.IniWriteValue("db", "dbPath", " x.db ");
+            ini.IniWriteValue("DEFAULT", "LANGUAGEID", "2");                    // same key, other case
+            Assert.Equal("2", ini.IniReadValue("default", "languageid"));
+            Assert.Equal("x.db", ini.IniReadValue("DB", "DBPATH"));
+            Assert.Equal("d", ini.IniReadValue("db", "missing", "d"));
+            Assert.Equal(new[] { "[Default]", "LANGUAGEID=2", "[db]", "dbPath= x.db " }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void PublicDefineStartsFromTheShippedSettings()
+        {
+            Assert.Equal(new[] { 0, 1 }, new[] { PublicDefine.language1[0].Id, PublicDefine.language1[1].Id });
+            Assert.EndsWith("Chinese.ini", PublicDefine.CurrentlyLanguage);
+            Assert.Equal("任务菜单", PublicDefine.translatelanguage1.TrMsg(new string[] { "Task Menu", "任务菜单" }));
+            Assert.Equal("OK", PublicDefine.translatelanguage1.GetMsg(new string[] { "okMessage", "OK" }));
+
+            Form form = new Form { Name = "ShippedForm" };
+            form.Controls.Add(new Label { Name = "label1", Text = "单价" });
+            PublicDefine.translatelanguage1.Execute("Test", form);             // the first use records the texts
+            Assert.Equal("单价", new inifiles(PublicDefine.CurrentlyLanguage).IniReadValue("Test.ShippedForm", "label1.Text"));
         }
     }
 }
