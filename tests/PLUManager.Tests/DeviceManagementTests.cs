@@ -1,0 +1,185 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using velveRex.Class;
+using Xunit;
+
+namespace PLUManager.Tests
+{
+    /// <summary>
+    /// The device-management form against the stand-in scale (stubs/ScaleStandIn), started for
+    /// each test on 127.0.0.1:5001.
+    /// </summary>
+    [Collection("db")]
+    public class DeviceManagementTests : IDisposable
+    {
+        // One device form for the run, as Main makes one: its constructor binds the configuration socket.
+        private static EMachineedit devices;
+        private readonly Process scale;
+        private readonly string scaleSettings = Path.Combine(Path.GetTempPath(), "scale-" + Guid.NewGuid().ToString("N") + ".ini");
+
+        public DeviceManagementTests()
+        {
+            // the search must reach this machine only
+            Assert.Equal("127.0.0.1", new inifiles(Application.StartupPath + "\\Config.ini").IniReadValue("net", "SearchAddress"));
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            string testDir = Path.GetDirectoryName(typeof(DeviceManagementTests).Assembly.Location);
+            string exe = Path.Combine(testDir, "..", "..", "..", "..", "..", "stubs", "ScaleStandIn", "bin",
+                new DirectoryInfo(testDir).Parent.Name, "net48", "ScaleStandIn.exe");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + scaleSettings + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            scale = Process.Start(start);
+            Assert.NotNull(scale.StandardOutput.ReadLine());   // listening
+            if (devices == null)
+            {
+                devices = new EMachineedit();
+                devices.Show();
+            }
+        }
+
+        public void Dispose()
+        {
+            scale.Kill();
+            scale.WaitForExit();
+            File.Delete(scaleSettings);
+        }
+
+        private static object Call(object form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
+        // As the property grid sets a value: only an unlocked property takes it.
+        private static void Edit(EDeviceInfo device, string property, object value)
+        {
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(device)[property];
+            Assert.False(pd.IsReadOnly, property);
+            pd.SetValue(device, value);
+        }
+
+        // the machine type id 0, which a scale found by the search gets
+        private static void AddMachineType(string name)
+        {
+            Machinetype types = new Machinetype();
+            Click(types, "appendbutton_Click");
+            Field<DataGridView>(types, "GridView1").Rows[0].Cells[0].Value = name;
+            Click(types, "savebutton_Click");
+        }
+
+        private static void OpenRow(int index)
+        {
+            DataGridView grid = Field<DataGridView>(devices, "GridView1");
+            grid.CurrentCell = grid.Rows[index].Cells[2];
+            Click(devices, "SGridView1_DoubleClick");
+        }
+
+        [Fact]
+        public void SearchStoresTheStandInScaleOnce()
+        {
+            Click(devices, "btnFind_Click");
+            Click(devices, "btnFind_Click");
+
+            DataTable rows = new DbClass().ReadRowsDataTable("select * from MachineManger");
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("127.0.0.1", rows.Rows[0]["host"]);
+            Assert.Equal("StandInScale", rows.Rows[0]["name"]);
+            Assert.Equal("1E:30:6C:00:0D:01", rows.Rows[0]["Mac"]);
+            Assert.Equal("100", rows.Rows[0]["PrinterSpeed"].ToString());
+            Assert.Equal(1, Field<DataGridView>(devices, "GridView1").Rows.Count);
+        }
+
+        [Fact]
+        public void Crc16OfAKnownFrame()
+        {
+            // Modbus request "read 10 registers from 0": its CRC C5 CD follows, low byte first
+            byte[] frame = { 0x01, 0x03, 0x00, 0x00, 0x00, 0x0A, 0xC5, 0xCD };
+            Assert.True(CRC16.DataCRC(ref frame, 8));
+            byte[] built = { 0x01, 0x03, 0x00, 0x00, 0x00, 0x0A, 0x00, 0x00 };
+            CRC16.ConCRC(ref built, 6);
+            Assert.Equal(frame, built);
+            frame[3] = 0x01;
+            Assert.False(CRC16.DataCRC(ref frame, 8));
+        }
+
+        [Fact]
+        public void PropertyEditSavedByPostLandsInMachineManger()
+        {
+            AddMachineType("LabelScale");
+            Click(devices, "appendbutton_Click");   // new device in the property grid
+            EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
+            Edit(device, "DeviceName", "Counter 2");
+            Edit(device, "Type", "LabelScale");
+            Edit(device, "Mode", "Ethernet");
+            Edit(device, "DeviceIP", "127.0.0.1");
+            Edit(device, "SubMask", "255.255.255.0");
+            Edit(device, "Gateway", "127.0.0.1");
+            Edit(device, "ScaleNo", "12");
+            Edit(device, "PaperType", "Tagpaper");
+            Edit(device, "PreprintMode", "Prespit");
+            Edit(device, "PLUNameFA", "Middle");
+            Edit(device, "WeiUnit", "500G");
+            Edit(device, "RoundType", "3Carry");
+            Edit(device, "LabelAjust", "-3mm");
+            Edit(device, "IsZeroPrint", "Print");
+            Edit(device, "MinWeightAllow", "Noprint");
+            Edit(device, "TakePaperAlert", "On");
+            Edit(device, "IsContinueTare", "No");
+            Edit(device, "DefaultLabel", "5");
+            Edit(device, "PrinterSpeed", "100");
+            Click(devices, "savebutton_Click");
+            Assert.True(TypeDescriptor.GetProperties(device)["DeviceName"].IsReadOnly);
+
+            OpenRow(0);
+            Edit(device, "PrinterSpeed", "80");
+            Click(devices, "savebutton_Click");
+
+            DataTable rows = new DbClass().ReadRowsDataTable("select * from MachineManger");
+            Assert.Equal(1, rows.Rows.Count);
+            DataRow row = rows.Rows[0];
+            Assert.Equal("Counter 2", row["name"]);
+            Assert.Equal("0", row["MachineTypeid"].ToString());
+            Assert.Equal("12", row["ScaleNo"].ToString());
+            string[] codes = { "PaperType", "PrePrintMode", "PluNameForceAlign", "WeiUnit", "RoundType", "LabelAjust",
+                "IsZeroPrint", "MinWeightAllow", "TakePaperAlert", "IsContinueTare", "DefaultLabel", "PrinterSpeed" };
+            Assert.Equal("1,1,1,1,2,8,1,0,1,0,5,80", string.Join(",", codes.Select(c => row[c].ToString())));
+        }
+
+        [Fact]
+        public void ParametersSentToTheScaleComeBackInTheNextSearch()
+        {
+            AddMachineType("LabelScale");
+            Click(devices, "btnFind_Click");
+            OpenRow(0);
+            EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
+            Edit(device, "DeviceName", "Renamed");
+            Edit(device, "ScaleNo", "7");
+            Click(devices, "savebutton_Click");
+
+            // the parameter frame ReStartBtn sends, without its confirmation boxes
+            DeviceConfiger.GetInstance().SendDataByIP((byte[])Call(devices, "GetBuffer"), device.OldDeviceIP);
+            SearchProgressForm search = new SearchProgressForm("");
+            search.ShowDialog();
+
+            FindDevices found = Field<broadcaststocket>(search, "bstocker1").Devs;
+            Assert.Equal("Renamed", found[0].name);
+            Assert.Equal(7, found[0].scale_num);
+            Assert.Equal("127.0.0.1", found[0].ipaddr);
+        }
+    }
+}
