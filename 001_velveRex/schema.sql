@@ -18,6 +18,8 @@ create table User (id INTEGER, name TEXT, psw TEXT);
 
 create table PGroup (groupid INTEGER, groupName TEXT);
 
+create table Department (deptid INTEGER, deptname TEXT);
+
 create table WeightEx (WeightNo INTEGER, WeightName TEXT, description TEXT);
 
 create table taretable (id INTEGER, name TEXT, tareweight REAL);

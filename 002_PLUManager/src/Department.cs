@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.Windows.Forms;
 using velveRex.Class;
 using velveRex.Controls;
@@ -66,8 +67,8 @@ namespace PLUManager
                 for (int i = 0; i < GridView1.Rows.Count; i++)
                 {
                     string deptname = Convert.ToString(GridView1.Rows[i].Cells[0].Value);
-                    DB1.PostRow("insert into Department (deptid,deptname) Values(" + (i + 1).ToString() + "," +
-                                PublicDefine.QuotedStr(deptname) + ")");
+                    DB1.PostRow("insert into Department (deptid,deptname) Values(@deptid,@deptname)",
+                                new SQLiteParameter("@deptid", i + 1), new SQLiteParameter("@deptname", deptname));
                 }
             }
             catch

@@ -59,6 +59,9 @@ namespace velrilia
         public event ITDepartmentEvents_OnProgressEventHandler OnProgress;
         public event ITDepartmentEvents_OnCompleteEventHandler OnComplete;
         public event ITDepartmentEvents_OnErrorEventHandler OnError;
+
+        public int deptid { get; set; }
+        public string deptname { get; set; }
     }
 
     public class TGroupClass : TInterfaceBaseClass, TGroup

@@ -11,6 +11,8 @@ namespace velrilia
 	public interface TDepartment : ITInterfaceBase
 	{
 		[DispId(91014)] void Add();
+		[DispId(201)] int deptid { get; set; }
+		[DispId(202)] string deptname { get; set; }
 	}
 
 	[ComImport, Guid("55162CE0-5CEE-4893-A7DF-D55AD40FBA37"), TypeIdentifier]

@@ -259,6 +259,11 @@ namespace velveRex.Class
             return Package(items, DeviceInterfaceOption.diOTDefBarCode, typeof(TDefBarCode), dt);
         }
 
+        public static bool DepartmentPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTDepartment, typeof(TDepartment), dt);
+        }
+
         public static bool GroupPackage(devices items, DataTable dt)
         {
             return Package(items, DeviceInterfaceOption.diOTGroup, typeof(TGroup), dt);
