@@ -9,7 +9,8 @@ using Microsoft.Reporting.WinForms;
 namespace PLUManager
 {
     /// <summary>
-    /// Total sales report, optionally filtered by scale number.
+    /// Total sales report, optionally filtered by scale number. The other report forms are this
+    /// form over their own report table.
     /// </summary>
     public class TotalForm : basegform
     {
@@ -21,11 +22,26 @@ namespace PLUManager
         private IContainer components = null;
         private DbClass db1 = new DbClass();
         private DataTable dt1 = new DataTable();
+        // The report file (Report\<name>.rdlc, <name>e.rdlc in English), its dataset name, and the
+        // columns and table the report shows.
+        private readonly string reportName;
+        private readonly string dataSetName;
+        private readonly string columns;
+        private readonly string table;
 
         public TotalForm()
+            : this("Total", "DataSet6", "SaleTotal, WeightTotal, PLUDis, TotalDis, Times, CancelTime, ItemTime", "TotalReport")
         {
-            InitializeComponent();
             Text = PublicDefine.translatelanguage1.TrMsg("Total Sales Report", "总营业额报表");
+        }
+
+        protected TotalForm(string reportName, string dataSetName, string columns, string table)
+        {
+            this.reportName = reportName;
+            this.dataSetName = dataSetName;
+            this.columns = columns;
+            this.table = table;
+            InitializeComponent();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -36,7 +52,7 @@ namespace PLUManager
             if (dt1.Rows.Count > 0)
             {
                 reportViewer1.LocalReport.DataSources.Clear();
-                reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSet6", dt1));
+                reportViewer1.LocalReport.DataSources.Add(new ReportDataSource(dataSetName, dt1));
             }
             reportViewer1.RefreshReport();
         }
@@ -58,13 +74,13 @@ namespace PLUManager
             {
                 // "1=2" returns no rows but keeps the columns, so the report opens empty on load.
                 text =
-                    " select SaleTotal, WeightTotal, PLUDis, TotalDis, Times, CancelTime, ItemTime, b.scaleNo from TotalReport a inner join machineManger b  on a.scaleid=  b.id where 1=2 ";
+                    " select " + columns + ", b.scaleNo from " + table + " a inner join machineManger b  on a.scaleid=  b.id where 1=2 ";
             }
             else
             {
                 // "1=1" lets the optional filter be appended starting with "and".
                 text =
-                    " select SaleTotal, WeightTotal, PLUDis, TotalDis, Times, CancelTime, ItemTime, b.scaleNo from TotalReport a inner join machineManger b  on a.scaleid=  b.id where 1=1 ";
+                    " select " + columns + ", b.scaleNo from " + table + " a inner join machineManger b  on a.scaleid=  b.id where 1=1 ";
                 // An empty box means all scales.
                 if (!string.IsNullOrEmpty(ScaleNotxt.Text.ToString().Trim()))
                 {
@@ -144,17 +160,17 @@ namespace PLUManager
             dt1.Clear();
             dt1 = GetData();
             reportViewer1.ProcessingMode = ProcessingMode.Local;
-            // Language id 0 uses Total.rdlc and every other language uses Totale.rdlc. Both are
-            // fed through the dataset name DataSet6.
+            // Language id 0 uses Total.rdlc and every other language uses Totale.rdlc (each other
+            // report its own name). Both are fed through the form's dataset name, DataSet6 here.
             if (PublicDefine.CurrentlyLanguageId == 0)
             {
-                reportViewer1.LocalReport.ReportPath = Application.StartupPath + @"\Report\Total.rdlc";
+                reportViewer1.LocalReport.ReportPath = Application.StartupPath + @"\Report\" + reportName + ".rdlc";
             }
             else
             {
-                reportViewer1.LocalReport.ReportPath = Application.StartupPath + @"\Report\Totale.rdlc";
+                reportViewer1.LocalReport.ReportPath = Application.StartupPath + @"\Report\" + reportName + "e.rdlc";
             }
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSet6", dt1));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource(dataSetName, dt1));
             reportViewer1.RefreshReport();
         }
     }
