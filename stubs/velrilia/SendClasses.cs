@@ -179,6 +179,8 @@ namespace velrilia
         public event ITIAdMessageEvents_OnProgressEventHandler OnProgress;
         public event ITIAdMessageEvents_OnCompleteEventHandler OnComplete;
         public event ITIAdMessageEvents_OnErrorEventHandler OnError;
+
+        public string Msg { get; set; }
     }
 
     public class TReceiptClass : TInterfaceBaseClass, IReceipt

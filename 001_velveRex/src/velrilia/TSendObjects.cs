@@ -117,6 +117,7 @@ namespace velrilia
 	public interface TIAdMessage : ITInterfaceBase
 	{
 		[DispId(91014)] void Add();
+		[DispId(201)] string Msg { get; set; }
 	}
 
 	/// <summary>

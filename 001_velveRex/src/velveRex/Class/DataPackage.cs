@@ -270,6 +270,25 @@ namespace velveRex.Class
         }
 
         /// <summary>
+        /// 广告信息
+        /// </summary>
+        public static bool AdMessagePackage(devices items, string msg)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Msg");
+            dt.Rows.Add(msg);
+            return Package(items, DeviceInterfaceOption.diOTADMessage, typeof(TIAdMessage), dt);
+        }
+
+        /// <summary>
+        /// 小票: one record per row (Line0-Line3, Align, Fonttype)
+        /// </summary>
+        public static bool ReceiptPackage(devices items, DataTable dt)
+        {
+            return Package(items, DeviceInterfaceOption.diOTReceipt, typeof(IReceipt), dt);
+        }
+
+        /// <summary>
         /// 程序文件
         /// </summary>
         public static void ProgressPg(devices items, string file)

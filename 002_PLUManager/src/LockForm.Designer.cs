@@ -1,0 +1,106 @@
+namespace PLUManager
+{
+    partial class LockForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.lblUser = new System.Windows.Forms.Label();
+            this.lblUserName = new System.Windows.Forms.Label();
+            this.lblPsw = new System.Windows.Forms.Label();
+            this.txtPsw = new System.Windows.Forms.TextBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblUser
+            // 
+            this.lblUser.Location = new System.Drawing.Point(12, 23);
+            this.lblUser.Name = "lblUser";
+            this.lblUser.Size = new System.Drawing.Size(70, 12);
+            this.lblUser.TabIndex = 0;
+            this.lblUser.Text = "用户名";
+            this.lblUser.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // lblUserName
+            // 
+            this.lblUserName.Location = new System.Drawing.Point(88, 23);
+            this.lblUserName.Name = "lblUserName";
+            this.lblUserName.Size = new System.Drawing.Size(160, 12);
+            this.lblUserName.TabIndex = 1;
+            this.lblUserName.Tag = "99";
+            // 
+            // lblPsw
+            // 
+            this.lblPsw.Location = new System.Drawing.Point(12, 53);
+            this.lblPsw.Name = "lblPsw";
+            this.lblPsw.Size = new System.Drawing.Size(70, 12);
+            this.lblPsw.TabIndex = 2;
+            this.lblPsw.Text = "密码";
+            this.lblPsw.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // txtPsw
+            // 
+            this.txtPsw.Location = new System.Drawing.Point(88, 50);
+            this.txtPsw.MaxLength = 20;
+            this.txtPsw.Name = "txtPsw";
+            this.txtPsw.PasswordChar = '*';
+            this.txtPsw.Size = new System.Drawing.Size(160, 21);
+            this.txtPsw.TabIndex = 3;
+            this.txtPsw.Tag = "99";
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(173, 88);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.TabIndex = 4;
+            this.btnOK.Text = "解锁";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // LockForm
+            // 
+            this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(270, 126);
+            this.ControlBox = false;
+            this.Controls.Add(this.lblUser);
+            this.Controls.Add(this.lblUserName);
+            this.Controls.Add(this.lblPsw);
+            this.Controls.Add(this.txtPsw);
+            this.Controls.Add(this.btnOK);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "LockForm";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Lock";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.LockForm_FormClosing);
+            this.Load += new System.EventHandler(this.LockForm_Load);
+            this.VisibleChanged += new System.EventHandler(this.LockForm_VisibleChanged);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblUser;
+        private System.Windows.Forms.Label lblUserName;
+        private System.Windows.Forms.Label lblPsw;
+        private System.Windows.Forms.TextBox txtPsw;
+        private System.Windows.Forms.Button btnOK;
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using velveRex.Class;
+using Xunit;
+
+namespace PLUManager.Tests
+{
+    [Collection("db")]
+    public class MainWindowTests
+    {
+        // A fresh database holding the user "tester" with password "abc".
+        static void FreshUsers()
+        {
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            DbClass db = new DbClass();
+            db.PostRow("create table if not exists User (id integer, name text, psw text)");
+            db.DeleteRows("delete from User");
+            db.PostRow("insert into User (id, name, psw) values (7, 'tester', 'abc')");
+        }
+
+        static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        static void Call(object f, string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { f, EventArgs.Empty });
+        }
+
+        // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
+        static void WithModals(Action run, params Action<Form>[] onModal)
+        {
+            int next = 0;
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && f.Visible && next < onModal.Length && f.Tag as string != "seen")
+                    {
+                        f.Tag = "seen";
+                        onModal[next++](f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            try { run(); }
+            finally { t.Stop(); t.Dispose(); }
+            Assert.Equal(onModal.Length, next);
+        }
+
+        [Fact]
+        public void LoginChecksTheUserTable()
+        {
+            FreshUsers();
+            Login f = new Login();
+            Find<TextBox>(f, "txtUser").Text = "tester";
+            Find<TextBox>(f, "txtPsw").Text = "wrong";
+            WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+
+            Find<TextBox>(f, "txtPsw").Text = "abc";
+            Call(f, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal(7, PublicDefine.CurUserInfo.Id);
+            Assert.Equal("tester", PublicDefine.CurUserInfo.UserName);
+
+            Call(f, "btnCancel_Click");
+            Assert.Equal(DialogResult.Cancel, f.DialogResult);
+        }
+
+        [Fact]
+        public void LockFormRefusesAWrongPassword()
+        {
+            PublicDefine.CurUserInfo.PassWord = "abc";
+            LockForm f = new LockForm();
+            Find<TextBox>(f, "txtPsw").Text = "xyz";
+            WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            f.GetType().GetMethod("LockForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, e });
+            Assert.True(e.Cancel);
+
+            Find<TextBox>(f, "txtPsw").Text = "abc";
+            Call(f, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+        }
+
+        [Fact]
+        public void PasswordChangeUpdatesTheUser()
+        {
+            FreshUsers();
+            PublicDefine.CurUserInfo.UserName = "tester";
+            Pswchange f = new Pswchange();
+            Find<TextBox>(f, "txtOld").Text = "abc";
+            Find<TextBox>(f, "txtNew").Text = "n1";
+            Find<TextBox>(f, "txtNew2").Text = "n2";
+            WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);   // repetition differs
+            Find<TextBox>(f, "txtOld").Text = "bad";
+            Find<TextBox>(f, "txtNew2").Text = "n1";
+            WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);   // old password wrong
+            Assert.Equal("abc", new DbClass().GetStr("select psw from User where name='tester'"));
+
+            Find<TextBox>(f, "txtOld").Text = "abc";
+            WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal("n1", new DbClass().GetStr("select psw from User where name='tester'"));
+            Assert.Equal("n1", PublicDefine.CurUserInfo.PassWord);
+        }
+
+        [Fact]
+        public void SystemOptionReturnsThePickedLanguageOrMinusOne()
+        {
+            LanguageItem last = PublicDefine.language1[PublicDefine.language1.Count - 1];
+            int picked = 0;
+            WithModals(() => picked = new SystemOption().Execute(PublicDefine.language1[0].Id), m =>
+            {
+                Find<ListBox>(m, "lstLanguage").SelectedIndex = PublicDefine.language1.Count - 1;
+                m.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(last.Id, picked);
+            WithModals(() => picked = new SystemOption().Execute(last.Id), m => m.DialogResult = DialogResult.Cancel);
+            Assert.Equal(-1, picked);
+        }
+
+        [Fact]
+        public void SyncDataFormListsTheTickedReports()
+        {
+            syncdatafrm f = new syncdatafrm();
+            Find<CheckBox>(f, "chkBu").Checked = true;
+            Find<CheckBox>(f, "chkHour").Checked = true;
+            Call(f, "btnOK_Click");
+            Assert.Equal(new[] { DeviceInterfaceOption.diOTBuRe, DeviceInterfaceOption.dioTHourRe }, f.DeviceOp.ToArray());
+        }
+    }
+}
