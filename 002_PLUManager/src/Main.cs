@@ -681,7 +681,10 @@ namespace PLUManager
         {
             string path = string.Empty;
             path = Application.StartupPath + "\\Help.chm";
-            Help.ShowHelp(this, path);
+            if (File.Exists(path))
+            {
+                Help.ShowHelp(this, path);
+            }
         }
 
         private void SyncDtToolStripMenuItem_Click(object sender, EventArgs e)
