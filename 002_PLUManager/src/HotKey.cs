@@ -741,7 +741,7 @@ namespace PLUManager
 
 					// The whole table is packaged as one download task over the 232 interface
 					// only.
-					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.Download, new DeviceInterfaceOption[] { DeviceInterfaceOption._232 }), dt);
+					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTHotKey }), dt);
 
                 PrintCommunicateView();
             }
@@ -784,6 +784,8 @@ namespace PLUManager
             {
                 String line = hotkeyviewer.RowsCount.ToString() + ";" + hotkeyviewer.ColumnsCount.ToString();
                 sw.WriteLine(line);
+                // Each key is saved under its position, so the table keeps the keys' order.
+                int keyid = 0;
                 foreach (ButtonLayout button in hotkeyviewer.Buttons)
                 {
                     line = "";
@@ -802,7 +804,7 @@ namespace PLUManager
                     line += button.DownFont.Name.ToString() + ";" + button.DownFont.Size.ToString() + ";" + downfontstyle.ToString() + ";";
                     line += downfcolor.ToString() + ";" + downbcolor.ToString() + ";" + isline.ToString() + ";" + button.UpTypeIndex.ToString() + ";" + button.DownTypeIndex.ToString() + ";" + button.BackBmp;
                     sw.WriteLine(line);
-                    SaveToDb(0, button);
+                    SaveToDb(keyid++, button);
                 }
                 sw.Close();
             }

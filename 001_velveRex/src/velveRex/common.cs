@@ -343,8 +343,8 @@ namespace velveRex
                                 continue;
                         }
                         // ExteriorFieldIndex is 1-based and 0 means "no source column". Index k
-                        // reads vals[k - 1] only while k is below vals.Length.
-                        if (item.ExteriorFieldIndex > 0 && item.ExteriorFieldIndex < vals.Length)
+                        // reads vals[k - 1], so the last column of a line is read too.
+                        if (item.ExteriorFieldIndex > 0 && item.ExteriorFieldIndex <= vals.Length)
                         {
                             // 取索引字段的值
                             string s = vals[item.ExteriorFieldIndex - 1];
@@ -702,15 +702,14 @@ namespace velveRex
                 try
                 {
                     db1.DataLayer1.BeginTransaction();
-                    // The whole table is rewritten from this list. db_type, splitterchar and
-                    // headerlines are always stored as 0, and ConvertDataItem rows are not
-                    // touched.
+                    // The whole table is rewritten from this list, each format with its own
+                    // db_type, splitterchar and headerlines; ConvertDataItem rows are not touched.
                     db1.PostRow("delete from ConvertDataMain");
-                    string strf = "insert into ConvertDataMain (id,caption,ext,pyfile,db_type,splitterchar,headerlines) Values({0},{1},{2},{3},0,0,0)";
+                    string strf = "insert into ConvertDataMain (id,caption,ext,pyfile,db_type,splitterchar,headerlines) Values({0},{1},{2},{3},{4},{5},{6})";
                     for (int i = 0; i < this.Count; i++)
                     {
                         FieldItems item = this[i];
-                        string sql = string.Format(strf, item.Id, PublicDefine.QuotedStr(item.Caption), PublicDefine.QuotedStr(item.Ext), PublicDefine.QuotedStr(item.Pyfile));
+                        string sql = string.Format(strf, item.Id, PublicDefine.QuotedStr(item.Caption), PublicDefine.QuotedStr(item.Ext), PublicDefine.QuotedStr(item.Pyfile), item.Db_type, item.SplitterChar, item.HeaderLines);
                         db1.PostRow(sql);
                     }
                 }
@@ -1157,10 +1156,78 @@ namespace velveRex
     /// </summary>
     public class inifiles
     {
-        [DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
-        [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        // kernel32's profile functions in managed code: section and key names match whatever
+        // their case, values are trimmed, and a missing file, section or key gives the default.
+        private static int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath)
+        {
+            string value = def;
+            try
+            {
+                string[] lines = File.ReadAllLines(filePath);
+                int i = FindSection(lines, section);
+                for (i++; i > 0 && i < lines.Length && !lines[i].Trim().StartsWith("["); i++)
+                {
+                    int eq = lines[i].IndexOf('=');
+                    if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        value = lines[i].Substring(eq + 1).Trim();
+                        break;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            retVal.Length = 0;
+            retVal.Append(value.Length < size ? value : value.Substring(0, size - 1));
+            return retVal.Length;
+        }
+        private static long WritePrivateProfileString(string section, string key, string val, string filePath)
+        {
+            try
+            {
+                List<string> lines = File.Exists(filePath) ? new List<string>(File.ReadAllLines(filePath)) : new List<string>();
+                int at = FindSection(lines.ToArray(), section);
+                if (at < 0)
+                {
+                    lines.Add("[" + section + "]");
+                    at = lines.Count - 1;
+                }
+                // the key's line, or the line after the section's last entry
+                int end = at + 1;
+                for (int i = at + 1; i < lines.Count && !lines[i].Trim().StartsWith("["); i++)
+                {
+                    int eq = lines[i].IndexOf('=');
+                    if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        lines.RemoveAt(i);
+                        end = i;
+                        break;
+                    }
+                    if (lines[i].Trim() != "")
+                    {
+                        end = i + 1;
+                    }
+                }
+                lines.Insert(end, key + "=" + val);
+                File.WriteAllLines(filePath, lines);
+                return 1;
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+        private static int FindSection(string[] lines, string section)
+        {
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string s = lines[i].Trim();
+                if (s.StartsWith("[") && s.EndsWith("]") && string.Equals(s.Substring(1, s.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase))
+                    return i;
+            }
+            return -1;
+        }
         private string IniPath;
         public inifiles(string FileName)
         {

@@ -652,14 +652,15 @@ namespace velveRex.Class
         /// <returns></returns>
         public string GetMsg(string value, string desc)
         {
-            // desc is used only when the lookup comes back empty.
-            string buff = inifile.IniReadValue("PublicMessage", value, value);
+            // desc is the text when the language file holds none for value.
+            string buff = inifile.IniReadValue("PublicMessage", value, desc);
             if (string.IsNullOrEmpty(buff))
             {
                 buff = desc;
             }
             return buff;
         }
+        public string GetMsg(string[] msg) { return GetMsg(msg[0], msg[1]); }
         /// <summary>
         /// 把文字写入到控件中去
         /// </summary>
@@ -892,5 +893,6 @@ namespace velveRex.Class
             if (PublicDefine.CurrentlyLanguageId ==1) return evalue;
             else return desc;
         }
+        public string TrMsg(string[] msg) { return TrMsg(msg[0], msg[1]); }
     }
 }
