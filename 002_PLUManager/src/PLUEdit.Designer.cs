@@ -44,7 +44,7 @@ namespace PLUManager
             this.PasetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabBase = new System.Windows.Forms.TabPage();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.barcode2text = new System.Windows.Forms.TextBox();
             this.barcode1text = new System.Windows.Forms.TextBox();
@@ -116,13 +116,13 @@ namespace PLUManager
             this.label13 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
-            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.tabIngredients = new System.Windows.Forms.TabPage();
             this.IngredientsGridView1 = new System.Windows.Forms.DataGridView();
             this.IngredientsColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
+            this.tabOther = new System.Windows.Forms.TabPage();
             this.OtherGridView1 = new System.Windows.Forms.DataGridView();
             this.OtherColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.tabPage4 = new System.Windows.Forms.TabPage();
+            this.tabBargain = new System.Windows.Forms.TabPage();
             this.txtName = new System.Windows.Forms.TextBox();
             this.label27 = new System.Windows.Forms.Label();
             this.tjEtime = new System.Windows.Forms.DateTimePicker();
@@ -139,18 +139,18 @@ namespace PLUManager
             this.contextMenuStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.tabControl1.SuspendLayout();
-            this.tabPage1.SuspendLayout();
+            this.tabBase.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.panel4.SuspendLayout();
             this.groupBox17.SuspendLayout();
             this.groupBox8.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
+            this.tabIngredients.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.IngredientsGridView1)).BeginInit();
-            this.tabPage3.SuspendLayout();
+            this.tabOther.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.OtherGridView1)).BeginInit();
-            this.tabPage4.SuspendLayout();
+            this.tabBargain.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolStrip1
@@ -271,10 +271,10 @@ namespace PLUManager
             // 
             // tabControl1
             // 
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage2);
-            this.tabControl1.Controls.Add(this.tabPage3);
-            this.tabControl1.Controls.Add(this.tabPage4);
+            this.tabControl1.Controls.Add(this.tabBase);
+            this.tabControl1.Controls.Add(this.tabIngredients);
+            this.tabControl1.Controls.Add(this.tabOther);
+            this.tabControl1.Controls.Add(this.tabBargain);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tabControl1.Location = new System.Drawing.Point(0, 306);
             this.tabControl1.Name = "tabControl1";
@@ -282,20 +282,20 @@ namespace PLUManager
             this.tabControl1.Size = new System.Drawing.Size(944, 300);
             this.tabControl1.TabIndex = 2;
             // 
-            // tabPage1
+            // tabBase
             // 
-            this.tabPage1.Controls.Add(this.groupBox2);
-            this.tabPage1.Controls.Add(this.groupBox3);
-            this.tabPage1.Controls.Add(this.groupBox17);
-            this.tabPage1.Controls.Add(this.groupBox8);
-            this.tabPage1.Controls.Add(this.groupBox1);
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(936, 274);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "单品资料";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabBase.Controls.Add(this.groupBox2);
+            this.tabBase.Controls.Add(this.groupBox3);
+            this.tabBase.Controls.Add(this.groupBox17);
+            this.tabBase.Controls.Add(this.groupBox8);
+            this.tabBase.Controls.Add(this.groupBox1);
+            this.tabBase.Location = new System.Drawing.Point(4, 22);
+            this.tabBase.Name = "tabBase";
+            this.tabBase.Padding = new System.Windows.Forms.Padding(3);
+            this.tabBase.Size = new System.Drawing.Size(936, 274);
+            this.tabBase.TabIndex = 0;
+            this.tabBase.Text = "单品资料";
+            this.tabBase.UseVisualStyleBackColor = true;
             // 
             // groupBox2
             // 
@@ -334,7 +334,7 @@ namespace PLUManager
             // 
             // pricetext1
             // 
-            this.pricetext1.Location = new System.Drawing.Point(80, 80);
+            this.pricetext1.Location = new System.Drawing.Point(80, 101);
             this.pricetext1.MaxLength = 10;
             this.pricetext1.Name = "pricetext1";
             this.pricetext1.Size = new System.Drawing.Size(80, 21);
@@ -343,7 +343,7 @@ namespace PLUManager
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(15, 83);
+            this.label5.Location = new System.Drawing.Point(15, 104);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(35, 12);
             this.label5.TabIndex = 6;
@@ -351,7 +351,7 @@ namespace PLUManager
             // 
             // name2text
             // 
-            this.name2text.Location = new System.Drawing.Point(80, 55);
+            this.name2text.Location = new System.Drawing.Point(80, 74);
             this.name2text.MaxLength = 40;
             this.name2text.Name = "name2text";
             this.name2text.Size = new System.Drawing.Size(190, 21);
@@ -360,7 +360,7 @@ namespace PLUManager
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(15, 58);
+            this.label4.Location = new System.Drawing.Point(15, 77);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(41, 12);
             this.label4.TabIndex = 4;
@@ -368,7 +368,7 @@ namespace PLUManager
             // 
             // name1text
             // 
-            this.name1text.Location = new System.Drawing.Point(80, 30);
+            this.name1text.Location = new System.Drawing.Point(80, 47);
             this.name1text.MaxLength = 40;
             this.name1text.Name = "name1text";
             this.name1text.Size = new System.Drawing.Size(190, 21);
@@ -377,7 +377,7 @@ namespace PLUManager
             // label9
             // 
             this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(15, 33);
+            this.label9.Location = new System.Drawing.Point(15, 50);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(41, 12);
             this.label9.TabIndex = 2;
@@ -385,7 +385,7 @@ namespace PLUManager
             // 
             // plunumtext1
             // 
-            this.plunumtext1.Location = new System.Drawing.Point(80, 5);
+            this.plunumtext1.Location = new System.Drawing.Point(80, 20);
             this.plunumtext1.MaxLength = 6;
             this.plunumtext1.Name = "plunumtext1";
             this.plunumtext1.Size = new System.Drawing.Size(80, 21);
@@ -394,7 +394,7 @@ namespace PLUManager
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(15, 9);
+            this.label1.Location = new System.Drawing.Point(15, 24);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(59, 12);
             this.label1.TabIndex = 0;
@@ -1037,16 +1037,16 @@ namespace PLUManager
             this.label11.TabIndex = 42;
             this.label11.Text = "包装天数:";
             // 
-            // tabPage2
+            // tabIngredients
             // 
-            this.tabPage2.Controls.Add(this.IngredientsGridView1);
-            this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(936, 274);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "成份信息";
-            this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabIngredients.Controls.Add(this.IngredientsGridView1);
+            this.tabIngredients.Location = new System.Drawing.Point(4, 22);
+            this.tabIngredients.Name = "tabIngredients";
+            this.tabIngredients.Padding = new System.Windows.Forms.Padding(3);
+            this.tabIngredients.Size = new System.Drawing.Size(936, 274);
+            this.tabIngredients.TabIndex = 1;
+            this.tabIngredients.Text = "成份信息";
+            this.tabIngredients.UseVisualStyleBackColor = true;
             // 
             // IngredientsGridView1
             // 
@@ -1067,16 +1067,16 @@ namespace PLUManager
             this.IngredientsColumn.HeaderText = "成份";
             this.IngredientsColumn.Name = "IngredientsColumn";
             // 
-            // tabPage3
+            // tabOther
             // 
-            this.tabPage3.Controls.Add(this.OtherGridView1);
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(936, 274);
-            this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "特殊信息";
-            this.tabPage3.UseVisualStyleBackColor = true;
+            this.tabOther.Controls.Add(this.OtherGridView1);
+            this.tabOther.Location = new System.Drawing.Point(4, 22);
+            this.tabOther.Name = "tabOther";
+            this.tabOther.Padding = new System.Windows.Forms.Padding(3);
+            this.tabOther.Size = new System.Drawing.Size(936, 274);
+            this.tabOther.TabIndex = 2;
+            this.tabOther.Text = "特殊信息";
+            this.tabOther.UseVisualStyleBackColor = true;
             // 
             // OtherGridView1
             // 
@@ -1097,26 +1097,26 @@ namespace PLUManager
             this.OtherColumn.HeaderText = "特殊信息";
             this.OtherColumn.Name = "OtherColumn";
             // 
-            // tabPage4
+            // tabBargain
             // 
-            this.tabPage4.Controls.Add(this.txtName);
-            this.tabPage4.Controls.Add(this.label27);
-            this.tabPage4.Controls.Add(this.tjEtime);
-            this.tabPage4.Controls.Add(this.tjEdate);
-            this.tabPage4.Controls.Add(this.label26);
-            this.tabPage4.Controls.Add(this.tjBtime);
-            this.tabPage4.Controls.Add(this.tjBdate);
-            this.tabPage4.Controls.Add(this.label25);
-            this.tabPage4.Controls.Add(this.tjPrice1);
-            this.tabPage4.Controls.Add(this.label24);
-            this.tabPage4.Controls.Add(this.tjCheckBox);
-            this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage4.Size = new System.Drawing.Size(936, 274);
-            this.tabPage4.TabIndex = 3;
-            this.tabPage4.Text = "特价";
-            this.tabPage4.UseVisualStyleBackColor = true;
+            this.tabBargain.Controls.Add(this.txtName);
+            this.tabBargain.Controls.Add(this.label27);
+            this.tabBargain.Controls.Add(this.tjEtime);
+            this.tabBargain.Controls.Add(this.tjEdate);
+            this.tabBargain.Controls.Add(this.label26);
+            this.tabBargain.Controls.Add(this.tjBtime);
+            this.tabBargain.Controls.Add(this.tjBdate);
+            this.tabBargain.Controls.Add(this.label25);
+            this.tabBargain.Controls.Add(this.tjPrice1);
+            this.tabBargain.Controls.Add(this.label24);
+            this.tabBargain.Controls.Add(this.tjCheckBox);
+            this.tabBargain.Location = new System.Drawing.Point(4, 22);
+            this.tabBargain.Name = "tabBargain";
+            this.tabBargain.Padding = new System.Windows.Forms.Padding(3);
+            this.tabBargain.Size = new System.Drawing.Size(936, 274);
+            this.tabBargain.TabIndex = 3;
+            this.tabBargain.Text = "特价";
+            this.tabBargain.UseVisualStyleBackColor = true;
             // 
             // txtName
             // 
@@ -1236,7 +1236,7 @@ namespace PLUManager
             this.contextMenuStrip1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.tabControl1.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
+            this.tabBase.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.groupBox3.ResumeLayout(false);
@@ -1249,12 +1249,12 @@ namespace PLUManager
             this.groupBox8.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
-            this.tabPage2.ResumeLayout(false);
+            this.tabIngredients.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.IngredientsGridView1)).EndInit();
-            this.tabPage3.ResumeLayout(false);
+            this.tabOther.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.OtherGridView1)).EndInit();
-            this.tabPage4.ResumeLayout(false);
-            this.tabPage4.PerformLayout();
+            this.tabBargain.ResumeLayout(false);
+            this.tabBargain.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -1277,7 +1277,7 @@ namespace PLUManager
         private System.Windows.Forms.ToolStripMenuItem PasetToolStripMenuItem;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabBase;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.TextBox barcode2text;
         private System.Windows.Forms.TextBox barcode1text;
@@ -1349,13 +1349,13 @@ namespace PLUManager
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.TabPage tabPage2;
+        private System.Windows.Forms.TabPage tabIngredients;
         private System.Windows.Forms.DataGridView IngredientsGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn IngredientsColumn;
-        private System.Windows.Forms.TabPage tabPage3;
+        private System.Windows.Forms.TabPage tabOther;
         private System.Windows.Forms.DataGridView OtherGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn OtherColumn;
-        private System.Windows.Forms.TabPage tabPage4;
+        private System.Windows.Forms.TabPage tabBargain;
         private System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.Label label27;
         private System.Windows.Forms.DateTimePicker tjEtime;
