@@ -767,8 +767,8 @@ namespace velveRex
             /// </summary>
             public string Field
             {
-                get { return this.field; }
-                set { this.field = value; }
+                get { return field; }
+                set { field = value; }
             }
             string value = "";
             /// <summary>
@@ -805,7 +805,7 @@ namespace velveRex
                         if (v != null)
                             v = v.Replace("'", "''");
                     }
-                    return string.Format(s,this.field,v);
+                    return string.Format(s,field,v);
                 }
             }
 
