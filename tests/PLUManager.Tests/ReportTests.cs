@@ -55,28 +55,28 @@ namespace PLUManager.Tests
             // each kind: its file, one record, its form and a column that shows the record
             var kinds = new[]
             {
-                new { Op = DeviceInterfaceOption.diOTDanRe, File = "DanRe", Record = "PluNum\tTotalPrice\r\n12\t25.5", Form = (TotalForm)new DanForm(), Column = "plunum", Value = "12" },
-                new { Op = DeviceInterfaceOption.diOTBuRe, File = "BuRe", Record = "Depart\tIsPcsFlag\r\n5\t1", Form = (TotalForm)new BuForm(), Column = "ispcsflag", Value = "计数" },
-                new { Op = DeviceInterfaceOption.diOTZuRe, File = "ZuRe", Record = "group\tSaleTimes\r\n6\t9", Form = (TotalForm)new ZuForm(), Column = "groupNo", Value = "6" },
-                new { Op = DeviceInterfaceOption.diOTLinRe, File = "LinRe", Record = "PCS\tPTotalPrice\r\n2\t7.5", Form = (TotalForm)new LinForm(), Column = "ptotalprice", Value = "7.5" },
-                new { Op = DeviceInterfaceOption.dioTTotalRe, File = "TotalRe", Record = "SaleTotal\tTimes\r\n100.5\t4", Form = new TotalForm(), Column = "SaleTotal", Value = "100.5" },
-                new { Op = DeviceInterfaceOption.dioTMonthRe, File = "MonthRe", Record = "SaleTotal\r\n300", Form = (TotalForm)new MonthForm(), Column = "saleTotal", Value = "300" },
-                new { Op = DeviceInterfaceOption.dioTDayRe, File = "DayRe", Record = "Buyernum\r\n11", Form = (TotalForm)new DayForm(), Column = "buyernum", Value = "11" },
-                new { Op = DeviceInterfaceOption.dioTWeekRe, File = "WeekRe", Record = "Day3\r\n40.5", Form = (TotalForm)new WeekForm(), Column = "Day3", Value = "40.5" },
-                new { Op = DeviceInterfaceOption.dioTHourRe, File = "HourRe", Record = "Hour23\r\n8", Form = (TotalForm)new HourForm(), Column = "Hour23", Value = "8" },
+                new { File = "DanRe", Record = "PluNum\tTotalPrice\r\n12\t25.5", Form = (TotalForm)new DanForm(), Column = "plunum", Value = "12" },
+                new { File = "BuRe", Record = "Depart\tIsPcsFlag\r\n5\t1", Form = (TotalForm)new BuForm(), Column = "ispcsflag", Value = "计数" },
+                new { File = "ZuRe", Record = "group\tSaleTimes\r\n6\t9", Form = (TotalForm)new ZuForm(), Column = "groupNo", Value = "6" },
+                new { File = "LinRe", Record = "PCS\tPTotalPrice\r\n2\t7.5", Form = (TotalForm)new LinForm(), Column = "ptotalprice", Value = "7.5" },
+                new { File = "TotalRe", Record = "SaleTotal\tTimes\r\n100.5\t4", Form = new TotalForm(), Column = "SaleTotal", Value = "100.5" },
+                new { File = "MonthRe", Record = "SaleTotal\r\n300", Form = (TotalForm)new MonthForm(), Column = "saleTotal", Value = "300" },
+                new { File = "DayRe", Record = "Buyernum\r\n11", Form = (TotalForm)new DayForm(), Column = "buyernum", Value = "11" },
+                new { File = "WeekRe", Record = "Day3\r\n40.5", Form = (TotalForm)new WeekForm(), Column = "Day3", Value = "40.5" },
+                new { File = "HourRe", Record = "Hour23\r\n8", Form = (TotalForm)new HourForm(), Column = "Hour23", Value = "8" },
             };
-            DeviceInterfaceOption[] ticked = new DeviceInterfaceOption[kinds.Length];
-            for (int i = 0; i < kinds.Length; i++)
-            {
-                File.WriteAllText(Path.Combine(folder, kinds[i].File + ".txt"), kinds[i].Record + "\r\n");
-                ticked[i] = kinds[i].Op;
-            }
+            foreach (var kind in kinds)
+                File.WriteAllText(Path.Combine(folder, kind.File + ".txt"), kind.Record + "\r\n");
 
-            // the upload handler's path: the chosen scales, the ticked kinds, the progress view
+            // the upload handler's path: the ticked kinds, the chosen scales, the progress view
+            syncdatafrm frm = new syncdatafrm();
+            foreach (string box in new[] { "chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin" })
+                ((CheckBox)frm.Controls.Find(box, true)[0]).Checked = true;
+            Call(typeof(syncdatafrm), frm, "btnOK_Click");
             CommunicateWindow window = new CommunicateWindow(true);
             Call(typeof(CommunicateWindow), window, "CommunicateWindow_Load");
             Call(typeof(CommunicateWindow), window, "okbutton_Click");
-            devices tasks = PublicDefine.TaskManager1.AddTask(window.Items, TaskOption.toRead, ticked);
+            devices tasks = PublicDefine.TaskManager1.AddTask(window.Items, TaskOption.toRead, frm.DeviceOp.ToArray());
             Call(typeof(CommunicateView), PublicDefine.CmmView, "timer1_Tick");
             for (int i = 0; i < 400 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
             Directory.Delete(folder, true);
