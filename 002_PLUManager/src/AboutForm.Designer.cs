@@ -25,7 +25,7 @@ namespace PLUManager
             // 
             // lblProduct
             // 
-            this.lblProduct.Location = new System.Drawing.Point(12, 18);
+            this.lblProduct.Location = new System.Drawing.Point(12, 15);
             this.lblProduct.Name = "lblProduct";
             this.lblProduct.Size = new System.Drawing.Size(250, 20);
             this.lblProduct.TabIndex = 0;
@@ -34,18 +34,18 @@ namespace PLUManager
             // 
             // lblVersion
             // 
-            this.lblVersion.Location = new System.Drawing.Point(12, 52);
+            this.lblVersion.Location = new System.Drawing.Point(12, 49);
             this.lblVersion.Name = "lblVersion";
-            this.lblVersion.Size = new System.Drawing.Size(100, 12);
+            this.lblVersion.Size = new System.Drawing.Size(100, 18);
             this.lblVersion.TabIndex = 1;
             this.lblVersion.Text = "版本";
             this.lblVersion.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // lblVersionValue
             // 
-            this.lblVersionValue.Location = new System.Drawing.Point(118, 52);
+            this.lblVersionValue.Location = new System.Drawing.Point(118, 49);
             this.lblVersionValue.Name = "lblVersionValue";
-            this.lblVersionValue.Size = new System.Drawing.Size(144, 12);
+            this.lblVersionValue.Size = new System.Drawing.Size(144, 18);
             this.lblVersionValue.TabIndex = 2;
             this.lblVersionValue.Tag = "99";
             // 
@@ -75,7 +75,7 @@ namespace PLUManager
             this.MinimizeBox = false;
             this.Name = "AboutForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "AboutForm";
             this.Load += new System.EventHandler(this.AboutForm_Load);
             this.ResumeLayout(false);

@@ -87,6 +87,7 @@ namespace PLUManager
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "AdForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ShowInTaskbar = false;
             this.Text = "AdForm";
             this.ResumeLayout(false);

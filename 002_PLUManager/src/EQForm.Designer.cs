@@ -79,7 +79,7 @@ namespace PLUManager
             this.MinimizeBox = false;
             this.Name = "EQForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "EQForm";
             this.Load += new System.EventHandler(this.EQForm_Load);
             this.ResumeLayout(false);

@@ -27,9 +27,9 @@ namespace PLUManager
             // 
             // lblUser
             // 
-            this.lblUser.Location = new System.Drawing.Point(12, 23);
+            this.lblUser.Location = new System.Drawing.Point(12, 20);
             this.lblUser.Name = "lblUser";
-            this.lblUser.Size = new System.Drawing.Size(70, 12);
+            this.lblUser.Size = new System.Drawing.Size(70, 18);
             this.lblUser.TabIndex = 0;
             this.lblUser.Text = "用户名";
             this.lblUser.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -45,9 +45,9 @@ namespace PLUManager
             // 
             // lblPsw
             // 
-            this.lblPsw.Location = new System.Drawing.Point(12, 53);
+            this.lblPsw.Location = new System.Drawing.Point(12, 50);
             this.lblPsw.Name = "lblPsw";
-            this.lblPsw.Size = new System.Drawing.Size(70, 12);
+            this.lblPsw.Size = new System.Drawing.Size(70, 18);
             this.lblPsw.TabIndex = 2;
             this.lblPsw.Text = "密码";
             this.lblPsw.TextAlign = System.Drawing.ContentAlignment.TopRight;

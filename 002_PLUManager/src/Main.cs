@@ -175,7 +175,9 @@ namespace PLUManager
             }
             else
             {
-                this.Close();
+                // Closed once Load has returned: a form closed inside its own Load is disposed
+                // before Application.Run shows it.
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
 
             // These defaults match the toolbar and status bar being visible. They also reset the
@@ -656,7 +658,7 @@ namespace PLUManager
         {
             // The label editor is started only if its executable sits next to this program.
             // Otherwise the click does nothing.
-            string file = Application.StartupPath + "\\bltlabel.exe";
+            string file = Path.Combine(Application.StartupPath, "bltlabel.exe");
             if (File.Exists(file))
             {
                 Process.Start(file);

@@ -31,26 +31,26 @@ namespace PLUManager
             // 
             // lblUser
             // 
-            this.lblUser.Location = new System.Drawing.Point(12, 23);
+            this.lblUser.Location = new System.Drawing.Point(12, 20);
             this.lblUser.Name = "lblUser";
-            this.lblUser.Size = new System.Drawing.Size(82, 12);
+            this.lblUser.Size = new System.Drawing.Size(82, 18);
             this.lblUser.TabIndex = 0;
             this.lblUser.Text = "用户名";
             this.lblUser.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // lblUserName
             // 
-            this.lblUserName.Location = new System.Drawing.Point(100, 23);
+            this.lblUserName.Location = new System.Drawing.Point(100, 20);
             this.lblUserName.Name = "lblUserName";
-            this.lblUserName.Size = new System.Drawing.Size(160, 12);
+            this.lblUserName.Size = new System.Drawing.Size(160, 18);
             this.lblUserName.TabIndex = 1;
             this.lblUserName.Tag = "99";
             // 
             // lblOld
             // 
-            this.lblOld.Location = new System.Drawing.Point(12, 53);
+            this.lblOld.Location = new System.Drawing.Point(12, 50);
             this.lblOld.Name = "lblOld";
-            this.lblOld.Size = new System.Drawing.Size(82, 12);
+            this.lblOld.Size = new System.Drawing.Size(82, 18);
             this.lblOld.TabIndex = 2;
             this.lblOld.Text = "旧密码";
             this.lblOld.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -67,9 +67,9 @@ namespace PLUManager
             // 
             // lblNew
             // 
-            this.lblNew.Location = new System.Drawing.Point(12, 83);
+            this.lblNew.Location = new System.Drawing.Point(12, 80);
             this.lblNew.Name = "lblNew";
-            this.lblNew.Size = new System.Drawing.Size(82, 12);
+            this.lblNew.Size = new System.Drawing.Size(82, 18);
             this.lblNew.TabIndex = 4;
             this.lblNew.Text = "新密码";
             this.lblNew.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -86,9 +86,9 @@ namespace PLUManager
             // 
             // lblNew2
             // 
-            this.lblNew2.Location = new System.Drawing.Point(12, 113);
+            this.lblNew2.Location = new System.Drawing.Point(12, 110);
             this.lblNew2.Name = "lblNew2";
-            this.lblNew2.Size = new System.Drawing.Size(82, 12);
+            this.lblNew2.Size = new System.Drawing.Size(82, 18);
             this.lblNew2.TabIndex = 6;
             this.lblNew2.Text = "确认新密码";
             this.lblNew2.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -146,7 +146,7 @@ namespace PLUManager
             this.MinimizeBox = false;
             this.Name = "Pswchange";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Pswchange";
             this.Load += new System.EventHandler(this.Pswchange_Load);
             this.VisibleChanged += new System.EventHandler(this.Pswchange_VisibleChanged);

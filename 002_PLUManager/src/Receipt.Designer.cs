@@ -66,7 +66,6 @@ namespace PLUManager
             // 
             this.GridView1.AllowUserToAddRows = false;
             this.GridView1.AllowUserToDeleteRows = false;
-            this.GridView1.AutoGenerateColumns = false;
             this.GridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Line0Column,
@@ -90,7 +89,6 @@ namespace PLUManager
             this.Line0Column.MaxInputLength = 40;
             this.Line0Column.Name = "Line0Column";
             this.Line0Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Line0Column.ValueType = typeof(string);
             this.Line0Column.Width = 160;
             // 
             // Line1Column
@@ -100,7 +98,6 @@ namespace PLUManager
             this.Line1Column.MaxInputLength = 40;
             this.Line1Column.Name = "Line1Column";
             this.Line1Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Line1Column.ValueType = typeof(string);
             this.Line1Column.Width = 160;
             // 
             // Line2Column
@@ -110,7 +107,6 @@ namespace PLUManager
             this.Line2Column.MaxInputLength = 40;
             this.Line2Column.Name = "Line2Column";
             this.Line2Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Line2Column.ValueType = typeof(string);
             this.Line2Column.Width = 160;
             // 
             // Line3Column
@@ -120,7 +116,6 @@ namespace PLUManager
             this.Line3Column.MaxInputLength = 40;
             this.Line3Column.Name = "Line3Column";
             this.Line3Column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Line3Column.ValueType = typeof(string);
             this.Line3Column.Width = 160;
             // 
             // AlignColumn
@@ -128,7 +123,6 @@ namespace PLUManager
             this.AlignColumn.DataPropertyName = "Align";
             this.AlignColumn.HeaderText = "对齐";
             this.AlignColumn.Name = "AlignColumn";
-            this.AlignColumn.ValueType = typeof(int);
             this.AlignColumn.Width = 80;
             // 
             // FonttypeColumn
@@ -138,7 +132,6 @@ namespace PLUManager
             this.FonttypeColumn.MaxInputLength = 2;
             this.FonttypeColumn.Name = "FonttypeColumn";
             this.FonttypeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.FonttypeColumn.ValueType = typeof(int);
             this.FonttypeColumn.Width = 60;
             // 
             // Receipt

@@ -14,66 +14,75 @@ namespace PLUManager
     /// </summary>
     public partial class Receipt : basegform
     {
-        private DataTable dt1 = new DataTable();
         private inifiles inifile1 = new inifiles(PublicDefine.engendertmpfile("Config", "Receipt.ini"));
 
         public Receipt()
         {
             InitializeComponent();
             this.Text = PublicDefine.translatelanguage1.TrMsg("Receipt", "小票");
-            DataTable aligns = new DataTable();
-            aligns.Columns.Add("id", typeof(int));
-            aligns.Columns.Add("name", typeof(string));
-            aligns.Rows.Add(0, PublicDefine.translatelanguage1.TrMsg("Left", "左对齐"));
-            aligns.Rows.Add(1, PublicDefine.translatelanguage1.TrMsg("Center", "居中"));
-            aligns.Rows.Add(2, PublicDefine.translatelanguage1.TrMsg("Right", "右对齐"));
-            AlignColumn.DataSource = aligns;
-            AlignColumn.ValueMember = "id";
-            AlignColumn.DisplayMember = "name";
-            foreach (DataGridViewColumn c in GridView1.Columns)
-            {
-                dt1.Columns.Add(c.DataPropertyName, c.ValueType);
-            }
+            // The item's index is the Align value the scale takes.
+            AlignColumn.Items.AddRange(PublicDefine.translatelanguage1.TrMsg("Left", "左对齐"),
+                PublicDefine.translatelanguage1.TrMsg("Center", "居中"), PublicDefine.translatelanguage1.TrMsg("Right", "右对齐"));
         }
 
         private void Receipt_Load(object sender, EventArgs e)
         {
-            dt1.Rows.Clear();
+            GridView1.Rows.Clear();
             for (int r = 0; r < 2; r++)
             {
-                DataRow dr = dt1.NewRow();
-                foreach (DataColumn c in dt1.Columns)
-                {
-                    string v = inifile1.IniReadValue("Receipt" + r.ToString(), c.ColumnName, c.DataType == typeof(int) ? "0" : "");
-                    dr[c] = c.DataType == typeof(int) ? (object)Convert.ToInt32(v) : v;
-                }
-                dt1.Rows.Add(dr);
+                string s = "Receipt" + r.ToString();
+                GridView1.Rows.Add(inifile1.IniReadValue(s, "Line0", ""), inifile1.IniReadValue(s, "Line1", ""),
+                    inifile1.IniReadValue(s, "Line2", ""), inifile1.IniReadValue(s, "Line3", ""),
+                    AlignColumn.Items[Convert.ToInt32(inifile1.IniReadValue(s, "Align", "0"))], inifile1.IniReadValue(s, "Fonttype", "0"));
             }
-            GridView1.DataSource = dt1;
             GridView1.Rows[0].HeaderCell.Value = PublicDefine.translatelanguage1.TrMsg("Header", "票头");
             GridView1.Rows[1].HeaderCell.Value = PublicDefine.translatelanguage1.TrMsg("Footer", "票尾");
         }
 
-        private void savebutton_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The grid as records of Line0-Line3, Align and Fonttype, header first.
+        /// </summary>
+        private DataTable ReceiptTable()
         {
             GridView1.EndEdit();
-            for (int r = 0; r < dt1.Rows.Count; r++)
+            DataTable dt = new DataTable();
+            foreach (DataGridViewColumn c in GridView1.Columns)
             {
-                foreach (DataColumn c in dt1.Columns)
+                dt.Columns.Add(c.DataPropertyName);
+            }
+            foreach (DataGridViewRow row in GridView1.Rows)
+            {
+                DataRow dr = dt.NewRow();
+                foreach (DataGridViewColumn c in GridView1.Columns)
                 {
-                    inifile1.IniWriteValue("Receipt" + r.ToString(), c.ColumnName, dt1.Rows[r][c].ToString());
+                    dr[c.DataPropertyName] = Convert.ToString(row.Cells[c.Index].Value);
+                }
+                // A cell left empty counts as the first alignment.
+                dr["Align"] = Math.Max(0, AlignColumn.Items.IndexOf(row.Cells[AlignColumn.Index].Value)).ToString();
+                dt.Rows.Add(dr);
+            }
+            return dt;
+        }
+
+        private void savebutton_Click(object sender, EventArgs e)
+        {
+            DataTable dt = ReceiptTable();
+            for (int r = 0; r < dt.Rows.Count; r++)
+            {
+                foreach (DataColumn c in dt.Columns)
+                {
+                    inifile1.IniWriteValue("Receipt" + r.ToString(), c.ColumnName, dt.Rows[r][c].ToString());
                 }
             }
         }
 
         private void sendbutton_Click(object sender, EventArgs e)
         {
-            GridView1.EndEdit();
             CommunicateWindow cw = new CommunicateWindow(true);
             if (cw.ShowDialog() == DialogResult.OK)
             {
                 DataPackageClass.ReceiptPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite,
-                    new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTReceipt }), dt1);
+                    new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTReceipt }), ReceiptTable());
                 base.PrintCommunicateView();
             }
         }

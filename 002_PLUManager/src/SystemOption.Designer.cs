@@ -35,7 +35,6 @@ namespace PLUManager
             // lstLanguage
             // 
             this.lstLanguage.FormattingEnabled = true;
-            this.lstLanguage.ItemHeight = 12;
             this.lstLanguage.Location = new System.Drawing.Point(14, 30);
             this.lstLanguage.Name = "lstLanguage";
             this.lstLanguage.Size = new System.Drawing.Size(230, 100);
@@ -78,7 +77,7 @@ namespace PLUManager
             this.MinimizeBox = false;
             this.Name = "SystemOption";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SystemOption";
             this.Load += new System.EventHandler(this.SystemOption_Load);
             this.ResumeLayout(false);

@@ -163,7 +163,7 @@ namespace PLUManager
             this.MinimizeBox = false;
             this.Name = "syncdatafrm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "syncdatafrm";
             this.Load += new System.EventHandler(this.syncdatafrm_Load);
             this.ResumeLayout(false);
