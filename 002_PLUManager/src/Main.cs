@@ -661,7 +661,7 @@ namespace PLUManager
             string file = Path.Combine(Application.StartupPath, "bltlabel.exe");
             if (File.Exists(file))
             {
-                Process.Start(file);
+                Process.Start(file.Replace('\\', Path.DirectorySeparatorChar));
             }
         }
 
