@@ -137,5 +137,26 @@ namespace PLUManager.Tests
             Call(f, "btnOK_Click");
             Assert.Equal(new[] { DeviceInterfaceOption.diOTBuRe, DeviceInterfaceOption.dioTHourRe }, f.DeviceOp.ToArray());
         }
+
+        [Fact]
+        public void MainOpensThePluEditorAfterLoginAndClosesWithoutPromptOnCancel()
+        {
+            Main m = new Main();
+            FreshUsers();   // after the constructor, which names the program's own database
+            WithModals(() => m.Show(), l =>
+            {
+                Find<TextBox>(l, "txtUser").Text = "tester";
+                Find<TextBox>(l, "txtPsw").Text = "abc";
+                Call(l, "btnOK_Click");
+            });
+            Assert.IsType<PLUEdit>(Find<Panel>(m, "mainp").Controls[0]);
+            WithModals(() => m.Close(), q => q.DialogResult = DialogResult.Yes);   // the exit prompt
+            Assert.True(m.IsDisposed);
+
+            Main c = new Main();
+            WithModals(() => c.Show(), l => l.DialogResult = DialogResult.Cancel);
+            Application.DoEvents();
+            Assert.True(c.IsDisposed);
+        }
     }
 }
