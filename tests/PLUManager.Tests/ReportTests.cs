@@ -14,79 +14,135 @@ namespace PLUManager.Tests
     [Collection("db")]
     public class ReportTests
     {
-        private static object Call(Type type, object target, string handler)
+        private static void Call(Type type, object target, string handler, object sender = null)
         {
-            return type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
+            type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(target, new object[] { sender, EventArgs.Empty });
         }
 
-        private static T Field<T>(object form, string name)
+        private static T Field<T>(Type type, object target, string name)
         {
-            return (T)typeof(TotalForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        // Opens the report form as Main does (Load) and runs its search with the scale number given.
+        // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
+        private static void WithModals(Action run, params Action<Form>[] onModal)
+        {
+            int next = 0;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && f.Visible && next < onModal.Length && f.Tag as string != "seen")
+                    {
+                        f.Tag = "seen";
+                        onModal[next++](f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            try { run(); }
+            finally { t.Stop(); t.Dispose(); }
+            Assert.Equal(onModal.Length, next);
+        }
+
+        // Ticks the report kinds named in the report-kind picker and confirms it.
+        private static Action<Form> Pick(params string[] boxes)
+        {
+            return f =>
+            {
+                foreach (string box in boxes)
+                    ((CheckBox)f.Controls.Find(box, true)[0]).Checked = true;
+                Call(typeof(syncdatafrm), f, "btnOK_Click");
+            };
+        }
+
+        // Runs the report form's search with the scale number given and returns its grid.
         private static DataGridView Search(TotalForm form, string scaleNo)
         {
-            Call(typeof(TotalForm), form, "TotalForm_Load");
-            Field<zalvetroTextBox>(form, "ScaleNotxt").Text = scaleNo;
+            Field<zalvetroTextBox>(typeof(TotalForm), form, "ScaleNotxt").Text = scaleNo;
             Call(typeof(TotalForm), form, "button1_Click");
-            return (DataGridView)Field<Control>(form, "reportViewer1").Controls[0];
+            return (DataGridView)Field<Control>(typeof(TotalForm), form, "reportViewer1").Controls[0];
         }
 
-        private static DbClass FreshDatabaseWithScales()
+        // Opens a report from Main's Report menu, as a click on the item does. Main is not shown
+        // here, so the form's Load, which a shown window raises, is called by hand.
+        private static TotalForm OpenReport(Main m, string item)
+        {
+            Call(typeof(Main), m, "AllButton_Click", Field<ToolStripItem>(typeof(Main), m, item));
+            TotalForm form = (TotalForm)Field<Panel>(typeof(Main), m, "mainp").Controls[0];
+            Call(typeof(TotalForm), form, "TotalForm_Load");
+            return form;
+        }
+
+        // Main names the program's own database; each test then takes a fresh one holding scale 7
+        // (scale number 3) and scale 8 (scale number 4).
+        private static DbClass FreshDatabaseWithScales(string mcvalid7)
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
             DbClass db = new DbClass();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', 7, 3)");
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (8, 'S8', 0, '', 115200, '127.0.0.1', 8, 4)");
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', " + mcvalid7 + ", 3)");
             return db;
         }
 
         [Fact]
         public void UploadOfEachReportKindLandsInItsTableAndShowsInItsForm()
         {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            DbClass db = new DbClass();
+            Main m = new Main();
             string num = new Random().Next(100000, 999999).ToString();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', " + num + ", 3)");
+            FreshDatabaseWithScales(num);
             string folder = TInterfaceBaseClass.Folder(num);
             Directory.CreateDirectory(folder);
-            // each kind: its file, one record, its form and a column that shows the record
+            // each kind: its file with one record, its Report menu item, a column of its form and
+            // the value it shows
             var kinds = new[]
             {
-                new { File = "DanRe", Record = "PluNum\tTotalPrice\r\n12\t25.5", Form = (TotalForm)new DanForm(), Column = "plunum", Value = "12" },
-                new { File = "BuRe", Record = "Depart\tIsPcsFlag\r\n5\t1", Form = (TotalForm)new BuForm(), Column = "ispcsflag", Value = "计数" },
-                new { File = "ZuRe", Record = "group\tSaleTimes\r\n6\t9", Form = (TotalForm)new ZuForm(), Column = "groupNo", Value = "6" },
-                new { File = "LinRe", Record = "PCS\tPTotalPrice\r\n2\t7.5", Form = (TotalForm)new LinForm(), Column = "ptotalprice", Value = "7.5" },
-                new { File = "TotalRe", Record = "SaleTotal\tTimes\r\n100.5\t4", Form = new TotalForm(), Column = "SaleTotal", Value = "100.5" },
-                new { File = "MonthRe", Record = "SaleTotal\r\n300", Form = (TotalForm)new MonthForm(), Column = "saleTotal", Value = "300" },
-                new { File = "DayRe", Record = "Buyernum\r\n11", Form = (TotalForm)new DayForm(), Column = "buyernum", Value = "11" },
-                new { File = "WeekRe", Record = "Day3\r\n40.5", Form = (TotalForm)new WeekForm(), Column = "Day3", Value = "40.5" },
-                new { File = "HourRe", Record = "Hour23\r\n8", Form = (TotalForm)new HourForm(), Column = "Hour23", Value = "8" },
+                new { File = "DanRe", Record = "PluNum\tTotalPrice\r\n12\t25.5", Item = "DanToolStripMenuItem", Column = "plunum", Value = "12" },
+                new { File = "BuRe", Record = "Depart\tIsPcsFlag\r\n5\t1", Item = "DepartToolStripMenuItem", Column = "ispcsflag", Value = "计数" },
+                new { File = "ZuRe", Record = "group\tSaleTimes\r\n6\t9", Item = "ZuToolStripMenuItem", Column = "groupNo", Value = "6" },
+                new { File = "LinRe", Record = "PCS\tPTotalPrice\r\n2\t7.5", Item = "LinToolStripMenuItem", Column = "ptotalprice", Value = "7.5" },
+                new { File = "TotalRe", Record = "SaleTotal\tTimes\r\n100.5\t4", Item = "TotalToolStripMenuItem", Column = "SaleTotal", Value = "100.5" },
+                new { File = "MonthRe", Record = "SaleTotal\r\n300", Item = "MonthToolStripMenuItem", Column = "saleTotal", Value = "300" },
+                new { File = "DayRe", Record = "Buyernum\r\n11", Item = "DayToolStripMenuItem", Column = "buyernum", Value = "11" },
+                new { File = "WeekRe", Record = "Day3\r\n40.5", Item = "WeekToolStripMenuItem", Column = "Day3", Value = "40.5" },
+                new { File = "HourRe", Record = "Hour23\r\n8", Item = "HourToolStripMenuItem", Column = "Hour23", Value = "8" },
             };
             foreach (var kind in kinds)
                 File.WriteAllText(Path.Combine(folder, kind.File + ".txt"), kind.Record + "\r\n");
 
-            // the upload handler's path: the ticked kinds, the chosen scales, the progress view
-            syncdatafrm frm = new syncdatafrm();
-            foreach (string box in new[] { "chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin" })
-                ((CheckBox)frm.Controls.Find(box, true)[0]).Checked = true;
-            Call(typeof(syncdatafrm), frm, "btnOK_Click");
-            CommunicateWindow window = new CommunicateWindow(true);
-            Call(typeof(CommunicateWindow), window, "CommunicateWindow_Load");
-            Call(typeof(CommunicateWindow), window, "okbutton_Click");
-            devices tasks = PublicDefine.TaskManager1.AddTask(window.Items, TaskOption.toRead, frm.DeviceOp.ToArray());
-            Call(typeof(CommunicateView), PublicDefine.CmmView, "timer1_Tick");
-            for (int i = 0; i < 400 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
-            Directory.Delete(folder, true);
+            try
+            {
+                WithModals(() => Call(typeof(Main), m, "UploadDataToolStripMenuItem_Click"),
+                    Pick("chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin"),
+                    scales => Call(typeof(CommunicateWindow), scales, "okbutton_Click"),
+                    view =>
+                    {
+                        // the view starts the queued tasks; they leave the queue as they end
+                        for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(25);
+                        }
+                        view.Close();
+                    });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                // The shown view now belongs to this thread, which pumps no more messages; the
+                // other tests run tasks without a message loop, so they get a view never shown.
+                PublicDefine.CmmView.Dispose();
+                PublicDefine.TaskManager1 = new DevicesTaskManager();
+                PublicDefine.CmmView = new CommunicateView();
+            }
 
-            Assert.Equal(kinds.Length, tasks.Count);
-            Assert.All(tasks, t => Assert.Equal(devicestatusoption.dtoOK, t.Status));
             foreach (var kind in kinds)
             {
-                DataGridView grid = Search(kind.Form, "");
-                Assert.True(1 == grid.Rows.Count, kind.Form.Name);
+                DataGridView grid = Search(OpenReport(m, kind.Item), "");
+                Assert.True(1 == grid.Rows.Count, kind.Item);
                 Assert.Equal(kind.Value, grid.Rows[0].Cells[kind.Column].Value.ToString());
                 Assert.Equal("3", grid.Rows[0].Cells["scaleNo"].Value.ToString());
             }
@@ -95,20 +151,22 @@ namespace PLUManager.Tests
         [Fact]
         public void ScaleNumberNarrowsTheReportAndAnUnknownOneShowsNothing()
         {
-            DbClass db = FreshDatabaseWithScales();
+            Main m = new Main();
+            DbClass db = FreshDatabaseWithScales("7");
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (8, 'S8', 0, '', 115200, '127.0.0.1', 8, 4)");
             db.PostRow("insert into TotalReport (SaleTotal, ScaleID) values (10, '7')");
             db.PostRow("insert into TotalReport (SaleTotal, ScaleID) values (20, '8')");
             db.PostRow("insert into DanReport (plunum, scaleID) values (1, '7')");
             db.PostRow("insert into DanReport (plunum, scaleID) values (2, '8')");
             db.PostRow("insert into DanReport (plunum, scaleID) values (3, '8')");
 
-            TotalForm total = new TotalForm();
+            TotalForm total = OpenReport(m, "TotalToolStripMenuItem");
             Assert.Equal(2, Search(total, "").Rows.Count);
             DataGridView grid = Search(total, "4");
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("20", grid.Rows[0].Cells["SaleTotal"].Value.ToString());
 
-            DanForm dan = new DanForm();
+            TotalForm dan = OpenReport(m, "DanToolStripMenuItem");
             Assert.Equal(3, Search(dan, "").Rows.Count);
             grid = Search(dan, "3");
             Assert.Equal(1, grid.Rows.Count);
@@ -119,13 +177,16 @@ namespace PLUManager.Tests
         [Fact]
         public void DeleteEmptiesOnlyTheTickedReportTables()
         {
-            DbClass db = FreshDatabaseWithScales();
+            Main m = new Main();
+            DbClass db = FreshDatabaseWithScales("7");
             string[] tables = { "DanReport", "BuReport", "ZuReport", "LinReport", "TotalReport", "MonthReport", "DayReport", "WeekReport", "HourReport" };
             foreach (string t in tables)
                 db.PostRow("insert into " + t + " (scaleID) values ('7')");
 
-            // what the delete handler builds for the ticked BuReport and HourReport
-            Assert.True(db.DeleteRows("delete from BuReport; \r\ndelete from HourReport; \r\n") > 0);
+            WithModals(() => Call(typeof(Main), m, "AllButton_Click", Field<ToolStripItem>(typeof(Main), m, "DelToolStripMenuItem")),
+                Pick("chkBu", "chkHour"),
+                confirm => confirm.DialogResult = DialogResult.Yes,
+                ok => ok.DialogResult = DialogResult.OK);   // "OK": rows went
             foreach (string t in tables)
                 Assert.Equal(t == "BuReport" || t == "HourReport" ? 0 : 1, db.ReadRowsCount("select * from " + t));
         }
