@@ -30,8 +30,7 @@ namespace PLUManager
             {
                 DataRow row1 = dataTable1.Rows[i];
                 int ID = Convert.ToInt32(row1["deptid"].ToString());
-                if (ID >= 1 && ID <= GridView1.Rows.Count)
-                    GridView1.Rows[ID - 1].Cells[0].Value = row1["deptname"].ToString();
+                GridView1.Rows[ID - 1].Cells[0].Value = row1["deptname"].ToString();
             }
         }
 
