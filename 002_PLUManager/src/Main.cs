@@ -659,7 +659,7 @@ namespace PLUManager
             string file = Application.StartupPath + "\\bltlabel.exe";
             if (File.Exists(file))
             {
-                Process.Start(file);
+                Process.Start(file.Replace('\\', Path.DirectorySeparatorChar));
             }
         }
 
@@ -681,7 +681,10 @@ namespace PLUManager
         {
             string path = string.Empty;
             path = Application.StartupPath + "\\Help.chm";
-            Help.ShowHelp(this, path);
+            if (File.Exists(path))
+            {
+                Help.ShowHelp(this, path);
+            }
         }
 
         private void SyncDtToolStripMenuItem_Click(object sender, EventArgs e)
