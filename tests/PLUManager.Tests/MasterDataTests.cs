@@ -1,0 +1,287 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using velrilia;
+using velveRex.Class;
+using velveRex.Controls;
+using Xunit;
+
+namespace PLUManager.Tests
+{
+    [Collection("db")]
+    public class MasterDataTests : IDisposable
+    {
+        private readonly DbClass db = new DbClass();
+        private readonly string scale = new Random().Next(100000, 999999).ToString();
+
+        // A fresh database with one scale in MachineManger whose stand-in folder is there.
+        public MasterDataTests()
+        {
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (1, 'S1', 0, '', 115200, '127.0.0.1', '" + scale + "')");
+            Directory.CreateDirectory(TInterfaceBaseClass.Folder(scale));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(TInterfaceBaseClass.Folder(scale), true);
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        // Answers the next dialog of type T once its modal loop runs.
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        answer((T)f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        // Presses the form's send button, ticks every scale in the scale picker and runs the tasks.
+        private static void Send(object form, string handler)
+        {
+            Answer<CommunicateWindow>(w => Call(w, "okbutton_Click"));
+            Call(form, handler);
+            PublicDefine.TaskManager1.Start();
+            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
+            Assert.True(PublicDefine.TaskManager1.IsCloseed);
+        }
+
+        private T OnScale<T>() where T : TInterfaceBaseClass, new()
+        {
+            T dev = new T();
+            dev.AddDevice(scale);
+            Assert.True(dev.Read(0));
+            return dev;
+        }
+
+        private static DataGridView Opened(Form form, string grid, string load)
+        {
+            Call(form, load);
+            return Get<DataGridView>(form, grid);
+        }
+
+        [Fact]
+        public void DepartmentsSavedShowAgainAndReachTheScale()
+        {
+            Department dept = new Department();
+            DataGridView grid = Opened(dept, "GridView1", "Department_Load");
+            Assert.Equal(99, grid.Rows.Count);
+            grid.Rows[0].Cells[0].Value = "水果";
+            grid.Rows[4].Cells[0].Value = "肉类";
+            Call(dept, "savebutton_Click");
+
+            grid = Opened(new Department(), "GridView1", "Department_Load");
+            Assert.Equal("水果", grid.Rows[0].Cells[0].Value);
+            Assert.Equal("肉类", grid.Rows[4].Cells[0].Value);
+            Assert.Equal("肉类", db.GetStr("select deptname from Department where deptid = 5"));
+
+            Send(dept, "sendbutton_Click");
+            TDepartmentClass onScale = OnScale<TDepartmentClass>();
+            Assert.Equal(99, onScale.Count);
+            onScale.Next(4);
+            Assert.Equal(5, onScale.deptid);
+            Assert.Equal("肉类", onScale.deptname);
+        }
+
+        [Fact]
+        public void GroupsSavedShowAgainAndReachTheScale()
+        {
+            Group group = new Group();
+            DataGridView grid = Opened(group, "GridView1", "Group_Load");
+            grid.Rows[2].Cells[0].Value = "蔬菜";
+            Call(group, "savebutton_Click");
+
+            Assert.Equal("蔬菜", Opened(new Group(), "GridView1", "Group_Load").Rows[2].Cells[0].Value);
+            Send(group, "sendbutton_Click");
+            TGroupClass onScale = OnScale<TGroupClass>();
+            Assert.Equal(99, onScale.Count);
+            onScale.Next(2);
+            Assert.Equal(2, onScale.groupid);
+            Assert.Equal("蔬菜", onScale.groupName);
+        }
+
+        [Fact]
+        public void UnitsAreTheImportsListAndReachTheScale()
+        {
+            UnitSetting unit = new UnitSetting();
+            DataGridView grid = Opened(unit, "GridView1", "UnitSetting_Load");
+            Assert.Equal("Pcs", grid.Rows[1].Cells[0].Value);       // the shipped names
+            grid.Rows[1].Cells[1].Value = "个";
+            Call(unit, "savebutton_Click");
+
+            Assert.Equal("个", Opened(new UnitSetting(), "GridView1", "UnitSetting_Load").Rows[1].Cells[1].Value);
+            UnitWeightItems items = new UnitWeightItems();
+            items.Load();
+            Assert.Equal("个", items.Find(u => u.Caption == "Pcs").Description);
+            Send(unit, "sendbutton_Click");
+            TUnitWeightClass onScale = OnScale<TUnitWeightClass>();
+            Assert.Equal(25, onScale.Count);
+            onScale.Next(1);
+            Assert.Equal("Pcs", onScale.WeightName);
+            Assert.Equal("个", onScale.description);
+        }
+
+        [Fact]
+        public void TaresKeepTheirIdsAfterADeleteAndReachTheScale()
+        {
+            tareform tare = new tareform();
+            DataGridView grid = Opened(tare, "GridView1", "tareform_Load");
+            foreach (string name in new[] { "盒", "袋", "箱" })
+            {
+                Call(tare, "appendbutton_Click");
+                grid.Rows[grid.Rows.Count - 1].Cells[1].Value = name;
+                grid.Rows[grid.Rows.Count - 1].Cells[2].Value = "0.05";
+            }
+            Call(tare, "savebutton_Click");
+            db.DeleteRows("delete from taretable where id = 2");      // what the delete button runs
+            Call(tare, "RefreshButton_Click");
+            Call(tare, "appendbutton_Click");
+            Assert.Equal("4", grid.Rows[2].Cells[0].Value);
+            grid.Rows[2].Cells[1].Value = "罐";
+            grid.Rows[2].Cells[2].Value = "0.2";
+            Call(tare, "savebutton_Click");
+
+            grid = Opened(new tareform(), "GridView1", "tareform_Load");
+            Assert.Equal(new object[] { "1", "3", "4" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[1].Cells[0].Value, grid.Rows[2].Cells[0].Value });
+            Send(tare, "sendbutton_Click");
+            TTaretableClass onScale = OnScale<TTaretableClass>();
+            Assert.Equal(3, onScale.Count);
+            onScale.Next(2);
+            Assert.Equal(4, onScale.id);
+            Assert.Equal("罐", onScale.name);
+            Assert.Equal(0.2, onScale.tareweight);
+        }
+
+        [Fact]
+        public void UsersSavedShowAgain()
+        {
+            Machinemanger users = new Machinemanger();
+            DataGridView grid = Opened(users, "GridView1", "Machinemanger_Load");
+            int before = grid.Rows.Count;
+            Call(users, "appendbutton_Click");
+            grid.Rows[before].Cells[0].Value = "张三";
+            grid.Rows[before].Cells[1].Value = "123";
+            Call(users, "savebutton_Click");
+
+            grid = Opened(new Machinemanger(), "GridView1", "Machinemanger_Load");
+            Assert.Equal(before + 1, grid.Rows.Count);
+            Assert.Equal("张三", grid.Rows[before].Cells[0].Value);
+            Assert.Equal("123", db.GetStr("select psw from User where name = '张三'"));
+        }
+
+        [Fact]
+        public void FirstBarcodeLayoutKeepsItsNumberAndReachesTheScale()
+        {
+            CustomDefBarCode form = new CustomDefBarCode();
+            Call(form, "CustomDefBarCode_Load");
+            Call(form, "appendbutton_Click");
+            Get<TextBox>(form, "nametext1").Text = "105";
+            DataGridView segments = Get<DataGridView>(form, "DefbarCodeGridView1");
+            segments.CurrentCell = segments.Rows[1].Cells[0];
+            Answer<DefbarCodeedit>(edit =>
+            {
+                Get<ComboBox>(edit, "typecombo1").SelectedIndex = 2;       // 货号, up to 10 digits
+                Get<NumericUpDown>(edit, "lentext1").Value = 5;
+                edit.DialogResult = DialogResult.OK;
+            });
+            Call(form, "DefbarCodeGridView1_DoubleClick");
+            Assert.Equal("3", segments.Rows[1].Cells["idValue"].Value);
+            Assert.Equal("5", Get<Label>(form, "displaylabel").Text);
+            Call(form, "savebutton_Click");
+
+            Assert.Equal("5", db.GetStr("select id from DefBarCodeItems where name = '105'"));
+            Assert.Equal("3", db.GetStr("select BarCodeType from DefBarCodeItem where Pid = 5 and LenVal = 5"));
+            Send(form, "sendbutton_Click");
+            TDefBarCodeClass onScale = OnScale<TDefBarCodeClass>();
+            Assert.Equal(1, onScale.Count);
+            onScale.Next(0);
+            Assert.Equal(5, onScale.Pid);
+            Assert.Equal(3, onScale.BarCodeType);
+            Assert.Equal(5, onScale.LenVal);
+        }
+
+        [Fact]
+        public void HotKeysTakePickedPLUsAndKeepTheirOrder()
+        {
+            db.PostRow("insert into PLU (lfcode, name1, price) values (1, '苹果', 12.5)");
+            db.PostRow("insert into PLU (lfcode, name1, price) values (2, '香蕉', 3)");
+            HotKey hotkey = new HotKey();
+            PanelLayout keys = Get<PanelLayout>(hotkey, "hotkeyviewer");
+            keys.SelectedButtons.Add(keys.Buttons[0]);              // as a drag over the first two keys does
+            keys.SelectedButtons.Add(keys.Buttons[1]);
+            Answer<PLUSelect>(select =>
+            {
+                DataGridView list = Get<DataGridView>(select, "GridView1");
+                list.Rows[0].Selected = true;
+                list.Rows[1].Selected = true;
+                Call(select, "btnok_Click");
+                select.DialogResult = DialogResult.OK;
+            });
+            Call(hotkey, "firstPageToolStripMenuItem_Click");
+            Assert.Equal("香蕉", keys.Buttons[1].UpCaption);
+
+            Send(hotkey, "sendbutton_Click");                       // saves first
+            Assert.Equal(keys.Buttons.Count, db.ReadRowsCount("select distinct id from Hotkey"));
+            Assert.Equal("香蕉", db.GetStr("select UpCaption from Hotkey where id = 1"));
+            THotKeyClass onScale = OnScale<THotKeyClass>();
+            Assert.Equal(keys.Buttons.Count, onScale.Count);
+            onScale.Next(1);
+            Assert.Equal(1, onScale.id);
+            Assert.Equal("2", onScale.UpCode);
+            Assert.Equal(3, onScale.UpPrice);
+        }
+
+        [Fact]
+        public void SavedFormatKeepsItsFieldsAndImportsATextFileIntoPLU()
+        {
+            db.PostRow("insert into ConvertDataMain values (3, 'TXP', 'txp', '', 0, 0, 0)");
+            db.PostRow("insert into ConvertDataMain values (7, 'Text', 'txt', '', 0, 9, 1)");
+            string[] fields = { "lfcode|System.Int64", "name1|System.String", "unitweight|System.Int64", "price|System.Double" };
+            for (int i = 0; i < fields.Length; i++)
+                db.PostRow("insert into ConvertDataItem values (7, " + i + ", '" + fields[i].Split('|')[0] + "', " + (i + 1) + ", 4, '', '" + fields[i].Split('|')[1] + "')");
+
+            ConvertSetting setting = new ConvertSetting();
+            Call(setting, "ConvertSetting_Load");
+            Call(setting, "savebutton_Click");
+
+            FieldManager formats = new FieldManager();
+            formats.Load();
+            FieldItems text = formats.Find(f => f.Caption == "Text");
+            Assert.Equal(7, text.Id);
+            Assert.Equal(4, text.Count);
+            Assert.Equal(9, text.SplitterChar);
+
+            string file = Path.Combine(Path.GetDirectoryName(DbClass.connectionString.Substring("Data Source=".Length)), "plu.txt");
+            File.WriteAllText(file, "lfcode\tname\tunit\tprice\r\n1\t苹果\tkg\t12.5\r\n2\t香蕉\tPcs\t3\r\n");
+            text.ImportFormText(file);
+            DataTable plu = db.ReadRowsDataTable("select lfcode, name1, unitweight, price from PLU order by lfcode");
+            Assert.Equal(2, plu.Rows.Count);
+            Assert.Equal(new object[] { 1L, "苹果", 0L, 12.5 }, plu.Rows[0].ItemArray);
+            Assert.Equal(new object[] { 2L, "香蕉", 1L, 3.0 }, plu.Rows[1].ItemArray);
+        }
+    }
+}
