@@ -658,7 +658,7 @@ namespace PLUManager
         {
             // The label editor is started only if its executable sits next to this program.
             // Otherwise the click does nothing.
-            string file = Path.Combine(Application.StartupPath, "bltlabel.exe");
+            string file = Application.StartupPath + "\\bltlabel.exe";
             if (File.Exists(file))
             {
                 Process.Start(file.Replace('\\', Path.DirectorySeparatorChar));
