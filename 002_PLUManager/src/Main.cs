@@ -175,7 +175,9 @@ namespace PLUManager
             }
             else
             {
-                this.Close();
+                // Closed once Load has returned: a form closed inside its own Load is disposed
+                // before Application.Run shows it.
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
 
             // These defaults match the toolbar and status bar being visible. They also reset the
