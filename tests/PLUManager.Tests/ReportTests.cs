@@ -79,12 +79,12 @@ namespace PLUManager.Tests
         }
 
         // Main names the program's own database; each test then takes a fresh one holding scale 7
-        // (scale number 3) and scale 8 (scale number 4).
-        private static DbClass FreshDatabaseWithScales(string mcvalid7)
+        // (scale number 3), whose stand-in folder is named mcvalid.
+        private static DbClass FreshDatabaseWithScale(string mcvalid)
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
             DbClass db = new DbClass();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', " + mcvalid7 + ", 3)");
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', " + mcvalid + ", 3)");
             return db;
         }
 
@@ -93,7 +93,7 @@ namespace PLUManager.Tests
         {
             Main m = new Main();
             string num = new Random().Next(100000, 999999).ToString();
-            FreshDatabaseWithScales(num);
+            FreshDatabaseWithScale(num);
             string folder = TInterfaceBaseClass.Folder(num);
             Directory.CreateDirectory(folder);
             // each kind: its file with one record, its Report menu item, a column of its form and
@@ -152,7 +152,7 @@ namespace PLUManager.Tests
         public void ScaleNumberNarrowsTheReportAndAnUnknownOneShowsNothing()
         {
             Main m = new Main();
-            DbClass db = FreshDatabaseWithScales("7");
+            DbClass db = FreshDatabaseWithScale("7");
             db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (8, 'S8', 0, '', 115200, '127.0.0.1', 8, 4)");
             db.PostRow("insert into TotalReport (SaleTotal, ScaleID) values (10, '7')");
             db.PostRow("insert into TotalReport (SaleTotal, ScaleID) values (20, '8')");
@@ -178,7 +178,7 @@ namespace PLUManager.Tests
         public void DeleteEmptiesOnlyTheTickedReportTables()
         {
             Main m = new Main();
-            DbClass db = FreshDatabaseWithScales("7");
+            DbClass db = FreshDatabaseWithScale("7");
             string[] tables = { "DanReport", "BuReport", "ZuReport", "LinReport", "TotalReport", "MonthReport", "DayReport", "WeekReport", "HourReport" };
             foreach (string t in tables)
                 db.PostRow("insert into " + t + " (scaleID) values ('7')");
