@@ -5,13 +5,13 @@ create table MachineType (id INTEGER, name TEXT);
 
 create table MachineManger (id INTEGER, name TEXT, MachineTypeid INTEGER DEFAULT 0, mode INTEGER DEFAULT 0,
   comname TEXT, baudrate INTEGER DEFAULT 0, host TEXT, mcvalid INTEGER DEFAULT 0, ScaleNo INTEGER DEFAULT 0,
-  PaperType INTEGER DEFAULT 0, DefaultLabel INTEGER DEFAULT 0, LcdDensity INTEGER DEFAULT 0,
-  PrePrintMode INTEGER DEFAULT 0, PrePrintLen INTEGER DEFAULT 0, PluNameForceAlign INTEGER DEFAULT 0,
+  PaperType INTEGER DEFAULT 0, DefaultLabel TEXT DEFAULT '', LcdDensity INTEGER DEFAULT 0,
+  PrePrintMode INTEGER DEFAULT 0, PrePrintLen TEXT DEFAULT '', PluNameForceAlign INTEGER DEFAULT 0,
   IsZeroPrint INTEGER DEFAULT 0, AmountDotBits INTEGER DEFAULT 0, InputDotBits INTEGER DEFAULT 0,
   WeiUnit INTEGER DEFAULT 0, LabelAjust INTEGER DEFAULT 0, Mac TEXT DEFAULT '', SubMask TEXT DEFAULT '',
   GateWay TEXT DEFAULT '', RoundType INTEGER DEFAULT 0, RoundBits INTEGER DEFAULT 0, YearBit INTEGER DEFAULT 0,
   PackageWeightPercent INTEGER DEFAULT 0, PackagePricePercent INTEGER DEFAULT 0, PrinterDesity INTEGER DEFAULT 0,
-  PrinterSpeed INTEGER DEFAULT 0, MinWeightAllow INTEGER DEFAULT 0, TakePaperAlert INTEGER DEFAULT 0,
+  PrinterSpeed TEXT DEFAULT '', MinWeightAllow INTEGER DEFAULT 0, TakePaperAlert INTEGER DEFAULT 0,
   IsContinueTare INTEGER DEFAULT 0, DisplayTimeOut INTEGER DEFAULT 0, Memo TEXT DEFAULT '', OldIP TEXT DEFAULT '');
 
 create table User (id INTEGER, name TEXT, psw TEXT);

@@ -181,5 +181,15 @@ namespace PLUManager.Tests
             Assert.Equal(7, found[0].scale_num);
             Assert.Equal("127.0.0.1", found[0].ipaddr);
         }
+
+        [Fact]
+        public void ADeviceKeptWithTheEightColumnsOfMachineeditOpensInTheGrid()
+        {
+            // Machineedit stores only these columns; the others take the schema's defaults
+            new DbClass().PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(1,'S1',0,0,'',9600,'127.0.0.1',1)");
+            devices.Display();
+            OpenRow(0);
+            Assert.Equal("S1", Field<EDeviceInfo>(devices, "NewDevice").DeviceName);
+        }
     }
 }
