@@ -739,8 +739,7 @@ namespace PLUManager
                 DataTable dt = new DataTable();
 					dt = db1.ReadRowsDataTable("select * from Hotkey order by id");
 
-					// The whole table is packaged as one download task over the 232 interface
-					// only.
+					// The whole table is packaged as one write task of hot keys.
 					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTHotKey }), dt);
 
                 PrintCommunicateView();
