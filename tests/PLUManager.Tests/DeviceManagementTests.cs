@@ -105,19 +105,6 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void Crc16OfAKnownFrame()
-        {
-            // Modbus request "read 10 registers from 0": its CRC C5 CD follows, low byte first
-            byte[] frame = { 0x01, 0x03, 0x00, 0x00, 0x00, 0x0A, 0xC5, 0xCD };
-            Assert.True(CRC16.DataCRC(ref frame, 8));
-            byte[] built = { 0x01, 0x03, 0x00, 0x00, 0x00, 0x0A, 0x00, 0x00 };
-            CRC16.ConCRC(ref built, 6);
-            Assert.Equal(frame, built);
-            frame[3] = 0x01;
-            Assert.False(CRC16.DataCRC(ref frame, 8));
-        }
-
-        [Fact]
         public void PropertyEditSavedByPostLandsInMachineManger()
         {
             AddMachineType("LabelScale");

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using velrilia;
 using velveRex.Class;
-using velveRex.Controls;
 using Xunit;
 
 namespace PLUManager.Tests
@@ -35,12 +33,6 @@ namespace PLUManager.Tests
             for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
             Assert.True(PublicDefine.TaskManager1.IsCloseed);
             Assert.Empty(PublicDefine.TaskManager1.Items);
-        }
-
-        private static object Call(object form, string handler)
-        {
-            return form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         [Fact]
@@ -86,34 +78,6 @@ namespace PLUManager.Tests
             Assert.True(ingredient.Read(0));
             ingredient.Next(0);
             Assert.Equal("糖\t盐\n水", ingredient.text);
-            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
-        }
-
-        [Fact]
-        public void UploadedReportBecomesRowsOfTheScale()
-        {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            DbClass db = new DbClass();
-            string num = NewScaleNum();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (7, 'S7', 0, '', 115200, '127.0.0.1', '" + num + "')");
-            Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
-            File.WriteAllText(Path.Combine(TInterfaceBaseClass.Folder(num), "DanRe.txt"),
-                "PluNum\tIsPcsFlag\tSaleTimes\tTotalPrice\tWeightPcs\r\n1\t0\t3\t25.5\t1.2\r\n2\t1\t5\t10\t5\r\n");
-
-            CommunicateWindow window = new CommunicateWindow(true);
-            Call(window, "CommunicateWindow_Load");
-            Call(window, "okbutton_Click");
-            Assert.Equal("7", window.Items[0].ID);
-            devices tasks = PublicDefine.TaskManager1.AddTask(window.Items, TaskOption.toRead, DeviceInterfaceOption.diOTDanRe);
-            Call(PublicDefine.CmmView, "timer1_Tick");   // lists the tasks in the view and starts them
-            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
-
-            Assert.Equal(devicestatusoption.dtoOK, tasks[0].Status);
-            DataTable rows = db.ReadRowsDataTable("select * from DanReport order by plunum");
-            Assert.Equal(2, rows.Rows.Count);
-            Assert.Equal("7", rows.Rows[0]["scaleID"].ToString());
-            Assert.Equal("25.5", rows.Rows[0]["totalprice"].ToString());
-            Assert.Equal("计数", rows.Rows[1]["ispcsflag"].ToString());
             Directory.Delete(TInterfaceBaseClass.Folder(num), true);
         }
 

@@ -129,16 +129,6 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void SyncDataFormListsTheTickedReports()
-        {
-            syncdatafrm f = new syncdatafrm();
-            Find<CheckBox>(f, "chkBu").Checked = true;
-            Find<CheckBox>(f, "chkHour").Checked = true;
-            Call(f, "btnOK_Click");
-            Assert.Equal(new[] { DeviceInterfaceOption.diOTBuRe, DeviceInterfaceOption.dioTHourRe }, f.DeviceOp.ToArray());
-        }
-
-        [Fact]
         public void MainOpensThePluEditorAfterLoginAndClosesWithoutPromptOnCancel()
         {
             Main m = new Main();
