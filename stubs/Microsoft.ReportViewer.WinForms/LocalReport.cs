@@ -22,13 +22,11 @@ namespace Microsoft.Reporting.WinForms
 
     public class ReportDataSource
     {
+        // The name ties the table to a dataset of the report definition, which the stand-in does not read.
         public ReportDataSource(string name, DataTable dataSourceValue)
         {
-            Name = name;
             Value = dataSourceValue;
         }
-
-        internal string Name { get; private set; }
 
         internal DataTable Value { get; private set; }
     }
