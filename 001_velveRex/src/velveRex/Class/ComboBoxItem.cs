@@ -222,22 +222,11 @@ namespace velveRex.Class
     /// <summary>
     /// The serial ports of this PC, read on every drop-down.
     /// </summary>
-    public class ComNameConverter : StringConverter
+    public class ComNameConverter : CaptionListConverter
     {
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             return new StandardValuesCollection(System.IO.Ports.SerialPort.GetPortNames());
-        }
-
-        public override bool GetStandardValuesExclusive(
-            ITypeDescriptorContext context)
-        {
-            return true;
-        }
-        public override bool GetStandardValuesSupported(
-            ITypeDescriptorContext context)
-        {
-            return true;
         }
     }
 
