@@ -42,8 +42,8 @@ namespace bltlabel
             label.OnSelectLabel = (sender, e) => propertyGrid1.SelectedObject = sender;
             label.OnEditElement = (sender, e) => { propertyGrid1.SelectedObject = sender; propertyGrid1.Focus(); };
             label.Onemptyclick = (sender, e) => propertyGrid1.SelectedObject = label.LabelItems;
-            label.OnCopyElement = (sender, e) => label.CopyLabel();
-            label.OnPasteElement = (sender, e) => { label.Back(); label.PasteLabel(); };
+            label.OnCopyElement = copyMenuItem_Click;
+            label.OnPasteElement = pasteMenuItem_Click;
             label.OnNewElement = (sender, e) => elementMenu.ShowDropDown();
             label.OnSelectCtl = (sender, x, y, w, h) => propertyGrid1.Refresh();
             return page;
