@@ -20,7 +20,8 @@ create table PGroup (groupid INTEGER, groupName TEXT);
 
 create table Department (deptid INTEGER, deptname TEXT);
 
-create table WeightEx (WeightNo INTEGER, WeightName TEXT, description TEXT);
+create table Weight (WeightNo INTEGER, WeightName TEXT, description TEXT);
+create view WeightEx as select * from Weight;
 
 create table taretable (id INTEGER, name TEXT, tareweight REAL);
 
@@ -94,10 +95,10 @@ insert into cuscode (id, Name) values (41, 'EAN-8 FF CCCCC X');
 insert into cuscode (id, Name) values (51, 'EAN-128 FF CCCCC WWWWW PPPPPP X');
 
 -- weight units (WeightNo 0-24; the unit form edits the descriptions)
-insert into WeightEx (WeightNo, WeightName, description) values (0, 'Kg', '千克');
-insert into WeightEx (WeightNo, WeightName, description) values (1, 'Pcs', '件');
-insert into WeightEx (WeightNo, WeightName, description) values (2, 'g', '克');
-insert into WeightEx (WeightNo, WeightName, description) values (3, '100g', '百克');
-insert into WeightEx (WeightNo, WeightName, description) values (4, '500g', '斤');
-insert into WeightEx (WeightNo, WeightName, description) values (5, 'lb', '磅');
-insert into WeightEx (WeightNo, WeightName, description) values (6, 'oz', '盎司');
+insert into Weight (WeightNo, WeightName, description) values (0, 'Kg', '千克');
+insert into Weight (WeightNo, WeightName, description) values (1, 'Pcs', '件');
+insert into Weight (WeightNo, WeightName, description) values (2, 'g', '克');
+insert into Weight (WeightNo, WeightName, description) values (3, '100g', '百克');
+insert into Weight (WeightNo, WeightName, description) values (4, '500g', '斤');
+insert into Weight (WeightNo, WeightName, description) values (5, 'lb', '磅');
+insert into Weight (WeightNo, WeightName, description) values (6, 'oz', '盎司');

@@ -683,10 +683,7 @@ namespace PLUManager
         {
             string path = string.Empty;
             path = Application.StartupPath + "\\Help.chm";
-            if (File.Exists(path))
-            {
-                Help.ShowHelp(this, path);
-            }
+            Help.ShowHelp(this, path);
         }
 
         private void SyncDtToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using velveRex.Class;
 using PLUManager.FormBase;
@@ -1021,7 +1023,7 @@ namespace PLUManager
             tarechk1.Checked = !tarechk2.Checked;
             txtfixprice.Text = Cell(row, "fixprice");
 
-            System.Data.SQLite.SQLiteParameter code = P("@lfcode", long.Parse(NumericCode(plunumtext1.Text)));
+            SQLiteParameter code = P("@lfcode", long.Parse(NumericCode(plunumtext1.Text)));
             foreach (DataRow dr in db1.ReadRowsDataTable("select text from Ingredients where lfcode = @lfcode order by id", code).Rows)
                 IngredientsGridView1.Rows.Add(dr["text"]);
             foreach (DataRow dr in db1.ReadRowsDataTable("select text from OtherMessage where lfcode = @lfcode order by id", code).Rows)
@@ -1053,8 +1055,8 @@ namespace PLUManager
         /// </summary>
         private void UpDate(string lfcode)
         {
-            System.Data.SQLite.SQLiteParameter old = P("@oldcode", long.Parse(NumericCode(lfcode)));
-            System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> ps = new System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter>(FieldParams());
+            SQLiteParameter old = P("@oldcode", long.Parse(NumericCode(lfcode)));
+            List<SQLiteParameter> ps = new List<SQLiteParameter>(FieldParams());
             ps.Add(old);
             db1.PostRow("update PLU set " + string.Join(",", Array.ConvertAll(PLUFields, f => f + " = @" + f)) + " where lfcode = @oldcode", ps.ToArray());
             foreach (string table in new string[] { "Ingredients", "OtherMessage", "Discounttbl" })
@@ -1067,7 +1069,7 @@ namespace PLUManager
         private void GridsEdit(DataGridViewRow row)
         {
             string[] fields = new string[GridView1.Columns.Count];
-            System.Data.SQLite.SQLiteParameter[] ps = new System.Data.SQLite.SQLiteParameter[fields.Length];
+            SQLiteParameter[] ps = new SQLiteParameter[fields.Length];
             for (int i = 0; i < fields.Length; i++)
             {
                 fields[i] = GridView1.Columns[i].Name;
@@ -1133,7 +1135,7 @@ namespace PLUManager
         /// <summary>
         /// 编辑控件的值，顺序同 PLUFields
         /// </summary>
-        private System.Data.SQLite.SQLiteParameter[] FieldParams()
+        private SQLiteParameter[] FieldParams()
         {
             object[] values = { long.Parse(NumericCode(plunumtext1.Text)), codetext1.Text, I(depttext1.Text), I(blcgroup.Text),
                 name1text.Text, name2text.Text, N(pricetext1.Text), packagetypetext.SelectedIndex,
@@ -1143,7 +1145,7 @@ namespace PLUManager
                 N(taretext.Text), N(icetext.Text), N(lmpricetext.Text),
                 printvaildate.Checked ? 1 : 0, printpackagedate.Checked ? 1 : 0, printpackagetime.Checked ? 1 : 0, printsaledate.Checked ? 1 : 0, printsaletime.Checked ? 1 : 0,
                 overdiscount1.Checked ? 1 : 0, N(fixWeightedt.Text), I(tareidxtext1.Text), tarechk1.Checked ? 0 : 1, N(txtfixprice.Text) };
-            System.Data.SQLite.SQLiteParameter[] ps = new System.Data.SQLite.SQLiteParameter[PLUFields.Length];
+            SQLiteParameter[] ps = new SQLiteParameter[PLUFields.Length];
             for (int i = 0; i < ps.Length; i++)
                 ps[i] = P("@" + PLUFields[i], values[i]);
             return ps;
@@ -1166,9 +1168,9 @@ namespace PLUManager
             return I(value.Text);
         }
 
-        private static System.Data.SQLite.SQLiteParameter P(string name, object value)
+        private static SQLiteParameter P(string name, object value)
         {
-            return new System.Data.SQLite.SQLiteParameter(name, value);
+            return new SQLiteParameter(name, value);
         }
 
         private static string Cell(DataGridViewRow row, string name)

@@ -33,7 +33,7 @@ namespace PLUManager
 
         private void Display()
         {
-            DataTable dataTable = db1.ReadRowsDataTable("select * from WeightEx order by WeightNo");
+            DataTable dataTable = db1.ReadRowsDataTable("select * from Weight order by WeightNo");
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 DataRow dataRow = dataTable.Rows[i];
@@ -170,11 +170,11 @@ namespace PLUManager
             GridView1.EndEdit();
             // The table is replaced by all 25 grid rows, empty ones included, with WeightNo set to
             // the row index.
-            db1.DeleteRows("delete from WeightEx");
+            db1.DeleteRows("delete from Weight");
             for (int i = 0; i < GridView1.Rows.Count; i++)
             {
                 DataGridViewRow dataGridViewRow = GridView1.Rows[i];
-                string str = "insert into WeightEx (WeightNo,WeightName,description) Values(";
+                string str = "insert into Weight (WeightNo,WeightName,description) Values(";
                 str = str + i + "," + PublicDefine.QuotedStr(dataGridViewRow.Cells[0].Value.ToString()) + "," +
                       PublicDefine.QuotedStr(dataGridViewRow.Cells[1].Value.ToString()) + ")";
                 db1.PostRow(str);
@@ -200,7 +200,7 @@ namespace PLUManager
                 var dataTable = new DataTable();
                 // The data comes from the database, so unsaved edits are not sent. The packaging
                 // result is not checked, and the communication view is shown in every case.
-                dataTable = db1.ReadRowsDataTable("select * from WeightEx order by WeightNo");
+                dataTable = db1.ReadRowsDataTable("select * from Weight order by WeightNo");
                 DataPackageClass.UnitWeightPackage(
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
                         DeviceInterfaceOption.diOTUnitWeight), dataTable);

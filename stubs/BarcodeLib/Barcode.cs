@@ -53,19 +53,13 @@ namespace BarcodeLib
 
         /// <summary>
         /// Draws content as a QR code: scale pixels per module, the given version (0 picks the
-        /// smallest that fits) and error correction level. ZXing picks the data mode from the content.
+        /// smallest that fits), error correction level L. The label editor passes only BYTE and L;
+        /// ZXing picks the data mode from the content.
         /// </summary>
         public Image Encode(string content, QRCodeEncoder.ENCODE_MODE mode, int scale, int version, QRCodeEncoder.ERROR_CORRECTION correction)
         {
-            QrCodeEncodingOptions options = new QrCodeEncodingOptions { Margin = 0, CharacterSet = "UTF-8" };
+            QrCodeEncodingOptions options = new QrCodeEncodingOptions { Margin = 0, CharacterSet = "UTF-8", ErrorCorrection = ErrorCorrectionLevel.L };
             if (version > 0) options.QrVersion = version;
-            switch (correction)
-            {
-                case QRCodeEncoder.ERROR_CORRECTION.L: options.ErrorCorrection = ErrorCorrectionLevel.L; break;
-                case QRCodeEncoder.ERROR_CORRECTION.M: options.ErrorCorrection = ErrorCorrectionLevel.M; break;
-                case QRCodeEncoder.ERROR_CORRECTION.Q: options.ErrorCorrection = ErrorCorrectionLevel.Q; break;
-                case QRCodeEncoder.ERROR_CORRECTION.H: options.ErrorCorrection = ErrorCorrectionLevel.H; break;
-            }
             BitMatrix modules = new BarcodeWriterGeneric { Format = BarcodeFormat.QR_CODE, Options = options }.Encode(content);
             int s = Math.Max(scale, 1);
             Bitmap bmp = new Bitmap(modules.Width * s, modules.Height * s);

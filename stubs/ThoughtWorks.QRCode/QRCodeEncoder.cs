@@ -4,8 +4,8 @@ namespace ThoughtWorks.QRCode.Codec
 {
     public class QRCodeEncoder
     {
-        public enum ENCODE_MODE { ALPHA_NUMERIC, NUMERIC, BYTE }
+        public enum ENCODE_MODE { BYTE }
 
-        public enum ERROR_CORRECTION { L, M, Q, H }
+        public enum ERROR_CORRECTION { L }
     }
 }

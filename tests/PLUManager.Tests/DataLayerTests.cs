@@ -80,6 +80,7 @@ namespace PLUManager.Tests
             Assert.Equal(0, db.ReadRowsCount("select * from PLU"));
             Assert.Equal(1, db.ReadRowsCount("select * from User where name = 'admin'"));
             Assert.Equal(1, db.ReadRowsCount("select * from cuscode where id = 32"));
+            Assert.Equal("Kg", db.GetStr("select WeightName from WeightEx where WeightNo = 0"));
             Assert.Equal(0, db.ReadRowsCount("select * from Extra"));
         }
 

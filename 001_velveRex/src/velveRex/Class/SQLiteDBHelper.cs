@@ -11,13 +11,13 @@ namespace velveRex.Class
     public class SQLiteDBHelper
     {
         /// <summary>
-        /// 新建数据库文件: a new file at path with the tables of the current database, and the
+        /// 新建数据库文件: a new file at path with the tables and views of the current database, and the
         /// rows of the lists the program ships (users, barcode formats, units), so the new file
         /// can be logged into and edited. The current connection stays.
         /// </summary>
         public static void SyncDb(DbClass current, string path)
         {
-            string[] lists = { "User", "cuscode", "WeightEx" };
+            string[] lists = { "User", "cuscode", "Weight" };
             string file = path.Replace('\\', Path.DirectorySeparatorChar);
             File.Delete(file);
             DataTable schema = current.ReadRowsDataTable("select name, sql from sqlite_master where sql is not null and name not like 'sqlite_%'");
