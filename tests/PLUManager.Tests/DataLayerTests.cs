@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -86,8 +87,7 @@ namespace PLUManager.Tests
         [Fact]
         public void IniFilesReadWriteAndMatchCase()
         {
-            string file = Path.Combine(Path.GetDirectoryName(DbClassTests.FreshDatabase()), "t.ini");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            string file = Path.Combine(NewFolder(), "t.ini");
             inifiles ini = new inifiles(file);
             Assert.Equal("0", ini.IniReadValue("default", "Languageid", "0"));   // no file yet
 

@@ -4,10 +4,10 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -50,21 +50,6 @@ namespace PLUManager.Tests
             File.Delete(scaleSettings);
         }
 
-        private static object Call(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            Call(form, handler, null, EventArgs.Empty);
-        }
-
         // As the property grid sets a value: only an unlocked property takes it.
         private static void Edit(EDeviceInfo device, string property, object value)
         {
@@ -77,23 +62,23 @@ namespace PLUManager.Tests
         private static void AddMachineType(string name)
         {
             Machinetype types = new Machinetype();
-            Click(types, "appendbutton_Click");
+            Call(types, "appendbutton_Click");
             Field<DataGridView>(types, "GridView1").Rows[0].Cells[0].Value = name;
-            Click(types, "savebutton_Click");
+            Call(types, "savebutton_Click");
         }
 
         private static void OpenRow(int index)
         {
             DataGridView grid = Field<DataGridView>(devices, "GridView1");
             grid.CurrentCell = grid.Rows[index].Cells[2];
-            Click(devices, "SGridView1_DoubleClick");
+            Call(devices, "SGridView1_DoubleClick");
         }
 
         [Fact]
         public void SearchStoresTheStandInScaleOnce()
         {
-            Click(devices, "btnFind_Click");
-            Click(devices, "btnFind_Click");
+            Call(devices, "btnFind_Click");
+            Call(devices, "btnFind_Click");
 
             DataTable rows = new DbClass().ReadRowsDataTable("select * from MachineManger");
             Assert.Equal(1, rows.Rows.Count);
@@ -108,7 +93,7 @@ namespace PLUManager.Tests
         public void PropertyEditSavedByPostLandsInMachineManger()
         {
             AddMachineType("LabelScale");
-            Click(devices, "appendbutton_Click");   // new device in the property grid
+            Call(devices, "appendbutton_Click");   // new device in the property grid
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             Edit(device, "DeviceName", "Counter 2");
             Edit(device, "Type", "LabelScale");
@@ -129,12 +114,12 @@ namespace PLUManager.Tests
             Edit(device, "IsContinueTare", "No");
             Edit(device, "DefaultLabel", "5");
             Edit(device, "PrinterSpeed", "100");
-            Click(devices, "savebutton_Click");
+            Call(devices, "savebutton_Click");
             Assert.True(TypeDescriptor.GetProperties(device)["DeviceName"].IsReadOnly);
 
             OpenRow(0);
             Edit(device, "PrinterSpeed", "80");
-            Click(devices, "savebutton_Click");
+            Call(devices, "savebutton_Click");
 
             DataTable rows = new DbClass().ReadRowsDataTable("select * from MachineManger");
             Assert.Equal(1, rows.Rows.Count);
@@ -151,15 +136,15 @@ namespace PLUManager.Tests
         public void ParametersSentToTheScaleComeBackInTheNextSearch()
         {
             AddMachineType("LabelScale");
-            Click(devices, "btnFind_Click");
+            Call(devices, "btnFind_Click");
             OpenRow(0);
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             Edit(device, "DeviceName", "Renamed");
             Edit(device, "ScaleNo", "7");
-            Click(devices, "savebutton_Click");
+            Call(devices, "savebutton_Click");
 
             // the parameter frame ReStartBtn sends, without its confirmation boxes
-            DeviceConfiger.GetInstance().SendDataByIP((byte[])Call(devices, "GetBuffer"), device.OldDeviceIP);
+            DeviceConfiger.GetInstance().SendDataByIP((byte[])Invoke(devices, "GetBuffer"), device.OldDeviceIP);
             SearchProgressForm search = new SearchProgressForm("");
             search.ShowDialog();
 

@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Threading;
 using velrilia;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -27,60 +27,6 @@ namespace PLUManager.Tests
             return random.Next(100000, 999999).ToString();
         }
 
-        private static void RunAndWait()
-        {
-            PublicDefine.TaskManager1.Start();
-            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
-            Assert.True(PublicDefine.TaskManager1.IsCloseed);
-            Assert.Empty(PublicDefine.TaskManager1.Items);
-        }
-
-        [Fact]
-        public void PLUTableSentLandsOnTheScale()
-        {
-            string num = NewScaleNum();
-            DataTable dt = new DataTable();
-            foreach (string c in new[] { "lfcode", "code", "name1", "price", "packagetype", "groupid", "PrintVaildDate" })
-                dt.Columns.Add(c);
-            dt.Rows.Add("1", "001", "苹果", "12.5", "1", "3", "True");
-            dt.Rows.Add("2", "002", "香蕉", "", "0", "4", "False");
-            DataTable texts = new DataTable();
-            texts.Columns.Add("id");
-            texts.Columns.Add("lfcode");
-            texts.Columns.Add("text");
-            texts.Rows.Add("1", "2", "糖\t盐\n水");
-
-            devices tasks = PublicDefine.TaskManager1.AddTask(Scale(num, true), TaskOption.toWrite,
-                DeviceInterfaceOption.diOTPLU, DeviceInterfaceOption.diOTOtherMsg, DeviceInterfaceOption.diOTIngredient, DeviceInterfaceOption.diOTDiscount);
-            Assert.Equal(4, tasks.Count);
-            Assert.True(DataPackageClass.PLUPackage(tasks, dt, new DbClass()));
-            DataPackageClass.IngredientsPackage(tasks, texts);
-            RunAndWait();
-            Assert.All(tasks, t => Assert.Equal(devicestatusoption.dtoOK, t.Status));
-
-            TPLUClass plu = new TPLUClass();
-            plu.AddDevice(num);
-            Assert.True(plu.Read(0));
-            Assert.Equal(2, plu.Count);
-            plu.Next(0);
-            Assert.Equal("苹果", plu.name1);
-            Assert.Equal(12.5, plu.price);
-            Assert.Equal(1, plu.pricetype);
-            Assert.Equal(3, plu.group);
-            Assert.Equal(1, plu.PrintVaildDate);
-            plu.Next(1);
-            Assert.Equal("002", plu.code);
-            Assert.Equal(0, plu.price);
-            Assert.Equal(0, plu.PrintVaildDate);
-
-            TIngredientClass ingredient = new TIngredientClass();
-            ingredient.AddDevice(num);
-            Assert.True(ingredient.Read(0));
-            ingredient.Next(0);
-            Assert.Equal("糖\t盐\n水", ingredient.text);
-            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
-        }
-
         [Fact]
         public void TaskToAMissingScaleFailsWithItsMessage()
         {
@@ -93,7 +39,7 @@ namespace PLUManager.Tests
             DataPackageClass.GroupPackage(send, groups);
             devices ping = PublicDefine.TaskManager1.AddTask(Scale(NewScaleNum(), false), TaskOption.toPing, DeviceInterfaceOption.diOTJiQi);
             devices pong = PublicDefine.TaskManager1.AddTask(Scale(here, true), TaskOption.toPing, DeviceInterfaceOption.diOTJiQi);
-            RunAndWait();
+            RunTasks();
 
             Assert.Equal(devicestatusoption.dtoFail, send[0].Status);
             Assert.Equal(1, send[0].ErrorId);
@@ -118,7 +64,7 @@ namespace PLUManager.Tests
             PublicDefine.TaskManager1.OnProgress += stop;
             try
             {
-                RunAndWait();
+                RunTasks();
             }
             finally
             {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -25,13 +26,6 @@ namespace PLUManager.Tests
             return grid;
         }
 
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void SaveXlsWritesTheGridRows()
         {
@@ -44,12 +38,7 @@ namespace PLUManager.Tests
         public void ExportExcelWritesHeadersAndRows()
         {
             string file = Path.Combine(NewFolder(), "c:plu.xls");   // a path without a colon counts as cancelled
-            Timer ok = new Timer();                                  // closes the "saved" message box
-            ok.Interval = 200;
-            ok.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
-            ok.Start();
-            PublicDefine.ExportExcel(file, PluGrid());
-            ok.Stop();
+            WithModals(() => PublicDefine.ExportExcel(file, PluGrid()), saved => saved.Close());
             Assert.Equal(new[] { "lfcode\tname1\tprice", "1\tApple\t2.5", "2\tPear\t" }, File.ReadAllLines(file));
         }
     }

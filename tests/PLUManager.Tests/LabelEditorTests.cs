@@ -1,10 +1,10 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Class;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -31,8 +31,7 @@ namespace PLUManager.Tests
 
         static void Mouse(labeleditor label, string handler, MouseButtons button, int x, int y)
         {
-            typeof(labeleditor).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(label, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            Invoke(label, handler, new MouseEventArgs(button, 1, x, y, 0));
         }
 
         static void Drag(labeleditor label, int x0, int y0, int x1, int y1)
@@ -42,13 +41,6 @@ namespace PLUManager.Tests
             Mouse(label, "OnMouseUp", MouseButtons.Left, x1, y1);
         }
 
-        static string TempFile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         [Fact]
         public void TextAndBarcodeSaveAndLoadBackEqual()
         {
@@ -56,7 +48,7 @@ namespace PLUManager.Tests
             PageControls pages = Pages(out page);
             AddElement(page.Label, 60001, 20, 100).Caption = "Apples";
             AddElement(page.Label, 10001, 10, 10).BarcodeType = BarcodeTypeOption.EAN13;
-            string file = TempFile("label.txt");
+            string file = Path.Combine(NewFolder(), "label.txt");
 
             pages.SaveToFileTxt(page, file);
             Pageitems loaded = pages.LoadToFileTxt(file);
@@ -77,7 +69,7 @@ namespace PLUManager.Tests
             PageControls pages = Pages(out page);
             AddElement(page.Label, 10001, 8, 16);
             AddElement(page.Label, 7031, 0, 200).Caption = "HELLO";    // a fixed text: drawn into the bitmap
-            string file = TempFile("label.lab"), map = Path.ChangeExtension(file, ".map");
+            string file = Path.Combine(NewFolder(), "label.lab"), map = Path.ChangeExtension(file, ".map");
 
             pages.Packagefile(page, file, map);
             byte[] p = File.ReadAllBytes(file);

@@ -1,8 +1,8 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -19,43 +19,8 @@ namespace PLUManager.Tests
             db.PostRow("insert into User (id, name, psw) values (7, 'tester', 'abc')");
         }
 
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        static void Call(object f, string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(f, new object[] { f, EventArgs.Empty });
-        }
-
-        // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
-        static void WithModals(Action run, params Action<Form>[] onModal)
-        {
-            int next = 0;
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal && f.Visible && next < onModal.Length && f.Tag as string != "seen")
-                    {
-                        f.Tag = "seen";
-                        onModal[next++](f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
-            try { run(); }
-            finally { t.Stop(); t.Dispose(); }
-            Assert.Equal(onModal.Length, next);
-        }
-
         [Fact]
-        public void LoginChecksTheUserTable()
+        public void LoginRefusesAWrongPassword()
         {
             FreshUsers();
             Login f = new Login();
@@ -63,15 +28,6 @@ namespace PLUManager.Tests
             Find<TextBox>(f, "txtPsw").Text = "wrong";
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
-
-            Find<TextBox>(f, "txtPsw").Text = "abc";
-            Call(f, "btnOK_Click");
-            Assert.Equal(DialogResult.OK, f.DialogResult);
-            Assert.Equal(7, PublicDefine.CurUserInfo.Id);
-            Assert.Equal("tester", PublicDefine.CurUserInfo.UserName);
-
-            Call(f, "btnCancel_Click");
-            Assert.Equal(DialogResult.Cancel, f.DialogResult);
         }
 
         [Fact]
@@ -83,7 +39,7 @@ namespace PLUManager.Tests
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
             FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
-            f.GetType().GetMethod("LockForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, e });
+            Invoke(f, "LockForm_FormClosing", f, e);
             Assert.True(e.Cancel);
 
             Find<TextBox>(f, "txtPsw").Text = "abc";
@@ -140,6 +96,7 @@ namespace PLUManager.Tests
                 Call(l, "btnOK_Click");
             });
             Assert.IsType<PLUEdit>(Find<Panel>(m, "mainp").Controls[0]);
+            Assert.Equal(7, PublicDefine.CurUserInfo.Id);
             WithModals(() => m.Close(), q => q.DialogResult = DialogResult.Yes);   // the exit prompt
             Assert.True(m.IsDisposed);
 

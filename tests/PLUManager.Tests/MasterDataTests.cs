@@ -1,13 +1,13 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
 using velveRex.Controls;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -21,7 +21,8 @@ namespace PLUManager.Tests
         public MasterDataTests()
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (1, 'S1', 0, '', 115200, '127.0.0.1', '" + scale + "')");
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (1, 'S1', 0, '', 115200, '127.0.0.1', @scale)",
+                new SQLiteParameter("@scale", scale));
             Directory.CreateDirectory(TInterfaceBaseClass.Folder(scale));
         }
 
@@ -30,44 +31,11 @@ namespace PLUManager.Tests
             Directory.Delete(TInterfaceBaseClass.Folder(scale), true);
         }
 
-        private static void Call(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        // Answers the next dialog of type T once its modal loop runs.
-        private static void Answer<T>(Action<T> answer) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T && f.Visible)
-                    {
-                        timer.Stop();
-                        answer((T)f);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         // Presses the form's send button, ticks every scale in the scale picker and runs the tasks.
         private static void Send(object form, string handler)
         {
-            Answer<CommunicateWindow>(w => Call(w, "okbutton_Click"));
-            Call(form, handler);
-            PublicDefine.TaskManager1.Start();
-            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) Thread.Sleep(50);
-            Assert.True(PublicDefine.TaskManager1.IsCloseed);
+            WithModals(() => Call(form, handler), w => Call(w, "okbutton_Click"));
+            RunTasks();
         }
 
         private T OnScale<T>() where T : TInterfaceBaseClass, new()
@@ -81,7 +49,7 @@ namespace PLUManager.Tests
         private static DataGridView Opened(Form form, string grid, string load)
         {
             Call(form, load);
-            return Get<DataGridView>(form, grid);
+            return Field<DataGridView>(form, grid);
         }
 
         [Fact]
@@ -199,18 +167,17 @@ namespace PLUManager.Tests
             CustomDefBarCode form = new CustomDefBarCode();
             Call(form, "CustomDefBarCode_Load");
             Call(form, "appendbutton_Click");
-            Get<TextBox>(form, "nametext1").Text = "105";
-            DataGridView segments = Get<DataGridView>(form, "DefbarCodeGridView1");
+            Field<TextBox>(form, "nametext1").Text = "105";
+            DataGridView segments = Field<DataGridView>(form, "DefbarCodeGridView1");
             segments.CurrentCell = segments.Rows[1].Cells[0];
-            Answer<DefbarCodeedit>(edit =>
+            WithModals(() => Call(form, "DefbarCodeGridView1_DoubleClick"), edit =>
             {
-                Get<ComboBox>(edit, "typecombo1").SelectedIndex = 2;       // 货号, up to 10 digits
-                Get<NumericUpDown>(edit, "lentext1").Value = 5;
+                Field<ComboBox>(edit, "typecombo1").SelectedIndex = 2;       // 货号, up to 10 digits
+                Field<NumericUpDown>(edit, "lentext1").Value = 5;
                 edit.DialogResult = DialogResult.OK;
             });
-            Call(form, "DefbarCodeGridView1_DoubleClick");
             Assert.Equal("3", segments.Rows[1].Cells["idValue"].Value);
-            Assert.Equal("5", Get<Label>(form, "displaylabel").Text);
+            Assert.Equal("5", Field<Label>(form, "displaylabel").Text);
             Call(form, "savebutton_Click");
 
             Assert.Equal("5", db.GetStr("select id from DefBarCodeItems where name = '105'"));
@@ -230,18 +197,17 @@ namespace PLUManager.Tests
             db.PostRow("insert into PLU (lfcode, name1, price) values (1, '苹果', 12.5)");
             db.PostRow("insert into PLU (lfcode, name1, price) values (2, '香蕉', 3)");
             HotKey hotkey = new HotKey();
-            PanelLayout keys = Get<PanelLayout>(hotkey, "hotkeyviewer");
+            PanelLayout keys = Field<PanelLayout>(hotkey, "hotkeyviewer");
             keys.SelectedButtons.Add(keys.Buttons[0]);              // as a drag over the first two keys does
             keys.SelectedButtons.Add(keys.Buttons[1]);
-            Answer<PLUSelect>(select =>
+            WithModals(() => Call(hotkey, "firstPageToolStripMenuItem_Click"), select =>
             {
-                DataGridView list = Get<DataGridView>(select, "GridView1");
+                DataGridView list = Field<DataGridView>(select, "GridView1");
                 list.Rows[0].Selected = true;
                 list.Rows[1].Selected = true;
                 Call(select, "btnok_Click");
                 select.DialogResult = DialogResult.OK;
             });
-            Call(hotkey, "firstPageToolStripMenuItem_Click");
             Assert.Equal("香蕉", keys.Buttons[1].UpCaption);
 
             Send(hotkey, "sendbutton_Click");                       // saves first
@@ -262,7 +228,8 @@ namespace PLUManager.Tests
             db.PostRow("insert into ConvertDataMain values (7, 'Text', 'txt', '', 0, 9, 1)");
             string[] fields = { "lfcode|System.Int64", "name1|System.String", "unitweight|System.Int64", "price|System.Double" };
             for (int i = 0; i < fields.Length; i++)
-                db.PostRow("insert into ConvertDataItem values (7, " + i + ", '" + fields[i].Split('|')[0] + "', " + (i + 1) + ", 4, '', '" + fields[i].Split('|')[1] + "')");
+                db.PostRow("insert into ConvertDataItem values (7, @i, @name, @i + 1, 4, '', @type)", new SQLiteParameter("@i", i),
+                    new SQLiteParameter("@name", fields[i].Split('|')[0]), new SQLiteParameter("@type", fields[i].Split('|')[1]));
 
             ConvertSetting setting = new ConvertSetting();
             Call(setting, "ConvertSetting_Load");

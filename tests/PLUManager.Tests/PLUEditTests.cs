@@ -1,10 +1,11 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -13,82 +14,49 @@ namespace PLUManager.Tests
     {
         private readonly DbClass db = new DbClass();
 
-        private static object Field(object form, string name)
-        {
-            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         private static void Text(object form, string name, string text)
         {
-            ((Control)Field(form, name)).Text = text;
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null,
-                new[] { typeof(object), typeof(EventArgs) }, null).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Runs act while a timer hands each dialog it opens to answer.
-        /// </summary>
-        private static void WithDialog(Action<Form> answer, Action act)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal)
-                    {
-                        answer(f);
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Dispose(); }
+            Field<Control>(form, name).Text = text;
         }
 
         private PLUEdit OpenEditor()
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
             PLUEdit f = new PLUEdit();
-            Click(f, "PLUEdit_Load");
+            Call(f, "PLUEdit_Load");
             return f;
         }
 
         private static void SelectRow(PLUEdit f, int row)
         {
-            DataGridView grid = (DataGridView)Field(f, "GridView1");
+            DataGridView grid = Field<DataGridView>(f, "GridView1");
             grid.CurrentCell = grid.Rows[row].Cells[0];
             grid.Rows[row].Selected = true;
         }
 
         private void AddPlu(PLUEdit f, string code, string name)
         {
-            Click(f, "toolStripButton1_Click");
+            Call(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", code);
             Text(f, "name1text", name);
             Text(f, "pricetext1", "3.5");
-            Click(f, "toolStripButton5_Click");
+            Call(f, "toolStripButton5_Click");
         }
 
         [Fact]
         public void AddEditAndDeleteKeepIngredientsAndBargainPriceWithTheItem()
         {
             PLUEdit f = OpenEditor();
-            DataGridView ingredients = (DataGridView)Field(f, "IngredientsGridView1");
+            DataGridView ingredients = Field<DataGridView>(f, "IngredientsGridView1");
 
-            Click(f, "toolStripButton1_Click");
+            Call(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", "12");
             Text(f, "name1text", "Apple");
             Text(f, "pricetext1", "3.5");
             ingredients.Rows.Add("salt");
             Text(f, "tjPrice1", "2.5");
-            ((CheckBox)Field(f, "tjCheckBox")).Checked = true;
-            Click(f, "toolStripButton5_Click");
+            Field<CheckBox>(f, "tjCheckBox").Checked = true;
+            Call(f, "toolStripButton5_Click");
 
             Assert.Equal("Apple", db.GetStr("select name1 from PLU where lfcode = 12"));
             Assert.Equal("3.5", db.GetStr("select price from PLU where lfcode = 12"));
@@ -97,13 +65,13 @@ namespace PLUManager.Tests
             Assert.Equal("2.5", db.GetStr("select bargainprice from Discounttbl where lfcode = 12 and typeflag = 1"));
 
             SelectRow(f, 0);
-            Click(f, "toolStripButton2_Click");
+            Call(f, "toolStripButton2_Click");
             Assert.Equal("salt", ingredients.Rows[0].Cells[0].Value);
-            Assert.Equal("2.5", ((Control)Field(f, "tjPrice1")).Text);
+            Assert.Equal("2.5", Field<Control>(f, "tjPrice1").Text);
             Text(f, "plunumtext1", "13");
             Text(f, "name1text", "Pear");
             ingredients.Rows[0].Cells[0].Value = "sugar";
-            Click(f, "toolStripButton5_Click");
+            Call(f, "toolStripButton5_Click");
 
             Assert.Equal(0, db.ReadRowsCount("select * from PLU where lfcode = 12"));
             Assert.Equal("Pear", db.GetStr("select name1 from PLU where lfcode = 13"));
@@ -112,7 +80,7 @@ namespace PLUManager.Tests
             Assert.Equal(1, db.ReadRowsCount("select * from Discounttbl where lfcode = 13"));
 
             SelectRow(f, 0);
-            WithDialog(d => d.DialogResult = DialogResult.Yes, () => Click(f, "toolStripButton3_Click"));
+            WithModals(() => Call(f, "toolStripButton3_Click"), d => d.DialogResult = DialogResult.Yes);
             Assert.Equal(0, db.ReadRowsCount("select * from PLU"));
             Assert.Equal(0, db.ReadRowsCount("select * from Ingredients"));
             Assert.Equal(0, db.ReadRowsCount("select * from Discounttbl"));
@@ -123,12 +91,12 @@ namespace PLUManager.Tests
         {
             PLUEdit f = OpenEditor();
             AddPlu(f, "5", "Apple");
-            WithDialog(d => d.Close(), () => AddPlu(f, "5", "Again"));    // code exists: refused
+            WithModals(() => AddPlu(f, "5", "Again"), d => d.Close());    // code exists: refused
             AddPlu(f, "6", "Pear");
-            Click(f, "toolStripButton1_Click");
+            Call(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", "7");
             Text(f, "pricetext1", "x");                                     // fails: rolled back
-            Click(f, "toolStripButton5_Click");
+            Call(f, "toolStripButton5_Click");
 
             Assert.Equal("Pear", db.GetStr("select name1 from PLU where lfcode = 6"));
             Assert.Equal(2, db.ReadRowsCount("select * from PLU"));
@@ -142,8 +110,8 @@ namespace PLUManager.Tests
             SelectRow(f, 0);
             // Clipboard under Mono/Xvfb: the paste reads back the text set here.
             Clipboard.SetText("1\tA1\t\t2\t0\tGreen apple\r\n2\tA2\t\t3\t0\tPear\r\n");
-            Click(f, "PasetToolStripMenuItem_Click");
-            Click(f, "toolStripButton5_Click");
+            Call(f, "PasetToolStripMenuItem_Click");
+            Call(f, "toolStripButton5_Click");
 
             DataTable plu = db.ReadRowsDataTable("select * from PLU order by lfcode");
             Assert.Equal(2, plu.Rows.Count);
@@ -160,14 +128,14 @@ namespace PLUManager.Tests
             AddPlu(f, "1", "Apple");
             AddPlu(f, "2", "Pear");
 
-            WithDialog(d =>
+            WithModals(() => Call(f, "batchbutton_Click"), d =>
             {
                 Text(d, "depttext1", "7");
-                ((Button)Field(d, "btnok")).PerformClick();
-            }, () => Click(f, "batchbutton_Click"));
+                Field<Button>(d, "btnok").PerformClick();
+            });
 
             Assert.Equal(2, db.ReadRowsCount("select * from PLU where dept = 7"));
-            Assert.Equal(2, ((DataGridView)Field(f, "GridView1")).Rows.Count - 1);
+            Assert.Equal(2, Field<DataGridView>(f, "GridView1").Rows.Count - 1);
         }
 
         [Fact]
@@ -177,17 +145,16 @@ namespace PLUManager.Tests
             string mac = new Random().Next(100000, 999999).ToString();
             string store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scales", mac);
             Directory.CreateDirectory(store);
-            db.PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(1,'s1',1,0,'',9600,'127.0.0.1','" + mac + "')");
-            Click(f, "toolStripButton1_Click");
+            db.PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(1,'s1',1,0,'',9600,'127.0.0.1',@mac)",
+                new SQLiteParameter("@mac", mac));
+            Call(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", "21");
             Text(f, "name1text", "Melon");
-            ((DataGridView)Field(f, "IngredientsGridView1")).Rows.Add("water");
-            Click(f, "toolStripButton5_Click");
+            Field<DataGridView>(f, "IngredientsGridView1").Rows.Add("water");
+            Call(f, "toolStripButton5_Click");
 
-            WithDialog(d => ((Button)Field(d, "okbutton")).PerformClick(), () => Click(f, "sendbutton_Click"));
-            PublicDefine.TaskManager1.Start();
-            for (int i = 0; i < 100 && !PublicDefine.TaskManager1.IsCloseed; i++)
-                System.Threading.Thread.Sleep(50);
+            WithModals(() => Call(f, "sendbutton_Click"), d => Field<Button>(d, "okbutton").PerformClick());
+            RunTasks();
 
             string plu = File.ReadAllText(Path.Combine(store, "PLU.txt"));
             string lines = File.ReadAllText(Path.Combine(store, "Ingredient.txt"));

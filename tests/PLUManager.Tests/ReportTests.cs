@@ -1,54 +1,19 @@
 using System;
-using System.Data;
+using System.Data.SQLite;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
 using velveRex.Controls;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
     [Collection("db")]
     public class ReportTests
     {
-        private static void Call(Type type, object target, string handler, object sender = null)
-        {
-            type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new object[] { sender, EventArgs.Empty });
-        }
-
-        private static T Field<T>(Type type, object target, string name)
-        {
-            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
-        private static void WithModals(Action run, params Action<Form>[] onModal)
-        {
-            int next = 0;
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal && f.Visible && next < onModal.Length && f.Tag as string != "seen")
-                    {
-                        f.Tag = "seen";
-                        onModal[next++](f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
-            try { run(); }
-            finally { t.Stop(); t.Dispose(); }
-            Assert.Equal(onModal.Length, next);
-        }
-
         // Ticks the report kinds named in the report-kind picker and confirms it.
         private static Action<Form> Pick(params string[] boxes)
         {
@@ -56,25 +21,25 @@ namespace PLUManager.Tests
             {
                 foreach (string box in boxes)
                     ((CheckBox)f.Controls.Find(box, true)[0]).Checked = true;
-                Call(typeof(syncdatafrm), f, "btnOK_Click");
+                Call(f, "btnOK_Click");
             };
         }
 
         // Runs the report form's search with the scale number given and returns its grid.
         private static DataGridView Search(TotalForm form, string scaleNo)
         {
-            Field<zalvetroTextBox>(typeof(TotalForm), form, "ScaleNotxt").Text = scaleNo;
-            Call(typeof(TotalForm), form, "button1_Click");
-            return (DataGridView)Field<Control>(typeof(TotalForm), form, "reportViewer1").Controls[0];
+            Field<zalvetroTextBox>(form, "ScaleNotxt").Text = scaleNo;
+            Call(form, "button1_Click");
+            return (DataGridView)Field<Control>(form, "reportViewer1").Controls[0];
         }
 
         // Opens a report from Main's Report menu, as a click on the item does. Main is not shown
         // here, so the form's Load, which a shown window raises, is called by hand.
         private static TotalForm OpenReport(Main m, string item)
         {
-            Call(typeof(Main), m, "AllButton_Click", Field<ToolStripItem>(typeof(Main), m, item));
-            TotalForm form = (TotalForm)Field<Panel>(typeof(Main), m, "mainp").Controls[0];
-            Call(typeof(TotalForm), form, "TotalForm_Load");
+            Call(m, "AllButton_Click", Field<ToolStripItem>(m, item));
+            TotalForm form = (TotalForm)Field<Panel>(m, "mainp").Controls[0];
+            Call(form, "TotalForm_Load");
             return form;
         }
 
@@ -84,7 +49,8 @@ namespace PLUManager.Tests
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
             DbClass db = new DbClass();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', " + mcvalid + ", 3)");
+            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', @mcvalid, 3)",
+                new SQLiteParameter("@mcvalid", mcvalid));
             return db;
         }
 
@@ -115,9 +81,9 @@ namespace PLUManager.Tests
 
             try
             {
-                WithModals(() => Call(typeof(Main), m, "UploadDataToolStripMenuItem_Click"),
+                WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"),
                     Pick("chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin"),
-                    scales => Call(typeof(CommunicateWindow), scales, "okbutton_Click"),
+                    scales => Call(scales, "okbutton_Click"),
                     view =>
                     {
                         // the view starts the queued tasks; they leave the queue as they end
@@ -183,7 +149,7 @@ namespace PLUManager.Tests
             foreach (string t in tables)
                 db.PostRow("insert into " + t + " (scaleID) values ('7')");
 
-            WithModals(() => Call(typeof(Main), m, "AllButton_Click", Field<ToolStripItem>(typeof(Main), m, "DelToolStripMenuItem")),
+            WithModals(() => Call(m, "AllButton_Click", Field<ToolStripItem>(m, "DelToolStripMenuItem")),
                 Pick("chkBu", "chkHour"),
                 confirm => confirm.DialogResult = DialogResult.Yes,
                 ok => ok.DialogResult = DialogResult.OK);   // "OK": rows went

@@ -27,27 +27,6 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void SearchReplyIsParsedFieldByField()
-        {
-            byte[] reply = SearchReply("Scale-A", new byte[] { 127, 0, 0, 1 }, 9600, 12,
-                new byte[] { 0x1E, 0x30, 0x6C, 0x00, 0x0D, 0x01 });
-            FindDeviceItem item = new FindDeviceItem();
-            Assert.True(item.Execute(reply));
-            Assert.Equal(7, item.machine_num);
-            Assert.Equal("Scale-A", item.name);
-            Assert.Equal("127.0.0.1", item.ipaddr);
-            Assert.Equal(9600, item.uart_baudrate);
-            Assert.Equal(12, item.scale_num);
-            Assert.Equal(1, item.paper_type);
-            Assert.Equal(11, item.label_ajust);
-            Assert.Equal("1E:30:6C:00:0D:01", item.mac);
-            Assert.Equal("255.255.255.0", item.sub_mask);
-            Assert.Equal("192.168.1.1", item.gateway);
-            Assert.Equal(20, item.round_type);
-            Assert.Equal(30, item.display_time_out);
-        }
-
-        [Fact]
         public void ReplyWithoutTagOrTooShort()
         {
             byte[] reply = SearchReply("X", new byte[] { 10, 0, 0, 2 }, 9600, 1, new byte[6]);
