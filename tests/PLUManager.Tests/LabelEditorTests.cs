@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Class;
 using velveRex.Class;
@@ -141,6 +143,43 @@ namespace PLUManager.Tests
             Assert.Equal(40, other.X);
             label.SetComponentAlign(AlignOption.aoTop);
             Assert.Equal(10, other.Y);
+        }
+
+        [Fact]
+        public void PastedTextIsANewElementLikeTheCopied()
+        {
+            Pageitems page;
+            Pages(out page);
+            labeleditor label = page.Label;
+            EditorItem text = AddElement(label, 7031, 40, 60);             // a fixed text: the one kind a label holds twice
+            text.Caption = "HELLO";
+            text.Fonttype = 5;
+            label.SetLabelItem(text);
+
+            label.CopyLabel();                                            // the Edit menu's copy, then its paste
+            label.Back();
+            label.PasteLabel();
+
+            Assert.Equal(2, label.LabelItems.Count);
+            Assert.NotSame(text, label.LabelItems[1]);
+            label.InitLabelItem(SelectOption.soNULL);
+            Assert.Equal(text.execute(), label.LabelItems[1].execute());
+        }
+
+        [Fact]
+        public void FontChosenInThePropertyListChangesTheElement()
+        {
+            Pageitems page;
+            Pages(out page);
+            EditorItem text = AddElement(page.Label, 60001, 20, 100);
+            PropertyGrid grid = new PropertyGrid { SelectedObject = text };    // as the editor shows the selected element
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            PropertyDescriptor font = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>())
+                .First(p => p.PropertyDescriptor.Name == "Fonttype").PropertyDescriptor;
+
+            font.SetValue(text, font.Converter.ConvertFromString("FONT(40X80)"));    // picked in the grid's list
+            Assert.Equal(new[] { 16, 80 }, new[] { page.Label.LabelItems[0].Fonttype, page.Label.LabelItems[0].Height });   // grown to the font
         }
     }
 }

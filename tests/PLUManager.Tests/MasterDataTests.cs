@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
@@ -159,6 +160,28 @@ namespace PLUManager.Tests
             Assert.Equal(before + 1, grid.Rows.Count);
             Assert.Equal("张三", grid.Rows[before].Cells[0].Value);
             Assert.Equal("123", db.GetStr("select psw from User where name = '张三'"));
+        }
+
+        [Fact]
+        public void MachineTypesAddedEditedAndDeleted()
+        {
+            Machinetype types = new Machinetype();
+            DataGridView grid = Opened(types, "GridView1", "Machinetype_Load");
+            foreach (string name in new[] { "条码秤", "收银秤", "计价秤" })
+            {
+                Call(types, "appendbutton_Click");
+                grid.Rows[grid.Rows.Count - 1].Cells[0].Value = name;
+            }
+            Call(types, "savebutton_Click");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            WithModals(() => Call(types, "deletebutton_Click"), confirm => confirm.DialogResult = DialogResult.Yes);
+            grid.Rows[1].Cells[0].Value = "吊秤";
+            Call(types, "savebutton_Click");
+
+            grid = Opened(new Machinetype(), "GridView1", "Machinetype_Load");
+            Assert.Equal(new[] { "收银秤", "吊秤" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            DataTable rows = db.ReadRowsDataTable("select id, name from MachineType order by id");   // rewritten from 0 on save
+            Assert.Equal(new object[] { 0L, "收银秤", 1L, "吊秤" }, rows.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
         }
 
         [Fact]

@@ -1309,8 +1309,10 @@ namespace Class
                 {
                         // AddLabel skips ids that already exist, so pasting into the same label
                         // adds nothing except for id 7031. AddLabel's DisplayName parameter fills
-                        // the element's Caption and its Caption parameter the DisplayName.
-                        AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].Caption, backitems[i].DisplayName, backitems[i].Labeloption);
+                        // the element's Caption and its Caption parameter the DisplayName; a new
+                        // element then takes the copied one's other properties from its record.
+                        EditorItem pasted = AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].Caption, backitems[i].DisplayName, backitems[i].Labeloption);
+                        if (pasted != backitems[i]) pasted.unexecute(backitems[i].execute());
                 }
             }
         }
