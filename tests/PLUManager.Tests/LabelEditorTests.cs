@@ -1,10 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.IO;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using Class;
 using velveRex.Class;
 using Xunit;
+using static PLUManager.Tests.TestHelpers;
 
 namespace PLUManager.Tests
 {
@@ -31,8 +33,7 @@ namespace PLUManager.Tests
 
         static void Mouse(labeleditor label, string handler, MouseButtons button, int x, int y)
         {
-            typeof(labeleditor).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(label, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            Invoke(label, handler, new MouseEventArgs(button, 1, x, y, 0));
         }
 
         static void Drag(labeleditor label, int x0, int y0, int x1, int y1)
@@ -42,13 +43,6 @@ namespace PLUManager.Tests
             Mouse(label, "OnMouseUp", MouseButtons.Left, x1, y1);
         }
 
-        static string TempFile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         [Fact]
         public void TextAndBarcodeSaveAndLoadBackEqual()
         {
@@ -56,7 +50,7 @@ namespace PLUManager.Tests
             PageControls pages = Pages(out page);
             AddElement(page.Label, 60001, 20, 100).Caption = "Apples";
             AddElement(page.Label, 10001, 10, 10).BarcodeType = BarcodeTypeOption.EAN13;
-            string file = TempFile("label.txt");
+            string file = Path.Combine(NewFolder(), "label.txt");
 
             pages.SaveToFileTxt(page, file);
             Pageitems loaded = pages.LoadToFileTxt(file);
@@ -77,7 +71,7 @@ namespace PLUManager.Tests
             PageControls pages = Pages(out page);
             AddElement(page.Label, 10001, 8, 16);
             AddElement(page.Label, 7031, 0, 200).Caption = "HELLO";    // a fixed text: drawn into the bitmap
-            string file = TempFile("label.lab"), map = Path.ChangeExtension(file, ".map");
+            string file = Path.Combine(NewFolder(), "label.lab"), map = Path.ChangeExtension(file, ".map");
 
             pages.Packagefile(page, file, map);
             byte[] p = File.ReadAllBytes(file);
@@ -149,6 +143,43 @@ namespace PLUManager.Tests
             Assert.Equal(40, other.X);
             label.SetComponentAlign(AlignOption.aoTop);
             Assert.Equal(10, other.Y);
+        }
+
+        [Fact]
+        public void PastedTextIsANewElementLikeTheCopied()
+        {
+            Pageitems page;
+            Pages(out page);
+            labeleditor label = page.Label;
+            EditorItem text = AddElement(label, 7031, 40, 60);             // a fixed text: the one kind a label holds twice
+            text.Caption = "HELLO";
+            text.Fonttype = 5;
+            label.SetLabelItem(text);
+
+            label.CopyLabel();                                            // the Edit menu's copy, then its paste
+            label.Back();
+            label.PasteLabel();
+
+            Assert.Equal(2, label.LabelItems.Count);
+            Assert.NotSame(text, label.LabelItems[1]);
+            label.InitLabelItem(SelectOption.soNULL);
+            Assert.Equal(text.execute(), label.LabelItems[1].execute());
+        }
+
+        [Fact]
+        public void FontChosenInThePropertyListChangesTheElement()
+        {
+            Pageitems page;
+            Pages(out page);
+            EditorItem text = AddElement(page.Label, 60001, 20, 100);
+            PropertyGrid grid = new PropertyGrid { SelectedObject = text };    // as the editor shows the selected element
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            PropertyDescriptor font = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>())
+                .First(p => p.PropertyDescriptor.Name == "Fonttype").PropertyDescriptor;
+
+            font.SetValue(text, font.Converter.ConvertFromString("FONT(40X80)"));    // picked in the grid's list
+            Assert.Equal(new[] { 16, 80 }, new[] { page.Label.LabelItems[0].Fonttype, page.Label.LabelItems[0].Height });   // grown to the font
         }
     }
 }
