@@ -150,5 +150,24 @@ namespace PLUManager.Tests
             label.SetComponentAlign(AlignOption.aoTop);
             Assert.Equal(10, other.Y);
         }
+
+        [Fact]
+        public void ZoomInTwiceAndBack()
+        {
+            Pageitems page;
+            using (Form form = new Form { Controls = { Pages(out page) } })
+            {
+                form.Show();                                              // painting keeps elements on the page
+                EditorItem price = AddElement(page.Label, 30001, 400, 260);
+
+                page.Zoom();
+                page.Zoom();
+                Assert.Equal(new[] { 1440, 960 }, new[] { page.Width, page.Height });
+                Assert.Equal(new[] { 1200, 780, 150, 90 }, new[] { price.X, price.Y, price.Width, price.Height });
+                page.Reduce();
+                page.Reduce();
+                Assert.Equal(new[] { 400, 260, 50, 30 }, new[] { price.X, price.Y, price.Width, price.Height });
+            }
+        }
     }
 }

@@ -84,19 +84,21 @@ namespace Class
 		{
 			if (this.coefficient>1)
 			{
+				// The elements are scaled down before the label shrinks, since painting moves an
+				// element lying past the label's edge back inside.
+				label.Coefficient=this.coefficient-1;
 				// The rulers and label are always created in the constructor, so this check only
 				// guards their sizes. The coefficient change below runs either way.
 				if ((label!=null)&(hRule!=null)&(fRule!=null))
 				{
-					// Divides by the coefficient before lowering it, so a step from 2 to 1 halves
-					// the size.
-					label.Width=(int)(label.Width   /this.coefficient);
-					label.Height=(int)(label.Height /this.coefficient);
+					// Scales by the lower coefficient over the current one, so a step from 3 to 2
+					// gives two thirds of the size.
+					label.Width=(int)(label.Width   *(this.coefficient-1)/this.coefficient);
+					label.Height=(int)(label.Height *(this.coefficient-1)/this.coefficient);
 				}
 				this.coefficient-=1;
 				hRule.ZoomFactor=(double)coefficient;
 				fRule.ZoomFactor=(double)coefficient;
-				label.Coefficient=this.coefficient;
 			}
 		}
 		public void Zoom()
@@ -106,11 +108,12 @@ namespace Class
 			if (this.coefficient<5)
 			{
 				this.coefficient+=1;
-				// Multiplies by the new coefficient, after it has been increased.
+				// Scales by the new coefficient over the old one, so the size stays the base size
+				// times the coefficient.
 				if ((label!=null)&(hRule!=null)&(fRule!=null))
 				{
-					label.Width=(int)(label.Width*this.coefficient);
-					label.Height=(int)(label.Height*this.coefficient);
+					label.Width=(int)(label.Width*this.coefficient/(this.coefficient-1));
+					label.Height=(int)(label.Height*this.coefficient/(this.coefficient-1));
 				}
 				hRule.ZoomFactor=(double)coefficient;
 				fRule.ZoomFactor=(double)coefficient;

@@ -1599,23 +1599,13 @@ namespace Class
             {
                 for (int i = 0; i < labelitems.Count; i++)
                 {
-                    // When scaling up, positions and sizes are multiplied by the new value.
-                    // Otherwise they are divided by the old one. Going from 2 to 3 multiplies by
-                    // 3, not by 1.5.
-                    if (coefficient < value)
-                    {
-                        labelitems[i].Width *= value;
-                        labelitems[i].Height *= value;
-                        labelitems[i].X *= value;
-                        labelitems[i].Y *= value;
-                    }
-                    else
-                    {
-                        labelitems[i].Width /= coefficient;
-                        labelitems[i].Height /= coefficient;
-                        labelitems[i].X /= coefficient;
-                        labelitems[i].Y /= coefficient;
-                    }
+                    // Positions and sizes are scaled by the new value over the old one, multiplying
+                    // first, so going from 2 to 3 multiplies by 1.5 and going back to 1 gives the
+                    // sizes as before.
+                    labelitems[i].Width = labelitems[i].Width * value / coefficient;
+                    labelitems[i].Height = labelitems[i].Height * value / coefficient;
+                    labelitems[i].X = labelitems[i].X * value / coefficient;
+                    labelitems[i].Y = labelitems[i].Y * value / coefficient;
                     labelitems[i].Coefficient = value;
                 }
                 coefficient = value;                
