@@ -81,6 +81,9 @@ create table HourReport (Hour0 REAL, Hour1 REAL, Hour2 REAL, Hour3 REAL, Hour4 R
 -- the first user to log in with
 insert into User (id, name, psw) values (0, 'admin', 'admin');
 
+-- the machine type a scale found by the device search is stored with (MachineTypeid 0)
+insert into MachineType (id, name) values (0, '电子秤');
+
 -- standard barcode formats: F flag, C item code, P total price, U unit price, W weight, Q count, X check digit;
 -- 0 is the second barcode's default (none), 32 the first barcode's default
 insert into cuscode (id, Name) values (0, '无');

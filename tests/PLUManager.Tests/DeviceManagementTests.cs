@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
@@ -73,13 +74,32 @@ namespace PLUManager.Tests
             pd.SetValue(device, value);
         }
 
-        // the machine type id 0, which a scale found by the search gets
-        private static void AddMachineType(string name)
+        // 重启 with its question answered Yes and its "重启成功！" closed; then the stand-in's settings
+        // once it has logged the restart frame (the parameter frame comes before it).
+        private string[] Restart()
         {
-            Machinetype types = new Machinetype();
-            Click(types, "appendbutton_Click");
-            Field<DataGridView>(types, "GridView1").Rows[0].Cells[0].Value = name;
-            Click(types, "savebutton_Click");
+            int boxes = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.Tag as string != "seen");
+                if (box != null)
+                {
+                    box.Tag = "seen";
+                    box.DialogResult = boxes++ == 0 ? DialogResult.Yes : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { Click(devices, "ReStartBtn_Click"); }
+            finally { timer.Dispose(); }
+            string line;
+            do
+            {
+                Task<string> next = scale.StandardOutput.ReadLineAsync();
+                Assert.True(next.Wait(10000), "the stand-in got no restart frame");
+                line = next.Result;
+            } while (!line.Contains("0x8006"));
+            return File.ReadAllLines(scaleSettings);
         }
 
         private static void OpenRow(int index)
@@ -107,11 +127,10 @@ namespace PLUManager.Tests
         [Fact]
         public void PropertyEditSavedByPostLandsInMachineManger()
         {
-            AddMachineType("LabelScale");
             Click(devices, "appendbutton_Click");   // new device in the property grid
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             Edit(device, "DeviceName", "Counter 2");
-            Edit(device, "Type", "LabelScale");
+            Edit(device, "Type", "电子秤");
             Edit(device, "Mode", "Ethernet");
             Edit(device, "DeviceIP", "127.0.0.1");
             Edit(device, "SubMask", "255.255.255.0");
@@ -148,25 +167,33 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void ParametersSentToTheScaleComeBackInTheNextSearch()
+        public void RestartSendsTheFoundScaleItsChangedParameters()
         {
-            AddMachineType("LabelScale");
             Click(devices, "btnFind_Click");
             OpenRow(0);
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             Edit(device, "DeviceName", "Renamed");
-            Edit(device, "ScaleNo", "7");
-            Click(devices, "savebutton_Click");
+            Edit(device, "PrinterSpeed", "80");
 
-            // the parameter frame ReStartBtn sends, without its confirmation boxes
-            DeviceConfiger.GetInstance().SendDataByIP((byte[])Call(devices, "GetBuffer"), device.OldDeviceIP);
-            SearchProgressForm search = new SearchProgressForm("");
-            search.ShowDialog();
+            string[] settings = Restart();
+            Assert.Contains("Name=Renamed", settings);
+            Assert.Contains("PrinterSpeed=80", settings);
+        }
 
-            FindDevices found = Field<broadcaststocket>(search, "bstocker1").Devs;
-            Assert.Equal("Renamed", found[0].name);
-            Assert.Equal(7, found[0].scale_num);
-            Assert.Equal("127.0.0.1", found[0].ipaddr);
+        [Fact]
+        public void RestartSendsAScaleAddedByHandItsParameters()
+        {
+            Click(devices, "appendbutton_Click");
+            EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
+            string[] values = { "DeviceName", "Counter 3", "Type", "电子秤", "Mode", "Ethernet", "DeviceIP", "127.0.0.1",
+                "OldDeviceIP", "127.0.0.1", "SubMask", "255.255.255.0", "Gateway", "127.0.0.1", "ScaleNo", "3",
+                "PreprintMode", "Normal", "PLUNameFA", "Left", "WeiUnit", "KG", "RoundType", "1Carry", "LabelAjust", "0mm",
+                "IsZeroPrint", "Noprint", "MinWeightAllow", "Noprint", "TakePaperAlert", "Off", "IsContinueTare", "No",
+                "DefaultLabel", "1", "PrinterSpeed", "100" };
+            for (int i = 0; i < values.Length; i += 2)
+                Edit(device, values[i], values[i + 1]);
+
+            Assert.Contains("Name=Counter 3", Restart());
         }
 
         [Fact]

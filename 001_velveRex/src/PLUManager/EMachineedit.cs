@@ -489,12 +489,12 @@ namespace PLUManager
                     m += 2;
                     // Eleven one-byte fields occupy offsets 95 to 105. Each database value must be
                     // a whole number from 0 to 255. Convert.ToByte throws outside that range, and
-                    // int.Parse throws on an empty value.
+                    // int.Parse throws on an empty value; an empty PreprintLen is sent as 0.
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["PaperType"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["DefaultLabel"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["LcdDensity"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["PreprintMode"].ToString()));
-                    buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["PreprintLen"].ToString()));
+                    buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["PreprintLen"].ToString().Equals("") ? "0" : db.Rows[0]["PreprintLen"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["PluNameForceAlign"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["IsZeroPrint"].ToString()));
                     buffer[m++] = Convert.ToByte(int.Parse(db.Rows[0]["AmountDotBits"].ToString()));
