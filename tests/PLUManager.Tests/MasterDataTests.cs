@@ -167,7 +167,8 @@ namespace PLUManager.Tests
         {
             Machinetype types = new Machinetype();
             DataGridView grid = Opened(types, "GridView1", "Machinetype_Load");
-            foreach (string name in new[] { "条码秤", "收银秤", "计价秤" })
+            Assert.Equal("电子秤", grid.Rows[0].Cells[0].Value);                 // the shipped type 0
+            foreach (string name in new[] { "条码秤", "收银秤" })
             {
                 Call(types, "appendbutton_Click");
                 grid.Rows[grid.Rows.Count - 1].Cells[0].Value = name;
@@ -179,9 +180,9 @@ namespace PLUManager.Tests
             Call(types, "savebutton_Click");
 
             grid = Opened(new Machinetype(), "GridView1", "Machinetype_Load");
-            Assert.Equal(new[] { "收银秤", "吊秤" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            Assert.Equal(new[] { "条码秤", "吊秤" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
             DataTable rows = db.ReadRowsDataTable("select id, name from MachineType order by id");   // rewritten from 0 on save
-            Assert.Equal(new object[] { 0L, "收银秤", 1L, "吊秤" }, rows.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+            Assert.Equal(new object[] { 0L, "条码秤", 1L, "吊秤" }, rows.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
         }
 
         [Fact]
