@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
 using Xunit;
@@ -27,27 +30,93 @@ namespace PLUManager.Tests
             return random.Next(100000, 999999).ToString();
         }
 
+        // Main names the program's own database; the test then takes a fresh one holding a scale for
+        // each scale number given.
+        private static Main MainWithScales(params string[] nums)
+        {
+            Main m = new Main();
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            DbClass db = new DbClass();
+            for (int i = 0; i < nums.Length; i++)
+                db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (@id, 'S', 0, '', 115200, '127.0.0.1', @mcvalid)",
+                    new SQLiteParameter("@id", i + 1), new SQLiteParameter("@mcvalid", nums[i]));
+            return m;
+        }
+
+        // The scale picker with every scale ticked, confirmed.
+        private static void AllScales(Form picker)
+        {
+            Call(picker, "okbutton_Click");
+        }
+
+        [Theory]
+        [InlineData("downPrgToolStripMenuItem_Click", "scale.bin")]
+        [InlineData("downFontToolStripMenuItem_Click", "font.hex")]
+        public void DownloadCopiesTheChosenFileIntoTheScale(string item, string name)
+        {
+            string num = NewScaleNum();
+            Main m = MainWithScales(num);
+            Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
+            string file = Path.Combine(NewFolder(), name);
+            File.WriteAllText(file, "image");
+
+            WithTaskView(() => Call(m, item), AllScales, dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.AcceptButton.PerformClick();
+            });
+
+            Assert.Equal("image", File.ReadAllText(Path.Combine(TInterfaceBaseClass.Folder(num), name)));
+            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
+        }
+
+        [Theory]
+        [InlineData("SyncDtToolStripMenuItem_Click", "DateTime.txt", true)]
+        [InlineData("清除称单品ToolStripMenuItem_Click", "PLU.txt", false)]
+        public void ToolTaskWritesOrRemovesItsFileInTheScale(string item, string name, bool written)
+        {
+            string num = NewScaleNum();
+            Main m = MainWithScales(num);
+            string file = Path.Combine(TInterfaceBaseClass.Folder(num), name);
+            Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
+            if (!written) File.WriteAllText(file, "PluNum\r\n1\r\n");
+
+            WithTaskView(() => Call(m, item), AllScales);
+
+            Assert.Equal(written, File.Exists(file));
+            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
+        }
+
+        [Fact]
+        public void CommunicationTestPassesAScaleWithAFolderAndFailsOneWithout()
+        {
+            string here = NewScaleNum(), gone = NewScaleNum();
+            Main m = MainWithScales(here, gone);
+            Directory.CreateDirectory(TInterfaceBaseClass.Folder(here));
+
+            string[][] rows = WithTaskView(() => Call(m, "cmmtestToolStripMenuItem_Click"), AllScales);
+
+            Directory.Delete(TInterfaceBaseClass.Folder(here), true);
+            // each row: task, status, progress, scale, ...
+            Assert.Equal(new[] { "dtoOK", "dtoFail" }, rows.Select(r => r[1]));
+            Assert.StartsWith(here + " ", rows[0][3]);
+            Assert.StartsWith(gone + " ", rows[1][3]);
+        }
+
         [Fact]
         public void TaskToAMissingScaleFailsWithItsMessage()
         {
-            string here = NewScaleNum();
             DataTable groups = new DataTable();
             groups.Columns.Add("groupid");
             groups.Columns.Add("groupName");
             groups.Rows.Add("1", "水果");
             devices send = PublicDefine.TaskManager1.AddTask(Scale(NewScaleNum(), false), TaskOption.toWrite, DeviceInterfaceOption.diOTGroup);
             DataPackageClass.GroupPackage(send, groups);
-            devices ping = PublicDefine.TaskManager1.AddTask(Scale(NewScaleNum(), false), TaskOption.toPing, DeviceInterfaceOption.diOTJiQi);
-            devices pong = PublicDefine.TaskManager1.AddTask(Scale(here, true), TaskOption.toPing, DeviceInterfaceOption.diOTJiQi);
             RunTasks();
 
             Assert.Equal(devicestatusoption.dtoFail, send[0].Status);
             Assert.Equal(1, send[0].ErrorId);
             Assert.StartsWith("电子秤未连接", send[0].ErrorMessage);
-            Assert.Equal(devicestatusoption.dtoFail, ping[0].Status);
-            Assert.NotEqual("", ping[0].ErrorMessage);
-            Assert.Equal(devicestatusoption.dtoOK, pong[0].Status);
-            Directory.Delete(TInterfaceBaseClass.Folder(here), true);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
+using velveRex.Controls;
 using Xunit;
 
 namespace PLUManager.Tests
@@ -91,6 +92,35 @@ namespace PLUManager.Tests
             try { run(); }
             finally { t.Stop(); t.Dispose(); }
             Assert.Equal(onModal.Length, next);
+        }
+
+        // As WithModals; after onModal, the progress view of the queued device tasks opens: it runs
+        // them and is closed when they have ended. Returns the texts of its rows' cells as it
+        // closed. The shown view belongs to this thread, which pumps no more messages; the other
+        // tests run tasks without a message loop, so they get a new task manager and a view never
+        // shown.
+        internal static string[][] WithTaskView(Action run, params Action<Form>[] onModal)
+        {
+            string[][] rows = null;
+            Action<Form> view = f =>
+            {
+                for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(25);
+                }
+                rows = Field<DataGridView>(f, "GridView1").Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+                f.Close();
+            };
+            try { WithModals(run, onModal.Concat(new[] { view }).ToArray()); }
+            finally
+            {
+                PublicDefine.CmmView.Dispose();
+                PublicDefine.TaskManager1 = new DevicesTaskManager();
+                PublicDefine.CmmView = new CommunicateView();
+            }
+            return rows;
         }
     }
 }
