@@ -64,27 +64,6 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void SyncDbMakesNewFileWithTheTablesAndKeepsTheCurrentDatabase()
-        {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            string current = DbClass.connectionString;
-            DbClass db = new DbClass();
-            db.PostRow("insert into PLU (lfcode,name1) values (1,'pear')");
-            db.PostRow("create table Extra (x INTEGER)");
-            string path = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N") + ".db");
-
-            SQLiteDBHelper.SyncDb(new DbClass(), path);
-
-            Assert.Equal(current, DbClass.connectionString);
-            Assert.Equal(1, db.ReadRowsCount("select * from PLU"));
-            DbClass.connectionString = "Data Source=" + path;
-            Assert.Equal(0, db.ReadRowsCount("select * from PLU"));
-            Assert.Equal(1, db.ReadRowsCount("select * from User where name = 'admin'"));
-            Assert.Equal(1, db.ReadRowsCount("select * from cuscode where id = 32"));
-            Assert.Equal(0, db.ReadRowsCount("select * from Extra"));
-        }
-
-        [Fact]
         public void IniFilesReadWriteAndMatchCase()
         {
             string file = Path.Combine(NewFolder(), "t.ini");

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using velveRex.Class;
 using Xunit;
@@ -70,22 +71,73 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void SystemOptionReturnsThePickedLanguageOrMinusOne()
+        public void OptionsWriteThePickedLanguageToConfigIni()
         {
-            LanguageItem last = PublicDefine.language1[PublicDefine.language1.Count - 1];
-            int picked = 0;
-            WithModals(() => picked = new SystemOption().Execute(PublicDefine.language1[0].Id), m =>
+            Main m = new Main();
+            inifiles config = new inifiles(Path.Combine(Application.StartupPath, "Config.ini"));
+            WithModals(() => Call(m, "选项ToolStripMenuItem1_Click"), o => o.DialogResult = DialogResult.Cancel);
+            Assert.Equal("0", config.IniReadValue("default", "Languageid"));
+            try
             {
-                Find<ListBox>(m, "lstLanguage").SelectedIndex = PublicDefine.language1.Count - 1;
-                m.DialogResult = DialogResult.OK;
-            });
-            Assert.Equal(last.Id, picked);
-            WithModals(() => picked = new SystemOption().Execute(last.Id), m => m.DialogResult = DialogResult.Cancel);
-            Assert.Equal(-1, picked);
+                WithModals(() => Call(m, "选项ToolStripMenuItem1_Click"), o =>
+                {
+                    Find<ListBox>(o, "lstLanguage").SelectedIndex = 1;
+                    o.DialogResult = DialogResult.OK;
+                }, restart => restart.DialogResult = DialogResult.OK);
+                Assert.Equal("1", config.IniReadValue("default", "Languageid"));
+            }
+            finally
+            {
+                PublicDefine.CurrentlyLanguageId = 0;   // the other tests read Chinese
+            }
         }
 
         [Fact]
-        public void MainOpensThePluEditorAfterLoginAndClosesWithoutPromptOnCancel()
+        public void NewDatabaseGetsTheTablesAndOpeningItMakesItTheCurrentOne()
+        {
+            Main m = new Main();
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            DbClass db = new DbClass();
+            db.PostRow("insert into PLU (lfcode,name1) values (1,'pear')");
+            db.PostRow("create table Extra (x INTEGER)");
+            string file = Path.Combine(NewFolder(), "shop.db");
+            WithModals(() => Call(m, "新建ToolStripMenuItem_Click"), d => ChooseFile(d, file), ok => ok.DialogResult = DialogResult.OK);
+            Assert.True(File.Exists(file));
+            Assert.Equal(1, db.ReadRowsCount("select * from PLU"));   // the current database stays
+            try
+            {
+                WithModals(() => Call(m, "打开ToolStripMenuItem_Click"), d => ChooseFile(d, file));
+                Assert.Equal(0, db.ReadRowsCount("select * from PLU"));
+                Assert.Equal(0, db.ReadRowsCount("select * from Extra"));
+                Assert.Equal(1, db.ReadRowsCount("select * from User where name = 'admin'"));
+                new Main();                                             // the next start takes it too
+                Assert.Equal("Data Source=" + file, DbClass.connectionString);
+            }
+            finally
+            {
+                new inifiles(Path.Combine(Application.StartupPath, "Config.ini")).IniWriteValue("db", "dbPath", "");
+            }
+        }
+
+        [Fact]
+        public void WindowAndTaskMenusBringBackTheFormsOpened()
+        {
+            Main m = new Main();
+            Call(m, "组资料ToolStripMenuItem_Click");
+            Call(m, "部门资料管理ToolStripMenuItem_Click");
+            Panel panel = Find<Panel>(m, "mainp");
+            ToolStripItemCollection window = Field<ToolStripMenuItem>(m, "WindToolStripMenuItem").DropDownItems;
+            ToolStripItemCollection tasks = Field<ToolStripDropDownButton>(m, "storymenlist").DropDownItems;
+            Assert.Equal(2, window.Count);
+            Assert.Equal(2, tasks.Count);
+            window[0].PerformClick();
+            Assert.IsType<Group>(panel.Controls[0]);
+            tasks[1].PerformClick();
+            Assert.IsType<Department>(panel.Controls[0]);
+        }
+
+        [Fact]
+        public void MainOpensThePluEditorAfterLoginTogglesItsBarsAndClosesWithoutPromptOnCancel()
         {
             Main m = new Main();
             FreshUsers();   // after the constructor, which names the program's own database
@@ -97,6 +149,12 @@ namespace PLUManager.Tests
             });
             Assert.IsType<PLUEdit>(Find<Panel>(m, "mainp").Controls[0]);
             Assert.Equal(7, PublicDefine.CurUserInfo.Id);
+            Field<ToolStripMenuItem>(m, "tsmiTool").PerformClick();     // 视图: toolbar off
+            Assert.False(Field<ToolStrip>(m, "toolStrip1").Visible);
+            Field<ToolStripMenuItem>(m, "tsmiTool").PerformClick();     // on again; status bar off
+            Field<ToolStripMenuItem>(m, "tsmiStatus").PerformClick();
+            Assert.True(Field<ToolStrip>(m, "toolStrip1").Visible);
+            Assert.False(Field<StatusStrip>(m, "statusStrip1").Visible);
             WithModals(() => m.Close(), q => q.DialogResult = DialogResult.Yes);   // the exit prompt
             Assert.True(m.IsDisposed);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
@@ -83,26 +82,11 @@ namespace PLUManager.Tests
             {
                 WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"),
                     Pick("chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin"),
-                    scales => Call(scales, "okbutton_Click"),
-                    view =>
-                    {
-                        // the view starts the queued tasks; they leave the queue as they end
-                        for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(25);
-                        }
-                        view.Close();
-                    });
+                    scales => Call(scales, "okbutton_Click"), EndTasks);
             }
             finally
             {
                 Directory.Delete(folder, true);
-                // The shown view now belongs to this thread, which pumps no more messages; the
-                // other tests run tasks without a message loop, so they get a view never shown.
-                PublicDefine.CmmView.Dispose();
-                PublicDefine.TaskManager1 = new DevicesTaskManager();
-                PublicDefine.CmmView = new CommunicateView();
             }
 
             foreach (var kind in kinds)

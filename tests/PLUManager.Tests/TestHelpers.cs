@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
+using velveRex.Controls;
 using Xunit;
 
 namespace PLUManager.Tests
@@ -67,6 +68,29 @@ namespace PLUManager.Tests
             string dir = Path.Combine(Path.GetTempPath(), "plum-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        // Answers the progress view Main shows for queued device tasks: waits for them to end and
+        // closes it. The shown view now waits on this thread's messages, so the tests after it get
+        // a fresh task manager and view.
+        internal static void EndTasks(Form view)
+        {
+            for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+            view.Close();
+            PublicDefine.TaskManager1 = new DevicesTaskManager();
+            PublicDefine.CmmView = new CommunicateView();
+        }
+
+        // Types file into an open or save file dialog (Mono's) and presses its Open/Save button.
+        internal static void ChooseFile(Form dialog, string file)
+        {
+            FileDialog owner = Field<FileDialog>(dialog, "owner");
+            Field<ComboBox>(owner, "fileNameComboBox").Text = file;
+            Field<Button>(owner, "openSaveButton").PerformClick();
         }
 
         // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
