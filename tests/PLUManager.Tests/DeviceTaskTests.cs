@@ -60,11 +60,7 @@ namespace PLUManager.Tests
             string file = Path.Combine(NewFolder(), name);
             File.WriteAllText(file, "image");
 
-            WithTaskView(() => Call(m, item), AllScales, dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                dialog.AcceptButton.PerformClick();
-            });
+            WithModals(() => Call(m, item), AllScales, dialog => ChooseFile(dialog, file), EndTasks);
 
             Assert.Equal("image", File.ReadAllText(Path.Combine(TInterfaceBaseClass.Folder(num), name)));
             Directory.Delete(TInterfaceBaseClass.Folder(num), true);
@@ -81,7 +77,7 @@ namespace PLUManager.Tests
             Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
             if (!written) File.WriteAllText(file, "PluNum\r\n1\r\n");
 
-            WithTaskView(() => Call(m, item), AllScales);
+            WithModals(() => Call(m, item), AllScales, EndTasks);
 
             Assert.Equal(written, File.Exists(file));
             Directory.Delete(TInterfaceBaseClass.Folder(num), true);
@@ -94,13 +90,13 @@ namespace PLUManager.Tests
             Main m = MainWithScales(here, gone);
             Directory.CreateDirectory(TInterfaceBaseClass.Folder(here));
 
-            string[][] rows = WithTaskView(() => Call(m, "cmmtestToolStripMenuItem_Click"), AllScales);
+            WithModals(() => Call(m, "cmmtestToolStripMenuItem_Click"), AllScales, EndTasks);
 
             Directory.Delete(TInterfaceBaseClass.Folder(here), true);
             // each row: task, status, progress, scale, ...
-            Assert.Equal(new[] { "dtoOK", "dtoFail" }, rows.Select(r => r[1]));
-            Assert.StartsWith(here + " ", rows[0][3]);
-            Assert.StartsWith(gone + " ", rows[1][3]);
+            Assert.Equal(new[] { "dtoOK", "dtoFail" }, TaskRows.Select(r => r[1]));
+            Assert.StartsWith(here + " ", TaskRows[0][3]);
+            Assert.StartsWith(gone + " ", TaskRows[1][3]);
         }
 
         [Fact]

@@ -80,9 +80,9 @@ namespace PLUManager.Tests
 
             try
             {
-                WithTaskView(() => Call(m, "UploadDataToolStripMenuItem_Click"),
+                WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"),
                     Pick("chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin"),
-                    scales => Call(scales, "okbutton_Click"));
+                    scales => Call(scales, "okbutton_Click"), EndTasks);
             }
             finally
             {

@@ -70,6 +70,33 @@ namespace PLUManager.Tests
             return dir;
         }
 
+        // The texts of the progress view's rows' cells when EndTasks closed it.
+        internal static string[][] TaskRows;
+
+        // Answers the progress view Main shows for queued device tasks: waits for them to end, keeps
+        // its rows and closes it. The shown view now waits on this thread's messages, so the tests
+        // after it get a fresh task manager and view.
+        internal static void EndTasks(Form view)
+        {
+            for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+            TaskRows = Field<DataGridView>(view, "GridView1").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+            view.Close();
+            PublicDefine.TaskManager1 = new DevicesTaskManager();
+            PublicDefine.CmmView = new CommunicateView();
+        }
+
+        // Types file into an open or save file dialog (Mono's) and presses its Open/Save button.
+        internal static void ChooseFile(Form dialog, string file)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.AcceptButton.PerformClick();
+        }
+
         // Runs run; each modal window that opens meanwhile is handed to the next of onModal.
         internal static void WithModals(Action run, params Action<Form>[] onModal)
         {
@@ -94,33 +121,5 @@ namespace PLUManager.Tests
             Assert.Equal(onModal.Length, next);
         }
 
-        // As WithModals; after onModal, the progress view of the queued device tasks opens: it runs
-        // them and is closed when they have ended. Returns the texts of its rows' cells as it
-        // closed. The shown view belongs to this thread, which pumps no more messages; the other
-        // tests run tasks without a message loop, so they get a new task manager and a view never
-        // shown.
-        internal static string[][] WithTaskView(Action run, params Action<Form>[] onModal)
-        {
-            string[][] rows = null;
-            Action<Form> view = f =>
-            {
-                for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(25);
-                }
-                rows = Field<DataGridView>(f, "GridView1").Rows.Cast<DataGridViewRow>()
-                    .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
-                f.Close();
-            };
-            try { WithModals(run, onModal.Concat(new[] { view }).ToArray()); }
-            finally
-            {
-                PublicDefine.CmmView.Dispose();
-                PublicDefine.TaskManager1 = new DevicesTaskManager();
-                PublicDefine.CmmView = new CommunicateView();
-            }
-            return rows;
-        }
     }
 }
