@@ -111,9 +111,14 @@ namespace PLUManager
                     // The bound columns are dropped and rebuilt unbound, so the pasted text can be
                     // written cell by cell without type checks from the data source. The column
                     // names must match the column names of dt, because they are used as keys when
-                    // rows are copied back.
-                    GridView1.Columns.Clear();
+                    // rows are copied back. A click on the new row adds rows to the bound table (dt
+                    // skips the empty ones) and a right click begins a cell edit: both are cancelled
+                    // and the grid is unbound with its current cell on the new row, so it ends that
+                    // add; left running, every later binding would take its last row for the new row.
+                    GridView1.CancelEdit();
+                    GridView1.BindingContext[GridView1.DataSource].CancelCurrentEdit();
                     GridView1.DataSource = null;
+                    GridView1.Columns.Clear();
                     GridView1.AllowUserToAddRows = false;
                     GridView1.Columns.Add("lfcode", "单品编码");
                     GridView1.Columns["lfcode"].ValueType = typeof(int);
@@ -959,7 +964,7 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// 把表格的列和行复制到新的 DataTable
+        /// 把表格的列和有单品编码的行复制到新的 DataTable
         /// </summary>
         private DataTable GetDgvToTable(DataGridView dgv)
         {
@@ -968,7 +973,7 @@ namespace PLUManager
                 dt.Columns.Add(c.Name, c.ValueType ?? typeof(string));
             foreach (DataGridViewRow r in dgv.Rows)
             {
-                if (r.IsNewRow) continue;
+                if (r.IsNewRow || Convert.ToString(r.Cells["lfcode"].Value) == "") continue;
                 DataRow dr = dt.NewRow();
                 foreach (DataGridViewColumn c in dgv.Columns)
                     dr[c.Name] = r.Cells[c.Index].Value ?? DBNull.Value;

@@ -47,10 +47,10 @@ namespace velrilia
         public int PrintSaleDate { get; set; }
         public int PrintSaleTime { get; set; }
         public int OverDiscountCheck { get; set; }
-        public int FixWeight { get; set; }
+        public double FixWeight { get; set; }
         public int tareidx { get; set; }
         public int tarechk { get; set; }
-        public int FixPrice { get; set; }
+        public double FixPrice { get; set; }
         public int group { get; set; }
     }
 

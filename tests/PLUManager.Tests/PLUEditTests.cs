@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using velveRex.Class;
@@ -64,6 +65,13 @@ namespace PLUManager.Tests
             DataGridView grid = (DataGridView)Field(f, "GridView1");
             grid.CurrentCell = grid.Rows[row].Cells[0];
             grid.Rows[row].Selected = true;
+        }
+
+        private static void MouseDown(DataGridView grid, int row, MouseButtons button)
+        {
+            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(0, row, false);
+            typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(button, 1, r.X + 5, r.Y + 5, 0) });
         }
 
         private void AddPlu(PLUEdit f, string code, string name)
@@ -135,22 +143,24 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void PastedRowsOverwriteAndExtendTheGridAndAreSaved()
+        public void LinesPastedAtTheNewRowAreSavedAndShown()
         {
             PLUEdit f = OpenEditor();
-            AddPlu(f, "1", "Apple");
-            SelectRow(f, 0);
+            DataGridView grid = (DataGridView)Field(f, "GridView1");
+            AddPlu(f, "101", "Apple");
+            MouseDown(grid, 1, MouseButtons.Left);                              // click on the new row
+            MouseDown(grid, grid.CurrentCell.RowIndex, MouseButtons.Right);     // right click for 粘贴
             // Clipboard under Mono/Xvfb: the paste reads back the text set here.
-            Clipboard.SetText("1\tA1\t\t2\t0\tGreen apple\r\n2\tA2\t\t3\t0\tPear\r\n");
+            Clipboard.SetText("104\tC104\t\t2\t0\tDates\r\n105\tC105\t\t3\t0\tFigs\r\n");
             Click(f, "PasetToolStripMenuItem_Click");
             Click(f, "toolStripButton5_Click");
+            Click(f, "toolStripSeparator2_Click");
 
             DataTable plu = db.ReadRowsDataTable("select * from PLU order by lfcode");
-            Assert.Equal(2, plu.Rows.Count);
-            Assert.Equal("Green apple", plu.Rows[0]["name1"]);
-            Assert.Equal("3.5", plu.Rows[0]["price"].ToString());
-            Assert.Equal("Pear", plu.Rows[1]["name1"]);
-            Assert.Equal(3L, plu.Rows[1]["dept"]);
+            Assert.Equal(new[] { "Apple", "Dates", "Figs" }, plu.Rows.Cast<DataRow>().Select(r => r["name1"].ToString()));
+            Assert.Equal(3L, plu.Rows[2]["dept"]);
+            Assert.Equal(new[] { "101", "104", "105" }, grid.Rows.Cast<DataGridViewRow>()
+                .Where(r => !r.IsNewRow).Select(r => r.Cells["lfcode"].Value.ToString()));
         }
 
         [Fact]
@@ -181,6 +191,8 @@ namespace PLUManager.Tests
             Click(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", "21");
             Text(f, "name1text", "Melon");
+            Text(f, "fixWeightedt", "0.5");
+            Text(f, "txtfixprice", "28.8");
             ((DataGridView)Field(f, "IngredientsGridView1")).Rows.Add("water");
             Click(f, "toolStripButton5_Click");
 
@@ -189,10 +201,13 @@ namespace PLUManager.Tests
             for (int i = 0; i < 100 && !PublicDefine.TaskManager1.IsCloseed; i++)
                 System.Threading.Thread.Sleep(50);
 
-            string plu = File.ReadAllText(Path.Combine(store, "PLU.txt"));
+            string[] plu = File.ReadAllLines(Path.Combine(store, "PLU.txt"));
             string lines = File.ReadAllText(Path.Combine(store, "Ingredient.txt"));
             Directory.Delete(store, true);
-            Assert.Contains("Melon", plu);
+            string[] fields = plu[0].Split('\t'), item = plu[1].Split('\t');
+            Assert.Equal("Melon", item[Array.IndexOf(fields, "name1")]);
+            Assert.Equal("0.5", item[Array.IndexOf(fields, "FixWeight")]);
+            Assert.Equal("28.8", item[Array.IndexOf(fields, "FixPrice")]);
             Assert.Contains("water", lines);
         }
     }

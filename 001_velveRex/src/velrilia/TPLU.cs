@@ -47,10 +47,10 @@ namespace velrilia
 		[DispId(229)] int PrintSaleDate { get; set; }
 		[DispId(230)] int PrintSaleTime { get; set; }
 		[DispId(231)] int OverDiscountCheck { get; set; }
-		[DispId(232)] int FixWeight { get; set; }
+		[DispId(232)] double FixWeight { get; set; }
 		[DispId(233)] int tareidx { get; set; }
 		[DispId(234)] int tarechk { get; set; }
-		[DispId(235)] int FixPrice { get; set; }
+		[DispId(235)] double FixPrice { get; set; }
 		[DispId(236)] int group { get; set; }
 	}
 }
