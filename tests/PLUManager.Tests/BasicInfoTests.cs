@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,15 +16,13 @@ namespace PLUManager.Tests
     public class BasicInfoTests : IDisposable
     {
         private readonly Main main = new Main();
-        private readonly string scale = new Random().Next(100000, 999999).ToString();
+        private readonly string scale = NewScaleNum();
 
         // After Main's constructor, which names the program's own database: a fresh one with one
         // scale whose stand-in folder is there.
         public BasicInfoTests()
         {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            new DbClass().PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (1, 'S1', 0, '', 115200, '127.0.0.1', @scale)",
-                new SQLiteParameter("@scale", scale));
+            FreshDatabaseWithScales(scale);
             Directory.CreateDirectory(TInterfaceBaseClass.Folder(scale));
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,23 +22,12 @@ namespace PLUManager.Tests
             return items;
         }
 
-        private static readonly Random random = new Random();
-
-        private static string NewScaleNum()
-        {
-            return random.Next(100000, 999999).ToString();
-        }
-
         // Main names the program's own database; the test then takes a fresh one holding a scale for
         // each scale number given.
         private static Main MainWithScales(params string[] nums)
         {
             Main m = new Main();
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            DbClass db = new DbClass();
-            for (int i = 0; i < nums.Length; i++)
-                db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (@id, 'S', 0, '', 115200, '127.0.0.1', @mcvalid)",
-                    new SQLiteParameter("@id", i + 1), new SQLiteParameter("@mcvalid", nums[i]));
+            FreshDatabaseWithScales(nums);
             return m;
         }
 

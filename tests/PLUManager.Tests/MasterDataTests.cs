@@ -16,14 +16,12 @@ namespace PLUManager.Tests
     public class MasterDataTests : IDisposable
     {
         private readonly DbClass db = new DbClass();
-        private readonly string scale = new Random().Next(100000, 999999).ToString();
+        private readonly string scale = NewScaleNum();
 
         // A fresh database with one scale in MachineManger whose stand-in folder is there.
         public MasterDataTests()
         {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (1, 'S1', 0, '', 115200, '127.0.0.1', @scale)",
-                new SQLiteParameter("@scale", scale));
+            FreshDatabaseWithScales(scale);
             Directory.CreateDirectory(TInterfaceBaseClass.Folder(scale));
         }
 

@@ -151,7 +151,7 @@ namespace PLUManager.Tests
         public void SendPutsTheItemsIntoTheScalesStore()
         {
             PLUEdit f = OpenEditor();
-            string mac = new Random().Next(100000, 999999).ToString();
+            string mac = NewScaleNum();
             string store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scales", mac);
             Directory.CreateDirectory(store);
             db.PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(1,'s1',1,0,'',9600,'127.0.0.1',@mac)",

@@ -57,7 +57,7 @@ namespace PLUManager.Tests
         public void UploadOfEachReportKindLandsInItsTableAndShowsInItsForm()
         {
             Main m = new Main();
-            string num = new Random().Next(100000, 999999).ToString();
+            string num = NewScaleNum();
             FreshDatabaseWithScale(num);
             string folder = TInterfaceBaseClass.Folder(num);
             Directory.CreateDirectory(folder);

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -61,6 +62,25 @@ namespace PLUManager.Tests
             PublicDefine.TaskManager1.Start();
             for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) System.Threading.Thread.Sleep(50);
             Assert.True(PublicDefine.TaskManager1.IsCloseed);
+        }
+
+        private static readonly Random random = new Random();
+
+        // A scale number of the velrilia stand-in; its folder is TInterfaceBaseClass.Folder(number).
+        internal static string NewScaleNum()
+        {
+            return random.Next(100000, 999999).ToString();
+        }
+
+        // A fresh database holding a scale for each scale number given.
+        internal static DbClass FreshDatabaseWithScales(params string[] nums)
+        {
+            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
+            DbClass db = new DbClass();
+            for (int i = 0; i < nums.Length; i++)
+                db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid) values (@id, 'S', 0, '', 115200, '127.0.0.1', @mcvalid)",
+                    new SQLiteParameter("@id", i + 1), new SQLiteParameter("@mcvalid", nums[i]));
+            return db;
         }
 
         internal static string NewFolder()
