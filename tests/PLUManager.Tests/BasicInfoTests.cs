@@ -56,7 +56,7 @@ namespace PLUManager.Tests
                     Call(ad, "btnSend_Click");
                     ad.DialogResult = DialogResult.Cancel;
                 });
-            }, scales => Call(scales, "okbutton_Click"), EndTasks);
+            }, AllScales, EndTasks);
             Assert.Equal("今日特价", shown);
             Assert.Contains("今日特价", OnScale("IAdMessage.txt"));
         }
@@ -80,7 +80,7 @@ namespace PLUManager.Tests
 
             f = OpenReceipt();
             Assert.Equal("谢谢惠顾", Find<DataGridView>(f, "GridView1").Rows[1].Cells[2].Value);
-            WithModals(() => Call(f, "sendbutton_Click"), scales => Call(scales, "okbutton_Click"), EndTasks);
+            WithModals(() => Call(f, "sendbutton_Click"), AllScales, EndTasks);
             f.Close();
             Assert.Contains("谢谢惠顾", OnScale("Receipt.txt"));
         }

@@ -31,12 +31,6 @@ namespace PLUManager.Tests
             return m;
         }
 
-        // The scale picker with every scale ticked, confirmed.
-        private static void AllScales(Form picker)
-        {
-            Call(picker, "okbutton_Click");
-        }
-
         [Theory]
         [InlineData("downPrgToolStripMenuItem_Click", "scale.bin")]
         [InlineData("downFontToolStripMenuItem_Click", "font.hex")]

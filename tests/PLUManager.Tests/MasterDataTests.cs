@@ -33,7 +33,7 @@ namespace PLUManager.Tests
         // Presses the form's send button, ticks every scale in the scale picker and runs the tasks.
         private static void Send(object form, string handler)
         {
-            WithModals(() => Call(form, handler), w => Call(w, "okbutton_Click"));
+            WithModals(() => Call(form, handler), AllScales);
             RunTasks();
         }
 

@@ -164,7 +164,7 @@ namespace PLUManager.Tests
             Field<DataGridView>(f, "IngredientsGridView1").Rows.Add("water");
             Call(f, "toolStripButton5_Click");
 
-            WithModals(() => Call(f, "sendbutton_Click"), d => Field<Button>(d, "okbutton").PerformClick());
+            WithModals(() => Call(f, "sendbutton_Click"), AllScales);
             RunTasks();
 
             string[] plu = File.ReadAllLines(Path.Combine(store, "PLU.txt"));

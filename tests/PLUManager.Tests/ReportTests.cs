@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using velrilia;
@@ -46,10 +45,8 @@ namespace PLUManager.Tests
         // (scale number 3), whose stand-in folder is named mcvalid.
         private static DbClass FreshDatabaseWithScale(string mcvalid)
         {
-            DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
-            DbClass db = new DbClass();
-            db.PostRow("insert into MachineManger (id, name, mode, comname, baudrate, host, mcvalid, ScaleNo) values (7, 'S7', 0, '', 115200, '127.0.0.1', @mcvalid, 3)",
-                new SQLiteParameter("@mcvalid", mcvalid));
+            DbClass db = FreshDatabaseWithScales(mcvalid);
+            db.PostRow("update MachineManger set id = 7, ScaleNo = 3");
             return db;
         }
 
@@ -82,7 +79,7 @@ namespace PLUManager.Tests
             {
                 WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"),
                     Pick("chkDan", "chkBu", "chkZu", "chkTotal", "chkMonth", "chkDay", "chkWeek", "chkHour", "chkLin"),
-                    scales => Call(scales, "okbutton_Click"), EndTasks);
+                    AllScales, EndTasks);
             }
             finally
             {

@@ -56,6 +56,12 @@ namespace PLUManager.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
+        // Answers the scale picker (CommunicateWindow) with every scale ticked.
+        internal static void AllScales(Form picker)
+        {
+            Call(picker, "okbutton_Click");
+        }
+
         // Runs the queued device tasks and waits for them to end.
         internal static void RunTasks()
         {
