@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Class;
 using velveRex.Class;
@@ -41,6 +44,26 @@ namespace PLUManager.Tests
             Mouse(label, "OnMouseDown", MouseButtons.Left, x0, y0);
             Mouse(label, "OnMouseMove", MouseButtons.Left, x1, y1);
             Mouse(label, "OnMouseUp", MouseButtons.Left, x1, y1);
+        }
+
+        // The label as its paint draws it, as bitmap file bytes.
+        static byte[] Paint(labeleditor label)
+        {
+            using (Bitmap b = new Bitmap(label.Width, label.Height))
+            using (MemoryStream m = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    Invoke(label, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, b.Width, b.Height)));
+                b.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
+                return m.ToArray();
+            }
+        }
+
+        static EditorItem SaveAndLoad(PageControls pages, Pageitems page)
+        {
+            string file = Path.Combine(NewFolder(), "label.txt");
+            pages.SaveToFileTxt(page, file);
+            return pages.LoadToFileTxt(file).Label.LabelItems[0];
         }
 
         [Fact]
@@ -199,6 +222,111 @@ namespace PLUManager.Tests
                 page.Reduce();
                 Assert.Equal(new[] { 400, 260, 50, 30 }, new[] { price.X, price.Y, price.Width, price.Height });
             }
+        }
+
+        [Fact]
+        public void CaptionWithACommaLoadsBack()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            EditorItem text = AddElement(page.Label, 60001, 20, 100);
+            text.Caption = "Apples, red";
+
+            EditorItem loaded = SaveAndLoad(pages, page);
+            Assert.Equal("Apples, red", loaded.Caption);
+            Assert.Equal(text.execute(), loaded.execute());
+        }
+
+        [Fact]
+        public void FractionalFontSizeUnderACommaCultureLoadsBack()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Pageitems page;
+                PageControls pages = Pages(out page);
+                EditorItem text = AddElement(page.Label, 60001, 20, 100);
+                text.Font = new Font("Arial", 10.5f);
+
+                EditorItem loaded = SaveAndLoad(pages, page);
+                Assert.Equal(10.5f, loaded.Font.Size);
+                Assert.Equal(text.execute(), loaded.execute());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void NotPrintedElementLoadsBackNotPrinted()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            AddElement(page.Label, 60001, 20, 100).Print = 0;
+
+            Assert.Equal(0, SaveAndLoad(pages, page).Print);
+        }
+
+        [Fact]
+        public void UndoneNotPrintedElementIsPackagedNotPrinted()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            labeleditor label = page.Label;
+            AddElement(label, 10001, 8, 16).Print = 0;
+            Drag(label, 10, 20, 50, 20);
+            label.Undo();                                                 // the element comes back as a copy
+            string file = Path.Combine(NewFolder(), "label.lab");
+
+            pages.Packagefile(page, file, Path.ChangeExtension(file, ".map"));
+            Assert.Equal(0, File.ReadAllBytes(file)[48 + 12] & 0x80);    // flag1's print bit
+        }
+
+        [Fact]
+        public void PackageOfMoreThan30DataElementsIsRefused()
+        {
+            Pageitems page;
+            PageControls pages = Pages(out page);
+            int n = 0;
+            foreach (ElementItem e in page.Label.Labels.SelectMany(g => g).Where(e => e.LabelOption == LabelDataOption.ldoNULL).Take(31))
+                AddElement(page.Label, e.Id, 0, 10 * n++);
+            string file = Path.Combine(NewFolder(), "label.lab");
+
+            Assert.Throws<InvalidOperationException>(() => pages.Packagefile(page, file, Path.ChangeExtension(file, ".map")));
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void GS1QRIsDrawnLikeAQRCode()
+        {
+            Pageitems page;
+            Pages(out page);
+            EditorItem code = AddElement(page.Label, 10001, 8, 16);
+            code.BarcodeType = BarcodeTypeOption.PlanarCode;
+            byte[] qr = Paint(page.Label);
+
+            code.BarcodeType = BarcodeTypeOption.GS1QR;
+            Assert.Equal(qr, Paint(page.Label));
+        }
+
+        [Fact]
+        public void RotatedBarcodeShowsItsNewCaption()
+        {
+            Pageitems page, other;
+            Pages(out page);
+            EditorItem code = AddElement(page.Label, 10001, 8, 16);
+            code.Eddy = 1;
+            Paint(page.Label);
+            code.Caption = "123456";
+
+            Pages(out other);                                             // the same barcode given that caption first
+            EditorItem fresh = AddElement(other.Label, 10001, 8, 16);
+            fresh.Caption = "123456";
+            fresh.Eddy = 1;
+            Paint(other.Label);
+            Assert.Equal(Paint(other.Label), Paint(page.Label));
         }
     }
 }

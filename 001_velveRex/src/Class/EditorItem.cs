@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.ComponentModel;
+using System.Globalization;
 using ThoughtWorks.QRCode.Codec;
 using BarcodeLib;
 
@@ -92,7 +93,7 @@ namespace Class
 
         /// <summary>
         /// Rendered barcode bitmaps cached per rotation. The 90 and 270 bitmaps are built once and
-        /// reused.
+        /// reused until a property changes.
         /// </summary>
         Bitmap barcode0 = null, barcode90 = null, barcode270 = null, qrcode = null;
         public EditorItem()
@@ -258,6 +259,8 @@ namespace Class
             horizontalCnt = item.HorizontalCnt;
             verticalCnt = item.VerticalCnt;
             isprint = item.Print == 1;
+            // flag1 goes to the device as is, so its print bit comes along with the print flag.
+            flag1 = item.flag1;
             caption = item.Caption;
             id = item.Id;
             width = item.Width;
@@ -478,9 +481,8 @@ namespace Class
                                     h1 = 288;
 
                                 barcode1.RawData = Caption;
-                                // The rotated bitmap is built only once and then cached. Later
-                                // caption changes do not rebuild it, while RawData is still
-                                // updated.
+                                // The rotated bitmap is built once and then cached until a
+                                // property change (PrintRefresh) drops it.
                                 if (barcode90 == null)
                                 {
 
@@ -961,9 +963,9 @@ namespace Class
                         break;
                 }
 
-                // PlanarCode draws the unrotated source directly, while every other type uses the
-                // rotated scratch image.
-                if (button.BarcodeType == BarcodeTypeOption.PlanarCode)
+                // QR codes (PlanarCode and GS1QR) draw the unrotated source directly, while every
+                // other type uses the rotated scratch image.
+                if (button.BarcodeType == BarcodeTypeOption.PlanarCode || button.BarcodeType == BarcodeTypeOption.GS1QR)
                 {
                     e.DrawImage(map, desRect, p3, p4, p5, p6, graphicsUnit1);
                 }
@@ -980,9 +982,10 @@ namespace Class
         }
         /// <summary>
         /// Saves the element as a comma-separated record of 39 positional fields; unexecute reads
-        /// the fields back by the same index. Caption (14), image (25), font name (29), count (36)
-        /// and weight (37) are written as they are, so they must hold no comma to load back into
-        /// the same fields. The last field is Twodimensioncode.
+        /// the fields back by the same index. Caption (14), count (36) and weight (37) are written
+        /// with each comma as the unit separator \x1F, which unexecute turns back; the image (25)
+        /// is Base64, the font size (28) is written with a '.' whatever the culture, and the font
+        /// name (29) must hold no comma. The last field is Twodimensioncode.
         /// </summary>
         public string execute()
         {
@@ -993,7 +996,7 @@ namespace Class
             val = ((int)horizontalAlign).ToString() + "," + ((int)verticalAlign).ToString() + "," + ((int)frame).ToString() + ",";
             // Field 3 (option) is written but ignored on load, where selection is always reset.
             val += ((int)option).ToString() + "," + x.ToString() + "," + y.ToString() + "," + fontsize.ToString() + "," + type.ToString() + "," + property.ToString() + ",";
-            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.flag1.ToString() + "," + this.flag2.ToString() + "," + caption.ToString() + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
+            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.flag1.ToString() + "," + this.flag2.ToString() + "," + caption.Replace(',', '\x1F') + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
             if (strikeout)
                 val += "1,";
             else
@@ -1019,7 +1022,7 @@ namespace Class
             {
                 val += "0,";
             }
-            val += ((int)font.Style).ToString() + "," + font.Size.ToString() + "," + font.Name.ToString() + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.ToString() + "," + weightstr.ToString() + ",";
+            val += ((int)font.Style).ToString() + "," + font.Size.ToString(CultureInfo.InvariantCulture) + "," + font.Name.ToString() + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.Replace(',', '\x1F') + "," + weightstr.Replace(',', '\x1F') + ",";
             flag1 = Twodimensioncode; //给二维码抹黑的宽度px
             val += flag1.ToString();
             return val;
@@ -1201,8 +1204,8 @@ namespace Class
             }
         }
         /// <summary>
-        /// Same behaviour as PrintRefresh: raises OnRefresh with a null EventArgs when a handler is
-        /// attached.
+        /// Raises OnRefresh with a null EventArgs when a handler is attached, as PrintRefresh does,
+        /// but keeps the cached barcodes.
         /// </summary>
         private void PrintOnRefresh()
         {
@@ -1213,10 +1216,12 @@ namespace Class
         }
         /// <summary>
         /// Each setter that calls this notifies the canvas to repaint. Setters without it, such as
-        /// Id and Name, change state silently.
+        /// Id and Name, change state silently. The cached rotated barcodes are dropped, so the
+        /// next paint builds them from the changed caption.
         /// </summary>
         private void PrintRefresh()
         {
+            barcode90 = barcode270 = null;
             if (OnRefresh != null)
             {
                 OnRefresh(this, null);
@@ -1307,8 +1312,10 @@ namespace Class
                 horizontalCnt = Convert.ToInt32(str[10], 10);
                 verticalCnt = Convert.ToInt32(str[11], 10);
                 flag1 = Convert.ToInt32(str[12], 10);
+                // Bit 7 of flag1 is the print flag, as the Print setter keeps it.
+                isprint = (flag1 & 0x80) != 0;
                 flag2 = Convert.ToInt32(str[13], 10);
-                caption = str[14];
+                caption = str[14].Replace('\x1F', ',');
                 width = Convert.ToInt32(str[15], 10);
                 height = Convert.ToInt32(str[16], 10);
                 id = Convert.ToInt32(str[17], 10);
@@ -1334,7 +1341,7 @@ namespace Class
                 }
                 value = Convert.ToInt32(str[26], 10); islabelcorneritemuse = (value == 1);
                 value = Convert.ToInt32(str[27], 10);
-                double d = Convert.ToDouble(str[28]);
+                double d = Convert.ToDouble(str[28], CultureInfo.InvariantCulture);
                 string fontname = str[29];
                 Font f = new Font(fontname, (float)d, (FontStyle)value);
                 font = f;
@@ -1347,8 +1354,8 @@ namespace Class
                 // b_eddy is reset so the first paint after loading does not treat the saved
                 // rotation as a change and swap width and height.
                 b_eddy = EddyOption.eoNull;
-                countstr = str[36].ToString();
-                weightstr = str[37].ToString();
+                countstr = str[36].Replace('\x1F', ',');
+                weightstr = str[37].Replace('\x1F', ',');
                 // Assigning through the property raises OnRefresh once the record is loaded.
                 value = Convert.ToInt32(str[38], 10); Twodimensioncode = (value);
             }

@@ -1099,6 +1099,11 @@ namespace Class
             labelitems.Sort();
             int ls = 0;
             int x = 0;
+            // The two headers (16 + 32 bytes) and the 32-byte records must fit in the 1024 bytes
+            // before the bitmap, so at most 30 records; a longer label is refused before the file
+            // is made.
+            if (48 + LabelItemsCount() * package_db_len > 1024)
+                throw new InvalidOperationException("A label package holds at most 30 data elements; this label has " + LabelItemsCount() + ".");
 
             //创建文件后，执行写HEAD字段
             using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
@@ -1140,9 +1145,8 @@ namespace Class
                         fs.Write(ver, 0, package_db_len);
                     }
                 }
-                // The header and element records must fit inside the first 1024 bytes. With 16 +
-                // 32 header bytes and 32 bytes per record, at most 30 records fit before len
-                // becomes negative and the write fails.
+                // The header and element records fill the first 1024 bytes, checked above; the
+                // rest is zero padding.
                 int len = (int)(1024 - fs.Length);
                 byte[] b = new byte[len];
                 Array.Clear(b, 0, len);
