@@ -17,15 +17,13 @@ namespace Class
             // Rect is set only here. Before the first draw it is empty, so InRect never matches
             // this handle.
             rect = new Rectangle(left, top, size, size);
-            SolidBrush mybrush = null;
-
-            mybrush = new SolidBrush(CanvasColor);
-
-            Pen mypen = new Pen(Color.Black, 1);
-
-            // The fill is drawn before the outline so the black border stays on top.
-            e.FillRectangle(mybrush, rect);
-            e.DrawRectangle(mypen, rect);
+            using (SolidBrush mybrush = new SolidBrush(CanvasColor))
+            using (Pen mypen = new Pen(Color.Black, 1))
+            {
+                // The fill is drawn before the outline so the black border stays on top.
+                e.FillRectangle(mybrush, rect);
+                e.DrawRectangle(mypen, rect);
+            }
         }
 
         public Color CanvasColor

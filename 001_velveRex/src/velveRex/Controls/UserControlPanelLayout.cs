@@ -85,55 +85,55 @@ namespace velveRex.Controls
             Rectangle rectBounds = Bounds;
             Point s = new Point(rectBounds.Left, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
             Point p = new Point(rectBounds.Right, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
-            Brush upBackForeBrush = new SolidBrush(UpBackColor);
-            Brush downBackForeBrush = new SolidBrush(DownBackColor);
-            Brush upFontBrush = new SolidBrush(UpFontColor);
-            Brush downFontBrush = new SolidBrush(DownFontColor);
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Center;
-            stringFormat.LineAlignment = StringAlignment.Center;
-            // A split key gets two half-height areas, each with its own back colour, font and
-            // caption.
-            if (isLine)
+            using (Brush upBackForeBrush = new SolidBrush(UpBackColor), downBackForeBrush = new SolidBrush(DownBackColor),
+                upFontBrush = new SolidBrush(UpFontColor), downFontBrush = new SolidBrush(DownFontColor))
+            using (StringFormat stringFormat = new StringFormat())
             {
-                Rectangle upRect = new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height / 2);
-                Rectangle downRect = new Rectangle(upRect.X, upRect.Bottom, upRect.Width, upRect.Height);
-                // While selected, one fill covers the whole key and hides both back colours. The
-                // captions are still drawn on top.
-                if (Selected == true)
+                stringFormat.Alignment = StringAlignment.Center;
+                stringFormat.LineAlignment = StringAlignment.Center;
+                // A split key gets two half-height areas, each with its own back colour, font and
+                // caption.
+                if (isLine)
                 {
-                    graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
+                    Rectangle upRect = new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height / 2);
+                    Rectangle downRect = new Rectangle(upRect.X, upRect.Bottom, upRect.Width, upRect.Height);
+                    // While selected, one fill covers the whole key and hides both back colours. The
+                    // captions are still drawn on top.
+                    if (Selected == true)
+                    {
+                        graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
+                    }
+                    else
+                    {
+                        graphics.FillRectangle(upBackForeBrush, upRect);
+                        graphics.FillRectangle(downBackForeBrush, downRect);
+                    }
+                    using (Pen pen = new Pen(Color.DarkOrange, 1))
+                        graphics.DrawLine(pen, s, p);
+                    graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
+                    graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
                 }
                 else
                 {
-                    graphics.FillRectangle(upBackForeBrush, upRect);
-                    graphics.FillRectangle(downBackForeBrush, downRect);
-                }
-                Pen pen = new Pen(Color.DarkOrange, 1);
-                graphics.DrawLine(pen, s, p);
-                graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
-                graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
-            }
-            else
-            {
-                if (Selected == true)
-                {
-                    graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
-                }
-                else
-                {
-                    graphics.FillRectangle(upBackForeBrush, rectBounds);
-                }
-                // A picture replaces the upper caption only on keys that are not split. It is used
-                // only when the file exists at paint time.
-                if (backBmp != "" && File.Exists(backBmp))
-                {
-                    Bitmap objBmp = new Bitmap(backBmp);
-                    graphics.DrawImage(objBmp, rectBounds);
-                }
-                else
-                {
-                    graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
+                    if (Selected == true)
+                    {
+                        graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
+                    }
+                    else
+                    {
+                        graphics.FillRectangle(upBackForeBrush, rectBounds);
+                    }
+                    // A picture replaces the upper caption only on keys that are not split. It is used
+                    // only when the file exists at paint time, and is released after drawing.
+                    if (backBmp != "" && File.Exists(backBmp))
+                    {
+                        using (Bitmap objBmp = new Bitmap(backBmp))
+                            graphics.DrawImage(objBmp, rectBounds);
+                    }
+                    else
+                    {
+                        graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
+                    }
                 }
             }
 
@@ -190,8 +190,8 @@ namespace velveRex.Controls
                 }
                 if (backBmp != "" && File.Exists(backBmp))
                 {
-                    Bitmap objBmp = new Bitmap(System.Drawing.Image.FromFile(backBmp));
-                    graphics.DrawImage(objBmp, rectBounds);
+                    using (Bitmap objBmp = new Bitmap(backBmp))
+                        graphics.DrawImage(objBmp, rectBounds);
                 }
                 else
                 {
@@ -360,7 +360,6 @@ namespace velveRex.Controls
         int buttonHeight = 50;
         int buttonWidth = 50;
         int columnsCount = 4;
-        int height = 150;
        
         /// <summary>
         /// Holds the key indexes marked as invalid. SetInvalidList fills unused slots with 255.
@@ -369,7 +368,6 @@ namespace velveRex.Controls
 
         int offset = 2;
         int rowsCount = 3;
-        int width = 150;
 
         int kboffSet = 30;
         public int KbOffSet { get { return kboffSet; } set { kboffSet = value; } }
@@ -395,6 +393,8 @@ namespace velveRex.Controls
 
             // The key list is built at once, so Buttons is never null after construction.
             RefreshButtons();
+            // No key is invalid until InvalidVal is set.
+            SetInvalidList(string.Empty);
         }
 
         /// <summary>
@@ -542,12 +542,14 @@ namespace velveRex.Controls
         /// </summary>
         private void PaintStringValue(Graphics g, Rectangle rect, string text)
         {
-            Font font = new Font("Arial", 11, FontStyle.Bold);
-            SolidBrush brush = new SolidBrush(Color.Black);
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
-            g.DrawString(text, font, brush, rect, format);
+            using (Font font = new Font("Arial", 11, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+            using (StringFormat format = new StringFormat())
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                g.DrawString(text, font, brush, rect, format);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -560,46 +562,47 @@ namespace velveRex.Controls
                 button.Paint(e.Graphics);
             }
             //painting row index
-            Pen pen = new Pen(Color.FromName("AppWorkspace"), 1);
-
-            // Row labels are centred on each row. The -15 is half the 30-pixel label box. With
-            // height 50, offset 2 and kboffSet 30, row 2 gets label Y = 30 + 52 + 25 - 15 = 92.
-            for (int i = 0; i < this.rowsCount; i++)
+            using (Pen pen = new Pen(Color.FromName("AppWorkspace"), 1))
             {
-                this.psRect.X = 0;
-                this.psRect.Y = kboffSet+(this.buttonBounds.Height + this.offset) * i + this.buttonBounds.Height / 2 - 15;
-                this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
+                // Row labels are centred on each row. The -15 is half the 30-pixel label box. With
+                // height 50, offset 2 and kboffSet 30, row 2 gets label Y = 30 + 52 + 25 - 15 = 92.
+                for (int i = 0; i < this.rowsCount; i++)
+                {
+                    this.psRect.X = 0;
+                    this.psRect.Y = kboffSet+(this.buttonBounds.Height + this.offset) * i + this.buttonBounds.Height / 2 - 15;
+                    this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
 
 
-                this.psRect.X = 0;
-                this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * i;
-                e.Graphics.DrawLine(pen,new Point(this.psRect.X,this.psRect.Y),new Point(kboffSet,this.psRect.Y));
+                    this.psRect.X = 0;
+                    this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * i;
+                    e.Graphics.DrawLine(pen,new Point(this.psRect.X,this.psRect.Y),new Point(kboffSet,this.psRect.Y));
                 
 
-            }
-            // After the loop, one more tick closes the band below the last row.
-            this.psRect.X = 0;
-            this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * this.rowsCount;
+                }
+                // After the loop, one more tick closes the band below the last row.
+                this.psRect.X = 0;
+                this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * this.rowsCount;
 
-            e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(kboffSet, this.psRect.Y));
+                e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(kboffSet, this.psRect.Y));
 
-            //painting col index
-            for (int i = 0; i < this.columnsCount; i++)
-            {
-                // Column labels use the same centring along X as the row labels use along Y.
-                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i + this.buttonBounds.Width / 2 - 15;
+                //painting col index
+                for (int i = 0; i < this.columnsCount; i++)
+                {
+                    // Column labels use the same centring along X as the row labels use along Y.
+                    this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i + this.buttonBounds.Width / 2 - 15;
+                    this.psRect.Y = 0;
+                    this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
+
+                    this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i;
+                    this.psRect.Y = 0;
+                    e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
+                 }
+                // After the loop, one more tick closes the band right of the last column.
+                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * this.columnsCount;
                 this.psRect.Y = 0;
-                this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
 
-                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i;
-                this.psRect.Y = 0;
                 e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
-             }
-            // After the loop, one more tick closes the band right of the last column.
-            this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * this.columnsCount;
-            this.psRect.Y = 0;
-
-            e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
+            }
         }
 
         /// <summary>
@@ -721,11 +724,10 @@ namespace velveRex.Controls
                 for (int j = 0; j < columnsCount; j++)
                 {
                     ButtonLayout buttonLayout = new ButtonLayout();
-                    // Positions include the control's own Left and Top. They therefore match the
-                    // mouse coordinates only while the control sits at the origin of its parent.
+                    // Positions are in the control's own coordinates, as painting and the mouse use.
                     buttonLayout.Bounds = new Rectangle(
-                        this.Left + kboffSet + (this.buttonBounds.Width + this.offset) * j,
-                        this.Top + kboffSet + (this.buttonBounds.Height + this.offset) * i,
+                        kboffSet + (this.buttonBounds.Width + this.offset) * j,
+                        kboffSet + (this.buttonBounds.Height + this.offset) * i,
                         this.buttonBounds.Width,
                         this.buttonBounds.Height
                         );
@@ -792,7 +794,15 @@ namespace velveRex.Controls
 
         public int ButtonHeight
         {
-            set { this.buttonHeight = value; }
+            set
+            {
+                if (this.buttonHeight != value)
+                {
+                    this.buttonHeight = value;
+                    RefreshButtons();
+                    this.Invalidate();
+                }
+            }
         }
 
         public ButtonLayoutCollection Buttons
@@ -803,7 +813,15 @@ namespace velveRex.Controls
         public int ButtonWidth
         {
             get { return this.buttonWidth; }
-            set { this.buttonWidth = value; }
+            set
+            {
+                if (this.buttonWidth != value)
+                {
+                    this.buttonWidth = value;
+                    RefreshButtons();
+                    this.Invalidate();
+                }
+            }
         }
 
         /// <summary>
@@ -840,14 +858,14 @@ namespace velveRex.Controls
             }
         }
 
-        public int Height
+        public new int Height
         {
-            get { return this.height; }
+            get { return base.Height; }
             set
             {
-                if (this.height != value)
+                if (base.Height != value)
                 {
-                    this.height = value;
+                    base.Height = value;
                     RefreshButtons();
                     this.Invalidate();
                 }
@@ -903,14 +921,14 @@ namespace velveRex.Controls
             set { this.startPoint = value; }
         }
 
-        public int Width
+        public new int Width
         {
-            get { return this.width; }
+            get { return base.Width; }
             set
             {
-                if (this.width != value)
+                if (base.Width != value)
                 {
-                    this.width = value;
+                    base.Width = value;
                     RefreshButtons();
                     this.Invalidate();
                 }
