@@ -85,57 +85,63 @@ namespace velveRex.Controls
             Rectangle rectBounds = Bounds;
             Point s = new Point(rectBounds.Left, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
             Point p = new Point(rectBounds.Right, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
-            using (Brush upBackForeBrush = new SolidBrush(UpBackColor), downBackForeBrush = new SolidBrush(DownBackColor),
-                upFontBrush = new SolidBrush(UpFontColor), downFontBrush = new SolidBrush(DownFontColor))
-            using (StringFormat stringFormat = new StringFormat())
+            Brush upBackForeBrush = new SolidBrush(UpBackColor);
+            Brush downBackForeBrush = new SolidBrush(DownBackColor);
+            Brush upFontBrush = new SolidBrush(UpFontColor);
+            Brush downFontBrush = new SolidBrush(DownFontColor);
+            StringFormat stringFormat = new StringFormat();
+            stringFormat.Alignment = StringAlignment.Center;
+            stringFormat.LineAlignment = StringAlignment.Center;
+            // A split key gets two half-height areas, each with its own back colour, font and
+            // caption.
+            if (isLine)
             {
-                stringFormat.Alignment = StringAlignment.Center;
-                stringFormat.LineAlignment = StringAlignment.Center;
-                // A split key gets two half-height areas, each with its own back colour, font and
-                // caption.
-                if (isLine)
+                Rectangle upRect = new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height / 2);
+                Rectangle downRect = new Rectangle(upRect.X, upRect.Bottom, upRect.Width, upRect.Height);
+                // While selected, one fill covers the whole key and hides both back colours. The
+                // captions are still drawn on top.
+                if (Selected == true)
                 {
-                    Rectangle upRect = new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height / 2);
-                    Rectangle downRect = new Rectangle(upRect.X, upRect.Bottom, upRect.Width, upRect.Height);
-                    // While selected, one fill covers the whole key and hides both back colours. The
-                    // captions are still drawn on top.
-                    if (Selected == true)
-                    {
-                        graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
-                    }
-                    else
-                    {
-                        graphics.FillRectangle(upBackForeBrush, upRect);
-                        graphics.FillRectangle(downBackForeBrush, downRect);
-                    }
-                    using (Pen pen = new Pen(Color.DarkOrange, 1))
-                        graphics.DrawLine(pen, s, p);
-                    graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
-                    graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
+                    graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
                 }
                 else
                 {
-                    if (Selected == true)
-                    {
-                        graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
-                    }
-                    else
-                    {
-                        graphics.FillRectangle(upBackForeBrush, rectBounds);
-                    }
-                    // A picture replaces the upper caption only on keys that are not split. It is used
-                    // only when the file exists at paint time, and is released after drawing.
-                    if (backBmp != "" && File.Exists(backBmp))
-                    {
-                        using (Bitmap objBmp = new Bitmap(backBmp))
-                            graphics.DrawImage(objBmp, rectBounds);
-                    }
-                    else
-                    {
-                        graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
-                    }
+                    graphics.FillRectangle(upBackForeBrush, upRect);
+                    graphics.FillRectangle(downBackForeBrush, downRect);
+                }
+                Pen pen = new Pen(Color.DarkOrange, 1);
+                graphics.DrawLine(pen, s, p);
+                pen.Dispose();
+                graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
+                graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
+            }
+            else
+            {
+                if (Selected == true)
+                {
+                    graphics.FillRectangle(Brushes.LightSteelBlue, rectBounds);
+                }
+                else
+                {
+                    graphics.FillRectangle(upBackForeBrush, rectBounds);
+                }
+                // A picture replaces the upper caption only on keys that are not split. It is used
+                // only when the file exists at paint time, and is released after drawing.
+                if (backBmp != "" && File.Exists(backBmp))
+                {
+                    using (Bitmap objBmp = new Bitmap(backBmp))
+                        graphics.DrawImage(objBmp, rectBounds);
+                }
+                else
+                {
+                    graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
                 }
             }
+            upBackForeBrush.Dispose();
+            downBackForeBrush.Dispose();
+            upFontBrush.Dispose();
+            downFontBrush.Dispose();
+            stringFormat.Dispose();
 
             // The border is inset by one pixel so the whole frame stays inside the key's own area.
             Rectangle rect = new Rectangle(rectBounds.X + 1, rectBounds.Y + 1, rectBounds.Width - 1, rectBounds.Height - 1);
@@ -562,47 +568,47 @@ namespace velveRex.Controls
                 button.Paint(e.Graphics);
             }
             //painting row index
-            using (Pen pen = new Pen(Color.FromName("AppWorkspace"), 1))
+            Pen pen = new Pen(Color.FromName("AppWorkspace"), 1);
+
+            // Row labels are centred on each row. The -15 is half the 30-pixel label box. With
+            // height 50, offset 2 and kboffSet 30, row 2 gets label Y = 30 + 52 + 25 - 15 = 92.
+            for (int i = 0; i < this.rowsCount; i++)
             {
-                // Row labels are centred on each row. The -15 is half the 30-pixel label box. With
-                // height 50, offset 2 and kboffSet 30, row 2 gets label Y = 30 + 52 + 25 - 15 = 92.
-                for (int i = 0; i < this.rowsCount; i++)
-                {
-                    this.psRect.X = 0;
-                    this.psRect.Y = kboffSet+(this.buttonBounds.Height + this.offset) * i + this.buttonBounds.Height / 2 - 15;
-                    this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
+                this.psRect.X = 0;
+                this.psRect.Y = kboffSet+(this.buttonBounds.Height + this.offset) * i + this.buttonBounds.Height / 2 - 15;
+                this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
 
 
-                    this.psRect.X = 0;
-                    this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * i;
-                    e.Graphics.DrawLine(pen,new Point(this.psRect.X,this.psRect.Y),new Point(kboffSet,this.psRect.Y));
+                this.psRect.X = 0;
+                this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * i;
+                e.Graphics.DrawLine(pen,new Point(this.psRect.X,this.psRect.Y),new Point(kboffSet,this.psRect.Y));
                 
 
-                }
-                // After the loop, one more tick closes the band below the last row.
-                this.psRect.X = 0;
-                this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * this.rowsCount;
-
-                e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(kboffSet, this.psRect.Y));
-
-                //painting col index
-                for (int i = 0; i < this.columnsCount; i++)
-                {
-                    // Column labels use the same centring along X as the row labels use along Y.
-                    this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i + this.buttonBounds.Width / 2 - 15;
-                    this.psRect.Y = 0;
-                    this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
-
-                    this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i;
-                    this.psRect.Y = 0;
-                    e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
-                 }
-                // After the loop, one more tick closes the band right of the last column.
-                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * this.columnsCount;
-                this.psRect.Y = 0;
-
-                e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
             }
+            // After the loop, one more tick closes the band below the last row.
+            this.psRect.X = 0;
+            this.psRect.Y = kboffSet + (this.buttonBounds.Height + this.offset) * this.rowsCount;
+
+            e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(kboffSet, this.psRect.Y));
+
+            //painting col index
+            for (int i = 0; i < this.columnsCount; i++)
+            {
+                // Column labels use the same centring along X as the row labels use along Y.
+                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i + this.buttonBounds.Width / 2 - 15;
+                this.psRect.Y = 0;
+                this.PaintStringValue(e.Graphics, this.psRect, (i + 1).ToString());
+
+                this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * i;
+                this.psRect.Y = 0;
+                e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
+             }
+            // After the loop, one more tick closes the band right of the last column.
+            this.psRect.X = kboffSet + (this.buttonBounds.Width + this.offset) * this.columnsCount;
+            this.psRect.Y = 0;
+
+            e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
+            pen.Dispose();
         }
 
         /// <summary>
