@@ -111,6 +111,7 @@ namespace velveRex.Controls
                 }
                 Pen pen = new Pen(Color.DarkOrange, 1);
                 graphics.DrawLine(pen, s, p);
+                pen.Dispose();
                 graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
                 graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
             }
@@ -125,17 +126,22 @@ namespace velveRex.Controls
                     graphics.FillRectangle(upBackForeBrush, rectBounds);
                 }
                 // A picture replaces the upper caption only on keys that are not split. It is used
-                // only when the file exists at paint time.
+                // only when the file exists at paint time, and is released after drawing.
                 if (backBmp != "" && File.Exists(backBmp))
                 {
-                    Bitmap objBmp = new Bitmap(backBmp);
-                    graphics.DrawImage(objBmp, rectBounds);
+                    using (Bitmap objBmp = new Bitmap(backBmp))
+                        graphics.DrawImage(objBmp, rectBounds);
                 }
                 else
                 {
                     graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
                 }
             }
+            upBackForeBrush.Dispose();
+            downBackForeBrush.Dispose();
+            upFontBrush.Dispose();
+            downFontBrush.Dispose();
+            stringFormat.Dispose();
 
             // The border is inset by one pixel so the whole frame stays inside the key's own area.
             Rectangle rect = new Rectangle(rectBounds.X + 1, rectBounds.Y + 1, rectBounds.Width - 1, rectBounds.Height - 1);
@@ -190,8 +196,8 @@ namespace velveRex.Controls
                 }
                 if (backBmp != "" && File.Exists(backBmp))
                 {
-                    Bitmap objBmp = new Bitmap(System.Drawing.Image.FromFile(backBmp));
-                    graphics.DrawImage(objBmp, rectBounds);
+                    using (Bitmap objBmp = new Bitmap(backBmp))
+                        graphics.DrawImage(objBmp, rectBounds);
                 }
                 else
                 {
@@ -360,7 +366,6 @@ namespace velveRex.Controls
         int buttonHeight = 50;
         int buttonWidth = 50;
         int columnsCount = 4;
-        int height = 150;
        
         /// <summary>
         /// Holds the key indexes marked as invalid. SetInvalidList fills unused slots with 255.
@@ -369,7 +374,6 @@ namespace velveRex.Controls
 
         int offset = 2;
         int rowsCount = 3;
-        int width = 150;
 
         int kboffSet = 30;
         public int KbOffSet { get { return kboffSet; } set { kboffSet = value; } }
@@ -395,6 +399,8 @@ namespace velveRex.Controls
 
             // The key list is built at once, so Buttons is never null after construction.
             RefreshButtons();
+            // No key is invalid until InvalidVal is set.
+            SetInvalidList(string.Empty);
         }
 
         /// <summary>
@@ -542,12 +548,14 @@ namespace velveRex.Controls
         /// </summary>
         private void PaintStringValue(Graphics g, Rectangle rect, string text)
         {
-            Font font = new Font("Arial", 11, FontStyle.Bold);
-            SolidBrush brush = new SolidBrush(Color.Black);
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
-            g.DrawString(text, font, brush, rect, format);
+            using (Font font = new Font("Arial", 11, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+            using (StringFormat format = new StringFormat())
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                g.DrawString(text, font, brush, rect, format);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -600,6 +608,7 @@ namespace velveRex.Controls
             this.psRect.Y = 0;
 
             e.Graphics.DrawLine(pen, new Point(this.psRect.X, this.psRect.Y), new Point(this.psRect.X, kboffSet));
+            pen.Dispose();
         }
 
         /// <summary>
@@ -721,11 +730,10 @@ namespace velveRex.Controls
                 for (int j = 0; j < columnsCount; j++)
                 {
                     ButtonLayout buttonLayout = new ButtonLayout();
-                    // Positions include the control's own Left and Top. They therefore match the
-                    // mouse coordinates only while the control sits at the origin of its parent.
+                    // Positions are in the control's own coordinates, as painting and the mouse use.
                     buttonLayout.Bounds = new Rectangle(
-                        this.Left + kboffSet + (this.buttonBounds.Width + this.offset) * j,
-                        this.Top + kboffSet + (this.buttonBounds.Height + this.offset) * i,
+                        kboffSet + (this.buttonBounds.Width + this.offset) * j,
+                        kboffSet + (this.buttonBounds.Height + this.offset) * i,
                         this.buttonBounds.Width,
                         this.buttonBounds.Height
                         );
@@ -792,7 +800,15 @@ namespace velveRex.Controls
 
         public int ButtonHeight
         {
-            set { this.buttonHeight = value; }
+            set
+            {
+                if (this.buttonHeight != value)
+                {
+                    this.buttonHeight = value;
+                    RefreshButtons();
+                    this.Invalidate();
+                }
+            }
         }
 
         public ButtonLayoutCollection Buttons
@@ -803,7 +819,15 @@ namespace velveRex.Controls
         public int ButtonWidth
         {
             get { return this.buttonWidth; }
-            set { this.buttonWidth = value; }
+            set
+            {
+                if (this.buttonWidth != value)
+                {
+                    this.buttonWidth = value;
+                    RefreshButtons();
+                    this.Invalidate();
+                }
+            }
         }
 
         /// <summary>
@@ -840,14 +864,14 @@ namespace velveRex.Controls
             }
         }
 
-        public int Height
+        public new int Height
         {
-            get { return this.height; }
+            get { return base.Height; }
             set
             {
-                if (this.height != value)
+                if (base.Height != value)
                 {
-                    this.height = value;
+                    base.Height = value;
                     RefreshButtons();
                     this.Invalidate();
                 }
@@ -903,14 +927,14 @@ namespace velveRex.Controls
             set { this.startPoint = value; }
         }
 
-        public int Width
+        public new int Width
         {
-            get { return this.width; }
+            get { return base.Width; }
             set
             {
-                if (this.width != value)
+                if (base.Width != value)
                 {
-                    this.width = value;
+                    base.Width = value;
                     RefreshButtons();
                     this.Invalidate();
                 }
