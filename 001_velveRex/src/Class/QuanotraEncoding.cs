@@ -145,7 +145,7 @@ namespace Class
                             // 12.345 with idec 2 gives 1234.5, which is floored to 1234 and
                             // written as 0x04 0xD2 when count is 2. Math.Floor rounds negatives
                             // down, so -1.5 with idec 0 gives -2.
-                            string strBin = Math.Floor(Convert.ToDouble(value)*Math.Pow(10.0,Convert.ToDouble(idec))).ToString();
+                            string strBin = Math.Floor(Convert.ToDecimal(value)*(decimal)Math.Pow(10.0,Convert.ToDouble(idec))).ToString();
                             return DataToBufferBin(Convert.ToInt64(strBin, 10) ,ref buf , offset , count , idec);
                         case DataType.dtASC:		//字符串
                             return DataToBufferAsc((string)value , ref buf, offset, count);
@@ -201,7 +201,7 @@ namespace Class
                             break;
                         case DataType.dtDATETIME:
                             dtValue = new DateTime(2000,12,30);
-                            if (DataBufferTime(ref dtValue, buf, offset, count))
+                            if (DataBufferDateTime(ref dtValue, buf, offset, count))
                             {
                                 value = dtValue;
                                 return true;
@@ -268,13 +268,14 @@ namespace Class
         bool DataBufferDateTime(ref DateTime value, byte[] Buf, int offset, int count)
         {
             // Five BCD bytes in the order year, month, day, hour, minute. Each byte's hex text is
-            // parsed as decimal, and seconds are always 0.
+            // parsed as decimal, and seconds are always 0. The year byte holds only the last two
+            // digits, so 2000 is added.
             string year = Convert.ToString(Buf[(offset + 0)], 16);
             string month = Convert.ToString(Buf[(offset + 1)], 16);
             string date = Convert.ToString(Buf[(offset + 2)], 16);
             string hour = Convert.ToString(Buf[(offset + 3)], 16);
             string minutee = Convert.ToString(Buf[(offset + 4)], 16);
-            value = new DateTime(Convert.ToInt32(year, 10), Convert.ToInt32(month, 10), Convert.ToInt32(date, 10), Convert.ToInt32(hour, 10), Convert.ToInt32(minutee, 10), 0);
+            value = new DateTime(Convert.ToInt32(year, 10) + 2000, Convert.ToInt32(month, 10), Convert.ToInt32(date, 10), Convert.ToInt32(hour, 10), Convert.ToInt32(minutee, 10), 0);
             return true;
         }
 
