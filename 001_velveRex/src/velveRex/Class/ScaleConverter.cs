@@ -299,7 +299,7 @@ namespace velveRex.Class
         /// <summary>
         /// 将十六进制字符串转为字节数组
         /// 该方法不会格式化字节数据，10会转为0A
-        /// 不足一个字节的补空格
+        /// 不足一个字节的在前面补0
         /// </summary>
         /// <param name="hexString">十六进制字符串</param>
         /// <returns>字节数组</returns>
@@ -314,7 +314,7 @@ namespace velveRex.Class
             }
             if ((hexString.Length % 2) != 0)
             {
-                hexString += " ";
+                hexString = "0" + hexString;
             }
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
@@ -339,7 +339,7 @@ namespace velveRex.Class
             {
                 bytHex = "0" + bytHex;
             }
-            return ScaleConverter.HexStr2ByteArr(bytHex)[0];
+            return Convert.ToByte(bytHex, 16);
         }
         /// <summary>
         /// 整数转为字节数组
@@ -461,7 +461,7 @@ namespace velveRex.Class
             }
             if ((hexString.Length % 2) != 0)
             {
-                hexString += " ";
+                hexString = "0" + hexString;
             }
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
@@ -546,14 +546,14 @@ namespace velveRex.Class
                     left = left + histogram[w] * w;
                     x = x + histogram[w];
                 }
-                int averagePixelLeft = left / x;//低于iv值的像素平均值
+                int averagePixelLeft = x == 0 ? min : left / x;//低于iv值的像素平均值
 
                 for (w = ivk + 1; w < max; w++)
                 {
                     right = right + histogram[w] * w;
                     y = y + histogram[w];
                 }
-                int averagePixelRight = right / y;//大于iv值的像素平均值
+                int averagePixelRight = y == 0 ? max : right / y;//大于iv值的像素平均值
                 iv = (averagePixelLeft + averagePixelRight) / 2;
             }
 
@@ -621,7 +621,7 @@ namespace velveRex.Class
             for (int i = 0; i < bytes.Length; i++)
             {
                 //16进制 
-                str += string.Format("{0:X}", bytes[i]);
+                str += string.Format("{0:X2}", bytes[i]);
                 // When fenge is true, bytes are joined by commas with no trailing comma.
                 if (fenge && (i != (bytes.Length - 1)))
                 {
