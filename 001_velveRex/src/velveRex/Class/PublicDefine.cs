@@ -133,12 +133,14 @@ namespace velveRex.Class
                 catch (Exception ex)
                 {
                     MessageBox.Show("导出文件时出错,文件可能正被打开！\n" + ex.Message);
+                    xlApp.Quit();
+                    return;
                 }
             }
             xlApp.Quit();
             // Forces collection so the interop wrappers are released after Quit.
             GC.Collect();//强行销毁
-            MessageBox.Show("文件： " + fileName + ".xls 保存成功", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show("文件： " + fileName + " 保存成功", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         /// <summary>
@@ -217,6 +219,7 @@ namespace velveRex.Class
                     g.Columns[i].Width = int.Parse(ret[1]);
                     i++;
                 }
+                rd.Close();
 
             }
 
@@ -242,8 +245,8 @@ namespace velveRex.Class
                         data = "";
                         for (int c = 0; c < grid.ColumnCount; c++)
                         {
-                            // A null cell value concatenates as an empty string here. SaveXls
-                            // calls ToString instead, so a null cell throws there.
+                            // A null cell value concatenates as an empty string here, as in
+                            // SaveXls.
                             data = data + grid.Rows[r].Cells[c].Value + "\t";
                         }
                         if (data.Length > 0)
@@ -267,6 +270,7 @@ namespace velveRex.Class
         public static bool SaveXls(string filename, DataGridView grid)
         {
             string data = "";
+            bool saved = true;
             if (grid.RowCount > 0)
             {
                 //把内容先存入到文本文件中去
@@ -277,7 +281,7 @@ namespace velveRex.Class
                         data = "";
                         for (int c = 0; c < grid.ColumnCount; c++)
                         {
-                            data = data + grid.Rows[r].Cells[c].Value.ToString() + "\t";
+                            data = data + grid.Rows[r].Cells[c].Value + "\t";
                         }
                         if (data.Length > 0)
                         {
@@ -303,13 +307,15 @@ namespace velveRex.Class
                     mBook.SaveAs(filename, saveFormat, Nothing, Nothing, Nothing, Nothing,
                         Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Nothing, Nothing, Nothing, Nothing, Nothing);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("导出文件时出错,文件可能正被打开！\n" + ex.Message);
+                    saved = false;
                 }
                 mBook.Close(Nothing, Nothing, Nothing);
                 mexcel.Quit();
             }
-            return true;
+            return saved;
         }
 
         /// <summary>
