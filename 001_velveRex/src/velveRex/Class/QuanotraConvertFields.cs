@@ -122,9 +122,11 @@ namespace velveRex.Class
                         using (System.IO.StreamReader objSR = 
                             new System.IO.StreamReader(objFS, Encoding.Default))
                         {
-                            // Only the first line is read. It is taken to hold the field names.
+                            // Only the first line is read. It is taken to hold the field names;
+                            // an empty file gives no fields.
                             string text = objSR.ReadLine();
-                            fields1.LoadString(text,splitterchar);
+                            if (text != null)
+                                fields1.LoadString(text,splitterchar);
                         }
                     }
 
@@ -136,8 +138,8 @@ namespace velveRex.Class
                         break;
                     System.Data.DataTable tb = ds.Tables[0];
               
-                    // Only row 0, the header line, is used.
-                    for (int i = 0; i < 1; i++)
+                    // Only row 0, the header line, is used; an empty sheet gives no fields.
+                    for (int i = 0; i < 1 && i < tb.Rows.Count; i++)
                     {
                         string val = "";
                         for (int j = 0; j < tb.Columns.Count; j++)

@@ -29,9 +29,9 @@ namespace velveRex.Class
             AddItem(12, 12, 1, false, false, PublicDefine.translatelanguage1.TrMsg("Mesaure way", "测量方式"), false);
             AddItem(13, 13, 5, true, false, PublicDefine.translatelanguage1.TrMsg("Serial No.", "序号"), false);
             AddItem(14, 14, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Shelf Date", "上架日期"), false);
-            AddItem(15, 15, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Produced Time", "生产日期"), false);
-            AddItem(16, 16, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Packed Time", "包装日期"), false);
-            AddItem(17, 17, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Sale Time", "销售日期"), false);
+            AddItem(15, 15, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Produced Date", "生产日期"), false);
+            AddItem(16, 16, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Packed Date", "包装日期"), false);
+            AddItem(17, 17, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Sale Date", "销售日期"), false);
             AddItem(18, 18, 24, true, false, PublicDefine.translatelanguage1.TrMsg("Valid Date", "保质日期"), false);
             AddItem(19, 19, 6, true, false, PublicDefine.translatelanguage1.TrMsg("Shelf Time", "上架时间"), false);
             AddItem(20, 20, 6, true, false, PublicDefine.translatelanguage1.TrMsg("Produced Time", "生产时间"), false);
