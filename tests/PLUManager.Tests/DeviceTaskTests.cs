@@ -126,5 +126,24 @@ namespace PLUManager.Tests
             Assert.True(PublicDefine.TaskManager1.IsCloseed);
             Directory.Delete(TInterfaceBaseClass.Folder(num), true);
         }
+
+        [Fact]
+        public void PLUUploadStoppedByItsProgressKeepsTheItemsThere()
+        {
+            string num = NewScaleNum();
+            DbClass db = FreshDatabaseWithScales(num);
+            db.PostRow("insert into PLU (lfcode, name1) values (9, '旧')");
+            Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
+            File.WriteAllText(Path.Combine(TInterfaceBaseClass.Folder(num), "PLU.txt"), "lfCode\tname1\r\n1\t苹果\r\n2\t香蕉\r\n");
+            TPLUClass read = new TPLUClass();
+            read.AddDevice(num);
+            Assert.True(read.Read(0));
+            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
+
+            SavePackageClass save = new SavePackageClass();
+            save.OnProgress += delegate(string id, int Max, int Value, bool iStatus, ref bool Terminal) { Terminal = true; };
+            Invoke(save, "PLUSave", read);
+            Assert.Equal("旧", db.GetStr("select group_concat(name1) from PLU"));
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
@@ -93,6 +95,29 @@ namespace PLUManager.Tests
                 Assert.Equal(kind.Value, grid.Rows[0].Cells[kind.Column].Value.ToString());
                 Assert.Equal("3", grid.Rows[0].Cells["scaleNo"].Value.ToString());
             }
+        }
+
+        [Fact]
+        public void UploadUnderACommaDecimalCultureKeepsTheDecimals()
+        {
+            Main m = new Main();
+            string num = NewScaleNum();
+            DbClass db = FreshDatabaseWithScale(num);
+            string folder = TInterfaceBaseClass.Folder(num);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "TotalRe.txt"), "SaleTotal\r\n100.5\r\n");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"), Pick("chkTotal"), AllScales, EndTasks);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Directory.Delete(folder, true);
+            }
+            Assert.Equal(100.5, (double)db.ReadRowsDataTable("select saleTotal from TotalReport").Rows[0][0]);
         }
 
         [Fact]

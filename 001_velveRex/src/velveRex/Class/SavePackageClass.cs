@@ -3,6 +3,7 @@
 using System;
 using System.Data.SQLite;
 using System.Data.SqlClient;
+using System.Globalization;
 using velveRex.Class;
 using velrilia;
 using ThoughtWorks.QRCode.Codec;
@@ -44,8 +45,8 @@ namespace velveRex.Class
                     ee.Next(i);
                     sql = " insert into BuReport (depart, totalprice, weightpcs, ispcsflag, saletimes, scaleID) Values(";
                     sql = sql + (String.IsNullOrEmpty(ee.Depart.ToString()) ? "0" : ee.Depart.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(ee.IsPcsFlag.Equals(0) ? "计重" : "计数")+ ",";
                     sql = sql + (String.IsNullOrEmpty(ee.SaleTimes.ToString()) ? "0" : ee.SaleTimes.ToString()) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
@@ -53,7 +54,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -80,8 +81,8 @@ namespace velveRex.Class
                     ee.Next(i);
                     sql = " insert into DanReport (plunum, totalprice, weightpcs, ispcsflag, saletimes, scaleID) Values(";
                     sql = sql + (String.IsNullOrEmpty(ee.PluNum.ToString()) ? "0" : ee.PluNum.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(ee.IsPcsFlag.Equals(0) ? "计重" : "计数") + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.SaleTimes.ToString()) ? "0" : ee.SaleTimes.ToString()) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
@@ -89,7 +90,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -116,11 +117,11 @@ namespace velveRex.Class
                 {
                     ee.Next(i);
                     sql = " insert into DayReport (Ptime, saleTotal, WeightTotal, PLUDis, TotalDis, times, buyernum, canceltime, itemtime, ScaleID, uploadtime) Values(";
-                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Times.ToString()) ? "0" : ee.Times.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Buyernum.ToString()) ? "0" : ee.Buyernum.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.CancelTime.ToString()) ? "0" : ee.CancelTime.ToString()) + ",";
@@ -131,7 +132,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -158,37 +159,37 @@ namespace velveRex.Class
                 {
                     ee.Next(i);
                     sql = " insert into HourReport (Hour0, Hour1, Hour2, Hour3, Hour4, Hour5, Hour6, Hour7, Hour8, Hour9, Hour10, Hour11, Hour12, Hour13, Hour14, Hour15, Hour16, Hour17, Hour18, Hour19, Hour20, Hour21, Hour22, Hour23, Time, scaleID) Values(";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour0.ToString()) ? "0" : ee.Hour0.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour1.ToString()) ? "0" : ee.Hour1.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour2.ToString()) ? "0" : ee.Hour2.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour3.ToString()) ? "0" : ee.Hour3.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour4.ToString()) ? "0" : ee.Hour4.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour5.ToString()) ? "0" : ee.Hour5.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour6.ToString()) ? "0" : ee.Hour6.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour7.ToString()) ? "0" : ee.Hour7.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour8.ToString()) ? "0" : ee.Hour8.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour9.ToString()) ? "0" : ee.Hour9.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour10.ToString()) ? "0" : ee.Hour10.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour11.ToString()) ? "0" : ee.Hour11.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour12.ToString()) ? "0" : ee.Hour12.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour13.ToString()) ? "0" : ee.Hour13.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour14.ToString()) ? "0" : ee.Hour14.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour15.ToString()) ? "0" : ee.Hour15.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour16.ToString()) ? "0" : ee.Hour16.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour17.ToString()) ? "0" : ee.Hour17.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour18.ToString()) ? "0" : ee.Hour18.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour19.ToString()) ? "0" : ee.Hour19.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour20.ToString()) ? "0" : ee.Hour20.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour21.ToString()) ? "0" : ee.Hour21.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour22.ToString()) ? "0" : ee.Hour22.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Hour23.ToString()) ? "0" : ee.Hour23.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour0.ToString()) ? "0" : ee.Hour0.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour1.ToString()) ? "0" : ee.Hour1.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour2.ToString()) ? "0" : ee.Hour2.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour3.ToString()) ? "0" : ee.Hour3.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour4.ToString()) ? "0" : ee.Hour4.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour5.ToString()) ? "0" : ee.Hour5.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour6.ToString()) ? "0" : ee.Hour6.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour7.ToString()) ? "0" : ee.Hour7.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour8.ToString()) ? "0" : ee.Hour8.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour9.ToString()) ? "0" : ee.Hour9.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour10.ToString()) ? "0" : ee.Hour10.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour11.ToString()) ? "0" : ee.Hour11.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour12.ToString()) ? "0" : ee.Hour12.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour13.ToString()) ? "0" : ee.Hour13.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour14.ToString()) ? "0" : ee.Hour14.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour15.ToString()) ? "0" : ee.Hour15.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour16.ToString()) ? "0" : ee.Hour16.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour17.ToString()) ? "0" : ee.Hour17.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour18.ToString()) ? "0" : ee.Hour18.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour19.ToString()) ? "0" : ee.Hour19.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour20.ToString()) ? "0" : ee.Hour20.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour21.ToString()) ? "0" : ee.Hour21.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour22.ToString()) ? "0" : ee.Hour22.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Hour23.ToString()) ? "0" : ee.Hour23.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
                     bool postOk = db1.PostRow(sql) > 0;
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -224,17 +225,17 @@ namespace velveRex.Class
                     ee.Next(i);
                     sql = " insert into LinReport (wsaletimes, wtotalprice, weight, psaletimes, ptotalprice, pcs, scaleID) Values(";
                     sql = sql + (String.IsNullOrEmpty(ee.WSaleTimes.ToString()) ? "0" : ee.WSaleTimes.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WTotalPrice.ToString()) ? "0" : ee.WTotalPrice.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Weight.ToString()) ? "0" : ee.Weight.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WTotalPrice.ToString()) ? "0" : ee.WTotalPrice.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Weight.ToString()) ? "0" : ee.Weight.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.PSaleTimes.ToString()) ? "0" : ee.PSaleTimes.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.PTotalPrice.ToString()) ? "0" : ee.PTotalPrice.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.PCS.ToString()) ? "0" : ee.PCS.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.PTotalPrice.ToString()) ? "0" : ee.PTotalPrice.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.PCS.ToString()) ? "0" : ee.PCS.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
                     bool postOk = db1.PostRow(sql) > 0;
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -261,11 +262,11 @@ namespace velveRex.Class
                 {
                     ee.Next(i);
                     sql = " insert into MonthReport (Ptime, saleTotal, WeightTotal, PLUDis, TotalDis, times, buyernum, canceltime, itemtime, ScaleID, Month) Values(";
-                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Times.ToString()) ? "0" : ee.Times.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Buyernum.ToString()) ? "0" : ee.Buyernum.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.CancelTime.ToString()) ? "0" : ee.CancelTime.ToString()) + ",";
@@ -276,7 +277,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -309,7 +310,7 @@ namespace velveRex.Class
                     sql = sql + (String.IsNullOrEmpty(ee.dept.ToString()) ? "0" : ee.dept.ToString()) + ",";
                     sql = sql + PublicDefine.QuotedStr(ee.name1 == null ? "" : ee.name1.ToString()) +",";
                     sql = sql + PublicDefine.QuotedStr(ee.name2 == null ? "" : ee.name2.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.price.ToString()) ? "0" : ee.price.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.price.ToString()) ? "0" : ee.price.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + ee.pricetype.ToString() + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.barcode1.ToString()) ? "0" : ee.barcode1.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.barcode2.ToString()) ? "0" : ee.barcode2.ToString()) + ",";
@@ -325,25 +326,25 @@ namespace velveRex.Class
                     sql = sql + ee.Ingredients.ToString() + ",";
                     sql = sql + ee.OtherMsg.ToString() + ",";
                     sql = sql + ee.Discount.ToString() + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.tareweight.ToString()) ? "0" : ee.tareweight.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.tareweight.ToString()) ? "0" : ee.tareweight.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.icetbl.ToString()) ? "0" : ee.icetbl.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.limtMaxPrice.ToString()) ? "0" : ee.limtMaxPrice.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.limtMaxPrice.ToString()) ? "0" : ee.limtMaxPrice.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + ee.PrintVaildDate.ToString() + ",";
                     sql = sql + ee.PrintPackageDate.ToString() + ",";
                     sql = sql + ee.PrintPackageTime.ToString() + ",";
                     sql = sql + ee.PrintSaleDate.ToString() + ",";
                     sql = sql + ee.PrintSaleTime.ToString() + ",";
                     sql = sql + ee.OverDiscountCheck.ToString() + ",";
-                    sql = sql + ee.FixWeight.ToString() + ",";
+                    sql = sql + ee.FixWeight.ToString(CultureInfo.InvariantCulture) + ",";
                     sql = sql + ee.tareidx.ToString() + ",";
                     sql = sql + ee.tarechk.ToString() + ",";
-                    sql = sql + ee.FixPrice.ToString() + ",";
+                    sql = sql + ee.FixPrice.ToString(CultureInfo.InvariantCulture) + ",";
                     sql = sql + ee.group.ToString() + ")";
                     bool postOk = db1.PostRow(sql) > 0;
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -369,11 +370,11 @@ namespace velveRex.Class
                 {
                     ee.Next(i);
                     sql = " insert into TotalReport (Ptime, saleTotal, WeightTotal, PLUDis, TotalDis, times, buyernum, canceltime, itemtime, ScaleID) Values(";
-                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Ptime.ToString()) ? "0" : ee.Ptime.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.SaleTotal.ToString()) ? "0" : ee.SaleTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightTotal.ToString()) ? "0" : ee.WeightTotal.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.PluDis.ToString()) ? "0" : ee.PluDis.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalDis.ToString()) ? "0" : ee.TotalDis.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Times.ToString()) ? "0" : ee.Times.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.Buyernum.ToString()) ? "0" : ee.Buyernum.ToString()) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.CancelTime.ToString()) ? "0" : ee.CancelTime.ToString()) + ",";
@@ -383,7 +384,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -409,19 +410,19 @@ namespace velveRex.Class
                 {
                     ee.Next(i);
                     sql = " insert into WeekReport (Day0, Day1, Day2, Day3, Day4, Day5, Day6, scaleID) Values(";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day0.ToString()) ? "0" : ee.Day0.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day1.ToString()) ? "0" : ee.Day1.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day2.ToString()) ? "0" : ee.Day2.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day3.ToString()) ? "0" : ee.Day3.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day4.ToString()) ? "0" : ee.Day4.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day5.ToString()) ? "0" : ee.Day5.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.Day6.ToString()) ? "0" : ee.Day6.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day0.ToString()) ? "0" : ee.Day0.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day1.ToString()) ? "0" : ee.Day1.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day2.ToString()) ? "0" : ee.Day2.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day3.ToString()) ? "0" : ee.Day3.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day4.ToString()) ? "0" : ee.Day4.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day5.ToString()) ? "0" : ee.Day5.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.Day6.ToString()) ? "0" : ee.Day6.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
                     bool postOk = db1.PostRow(sql) > 0;
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
@@ -448,8 +449,8 @@ namespace velveRex.Class
                     ee.Next(i);
                     sql = " insert into ZuReport (groupNo, totalprice, weightpcs, ispcsflag, saletimes, scaleID) Values(";
                     sql = sql + (String.IsNullOrEmpty(ee.group.ToString()) ? "0" : ee.group.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString()) + ",";
-                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString()) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.TotalPrice.ToString()) ? "0" : ee.TotalPrice.ToString(CultureInfo.InvariantCulture)) + ",";
+                    sql = sql + (String.IsNullOrEmpty(ee.WeightPcs.ToString()) ? "0" : ee.WeightPcs.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + PublicDefine.QuotedStr(ee.IsPcsFlag.Equals(0) ? "计重" : "计数") + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.SaleTimes.ToString()) ? "0" : ee.SaleTimes.ToString()) + ",";
                     sql = sql + PublicDefine.QuotedStr(ScaleID) + ")";
@@ -457,7 +458,7 @@ namespace velveRex.Class
                     if (_OnProgress != null)
                     {
                         _OnProgress(id, ee.Count, i + 1, postOk, ref cancel);
-                        if (cancel) { return; }
+                        if (cancel) { db1.DataLayer1.RollbackTransaction(); return; }
                     }
                 }
             }
