@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using velrilia;
 using velveRex.Class;
@@ -271,6 +273,83 @@ namespace PLUManager.Tests
             Assert.Equal(2, plu.Rows.Count);
             Assert.Equal(new object[] { 1L, "苹果", 0L, 12.5 }, plu.Rows[0].ItemArray);
             Assert.Equal(new object[] { 2L, "香蕉", 1L, 3.0 }, plu.Rows[1].ItemArray);
+        }
+
+        // Import format 7, tab-separated with headerLines header lines, whose fields (name|type or
+        // name|type|value) read the file's columns in their order; loaded as the program loads it.
+        private FieldItems Format(int headerLines, params string[] fields)
+        {
+            db.PostRow("insert into ConvertDataMain values (7, 'Text', 'txt', '', 0, 9, @h)", new SQLiteParameter("@h", headerLines));
+            for (int i = 0; i < fields.Length; i++)
+            {
+                string[] f = (fields[i] + "|").Split('|');
+                db.PostRow("insert into ConvertDataItem values (7, @i, @name, @i + 1, 4, @value, @type)", new SQLiteParameter("@i", i),
+                    new SQLiteParameter("@name", f[0]), new SQLiteParameter("@type", f[1]), new SQLiteParameter("@value", f[2]));
+            }
+            FieldManager formats = new FieldManager();
+            formats.Load();
+            return formats[0];
+        }
+
+        // Writes text to a file of that name beside the database and imports it with format.
+        private void Import(FieldItems format, string name, string text)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(DbClass.connectionString.Substring("Data Source=".Length)), name);
+            File.WriteAllText(file, text);
+            format.ImportFormText(file);
+        }
+
+        [Fact]
+        public void ImportOfAFileWithLineFeedsOnlyTakesEachLine()
+        {
+            Import(Format(1, "lfcode|System.Int64", "name1|System.String"), "plu.txt", "lfcode\tname\n1\t苹果\n2\t香蕉\n");
+            Assert.Equal("苹果,香蕉", db.GetStr("select group_concat(name1) from (select name1 from PLU order by lfcode)"));
+        }
+
+        [Fact]
+        public void ImportedDateHasTwoDigitMonthDayHourAndMinute()
+        {
+            Import(Format(1, "lfcode|System.Int64", "packagetime|System.DateTime|2024-05-03 07:08"), "plu.txt", "lfcode\r\n1\r\n");
+            Assert.Equal("2024-05-03 07:08", db.GetStr("select packagetime from PLU"));
+        }
+
+        [Fact]
+        public void FixedWidthPriceIsImportedUnderACommaDecimalCulture()
+        {
+            FieldItems format = Format(0, "lfcode|System.Int64", "name1|System.String", "price|System.Double");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // 125 bytes: code 4, name 37, price in hundredths 7, the other fields
+                Import(format, "plu.txp", "0001" + "apple".PadRight(37) + "0001250".PadRight(84) + "\r\n");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal("12.5", db.GetStr("select price from PLU where lfcode = 1"));
+        }
+
+        [Fact]
+        public void ImportStoppedByItsProgressKeepsTheItemsThere()
+        {
+            db.PostRow("insert into PLU (lfcode, name1) values (9, '旧')");
+            FieldItems format = Format(1, "lfcode|System.Int64", "name1|System.String");
+            format.OnPosition = delegate(int position, int max, ref bool stop) { stop = true; };
+            Import(format, "plu.txt", "lfcode\tname\r\n1\t苹果\r\n2\t香蕉\r\n");
+            Assert.Equal("旧", db.GetStr("select group_concat(name1) from PLU"));
+        }
+
+        [Fact]
+        public void FormatsThatFailToSaveShowTheErrorAndKeepTheSavedOnes()
+        {
+            db.PostRow("insert into ConvertDataMain values (3, 'TXP', 'txp', '', 0, 0, 0)");
+            ConvertSetting setting = new ConvertSetting();
+            DataGridView grid = Opened(setting, "dataGridView1", "ConvertSetting_Load");
+            grid.Rows.Add("Tom's", "txt", "a.py");
+            WithModals(() => Call(setting, "savebutton_Click"), box => box.DialogResult = DialogResult.OK);   // the error
+            Assert.Equal("TXP", db.GetStr("select group_concat(caption) from ConvertDataMain"));
         }
     }
 }

@@ -111,7 +111,7 @@ namespace velveRex
             public void ImportFormText(string filename, DataTypeOption ext=DataTypeOption.dtoText)
             {
                 // lb is the cancel flag. The OnPosition callback sets it through its ref parameter
-                // to stop the loop.
+                // to stop the import, which is then rolled back.
                 bool lb = false;
                 int i;
                 bool isImportTxp = false;
@@ -133,9 +133,8 @@ namespace velveRex
                         {
                             int m = 0;
                             lb = false;
-                            // Splitting on '\r' alone leaves the '\n' of a CRLF line ending at the
-                            // start of the next piece. That '\n' is removed below.
-                            string[] strs = st.ReadToEnd().Split('\r');
+                            // A line ends at CR LF, CR or LF, so no piece holds a line feed.
+                            string[] strs = st.ReadToEnd().Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                             db1.DataLayer1.BeginTransaction();
                             try
                             {
@@ -170,7 +169,10 @@ namespace velveRex
                                                 // is the total, including header and empty pieces.
                                                 OnPosition(i + 1, strs.Length, ref lb);
                                                 if (lb)
+                                                {
+                                                    db1.DataLayer1.RollbackTransaction();
                                                     break;
+                                                }
 
                                             }
                                         }
@@ -233,7 +235,10 @@ namespace velveRex
                                     {
                                         OnPosition(i + 1, dt.Rows.Count, ref lb);
                                         if (lb)
+                                        {
+                                            db1.DataLayer1.RollbackTransaction();
                                             break;
+                                        }
 
                                     }
                                 }
@@ -335,7 +340,7 @@ namespace velveRex
                                     }
                                     // The value is written as "yyyy-MM-dd HH:mm", four-digit year
                                     // and two-digit month, day, hour and minute, with no seconds.
-                                    item.FieldValue = String.Format("{0,4:0000}", dt.Year.ToString()) + "-" + String.Format("{0,2:00}", dt.Month.ToString()) + "-" + String.Format("{0,2:00}", dt.Day.ToString()) + " " + String.Format("{0,2:00}", dt.Hour.ToString()) + ":" + String.Format("{0,2:00}", dt.Minute.ToString());
+                                    item.FieldValue = String.Format("{0,4:0000}", dt.Year) + "-" + String.Format("{0,2:00}", dt.Month) + "-" + String.Format("{0,2:00}", dt.Day) + " " + String.Format("{0,2:00}", dt.Hour) + ":" + String.Format("{0,2:00}", dt.Minute);
 
                                 }
                                 // continue skips the source-column mapping below, which is what
@@ -384,7 +389,7 @@ namespace velveRex
                                     {
                                         // In TXP/TXU data the price is stored in hundredths. For
                                         // example, "1250" is written as 12.5.
-                                        sql = sql + (Convert.ToDecimal(item.FieldValue.ToString()) / 100).ToString() + ",";
+                                        sql = sql + (Convert.ToDecimal(item.FieldValue.ToString()) / 100).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
@@ -713,8 +718,9 @@ namespace velveRex
                         db1.PostRow(sql);
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    System.Windows.Forms.MessageBox.Show(e.Message);
                     db1.DataLayer1.RollbackTransaction();
                 }
                 finally
