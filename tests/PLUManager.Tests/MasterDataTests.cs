@@ -328,7 +328,7 @@ namespace PLUManager.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
-            Assert.Equal("12.5", db.GetStr("select price from PLU where lfcode = 1"));
+            Assert.Equal(12.5, (double)db.ReadRowsDataTable("select price from PLU where lfcode = 1").Rows[0][0]);
         }
 
         [Fact]
