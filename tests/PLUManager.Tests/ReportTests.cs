@@ -121,6 +121,27 @@ namespace PLUManager.Tests
         }
 
         [Fact]
+        public void UploadThatCannotBeStoredEndsFailedWithTheError()
+        {
+            Main m = new Main();
+            string num = NewScaleNum();
+            FreshDatabaseWithScale(num).PostRow("drop table TotalReport");
+            string folder = TInterfaceBaseClass.Folder(num);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "TotalRe.txt"), "SaleTotal\r\n100.5\r\n");
+            try
+            {
+                WithModals(() => Call(m, "UploadDataToolStripMenuItem_Click"), Pick("chkTotal"), AllScales, EndTasks);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+            Assert.Equal("dtoFail", TaskRows[0][1]);
+            Assert.Contains("TotalReport", TaskRows[0][6]);
+        }
+
+        [Fact]
         public void ScaleNumberNarrowsTheReportAndAnUnknownOneShowsNothing()
         {
             Main m = new Main();

@@ -227,7 +227,18 @@ namespace velveRex.Class
                         e.ErrorMessage = "通讯失败";
                     }
                     e.Status = t ? devicestatusoption.dtoOK : devicestatusoption.dtoFail;
-                    if (OnComplete != null) OnComplete(e, e.SocketItem.ScaleNum, t);
+                    try
+                    {
+                        if (OnComplete != null) OnComplete(e, e.SocketItem.ScaleNum, t);
+                    }
+                    catch (Exception ex)
+                    {
+                        // Storing what was read failed: the task ends failed, with the error shown.
+                        e.Status = devicestatusoption.dtoFail;
+                        e.ErrorId = -1;
+                        e.ErrorMessage = ex.GetBaseException().Message;
+                        if (OnError != null) OnError(e, e.SocketItem.ScaleNum, e.ErrorId, e.ErrorMessage);
+                    }
                     lock (currentlyItems)
                     {
                         currentlyItems.Remove(e);

@@ -169,8 +169,8 @@ namespace velveRex.Class
         /// <returns></returns>
         public static string QuotedStr(string s)
         {
-            // Example: abc becomes 'abc'. A null s gives ''.
-            return "'" + s + "'";
+            // Example: abc becomes 'abc', and Baker's becomes 'Baker''s'. A null s gives ''.
+            return "'" + (s == null ? s : s.Replace("'", "''")) + "'";
         }
 
         public static string QuotedObject(object obj)

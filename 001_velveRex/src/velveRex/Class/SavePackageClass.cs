@@ -61,6 +61,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -97,6 +98,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -139,6 +141,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -196,6 +199,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -242,6 +246,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -284,6 +289,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -351,6 +357,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -391,6 +398,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -429,6 +437,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -465,6 +474,7 @@ namespace velveRex.Class
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                throw;
             }
             finally
             {
