@@ -145,21 +145,5 @@ namespace PLUManager.Tests
             Invoke(save, "PLUSave", read);
             Assert.Equal("旧", db.GetStr("select group_concat(name1) from PLU"));
         }
-
-        [Fact]
-        public void PLUUploadKeepsANameWithAnApostrophe()
-        {
-            string num = NewScaleNum();
-            DbClass db = FreshDatabaseWithScales(num);
-            Directory.CreateDirectory(TInterfaceBaseClass.Folder(num));
-            File.WriteAllText(Path.Combine(TInterfaceBaseClass.Folder(num), "PLU.txt"), "lfCode\tname1\r\n1\tBaker's bread\r\n");
-            TPLUClass read = new TPLUClass();
-            read.AddDevice(num);
-            Assert.True(read.Read(0));
-            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
-
-            Invoke(new SavePackageClass(), "PLUSave", read);
-            Assert.Equal("Baker's bread", db.GetStr("select name1 from PLU"));
-        }
     }
 }

@@ -342,14 +342,14 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void FormatsThatFailToSaveShowTheErrorAndKeepTheSavedOnes()
+        public void FormatWithAnApostropheIsSavedBesideTheOthers()
         {
             db.PostRow("insert into ConvertDataMain values (3, 'TXP', 'txp', '', 0, 0, 0)");
             ConvertSetting setting = new ConvertSetting();
             DataGridView grid = Opened(setting, "dataGridView1", "ConvertSetting_Load");
             grid.Rows.Add("Tom's", "txt", "a.py");
-            WithModals(() => Call(setting, "savebutton_Click"), box => box.DialogResult = DialogResult.OK);   // the error
-            Assert.Equal("TXP", db.GetStr("select group_concat(caption) from ConvertDataMain"));
+            Call(setting, "savebutton_Click");
+            Assert.Equal("TXP,Tom's", db.GetStr("select group_concat(caption) from ConvertDataMain"));
         }
     }
 }
