@@ -82,6 +82,15 @@ namespace PLUManager.Tests
             Call(devices, "SGridView1_DoubleClick");
         }
 
+        // A device kept with its IP settings, opened in the property grid.
+        private static EDeviceInfo OpenedDevice()
+        {
+            new DbClass().PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,SubMask,GateWay,DefaultLabel) Values(1,'S1',0,0,'',9600,'127.0.0.1',1,'255.255.255.0','127.0.0.1','1')");
+            devices.Display();
+            OpenRow(0);
+            return Field<EDeviceInfo>(devices, "NewDevice");
+        }
+
         [Fact]
         public void SearchStoresTheStandInScaleOnce()
         {
@@ -177,6 +186,43 @@ namespace PLUManager.Tests
             devices.Display();
             OpenRow(0);
             Assert.Equal("S1", Field<EDeviceInfo>(devices, "NewDevice").DeviceName);
+        }
+
+        [Fact]
+        public void ADeviceWhoseTypeWasRenamedMeanwhileStaysWhenItsSaveFails()
+        {
+            EDeviceInfo device = OpenedDevice();
+            new DbClass().PostRow("update MachineType set name = '条码秤' where id = 0");
+            Edit(device, "PrinterSpeed", "80");
+            WithModals(() => Call(devices, "savebutton_Click"), failed => failed.DialogResult = DialogResult.OK);
+
+            Assert.Equal("S1", new DbClass().GetStr("select name from MachineManger where id = 1"));
+        }
+
+        [Fact]
+        public void AGridRowAddedIsWrittenWhenTheGridIsLeftWithYes()
+        {
+            OpenedDevice();
+            Call(devices, "Addbtn_Click");
+            DataGridView grid = Field<DataGridView>(devices, "GridView1");
+            grid.Rows[1].Cells[2].Value = "Counter 4";
+            grid.Rows[1].Cells[3].Value = "127.0.0.2";
+            WithModals(() => Call(devices, "GridView1_Leave"), save => save.DialogResult = DialogResult.Yes);
+
+            Assert.Equal("127.0.0.2", new DbClass().GetStr("select host from MachineManger where name = 'Counter 4'"));
+        }
+
+        [Fact]
+        public void MachineeditKeepsTheSavedDevicesWhenANewRowHasNoType()
+        {
+            new DbClass().PostRow("insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(1,'S1',0,0,'',9600,'127.0.0.1',1)");
+            Machineedit form = new Machineedit();
+            Call(form, "Machineedit_Load");
+            Call(form, "appendbutton_Click");
+            Field<DataGridView>(form, "GridView1").Rows[1].Cells[2].Value = "S2";
+            WithModals(() => Call(form, "savebutton_Click"), failed => failed.DialogResult = DialogResult.OK);
+
+            Assert.Equal("S1", new DbClass().GetStr("select name from MachineManger"));
         }
     }
 }

@@ -623,10 +623,12 @@ namespace PLUManager
             // The count check comes first, so an empty grid never reads row -1.
             if ((db1.ReadRowsCount("select * from MachineManger order by id") < this.GridView1.Rows.Count) && (!string.IsNullOrEmpty(this.GridView1.Rows[this.GridView1.Rows.Count - 1].Cells[2].Value.ToString())))
             {
-                // GetResult returns true for No, so Post runs on Yes.
+                // GetResult returns true for No, so SPost writes the grid rows on Yes; the grid
+                // is then reloaded as Save does, so the new rows carry their ids.
                 if (!this.GetResult())
                 {
-                    this.Post();
+                    this.SPost();
+                    this.Display();
                 }
             }
         }
@@ -1246,11 +1248,12 @@ namespace PLUManager
             string strCommand = string.Empty;
             if (!(string.IsNullOrEmpty(NewDevice.DeviceIP) && string.IsNullOrEmpty(NewDevice.ComName)))
             {
+                db1.DataLayer1.BeginTransaction();
                 try
                 {
                     // An existing device is replaced: its row is deleted here and re-inserted
-                    // below with the same id. The insert must succeed for the device to stay in
-                    // the table.
+                    // below with the same id, in one transaction, so a failed insert leaves the
+                    // device as it was.
                     if (NewDevice.ID != 0)
                     {
                         strCommand = "delete from MachineManger where id = '" + NewDevice.ID + "'";
@@ -1452,8 +1455,13 @@ namespace PLUManager
                 catch
                 {
                     // Markid keeps its value here, so pressing Save again retries Post.
+                    db1.DataLayer1.RollbackTransaction();
                     MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("SaveFailMessage", "保存失败"));
                     return;
+                }
+                finally
+                {
+                    db1.DataLayer1.CommitTransaction();
                 }
             }
         }

@@ -110,26 +110,41 @@ namespace PLUManager
         {
             int Idx = 0;
             GridView1.EndEdit();
-            db1.DeleteRows("delete from MachineManger");
-            for (int i = 0; i < GridView1.Rows.Count; i++)
+            // All rows are rewritten in one transaction: a row that fails to insert leaves the
+            // saved devices as they were.
+            db1.DataLayer1.BeginTransaction();
+            try
             {
-                DataGridViewRow LsRow = GridView1.Rows[i];
-                string Name = LsRow.Cells[2].Value.ToString();
-                if (string.IsNullOrEmpty(Name)) continue;
-                string s = "";
-                if (LsRow.Cells[4].Value != null)
-                    s = LsRow.Cells[4].Value.ToString();
-                string IsSql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(";
-                IsSql = IsSql + Idx.ToString() + ",";
-                IsSql = IsSql + PublicDefine.QuotedStr(Name) + ",";
-                IsSql = IsSql + LsRow.Cells[7].Value.ToString() + ",";
-                IsSql = IsSql + LsRow.Cells[8].Value.ToString() + ",";
-                IsSql = IsSql + PublicDefine.QuotedStr(s) + ",";
-                IsSql = IsSql + LsRow.Cells[5].Value.ToString() + ",";
-                IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[3].Value.ToString()) + ",";
-                IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[1].Value.ToString()) + ")";
-                db1.PostRow(IsSql);
-                Idx++;
+                db1.DeleteRows("delete from MachineManger");
+                for (int i = 0; i < GridView1.Rows.Count; i++)
+                {
+                    DataGridViewRow LsRow = GridView1.Rows[i];
+                    string Name = LsRow.Cells[2].Value.ToString();
+                    if (string.IsNullOrEmpty(Name)) continue;
+                    string s = "";
+                    if (LsRow.Cells[4].Value != null)
+                        s = LsRow.Cells[4].Value.ToString();
+                    string IsSql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(";
+                    IsSql = IsSql + Idx.ToString() + ",";
+                    IsSql = IsSql + PublicDefine.QuotedStr(Name) + ",";
+                    IsSql = IsSql + LsRow.Cells[7].Value.ToString() + ",";
+                    IsSql = IsSql + LsRow.Cells[8].Value.ToString() + ",";
+                    IsSql = IsSql + PublicDefine.QuotedStr(s) + ",";
+                    IsSql = IsSql + LsRow.Cells[5].Value.ToString() + ",";
+                    IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[3].Value.ToString()) + ",";
+                    IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[1].Value.ToString()) + ")";
+                    db1.PostRow(IsSql);
+                    Idx++;
+                }
+            }
+            catch (Exception ex)
+            {
+                db1.DataLayer1.RollbackTransaction();
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                db1.DataLayer1.CommitTransaction();
             }
         }
 
@@ -200,7 +215,8 @@ namespace PLUManager
             Row.Cells[1].Value = "";
             Row.Cells[2].Value = "";
             Row.Cells[3].Value = "";
-            Row.Cells[4].Value = "";
+            // No port yet: a value the port list does not hold makes the grid raise DataError.
+            Row.Cells[4].Value = null;
             Row.Cells[5].Value = "115200";
             Row.Cells[6].Value = "以太网";
             Row.Cells[7].Value = "";
