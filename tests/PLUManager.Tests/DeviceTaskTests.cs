@@ -82,6 +82,22 @@ namespace PLUManager.Tests
         }
 
         [Fact]
+        public void TasksRunWithoutTheProgressViewOnceItClosed()
+        {
+            string num = NewScaleNum();
+            Main m = MainWithScales(num);
+            DevicesTaskManager manager = PublicDefine.TaskManager1;
+            WithModals(() => Call(m, "cmmtestToolStripMenuItem_Click"), AllScales, EndTasks);
+
+            // the closed view no longer takes this manager's events on this thread, which is not pumping
+            PublicDefine.TaskManager1 = manager;
+            devices test = manager.AddTask(Scale(num, true), TaskOption.toPing, DeviceInterfaceOption.diOTJiQi);
+            RunTasks();
+            Assert.Equal(devicestatusoption.dtoOK, test[0].Status);
+            Directory.Delete(TInterfaceBaseClass.Folder(num), true);
+        }
+
+        [Fact]
         public void TaskToAMissingScaleFailsWithItsMessage()
         {
             DataTable groups = new DataTable();

@@ -40,12 +40,6 @@ namespace velveRex.Controls
             // timer2.
             timer1.Enabled = false;
             timer2.Enabled = false;
-            // These events can be raised from other threads. Each handler passes itself to the
-            // grid's thread before touching any row.
-            PublicDefine.TaskManager1.OnComplete += new EventDeviceOnComplete(this.TaskManager1_OnComplete);
-            PublicDefine.TaskManager1.OnProgress += new EventDeviceOnProgress(this.TaskManager1_OnProgress);
-            PublicDefine.TaskManager1.OnRefresh += new EventOnComplete(this.TaskManager1_OnRefresh);
-            PublicDefine.TaskManager1.OnError += new EventDeviceOnError(this.TaskManager1_OnError);
         }
 
         private void AddRow(devicesitem e)
@@ -111,6 +105,15 @@ namespace velveRex.Controls
             }
         }
 
+        private void CommunicateView_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // A closed view lets go of the shared task manager; Execute takes its events again.
+            PublicDefine.TaskManager1.OnComplete -= new EventDeviceOnComplete(this.TaskManager1_OnComplete);
+            PublicDefine.TaskManager1.OnProgress -= new EventDeviceOnProgress(this.TaskManager1_OnProgress);
+            PublicDefine.TaskManager1.OnRefresh -= new EventOnComplete(this.TaskManager1_OnRefresh);
+            PublicDefine.TaskManager1.OnError -= new EventDeviceOnError(this.TaskManager1_OnError);
+        }
+
         private void CommunicateView_Load(object sender, EventArgs e)
         {
             // With no queued tasks there is nothing to show, so the form closes as soon as it
@@ -156,11 +159,18 @@ namespace velveRex.Controls
 
         /// <summary>
         /// Rows are cleared here, but listing and starting the tasks wait for the first timer1
-        /// tick, which runs from the message loop.
+        /// tick, which runs from the message loop. The view takes the task manager's events from
+        /// here until it closes.
         /// </summary>
         public void Execute()
         {
             GridView1.Rows.Clear();
+            // These events can be raised from other threads. Each handler passes itself to the
+            // grid's thread before touching any row.
+            PublicDefine.TaskManager1.OnComplete += new EventDeviceOnComplete(this.TaskManager1_OnComplete);
+            PublicDefine.TaskManager1.OnProgress += new EventDeviceOnProgress(this.TaskManager1_OnProgress);
+            PublicDefine.TaskManager1.OnRefresh += new EventOnComplete(this.TaskManager1_OnRefresh);
+            PublicDefine.TaskManager1.OnError += new EventDeviceOnError(this.TaskManager1_OnError);
             timer1.Enabled = true;
         }
 
@@ -363,6 +373,7 @@ namespace velveRex.Controls
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "通讯状态显示";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CommunicateView_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CommunicateView_FormClosed);
             this.Load += new System.EventHandler(this.CommunicateView_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
