@@ -48,6 +48,7 @@ namespace velveRex.Class
         private static object _LockObjectSearch = new object(); 
         String _LastResetMacAddress;
         Boolean _SearchingSwitch = false;
+        Boolean _ListeningSwitch = false;
         readonly int _SendInterval = 10;
         readonly int _SinglecastTimes = 1;
 
@@ -100,7 +101,7 @@ namespace velveRex.Class
                         for (int i = 1; i <= _BroadcastTimes; i++)
                         {
                             SendDataByIP(arrTemp, null);
-                            OnSearchProgressChanged(Convert.ToUInt32(Math.Floor(fUnitProgress * iStep)));
+                            if (OnSearchProgressChanged != null) OnSearchProgressChanged(Convert.ToUInt32(Math.Floor(fUnitProgress * iStep)));
                             iStep++;
                             if (_SearchingSwitch == false)
                             {
@@ -110,7 +111,7 @@ namespace velveRex.Class
                             Thread.Sleep(500);
                         }
 
-                        OnSearchProgressChanged(100);
+                        if (OnSearchProgressChanged != null) OnSearchProgressChanged(100);
                     }
                     catch
                     {
@@ -143,7 +144,7 @@ namespace velveRex.Class
                             return;
                         }
                         SendDataByIP(arrTemp, ObjIP);
-                        OnSearchProgressChanged(Convert.ToUInt32(Math.Floor(fUnitProgress * iStep)));
+                        if (OnSearchProgressChanged != null) OnSearchProgressChanged(Convert.ToUInt32(Math.Floor(fUnitProgress * iStep)));
                         iStep++;
 
                         if (_SearchingSwitch == false)
@@ -155,7 +156,7 @@ namespace velveRex.Class
 
 
                     Thread.Sleep(500);
-                    OnSearchProgressChanged(100);
+                    if (OnSearchProgressChanged != null) OnSearchProgressChanged(100);
                 }
                
                 catch
@@ -249,6 +250,7 @@ namespace velveRex.Class
 
         public void Free()
         {
+            _ListeningSwitch = false;
             try
             {
                 if (_UDPClient != null)
@@ -310,6 +312,7 @@ namespace velveRex.Class
         public void Init()
         {
             InitUdpClient();
+            _ListeningSwitch = true;
             ThreadPool.QueueUserWorkItem(ListenMessagePort);
         }
 
@@ -335,12 +338,10 @@ namespace velveRex.Class
 
         private void ListenMessagePort(Object state)
         {
-            _SearchingSwitch = true;
-
             IPEndPoint remoteIPEndPoint = null;
             while (true)
             {
-                if (_SearchingSwitch == false)
+                if (_ListeningSwitch == false)
                 {
                     break;
                 }
@@ -358,8 +359,12 @@ namespace velveRex.Class
                 }
                 catch (ObjectDisposedException oe)
                 {
+                    if (_ListeningSwitch == false)
+                    {
+                        break;
+                    }
                     InitUdpClient();
-                    OnException(oe.Message);
+                    if (OnException != null) OnException(oe.Message);
                 }
                 catch (SocketException ex)
                 {
@@ -592,48 +597,52 @@ namespace velveRex.Class
                         {
                             if (AddDevs(shost))
                             {
-                                db1.DataLayer1.BeginTransaction();
-                                try
+                                // Replies are handled on pool threads at once: one at a time checks the
+                                // table, takes max(id) and inserts.
+                                lock (_LockObjectSearch)
                                 {
-
-                                    if (db1.ReadRowsCount("Select *  from MachineManger where host=" + PublicDefine.QuotedStr(shost)) <= 0)
+                                    db1.DataLayer1.BeginTransaction();
+                                    try
                                     {
-                                        OnFindADvice(arrData, finddevs.Count);
-                                        db1.DataLayer1.BeginTransaction();
-                                        string sql = string.Empty;
-                                        int maxid = 0;
-                                        try
-                                        {
-                                            string maxidsql = " select max(id) from MachineManger";
-                                            maxid = int.Parse(db1.GetStr(maxidsql));
 
-                                            if (maxid == 0)
+                                        if (db1.ReadRowsCount("Select *  from MachineManger where host=" + PublicDefine.QuotedStr(shost)) <= 0)
+                                        {
+                                            if (OnFindADvice != null) OnFindADvice(arrData, finddevs.Count);
+                                            string sql = string.Empty;
+                                            int maxid = 0;
+                                            try
+                                            {
+                                                string maxidsql = " select max(id) from MachineManger";
+                                                maxid = int.Parse(db1.GetStr(maxidsql));
+
+                                                if (maxid == 0)
+                                                    maxid = 1;
+                                                else
+                                                    maxid = maxid + 1;
+                                            }
+                                            catch
+                                            {
                                                 maxid = 1;
-                                            else
-                                                maxid = maxid + 1;
-                                        }
-                                        catch
-                                        {
-                                            maxid = 1;
-                                        }
-                                        sql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo,\r\n PaperType, \r\n  DefaultLabel, \r\n  LcdDensity, \r\n  PrePrintMode, \r\n  PrePrintLen, \r\n  PluNameForceAlign, \r\n  IsZeroPrint, \r\n  AmountDotBits, \r\n  InputDotBits, \r\n  WeiUnit, \r\n  LabelAjust, \r\n  Mac, \r\n  SubMask, \r\n  GateWay, \r\n  RoundType, \r\n  RoundBits, \r\n  YearBit, \r\n  PackageWeightPercent, \r\n  PackagePricePercent, \r\n  PrinterDesity, \r\n  PrinterSpeed, \r\n  MinWeightAllow, \r\n  TakePaperAlert, \r\n  IsContinueTare, \r\n  DisplayTimeOut,\r\n  OldIP) " +
-                                            "Values(" + maxid.ToString() + "," + PublicDefine.QuotedStr(modelName) + ",0,0,''," + ipvalid.ToString() + "," + PublicDefine.QuotedStr(shost) + "," + lmacid.ToString() + "," + iport.ToString() +
-                                            "," + softver.ToString() + "," + functionmode.ToString() + "," + labeltype.ToString() + "," + curlabel.ToString() + "," + LCDDensity.ToString() + "," + LabelAdjust.ToString() + "," + LeadValue.ToString() +
-                                            "," + PrePrintCommand.ToString() + "," + PrePrintLen.ToString() + "," + PluNameAlign.ToString() + "," + IsZeroPrint.ToString() +
-                                            "," + PublicDefine.QuotedStr(macaddr) + "," + PublicDefine.QuotedStr(ipaddr) + "," + PublicDefine.QuotedStr(submast) + "," + gateway.ToString() +
-                                            "," + roundtype.ToString() + "," + roundbits.ToString() + "," + Reserved1.ToString() + "," + Reserved2.ToString() + "," + Reserved3.ToString() + "," + Reserved4.ToString() +
-                                            "," + Reserved5.ToString() + "," + Reserved6.ToString() + "," + Reserved7.ToString() + "," + Reserved8.ToString() + "," + PublicDefine.QuotedStr(shost) + ")";
+                                            }
+                                            sql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo,\r\n PaperType, \r\n  DefaultLabel, \r\n  LcdDensity, \r\n  PrePrintMode, \r\n  PrePrintLen, \r\n  PluNameForceAlign, \r\n  IsZeroPrint, \r\n  AmountDotBits, \r\n  InputDotBits, \r\n  WeiUnit, \r\n  LabelAjust, \r\n  Mac, \r\n  SubMask, \r\n  GateWay, \r\n  RoundType, \r\n  RoundBits, \r\n  YearBit, \r\n  PackageWeightPercent, \r\n  PackagePricePercent, \r\n  PrinterDesity, \r\n  PrinterSpeed, \r\n  MinWeightAllow, \r\n  TakePaperAlert, \r\n  IsContinueTare, \r\n  DisplayTimeOut,\r\n  OldIP) " +
+                                                "Values(" + maxid.ToString() + "," + PublicDefine.QuotedStr(modelName) + ",0,0,''," + ipvalid.ToString() + "," + PublicDefine.QuotedStr(shost) + "," + lmacid.ToString() + "," + iport.ToString() +
+                                                "," + softver.ToString() + "," + functionmode.ToString() + "," + labeltype.ToString() + "," + curlabel.ToString() + "," + LCDDensity.ToString() + "," + LabelAdjust.ToString() + "," + LeadValue.ToString() +
+                                                "," + PrePrintCommand.ToString() + "," + PrePrintLen.ToString() + "," + PluNameAlign.ToString() + "," + IsZeroPrint.ToString() +
+                                                "," + PublicDefine.QuotedStr(macaddr) + "," + PublicDefine.QuotedStr(ipaddr) + "," + PublicDefine.QuotedStr(submast) + "," + gateway.ToString() +
+                                                "," + roundtype.ToString() + "," + roundbits.ToString() + "," + Reserved1.ToString() + "," + Reserved2.ToString() + "," + Reserved3.ToString() + "," + Reserved4.ToString() +
+                                                "," + Reserved5.ToString() + "," + Reserved6.ToString() + "," + Reserved7.ToString() + "," + Reserved8.ToString() + "," + PublicDefine.QuotedStr(shost) + ")";
 
-                                        db1.PostRow(sql);
+                                            db1.PostRow(sql);
+                                        }
                                     }
-                                }
-                                catch
-                                {
-                                    db1.DataLayer1.RollbackTransaction();
-                                }
-                                finally
-                                {
-                                    db1.DataLayer1.CommitTransaction();
+                                    catch
+                                    {
+                                        db1.DataLayer1.RollbackTransaction();
+                                    }
+                                    finally
+                                    {
+                                        db1.DataLayer1.CommitTransaction();
+                                    }
                                 }
                             }
                         }  
@@ -679,20 +688,26 @@ namespace velveRex.Class
         //判断IP是否存在，不存在则加入列表
         private bool AddDevs(string ip)
         {
-            //IP去重
-            for (int i = 0; i < finddevs.Count; i++)
+            lock (finddevs)
             {
-                if (finddevs[i].Trim() == ip) return false;
+                //IP去重
+                for (int i = 0; i < finddevs.Count; i++)
+                {
+                    if (finddevs[i].Trim() == ip) return false;
+                }
+
+                //新IP增加到列表上
+                finddevs.Add(ip);
+                return true;
             }
-           
-            //新IP增加到列表上
-            finddevs.Add(ip);
-            return true;
         }  
 
         public void Search(string IP)
         {
-            finddevs.Clear();
+            lock (finddevs)
+            {
+                finddevs.Clear();
+            }
             ObjIP = IP;
             StopSearch();
 
