@@ -36,11 +36,11 @@ namespace velveRex.Class
             FindDeviceItem fitem = new FindDeviceItem();
             if (fitem.Execute(buffer))
             {
-                // Replies repeat once per broadcast, so duplicates by IP are dropped.
+                // Replies repeat once per broadcast, so duplicates by IP are dropped and the item
+                // already listed for that IP is returned.
                 if (IndexOf(fitem.ipaddr) == null)
                     this.Add(fitem);
-                if (Count > 0)
-                    return this[Count - 1];
+                return IndexOf(fitem.ipaddr);
             }
             return null;
         }

@@ -83,6 +83,9 @@ namespace velveRex.Class
             mode = e.Mode;
             baudrate = e.BaudRate;
             scalenum = e.ScaleNum;
+            plufile1 = e.PLUFile1;
+            plufile2 = e.PLUFile2;
+            filterIndex = e.FilterIdx;
             id = e.ID;;
         }
 

@@ -77,7 +77,9 @@ namespace velveRex.Class
         public void Start()
         {
             // Each search starts from an empty list and a new socket on an ephemeral port, so
-            // replies sent to that port reach RecvThread.
+            // replies sent to that port reach RecvThread. A search still running is stopped
+            // first.
+            Stop();
             fdevs.Clear();
             try
             {
