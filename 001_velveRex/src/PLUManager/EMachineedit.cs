@@ -1597,6 +1597,11 @@ namespace PLUManager
             // Saves first, because GetBuffer reads the device's parameters from the table, not
             // from NewDevice.
             savebutton_Click(sender, e);
+            // A save that failed has said so and left Markid at 2; nothing is sent then.
+            if (Markid == 2)
+            {
+                return;
+            }
             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("ReStartAsAsk", "确定要重启?"), PublicDefine.translatelanguage1.GetMsg("ReStartHint", "重启提示"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 string str1 = "03 FF FF FF FF 00 0B 80 06 00 00 00 00 00 00 8D 04";
