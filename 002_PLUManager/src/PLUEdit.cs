@@ -853,10 +853,11 @@ namespace PLUManager
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
                 isPost = false;
                 db1.DataLayer1.RollbackTransaction();
+                MessageBox.Show(ex.Message);
             }
             finally
             {

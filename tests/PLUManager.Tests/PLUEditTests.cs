@@ -102,8 +102,8 @@ namespace PLUManager.Tests
             AddPlu(f, "6", "Pear");
             Call(f, "toolStripButton1_Click");
             Text(f, "plunumtext1", "7");
-            Text(f, "pricetext1", "x");                                     // fails: rolled back
-            Call(f, "toolStripButton5_Click");
+            Text(f, "pricetext1", "x");                                     // fails: shown, rolled back
+            WithModals(() => Call(f, "toolStripButton5_Click"), d => d.Close());
 
             Assert.Equal("Pear", db.GetStr("select name1 from PLU where lfcode = 6"));
             Assert.Equal(2, db.ReadRowsCount("select * from PLU"));
@@ -125,6 +125,11 @@ namespace PLUManager.Tests
 
             DataTable plu = db.ReadRowsDataTable("select * from PLU order by lfcode");
             Assert.Equal(new[] { "Apple", "Dates", "Figs" }, plu.Rows.Cast<DataRow>().Select(r => r["name1"].ToString()));
+            using (SQLiteConnection file = new SQLiteConnection(DbClass.connectionString))    // what the file keeps when the program ends
+            {
+                file.Open();
+                Assert.Equal(3L, new SQLiteCommand("select count(*) from PLU", file).ExecuteScalar());
+            }
             Assert.Equal(3L, plu.Rows[2]["dept"]);
             Assert.Equal(new[] { "101", "104", "105" }, grid.Rows.Cast<DataGridViewRow>()
                 .Where(r => !r.IsNewRow).Select(r => r.Cells["lfcode"].Value.ToString()));
