@@ -231,9 +231,10 @@ namespace PLUManager
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 DB1.DataLayer1.RollbackTransaction();
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -92,6 +92,17 @@ namespace PLUManager.Tests
         }
 
         [Fact]
+        public void AGroupSaveThatFailsIsShownAndKeepsNothing()
+        {
+            Group group = new Group();
+            DataGridView grid = Opened(group, "GridView1", "Group_Load");
+            grid.Rows[0].Cells[0].Value = "Fruit";
+            grid.Rows[1].Cells[0].Value = "Men's";                  // the save fails on this name
+            WithModals(() => Call(group, "savebutton_Click"), error => error.Close());
+            Assert.Equal(0, db.ReadRowsCount("select * from pgroup"));
+        }
+
+        [Fact]
         public void UnitsAreTheImportsListAndReachTheScale()
         {
             UnitSetting unit = new UnitSetting();
