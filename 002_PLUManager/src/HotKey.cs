@@ -77,6 +77,9 @@ namespace PLUManager
 
         private int MaId = 0;
 
+        // Whether the last save went through; a send after a failed save stops.
+        private bool isSaved = false;
+
         private PLUSelect PLUSel1 = new PLUSelect();
 
         /// <summary>
@@ -733,6 +736,7 @@ namespace PLUManager
         {
             // Saves first, so the Hotkey table read below matches the grid on screen.
             toolStripButton1_Click(null, null);
+            if (!isSaved) return;
             CommunicateWindow cw = new CommunicateWindow(true);
             if (cw.ShowDialog() == DialogResult.OK)//第一次发送为OK
             {
@@ -759,11 +763,14 @@ namespace PLUManager
                 saveButton1.Enabled = false;
                 db1.DeleteRows("delete from Hotkey");
                 WriteHotKeyFile(HotKeyFile);
+                isSaved = true;
                 if (sender != null) MessageBox.Show(velveRex.Class.PublicDefine.translatelanguage1.GetMsg("SaveMessage", "保存成功"));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                isSaved = false;
                 db1.DataLayer1.RollbackTransaction();
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -255,6 +255,16 @@ namespace PLUManager.Tests
         }
 
         [Fact]
+        public void HotKeysAreNotSentWhenTheirSaveFails()
+        {
+            HotKey hotkey = new HotKey();
+            Field<PanelLayout>(hotkey, "hotkeyviewer").Buttons[1].UpCaption = "Baker's bread";    // the save fails on this name
+            Form shown = null;
+            WithModals(() => Call(hotkey, "sendbutton_Click"), window => { shown = window; window.Close(); });
+            Assert.IsNotType<CommunicateWindow>(shown);             // the error, not the scale picker
+        }
+
+        [Fact]
         public void SavedFormatKeepsItsFieldsAndImportsATextFileIntoPLU()
         {
             db.PostRow("insert into ConvertDataMain values (3, 'TXP', 'txp', '', 0, 0, 0)");
