@@ -94,6 +94,17 @@ namespace PLUManager.Tests
         }
 
         [Fact]
+        public void AGroupSaveThatFailsIsShownAndKeepsNothing()
+        {
+            Group group = new Group();
+            DataGridView grid = Opened(group, "GridView1", "Group_Load");
+            grid.Rows[0].Cells[0].Value = "Fruit";
+            grid.Rows[1].Cells[0].Value = "Men's";                  // the save fails on this name
+            WithModals(() => Call(group, "savebutton_Click"), error => error.Close());
+            Assert.Equal(0, db.ReadRowsCount("select * from pgroup"));
+        }
+
+        [Fact]
         public void UnitsAreTheImportsListAndReachTheScale()
         {
             UnitSetting unit = new UnitSetting();
@@ -243,6 +254,16 @@ namespace PLUManager.Tests
             Assert.Equal(1, onScale.id);
             Assert.Equal("2", onScale.UpCode);
             Assert.Equal(3, onScale.UpPrice);
+        }
+
+        [Fact]
+        public void HotKeysAreNotSentWhenTheirSaveFails()
+        {
+            HotKey hotkey = new HotKey();
+            Field<PanelLayout>(hotkey, "hotkeyviewer").Buttons[1].UpCaption = "Baker's bread";    // the save fails on this name
+            Form shown = null;
+            WithModals(() => Call(hotkey, "sendbutton_Click"), window => { shown = window; window.Close(); });
+            Assert.IsNotType<CommunicateWindow>(shown);             // the error, not the scale picker
         }
 
         [Fact]
