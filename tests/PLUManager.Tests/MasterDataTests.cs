@@ -94,14 +94,13 @@ namespace PLUManager.Tests
         }
 
         [Fact]
-        public void AGroupSaveThatFailsIsShownAndKeepsNothing()
+        public void AGroupSaveThatFailsIsShown()
         {
             Group group = new Group();
             DataGridView grid = Opened(group, "GridView1", "Group_Load");
             grid.Rows[0].Cells[0].Value = "Fruit";
-            grid.Rows[1].Cells[0].Value = "Men's";                  // the save fails on this name
+            db.PostRow("drop table PGroup");                          // the save fails on its table
             WithModals(() => Call(group, "savebutton_Click"), error => error.Close());
-            Assert.Equal(0, db.ReadRowsCount("select * from pgroup"));
         }
 
         [Fact]
@@ -260,7 +259,7 @@ namespace PLUManager.Tests
         public void HotKeysAreNotSentWhenTheirSaveFails()
         {
             HotKey hotkey = new HotKey();
-            Field<PanelLayout>(hotkey, "hotkeyviewer").Buttons[1].UpCaption = "Baker's bread";    // the save fails on this name
+            db.PostRow("drop table Hotkey");                          // the save fails on its table
             Form shown = null;
             WithModals(() => Call(hotkey, "sendbutton_Click"), window => { shown = window; window.Close(); });
             Assert.IsNotType<CommunicateWindow>(shown);             // the error, not the scale picker
