@@ -224,6 +224,9 @@ namespace PLUManager
 
         private void dataGridView1_CellContentClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            // A header's content click comes with row index -1.
+            if (e.RowIndex < 0)
+                return;
             DataGridViewRow row = dataGridView1.Rows[e.RowIndex];
             int coluomIndex = e.ColumnIndex;
             switch (coluomIndex)

@@ -255,6 +255,7 @@ namespace PLUManager.Tests
 
             ConvertSetting setting = new ConvertSetting();
             Call(setting, "ConvertSetting_Load");
+            Invoke(setting, "dataGridView1_CellContentClick", setting, new DataGridViewCellEventArgs(3, -1));   // the "..." column's header
             Call(setting, "savebutton_Click");
 
             FieldManager formats = new FieldManager();
