@@ -79,8 +79,8 @@ create table HourReport (Hour0 REAL, Hour1 REAL, Hour2 REAL, Hour3 REAL, Hour4 R
   Hour17 REAL, Hour18 REAL, Hour19 REAL, Hour20 REAL, Hour21 REAL, Hour22 REAL, Hour23 REAL, Time TEXT, scaleID TEXT);
 
 -- seed rows (named in the README)
--- the first user to log in with
-insert into User (id, name, psw) values (0, 'admin', 'admin');
+-- the first user to log in with, password admin (psw holds its salted hash, as Login.Hash writes it)
+insert into User (id, name, psw) values (0, 'admin', 'CRalp+R3g3kJV42VvuKJ9A==:NXGmCR5oqzIlbH4a/61Goy+hP9OhBXz8jxvLqd0HjHw=');
 
 -- the machine type a scale found by the device search is stored with (MachineTypeid 0)
 insert into MachineType (id, name) values (0, '电子秤');

@@ -36,7 +36,7 @@ namespace PLUManager
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (txtPsw.Text == PublicDefine.CurUserInfo.PassWord)
+            if (Login.Verify(txtPsw.Text, PublicDefine.CurUserInfo.PassWord))
             {
                 unlocked = true;
                 this.DialogResult = DialogResult.OK;

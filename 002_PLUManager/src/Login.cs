@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using velveRex.Class;
 
@@ -26,11 +27,12 @@ namespace PLUManager
         private void btnOK_Click(object sender, EventArgs e)
         {
             DbClass db = new DbClass();
-            DataTable dt = db.ReadRowsDataTable("select * from User where name = @name and psw = @psw order by id",
-                new SQLiteParameter("@name", txtUser.Text), new SQLiteParameter("@psw", txtPsw.Text));
-            if (dt.Rows.Count > 0)
+            DataTable dt = db.ReadRowsDataTable("select * from User where name = @name order by id",
+                new SQLiteParameter("@name", txtUser.Text));
+            foreach (DataRow dr in dt.Rows)
             {
-                DataRow dr = dt.Rows[0];
+                if (!Verify(txtPsw.Text, dr["psw"].ToString()))
+                    continue;
                 PublicDefine.CurUserInfo.Id = Convert.ToInt32(dr["id"]);
                 PublicDefine.CurUserInfo.UserName = dr["name"].ToString();
                 PublicDefine.CurUserInfo.PassWord = dr["psw"].ToString();
@@ -40,6 +42,28 @@ namespace PLUManager
             MessageBox.Show(PublicDefine.translatelanguage1.TrMsg("Wrong user name or password!", "用户名或密码错误!"));
             txtPsw.Text = "";
             txtPsw.Focus();
+        }
+
+        /// <summary>
+        /// A password as table User keeps it: a random salt and the password's PBKDF2 hash, in
+        /// Base64 and joined by ':'.
+        /// </summary>
+        public static string Hash(string psw)
+        {
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(psw, 16, 100000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(kdf.Salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+        }
+
+        /// <summary>
+        /// Whether psw is the password whose Hash is stored.
+        /// </summary>
+        public static bool Verify(string psw, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2)
+                return false;
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(psw, Convert.FromBase64String(parts[0]), 100000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(kdf.GetBytes(32)) == parts[1];
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using velveRex.Class;
 using System.Data;
+using System.Data.SQLite;
 using PLUManager.FormBase;
 namespace PLUManager
 {
@@ -64,7 +65,9 @@ namespace PLUManager
                 dataGridViewRow.CreateCells(this.GridView1);
                 dataGridViewRow.HeaderCell.Value = (i + 1).ToString();
                 dataGridViewRow.Cells[0].Value = row["name"].ToString();
-                dataGridViewRow.Cells[1].Value = row["psw"].ToString();
+                // The stored hash stays out of sight; a password left blank keeps it on save.
+                dataGridViewRow.Cells[1].Value = "";
+                dataGridViewRow.Cells[1].Tag = row["psw"].ToString();
                 dataGridViewRow.Cells[2].Value = row["id"].ToString();
                 this.GridView1.Rows.Add(dataGridViewRow);
             }
@@ -251,9 +254,9 @@ namespace PLUManager
                 string str = row.Cells[0].Value.ToString();
                 if (!string.IsNullOrEmpty(str))
                 {
-                    string str2 = "insert into User (id,name,psw) Values(";
-                    string str3 = str2 + num.ToString() + "," + PublicDefine.QuotedStr(str) + "," + PublicDefine.QuotedStr(row.Cells[1].Value.ToString()) + ")";
-                    this.db1.PostRow(str3);
+                    string psw = row.Cells[1].Value.ToString();
+                    this.db1.PostRow("insert into User (id,name,psw) Values(@id,@name,@psw)", new SQLiteParameter("@id", num), new SQLiteParameter("@name", str),
+                        new SQLiteParameter("@psw", (psw == "" && row.Cells[1].Tag != null) ? row.Cells[1].Tag : Login.Hash(psw)));
                     num++;
                 }
             }

@@ -42,14 +42,16 @@ namespace PLUManager
                 return;
             }
             DbClass db = new DbClass();
-            if (db.PostRow("update User set psw = @newpsw where name = @name and psw = @oldpsw",
-                new SQLiteParameter("@newpsw", txtNew.Text), new SQLiteParameter("@name", PublicDefine.CurUserInfo.UserName),
-                new SQLiteParameter("@oldpsw", txtOld.Text)) == 0)
+            // The old password is checked against the hash read at login, which the row must still hold.
+            string psw = Login.Hash(txtNew.Text);
+            if (!Login.Verify(txtOld.Text, PublicDefine.CurUserInfo.PassWord) || db.PostRow("update User set psw = @newpsw where name = @name and psw = @oldpsw",
+                new SQLiteParameter("@newpsw", psw), new SQLiteParameter("@name", PublicDefine.CurUserInfo.UserName),
+                new SQLiteParameter("@oldpsw", PublicDefine.CurUserInfo.PassWord)) == 0)
             {
                 MessageBox.Show(PublicDefine.translatelanguage1.TrMsg("Wrong old password!", "旧密码错误!"));
                 return;
             }
-            PublicDefine.CurUserInfo.PassWord = txtNew.Text;
+            PublicDefine.CurUserInfo.PassWord = psw;
             MessageBox.Show(PublicDefine.translatelanguage1.TrMsg("Password changed.", "密码已修改。"));
             this.DialogResult = DialogResult.OK;
         }

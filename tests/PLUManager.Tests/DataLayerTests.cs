@@ -46,7 +46,7 @@ namespace PLUManager.Tests
             string dir = Path.GetDirectoryName(Path.GetDirectoryName(DbClassTests.FreshDatabase()));
             DbClass.connectionString = "Data Source=" + dir + "\\data\\db.db";
 
-            Assert.Equal("admin", early.GetStr("select psw from User where name = 'admin'"));
+            Assert.True(Login.Verify("admin", early.GetStr("select psw from User where name = 'admin'")));
             Assert.True(File.Exists(Path.Combine(dir, "data", "db.db")));
             Assert.Equal(1, early.ReadRowsCount("select * from cuscode  where id ='32'"));
             Assert.Equal("Kg", early.GetStr("select WeightName from WeightEx where WeightNo = 0"));

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using velveRex.Class;
@@ -10,14 +11,14 @@ namespace PLUManager.Tests
     [Collection("db")]
     public class MainWindowTests
     {
-        // A fresh database holding the user "tester" with password "abc".
+        // A fresh database holding the user "tester" with password "abc", kept as its hash.
         static void FreshUsers()
         {
             DbClass.connectionString = "Data Source=" + DbClassTests.FreshDatabase();
             DbClass db = new DbClass();
             db.PostRow("create table if not exists User (id integer, name text, psw text)");
             db.DeleteRows("delete from User");
-            db.PostRow("insert into User (id, name, psw) values (7, 'tester', 'abc')");
+            db.PostRow("insert into User (id, name, psw) values (7, 'tester', @psw)", new SQLiteParameter("@psw", Login.Hash("abc")));
         }
 
         [Fact]
@@ -34,7 +35,7 @@ namespace PLUManager.Tests
         [Fact]
         public void LockFormRefusesAWrongPassword()
         {
-            PublicDefine.CurUserInfo.PassWord = "abc";
+            PublicDefine.CurUserInfo.PassWord = Login.Hash("abc");
             LockForm f = new LockForm();
             Find<TextBox>(f, "txtPsw").Text = "xyz";
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
@@ -53,6 +54,7 @@ namespace PLUManager.Tests
         {
             FreshUsers();
             PublicDefine.CurUserInfo.UserName = "tester";
+            PublicDefine.CurUserInfo.PassWord = new DbClass().GetStr("select psw from User where name='tester'");   // as login reads it
             Pswchange f = new Pswchange();
             Find<TextBox>(f, "txtOld").Text = "abc";
             Find<TextBox>(f, "txtNew").Text = "n1";
@@ -61,13 +63,13 @@ namespace PLUManager.Tests
             Find<TextBox>(f, "txtOld").Text = "bad";
             Find<TextBox>(f, "txtNew2").Text = "n1";
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);   // old password wrong
-            Assert.Equal("abc", new DbClass().GetStr("select psw from User where name='tester'"));
+            Assert.True(Login.Verify("abc", new DbClass().GetStr("select psw from User where name='tester'")));
 
             Find<TextBox>(f, "txtOld").Text = "abc";
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
             Assert.Equal(DialogResult.OK, f.DialogResult);
-            Assert.Equal("n1", new DbClass().GetStr("select psw from User where name='tester'"));
-            Assert.Equal("n1", PublicDefine.CurUserInfo.PassWord);
+            Assert.True(Login.Verify("n1", new DbClass().GetStr("select psw from User where name='tester'")));
+            Assert.True(Login.Verify("n1", PublicDefine.CurUserInfo.PassWord));
         }
 
         [Fact]

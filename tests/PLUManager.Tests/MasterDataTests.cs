@@ -157,7 +157,10 @@ namespace PLUManager.Tests
             grid = Opened(new Machinemanger(), "GridView1", "Machinemanger_Load");
             Assert.Equal(before + 1, grid.Rows.Count);
             Assert.Equal("张三", grid.Rows[before].Cells[0].Value);
-            Assert.Equal("123", db.GetStr("select psw from User where name = '张三'"));
+            Assert.Equal("", grid.Rows[before].Cells[1].Value);                 // the stored hash is not shown
+            Assert.True(Login.Verify("123", db.GetStr("select psw from User where name = '张三'")));
+            Call(users, "savebutton_Click");                                     // saved again, no password typed
+            Assert.True(Login.Verify("123", db.GetStr("select psw from User where name = '张三'")));
         }
 
         [Fact]
