@@ -55,13 +55,14 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Whether psw is the password whose Hash is stored.
+        /// Whether psw is the password whose Hash is stored. A password kept before passwords were
+        /// hashed (a database made earlier) is compared as it is.
         /// </summary>
         public static bool Verify(string psw, string stored)
         {
             string[] parts = stored.Split(':');
             if (parts.Length != 2)
-                return false;
+                return psw == stored;
             using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(psw, Convert.FromBase64String(parts[0]), 100000, HashAlgorithmName.SHA256))
                 return Convert.ToBase64String(kdf.GetBytes(32)) == parts[1];
         }

@@ -30,6 +30,11 @@ namespace PLUManager.Tests
             Find<TextBox>(f, "txtPsw").Text = "wrong";
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
+
+            new DbClass().PostRow("update User set psw = 'abc'");       // a database made before passwords were hashed
+            Find<TextBox>(f, "txtPsw").Text = "abc";
+            Call(f, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, f.DialogResult);
         }
 
         [Fact]
