@@ -133,6 +133,13 @@ namespace PLUManager.Tests
             Assert.Equal(3L, plu.Rows[2]["dept"]);
             Assert.Equal(new[] { "101", "104", "105" }, grid.Rows.Cast<DataGridViewRow>()
                 .Where(r => !r.IsNewRow).Select(r => r.Cells["lfcode"].Value.ToString()));
+
+            SelectRow(f, 0);                                                    // one line over the first row
+            Clipboard.SetText("101\tC101\t\t2\t0\tPlum\r\n");
+            Call(f, "PasetToolStripMenuItem_Click");
+            Call(f, "toolStripButton5_Click");
+            Assert.Equal("Plum", db.GetStr("select name1 from PLU where lfcode = 101"));
+            Assert.Equal(3, db.ReadRowsCount("select * from PLU"));
         }
 
         [Fact]
