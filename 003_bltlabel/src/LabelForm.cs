@@ -90,7 +90,9 @@ namespace bltlabel
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    pageControls1.Packagefile(page, dlg.FileName, Path.ChangeExtension(dlg.FileName, ".map"));
+                    // A label with more data elements than a package holds is refused with a message.
+                    try { pageControls1.Packagefile(page, dlg.FileName, Path.ChangeExtension(dlg.FileName, ".map")); }
+                    catch (InvalidOperationException ex) { MessageBox.Show(ex.Message); }
                 }
             }
         }

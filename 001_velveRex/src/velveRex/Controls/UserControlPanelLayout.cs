@@ -181,6 +181,7 @@ namespace velveRex.Controls
                 }
                 Pen pen = new Pen(Color.Black, 1);
                 graphics.DrawLine(pen, s, p);
+                pen.Dispose();
                 graphics.DrawString(upcaption, upfont, upFontBrush, upRect, stringFormat);
                 graphics.DrawString(downcaption, downfont, downFontBrush, downRect, stringFormat);
             }
@@ -204,6 +205,11 @@ namespace velveRex.Controls
                     graphics.DrawString(upcaption, upfont, upFontBrush, rectBounds, stringFormat);
                 }
             }
+            upBackForeBrush.Dispose();
+            downBackForeBrush.Dispose();
+            upFontBrush.Dispose();
+            downFontBrush.Dispose();
+            stringFormat.Dispose();
             
             // Printed sheets leave out the screen frame. Each key then shows only its fills and
             // text.
