@@ -256,6 +256,10 @@ namespace PLUManager.Tests
             Assert.Equal(1, onScale.id);
             Assert.Equal("2", onScale.UpCode);
             Assert.Equal(3, onScale.UpPrice);
+
+            keys.ButtonWidth = 70;                                  // a new key size lays the keys out again
+            Assert.Equal(70, keys.Buttons[1].Bounds.Width);
+            Assert.Equal(keys.KbOffSet + 72, keys.Buttons[1].Bounds.X);
         }
 
         [Fact]
@@ -373,6 +377,10 @@ namespace PLUManager.Tests
             DataGridView grid = Opened(setting, "dataGridView1", "ConvertSetting_Load");
             grid.Rows.Add("Tom's", "txt", "a.py");
             Call(setting, "savebutton_Click");
+            Assert.Equal("TXP,Tom's", db.GetStr("select group_concat(caption) from ConvertDataMain"));
+
+            db.PostRow("create trigger refuse before insert on ConvertDataMain begin select raise(abort, 'refused'); end");
+            WithModals(() => Call(setting, "savebutton_Click"), error => error.Close());    // shown, and rolled back
             Assert.Equal("TXP,Tom's", db.GetStr("select group_concat(caption) from ConvertDataMain"));
         }
     }

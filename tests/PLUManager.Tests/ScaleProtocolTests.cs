@@ -54,6 +54,34 @@ namespace PLUManager.Tests
             Assert.Equal(61711, ScaleConverter.ByteArr2Int(new byte[] { 0x0F, 0xF1 }));
             Assert.Equal((byte)0x0A, ScaleConverter.Int2Byte(10));
             Assert.Equal(new byte[] { 3, 2, 1 }, ScaleConverter.SmallToMaxType(new byte[] { 1, 2, 3 }));
+            // An odd digit count takes a leading zero; a value past a byte throws; each byte gives two digits.
+            Assert.Equal(new byte[] { 0x0A, 0xBC }, ScaleConverter.HexStr2ByteArr("ABC"));
+            Assert.Equal(0xBC0AL, ScaleConverter.StrHexLong("ABC"));
+            Assert.Throws<OverflowException>(() => ScaleConverter.Int2Byte(4096));
+            Assert.Equal("0a20", ScaleConverter.ToHex("\n", "utf-8", false));
+        }
+
+        [Fact]
+        public void ThresholdingAnImageOfOneShadeMakesItBlack()
+        {
+            using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(2, 2))
+            {
+                for (int x = 0; x < 2; x++)
+                    for (int y = 0; y < 2; y++)
+                        img.SetPixel(x, y, System.Drawing.Color.FromArgb(128, 128, 128));
+                ScaleConverter.Thresholding(img);
+                Assert.Equal(0, img.GetPixel(1, 1).R);
+            }
+        }
+
+        [Fact]
+        public void RepeatedReplyReturnsItsOwnScale()
+        {
+            FindDevices found = new FindDevices();
+            found.AddItems(SearchReply("A", new byte[] { 10, 0, 0, 2 }, 9600, 1, new byte[6]));
+            found.AddItems(SearchReply("B", new byte[] { 10, 0, 0, 3 }, 9600, 2, new byte[6]));
+            Assert.Equal("A", found.AddItems(SearchReply("A", new byte[] { 10, 0, 0, 2 }, 9600, 1, new byte[6])).name);
+            Assert.Equal(2, found.Count);
         }
     }
 }
