@@ -56,12 +56,12 @@ namespace PLUManager
 
         /// <summary>
         /// Whether psw is the password whose Hash is stored. A password kept before passwords were
-        /// hashed (a database made earlier) is compared as it is.
+        /// hashed (a database made earlier), even one with a ':', is compared as it is.
         /// </summary>
         public static bool Verify(string psw, string stored)
         {
             string[] parts = stored.Split(':');
-            if (parts.Length != 2)
+            if (parts.Length != 2 || parts[0].Length != 24 || parts[1].Length != 44)
                 return psw == stored;
             using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(psw, Convert.FromBase64String(parts[0]), 100000, HashAlgorithmName.SHA256))
                 return Convert.ToBase64String(kdf.GetBytes(32)) == parts[1];

@@ -31,8 +31,8 @@ namespace PLUManager.Tests
             WithModals(() => Call(f, "btnOK_Click"), m => m.DialogResult = DialogResult.OK);
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
 
-            new DbClass().PostRow("update User set psw = 'abc'");       // a database made before passwords were hashed
-            Find<TextBox>(f, "txtPsw").Text = "abc";
+            new DbClass().PostRow("update User set psw = 'a:bc'");      // a database made before passwords were hashed
+            Find<TextBox>(f, "txtPsw").Text = "a:bc";
             Call(f, "btnOK_Click");
             Assert.Equal(DialogResult.OK, f.DialogResult);
         }
