@@ -152,9 +152,8 @@ namespace velveRex.Controls
         /// Draws the key into a given rectangle instead of Bounds, which is how the print path
         /// places keys on a sheet.
         /// </summary>
-        public void Paint(Graphics graphics,Rectangle rects,bool isPrint=false)
+        public void Paint(Graphics graphics,Rectangle rectBounds,bool isPrint=false)
         {
-            Rectangle rectBounds = rects;
             Point s = new Point(rectBounds.Left, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
             Point p = new Point(rectBounds.Right, ((rectBounds.Bottom - rectBounds.Top) / 2 + rectBounds.Top));
             Brush upBackForeBrush = new SolidBrush(UpBackColor);
@@ -426,7 +425,7 @@ namespace velveRex.Controls
         /// keys. Every column read here must exist, and the numeric columns must hold integer or
         /// decimal text.
         /// </summary>
-        public void LoadFormDb(DataTable tb)
+        public void LoadFromDb(DataTable tb)
         {
             for (int i = 0; i < tb.Rows.Count; i++)
             {
@@ -509,11 +508,11 @@ namespace velveRex.Controls
             Panel panel = new Panel();
             Graphics graphics = Graphics.FromHwnd(panel.Handle);
             IntPtr dc = graphics.GetHdc();
-            int horizontalResolution = GetDeviceCaps(dc, 4);
-            int verticalResolution = GetDeviceCaps(dc, 8);
+            int widthMm = GetDeviceCaps(dc, 4);
+            int widthPixels = GetDeviceCaps(dc, 8);
             // The device context must be released before the Graphics object is used again.
             graphics.ReleaseHdc(dc);
-            return ((double)verticalResolution / (double)horizontalResolution) * length + 0.5;
+            return ((double)widthPixels / (double)widthMm) * length + 0.5;
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -622,16 +621,10 @@ namespace velveRex.Controls
         /// the whole grid. Other pages assume rows 10 keys wide: page 1 prints columns 0 to 4, and
         /// any higher page prints columns 5 to 9.
         /// </summary>
-        public void Preprint(Graphics e, double SheetL, double SheetT, double SheetW, double SheetH, double Iconleft, double Icontop, double Iconheight, double Iconwidth,int pageIndex,bool Scale224Key=true)
+        public void Preprint(Graphics e, double SheetLeft, double SheetTop, double SheetWidth, double SheetHeight, double Iconleft, double Icontop, double Iconheight, double Iconwidth,int pageIndex,bool Scale224Key=true)
         {
-            double SheetLeft = SheetL;
-            double SheetTop = SheetT;
             double ITEMLeft = SheetLeft + Iconleft;
             double ITEMTOP = SheetTop + Icontop;
-            double ITEMHEIGHT = Iconheight;
-            double ITEMWIDTH = Iconwidth;
-            double SheetWidth = SheetW;
-            double SheetHeight = SheetH;
 
             int Row = 0;
             int col = 0;
@@ -639,19 +632,18 @@ namespace velveRex.Controls
             Pen mPen = new Pen(Color.Black, 1);
 
                
-            int xbegin = 0;
-            int xend=0;
-            // xend is the first column printed and xbegin is one past the last. The names are used
-            // the other way round from how they read.
+            int endCol = 0;
+            int firstCol=0;
+            // firstCol is the first column printed and endCol is one past the last.
             if(pageIndex==1)
             {
-                xend = 0;
-                xbegin = 5;
+                firstCol = 0;
+                endCol = 5;
             }
             else
             {
-                xend = 5;
-                xbegin = 10;
+                firstCol = 5;
+                endCol = 10;
             }
             for (Row = 0; Row < rowsCount; Row++)
             {
@@ -662,26 +654,26 @@ namespace velveRex.Controls
                         index = Row * columnsCount + col;
                         // The extra unit on width and height makes neighbouring keys overlap by
                         // one, so no gap shows between them.
-                        Rectangle buttonBounds = new Rectangle(LogX(ITEMLeft + ITEMWIDTH * col, e), LogY(ITEMTOP + ITEMHEIGHT * Row, e),
-                                                             LogX(ITEMWIDTH, e) + 1, LogY(ITEMHEIGHT, e) + 1);
+                        Rectangle buttonBounds = new Rectangle(LogX(ITEMLeft + Iconwidth * col, e), LogY(ITEMTOP + Iconheight * Row, e),
+                                                             LogX(Iconwidth, e) + 1, LogY(Iconheight, e) + 1);
                         buttons[index].Paint(e, buttonBounds, true);
 
                     }
                 }
                 else
                 {
-                    for (col = xend; col < xbegin; col++)
+                    for (col = firstCol; col < endCol; col++)
                     {
-                        // On page 2, xbegin is 10, so both branches use row width 10. For example,
+                        // On page 2, endCol is 10, so both branches use row width 10. For example,
                         // row 2, column 7 gives key 27.
                         if (pageIndex == 1)
                             index = Row * 10 + col;
                         else
-                            index = Row * xbegin + col;
-                        // Subtracting xend starts each half-sheet at its left edge. Column 5 on
+                            index = Row * endCol + col;
+                        // Subtracting firstCol starts each half-sheet at its left edge. Column 5 on
                         // page 2 prints in the first slot.
-                        Rectangle buttonBounds = new Rectangle(LogX(ITEMLeft + ITEMWIDTH * (col-xend), e), LogY(ITEMTOP + ITEMHEIGHT * Row, e),
-                                                             LogX(ITEMWIDTH, e) + 1, LogY(ITEMHEIGHT, e) + 1);
+                        Rectangle buttonBounds = new Rectangle(LogX(ITEMLeft + Iconwidth * (col-firstCol), e), LogY(ITEMTOP + Iconheight * Row, e),
+                                                             LogX(Iconwidth, e) + 1, LogY(Iconheight, e) + 1);
                         buttons[index].Paint(e, buttonBounds, true);
                     }
                 }
@@ -724,7 +716,7 @@ namespace velveRex.Controls
 
         /// <summary>
         /// Rebuilds every key from scratch. Captions, prices, fonts and selection loaded earlier
-        /// are lost, so LoadFormDb must run again after any change in layout.
+        /// are lost, so LoadFromDb must run again after any change in layout.
         /// </summary>
         private void RefreshButtons()
         {
@@ -799,7 +791,7 @@ namespace velveRex.Controls
             {
                 for (i = 0; i < ss.Length; i++)
                 {
-                    InvalidList[i] = Convert.ToInt16(ss[i].ToString());
+                    InvalidList[i] = Convert.ToInt16(ss[i]);
                 }
             }
         }
