@@ -50,10 +50,10 @@ namespace PLUManager.Tests
         {
             Assert.Equal(new byte[] { 0x0A, 0xFF }, ScaleConverter.HexStr2ByteArr("0A FF"));
             Assert.Equal("0A FF ", ScaleConverter.ByteArr2HexStr(new byte[] { 0x0A, 0xFF }));
-            Assert.Equal(new byte[] { 192, 168, 0, 7 }, ScaleConverter.ConverToNetArr("192.168.0.7"));
+            Assert.Equal(new byte[] { 192, 168, 0, 7 }, ScaleConverter.IpToBytes("192.168.0.7"));
             Assert.Equal(61711, ScaleConverter.ByteArr2Int(new byte[] { 0x0F, 0xF1 }));
             Assert.Equal((byte)0x0A, ScaleConverter.Int2Byte(10));
-            Assert.Equal(new byte[] { 3, 2, 1 }, ScaleConverter.SmallToMaxType(new byte[] { 1, 2, 3 }));
+            Assert.Equal(new byte[] { 3, 2, 1 }, ScaleConverter.ReverseBytes(new byte[] { 1, 2, 3 }));
             // An odd digit count takes a leading zero; a value past a byte throws; each byte gives two digits.
             Assert.Equal(new byte[] { 0x0A, 0xBC }, ScaleConverter.HexStr2ByteArr("ABC"));
             Assert.Equal(0xBC0AL, ScaleConverter.StrHexLong("ABC"));

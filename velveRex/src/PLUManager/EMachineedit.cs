@@ -466,7 +466,7 @@ namespace PLUManager
                     byte[] arrtemp = new byte[8];
                     // An empty mcvalid is sent as 0. Anything that is not a whole number fitting
                     // Int64 throws.
-                    arrtemp = ScaleConverter.SmallToMaxType(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
+                    arrtemp = ScaleConverter.ReverseBytes(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 8;
                     arrtemp = new byte[60];
@@ -476,15 +476,15 @@ namespace PLUManager
                     arrtemp = Encoding.Default.GetBytes(db.Rows[0]["name"].ToString());
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 60;
-                    arrtemp = ScaleConverter.ConverToNetArr(db.Rows[0]["host"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["host"].ToString());
+                    arrtemp = ScaleConverter.IpToBytes(db.Rows[0]["host"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["host"].ToString());
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 4;
                     // Baud rate is at offset 89, in 4 bytes. ScaleNo follows at 93 in 2 bytes, so
                     // it must fit Int16.
-                    arrtemp = ScaleConverter.SmallToMaxType(BitConverter.GetBytes(Convert.ToInt32(db.Rows[0]["baudrate"].ToString())));
+                    arrtemp = ScaleConverter.ReverseBytes(BitConverter.GetBytes(Convert.ToInt32(db.Rows[0]["baudrate"].ToString())));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 4;
-                    arrtemp = ScaleConverter.SmallToMaxType(BitConverter.GetBytes(Convert.ToInt16(db.Rows[0]["ScaleNo"].ToString())));
+                    arrtemp = ScaleConverter.ReverseBytes(BitConverter.GetBytes(Convert.ToInt16(db.Rows[0]["ScaleNo"].ToString())));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 2;
                     // Eleven one-byte fields occupy offsets 95 to 105. Each database value must be
@@ -507,10 +507,10 @@ namespace PLUManager
                     arrtemp = ScaleConverter.HexStr2ByteArr(db.Rows[0]["Mac"].ToString().Replace(":", ""));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 6;
-                    arrtemp = ScaleConverter.ConverToNetArr(db.Rows[0]["SubMask"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["SubMask"].ToString());
+                    arrtemp = ScaleConverter.IpToBytes(db.Rows[0]["SubMask"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["SubMask"].ToString());
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 4;
-                    arrtemp = ScaleConverter.ConverToNetArr(db.Rows[0]["Gateway"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["Gateway"].ToString());
+                    arrtemp = ScaleConverter.IpToBytes(db.Rows[0]["Gateway"].ToString().Equals("") ? "0.0.0.0" : db.Rows[0]["Gateway"].ToString());
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 4;
                     // The last eleven one-byte fields occupy offsets 120 to 130, under the same 0
@@ -2232,7 +2232,7 @@ namespace PLUManager
 
                             byte[] _MAC = new byte[6];
                             Array.Copy(buffer, m, _MAC, 0, _MAC.Length);
-                            string l_MAC = ScaleConverter.StrToMac(_MAC);
+                            string l_MAC = ScaleConverter.BytesToMac(_MAC);
                             m += _MAC.Length;
 
 

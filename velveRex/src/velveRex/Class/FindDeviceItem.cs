@@ -156,7 +156,7 @@ namespace velveRex.Class
                     // bytes each.
                     sourceBin = new byte[6];
                     Array.Copy(sourceArray, x, sourceBin, 0, sourceBin.Length);
-                    this.mac = ScaleConverter.StrToMac(sourceBin);
+                    this.mac = ScaleConverter.BytesToMac(sourceBin);
                     x += sourceBin.Length;
                     sourceBin = new byte[4];
                     Array.Copy(sourceArray, x, sourceBin, 0, sourceBin.Length);

@@ -516,7 +516,7 @@ namespace velveRex.Class
 
                         byte[] bMacAddr = new Byte[6];
                         Array.Copy(arrData, i, bMacAddr, 0, bMacAddr.Length);
-                        string macaddr = ScaleConverter.StrToMac(bMacAddr);
+                        string macaddr = ScaleConverter.BytesToMac(bMacAddr);
                         i += bMacAddr.Length;
 
                         byte[] bIPAddr = new Byte[4];

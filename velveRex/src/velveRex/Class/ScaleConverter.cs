@@ -112,7 +112,7 @@ namespace velveRex.Class
         /// </summary>
         /// <param name="strData"></param>
         /// <returns></returns>
-        public static Byte[] ConverToNetArr(string strData)
+        public static Byte[] IpToBytes(string strData)
         {
             byte[] byteArr = new byte[4];
             string[] subStr = strData.Split('.');
@@ -136,7 +136,7 @@ namespace velveRex.Class
             int bmpW = bmp.Width;
             int bmpH = bmp.Height;
             Color pixel;
-            int    i = 0, j = 0, Av = 0;
+            int    i = 0, j = 0, average = 0;
             //  求整个图片的平均亮度     
             for (i = 0; i < bmpW; i++)
                 for (j = 0; j < bmpH; j++)
@@ -144,9 +144,9 @@ namespace velveRex.Class
                     pixel = bmp.GetPixel(i, j);
                     // Only the blue channel is used as brightness, for both the average and the
                     // per-pixel test.
-                    Av += pixel.B;
+                    average += pixel.B;
                 }
-            Av = (Av / (bmpW * bmpH)); //平均亮度
+            average = (average / (bmpW * bmpH)); //平均亮度
 
             for (i = 0; i < bmpW; i++)
                 for (j = 0; j < bmpH; j++)
@@ -154,9 +154,9 @@ namespace velveRex.Class
                     pixel = bmp.GetPixel(i, j);
 
                     // The pixel becomes black when its inverted blue value exceeds the image
-                    // average. With Av = 100, B = 120 gives 135, which becomes black.
-                    int NewP = (255 - pixel.B);
-                    Color newpix = NewP > Av ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);//取反颜色
+                    // average. With average = 100, B = 120 gives 135, which becomes black.
+                    int inverted = (255 - pixel.B);
+                    Color newpix = inverted > average ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);//取反颜色
                     bmp.SetPixel(i, j, newpix);//黑底白字
                 }
             return bmp;
@@ -415,7 +415,7 @@ namespace velveRex.Class
         /// </summary>
         /// <param name="Buffer"></param>
         /// <returns></returns>
-        public static byte[] SmallToMaxType(byte[] Buffer)
+        public static byte[] ReverseBytes(byte[] Buffer)
         {
             // This returns a reversed copy and leaves the input untouched: { 1, 2, 3 } gives { 3,
             // 2, 1 }.
@@ -478,7 +478,7 @@ namespace velveRex.Class
         /// Each byte becomes two upper-case digits joined by colons, with the last colon removed: {
         /// 0x00, 0x1A } gives "00:1A".
         /// </summary>
-        public static string StrToMac(byte[] bytes)
+        public static string BytesToMac(byte[] bytes)
         {
             string MACAddressStr = string.Empty;
             for (int i = 0; i < bytes.Length; i++)
@@ -494,8 +494,7 @@ namespace velveRex.Class
             // afterwards. On little-endian machines { 0x0F, 0xF1 } then gives 0x0FF1 = 4081.
             for (int i = 0; i < bytes.Length / 2; i++)
             {
-                byte temp = 0;
-                temp = bytes[i];
+                byte temp = bytes[i];
                 bytes[i] = bytes[bytes.Length - (i + 1)];
                 bytes[bytes.Length - (i + 1)] = temp;
             }
@@ -505,8 +504,8 @@ namespace velveRex.Class
         /// <summary>
         /// 阈值化
         /// </summary>
-        /// <param name="img1"></param>
-        public static void Thresholding(Bitmap img1)
+        /// <param name="img"></param>
+        public static void Thresholding(Bitmap img)
         {
             //思路：像素分布直方图确定灰度中值
             //1.确定最大像素和最小像素
@@ -516,11 +515,11 @@ namespace velveRex.Class
             int[] histogram = new int[256];
             int min = 255;
             int max = 0;
-            for (w = 0; w < img1.Width; w++)
+            for (w = 0; w < img.Width; w++)
             {
-                for (h = 0; h < img1.Height; h++)
+                for (h = 0; h < img.Height; h++)
                 {
-                    Color bitmapColor = img1.GetPixel(w, h);
+                    Color bitmapColor = img.GetPixel(w, h);
                     histogram[bitmapColor.R]++;
                     if (bitmapColor.R > max) max = bitmapColor.R;
                     if (bitmapColor.R < min) min = bitmapColor.R;
@@ -528,50 +527,50 @@ namespace velveRex.Class
             }
 
             //2.像素中值初始化
-            int ivk = -1;
+            int previous = -1;
             // The start value is the midpoint of the range: min 0 and max 200 give 100.
-            int iv = (min + max) / 2;
+            int threshold = (min + max) / 2;
 
             //3.直到像素中值不再变化
-            for (int iCircle = 0; ivk != iv && iCircle < 100; iCircle++)
+            for (int pass = 0; previous != threshold && pass < 100; pass++)
             {
-                ivk = iv;
+                previous = threshold;
                 int left = 0;
                 int right = 0;
                 int x = 0;
                 int y = 0;
                 // The bins equal to the threshold and to max are not counted on either side.
-                for (w = min; w < ivk; w++)
+                for (w = min; w < previous; w++)
                 {
                     left = left + histogram[w] * w;
                     x = x + histogram[w];
                 }
-                int averagePixelLeft = x == 0 ? min : left / x;//低于iv值的像素平均值
+                int averagePixelLeft = x == 0 ? min : left / x;//低于threshold值的像素平均值
 
-                for (w = ivk + 1; w < max; w++)
+                for (w = previous + 1; w < max; w++)
                 {
                     right = right + histogram[w] * w;
                     y = y + histogram[w];
                 }
-                int averagePixelRight = y == 0 ? max : right / y;//大于iv值的像素平均值
-                iv = (averagePixelLeft + averagePixelRight) / 2;
+                int averagePixelRight = y == 0 ? max : right / y;//大于threshold值的像素平均值
+                threshold = (averagePixelLeft + averagePixelRight) / 2;
             }
 
 
             //4.二值化
-            for (int wi = 0; wi < img1.Width; wi++)
+            for (int wi = 0; wi < img.Width; wi++)
             {
-                for (int hi = 0; hi < img1.Height; hi++)
+                for (int hi = 0; hi < img.Height; hi++)
                 {
-                    // ivk holds the threshold used in the last pass. Values strictly above it
+                    // previous holds the threshold used in the last pass. Values strictly above it
                     // become white, and the rest become black.
-                    if (img1.GetPixel(wi, hi).R > ivk)
+                    if (img.GetPixel(wi, hi).R > previous)
                     {
-                        img1.SetPixel(wi, hi, Color.FromArgb(255, 255, 255));
+                        img.SetPixel(wi, hi, Color.FromArgb(255, 255, 255));
                     }
                     else
                     {
-                        img1.SetPixel(wi, hi, Color.FromArgb(0, 0, 0));
+                        img.SetPixel(wi, hi, Color.FromArgb(0, 0, 0));
                     }
                 }
             }
@@ -580,7 +579,7 @@ namespace velveRex.Class
         /// <summary>
         /// 换成灰度图片
         /// </summary>
-        /// <param name="img1"></param>
+        /// <param name="img"></param>
         public static void ToGrey(Bitmap img1)
         {
             // This works in place, and alpha becomes 255. The weights sum to 1, so the result
@@ -605,9 +604,9 @@ namespace velveRex.Class
         /// </summary>
         /// <param name="s"></param>
         /// <param name="charset"></param>
-        /// <param name="fenge"></param>
+        /// <param name="commaSeparated"></param>
         /// <returns></returns>
-        public static string ToHex(string s, string charset, bool fenge)
+        public static string ToHex(string s, string charset, bool commaSeparated)
         {
             // Padding uses the character count, not the byte count, so an odd-length string gains
             // a trailing space before encoding.
@@ -622,8 +621,8 @@ namespace velveRex.Class
             {
                 //16进制 
                 str += string.Format("{0:X2}", bytes[i]);
-                // When fenge is true, bytes are joined by commas with no trailing comma.
-                if (fenge && (i != (bytes.Length - 1)))
+                // When commaSeparated is true, bytes are joined by commas with no trailing comma.
+                if (commaSeparated && (i != (bytes.Length - 1)))
                 {
                     str += string.Format("{0}", ",");
                 }
