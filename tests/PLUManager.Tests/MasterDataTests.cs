@@ -296,7 +296,7 @@ namespace PLUManager.Tests
 
             string file = Path.Combine(Path.GetDirectoryName(DbClass.connectionString.Substring("Data Source=".Length)), "plu.txt");
             File.WriteAllText(file, "lfcode\tname\tunit\tprice\r\n1\t苹果\tkg\t12.5\r\n2\t香蕉\tPcs\t3\r\n");
-            text.ImportFormText(file);
+            text.ImportFromText(file);
             DataTable plu = db.ReadRowsDataTable("select lfcode, name1, unitweight, price from PLU order by lfcode");
             Assert.Equal(2, plu.Rows.Count);
             Assert.Equal(new object[] { 1L, "苹果", 0L, 12.5 }, plu.Rows[0].ItemArray);
@@ -324,7 +324,7 @@ namespace PLUManager.Tests
         {
             string file = Path.Combine(Path.GetDirectoryName(DbClass.connectionString.Substring("Data Source=".Length)), name);
             File.WriteAllText(file, text);
-            format.ImportFormText(file);
+            format.ImportFromText(file);
         }
 
         [Fact]

@@ -75,28 +75,28 @@ namespace velveRex
                     // TXP/TXU 文件 	
 
                     // 数据分开  
-                    int[] l = new int[] { 4,37,7,11,3,9,2,3,7,4,2,7,3,4,4,10,4,4 };
+                    int[] widths = new int[] { 4,37,7,11,3,9,2,3,7,4,2,7,3,4,4,10,4,4 };
                     // Records without a tab or comma are cut into 18 fixed-width fields totalling
                     // 125 bytes (4+37+7+11+3+9+2+3+7+4+2+7+3+4+4+10+4+4). The widths count bytes
                     // in the system default encoding, not characters, so a double-byte name
                     // character uses two of its field's 37 bytes.
                     string s = "";
-                    int c = 0;
-                    byte[] b = System.Text.Encoding.Default.GetBytes(valStr);
-                    for (int i = 0; i < l.Length; i++)
+                    int pos = 0;
+                    byte[] bytes = System.Text.Encoding.Default.GetBytes(valStr);
+                    for (int i = 0; i < widths.Length; i++)
                     {
-                        int len = l[i];
-                        byte[] bf = new byte[len];
+                        int len = widths[i];
+                        byte[] field = new byte[len];
                         for (int j=0;j<len;j++)
                         {
                             // A record shorter than 125 bytes throws here. ImportToData catches it
                             // and returns 0, so that line is left out of the import.
-                            bf[j] = b[c + j];
+                            field[j] = bytes[pos + j];
                         }
-                        c = c + len;
+                        pos = pos + len;
                         // Each field is trimmed and followed by a tab, so the TXP/TXU path always
                         // yields tab-separated text.
-                        s=s+System.Text.Encoding.Default.GetString(bf).Trim()+"\t";
+                        s=s+System.Text.Encoding.Default.GetString(field).Trim()+"\t";
                     }
                     // Drops the tab added after the last field.
                     return s.Substring(0, s.Length - 1);
@@ -108,11 +108,11 @@ namespace velveRex
             /// </summary>
             /// <param name="filename">字段检索的文件名</param>
             /// <param name="ext">字源数据文件类型 现在只支持txt txp txu</param>
-            public void ImportFormText(string filename, DataTypeOption ext=DataTypeOption.dtoText)
+            public void ImportFromText(string filename, DataTypeOption ext=DataTypeOption.dtoText)
             {
-                // lb is the cancel flag. The OnPosition callback sets it through its ref parameter
-                // to stop the import, which is then rolled back.
-                bool lb = false;
+                // The OnPosition callback sets cancel through its ref parameter to stop the
+                // import, which is then rolled back.
+                bool cancel = false;
                 int i;
                 bool isImportTxp = false;
                 // Unit weights are reloaded on every import because ImportToData looks up
@@ -131,10 +131,10 @@ namespace velveRex
                     case DataTypeOption.dtoText:
                         using (StreamReader st = new StreamReader(filename, System.Text.Encoding.Default))
                         {
-                            int m = 0;
-                            lb = false;
+                            int lineIndex = 0;
+                            cancel = false;
                             // A line ends at CR LF, CR or LF, so no piece holds a line feed.
-                            string[] strs = st.ReadToEnd().Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
+                            string[] lines = st.ReadToEnd().Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                             db1.DataLayer1.BeginTransaction();
                             try
                             {
@@ -149,11 +149,11 @@ namespace velveRex
                                 }
                                 db1.PostRows("delete from " + tablename);
                                 // The first headerlines pieces are skipped. With headerlines = 1,
-                                // strs[0] is never imported.
-                                for (i = headerlines; i < strs.Length; i++)
+                                // lines[0] is never imported.
+                                for (i = headerlines; i < lines.Length; i++)
                                 {
-                                    m = i;
-                                    string str = strs[i];
+                                    lineIndex = i;
+                                    string str = lines[i];
                                     if (str.IndexOf('\n') > -1)
                                         str = str.Substring(str.IndexOf('\n') + 1, str.Length - 1);
                                     if (str != "")
@@ -165,10 +165,10 @@ namespace velveRex
                                         {
                                             if (OnPosition != null)
                                             {
-                                                // i + 1 is the 1-based line number and strs.Length
+                                                // i + 1 is the 1-based line number and lines.Length
                                                 // is the total, including header and empty pieces.
-                                                OnPosition(i + 1, strs.Length, ref lb);
-                                                if (lb)
+                                                OnPosition(i + 1, lines.Length, ref cancel);
+                                                if (cancel)
                                                 {
                                                     db1.DataLayer1.RollbackTransaction();
                                                     break;
@@ -181,9 +181,9 @@ namespace velveRex
                             }
                             catch (Exception e)
                             {
-                                // m holds the index of the line being processed when the exception
-                                // was raised.
-                                System.Windows.Forms.MessageBox.Show("[" + m.ToString() + "]" + e.Message);
+                                // lineIndex holds the index of the line being processed when the
+                                // exception was raised.
+                                System.Windows.Forms.MessageBox.Show("[" + lineIndex.ToString() + "]" + e.Message);
                                 db1.DataLayer1.RollbackTransaction();
                             }
                             finally
@@ -193,7 +193,7 @@ namespace velveRex
                         }
                         break;
                     case DataTypeOption.dtoExcel:
-                        lb = false;
+                        cancel = false;
 
                         db1.DataLayer1.BeginTransaction();
                         try
@@ -233,8 +233,8 @@ namespace velveRex
                                     ImportToData(str, isImportTxp);
                                     if (OnPosition != null)
                                     {
-                                        OnPosition(i + 1, dt.Rows.Count, ref lb);
-                                        if (lb)
+                                        OnPosition(i + 1, dt.Rows.Count, ref cancel);
+                                        if (cancel)
                                         {
                                             db1.DataLayer1.RollbackTransaction();
                                             break;
@@ -257,11 +257,11 @@ namespace velveRex
                 }
             }
             // 得到导入字段的属性
-            private FieldItem GetFieldValue(string name)
+            private FieldItem FindField(string name)
             {
                 for (int i = 0; i < this.Count; i++)
                 {
-                    FieldItem item = (FieldItem)this[i];
+                    FieldItem item = this[i];
                     // The stored name is trimmed and upper-cased, but the argument is not. Callers
                     // must pass the name in upper case, as "UNITWEIGHT".
                     if (item.FieldName.Trim().ToUpper() == name)
@@ -285,16 +285,16 @@ namespace velveRex
                 throw new FormatException(t);
             }
             // 按定义的数据类型类型写入数据
-            private int ImportToData(string val, bool bOldData)
+            private int ImportToData(string val, bool isTxp)
             {
                 try
                 {
                     int i;
                     FieldItem item;
-                    string lx;
+                    string fieldType;
                     string sql = "insert into " + this.tablename + " (";
                     string newVal = val;
-                    if (bOldData)
+                    if (isTxp)
                     {
                         newVal = ConvTxpStr(val);
                     }
@@ -304,9 +304,9 @@ namespace velveRex
                     // the next row.
                     for (i = 0; i < this.Count; i++)
                     {
-                        item = (FieldItem)this[i];
-                        lx = item.FieldType.Trim();
-                        switch (lx)
+                        item = this[i];
+                        fieldType = item.FieldType.Trim();
+                        switch (fieldType)
                         {
                             case "System.Integer":
                             case "System.Int64":
@@ -369,31 +369,31 @@ namespace velveRex
                     sql = sql.Substring(0, sql.Length - 1) + ") Values(";
                     for (i = 0; i < this.Count; i++)
                     {
-                        item = (FieldItem)this[i];
-                        lx = item.FieldType.Trim();
-                        switch (lx)
+                        item = this[i];
+                        fieldType = item.FieldType.Trim();
+                        switch (fieldType)
                         {
                             // String and DateTime values are quoted through QuotedStr. All other
                             // types are written unquoted and must pass NumericSql, except the
                             // paths noted below.
                             case "System.String":
                             case "System.DateTime":
-                                sql = sql + PublicDefine.QuotedStr(item.FieldValue.ToString()) + ",";
+                                sql = sql + PublicDefine.QuotedStr(item.FieldValue) + ",";
                                 break;
                             // 如果是数字类型 则直接把值写入
                             default:
                                 if (item.FieldName.Trim().ToUpper() == "PRICE")
                                 {
                                     // 如果是价格 - 需要除以多少？
-                                    if (bOldData)
+                                    if (isTxp)
                                     {
                                         // In TXP/TXU data the price is stored in hundredths. For
                                         // example, "1250" is written as 12.5.
-                                        sql = sql + (Convert.ToDecimal(item.FieldValue.ToString()) / 100).ToString(CultureInfo.InvariantCulture) + ",";
+                                        sql = sql + (Convert.ToDecimal(item.FieldValue) / 100).ToString(CultureInfo.InvariantCulture) + ",";
                                     }
                                     else
                                     {
-                                        sql = sql + NumericSql(item.FieldValue.ToString()) + ",";
+                                        sql = sql + NumericSql(item.FieldValue) + ",";
                                     }
                                 }
                                 else if (item.FieldName.Trim().ToUpper() == "UNITWEIGHT")
@@ -405,7 +405,7 @@ namespace velveRex
                                     // is written in its place.
                                     for (j = 0; j < this.items.Count; j++)
                                     {
-                                        if (items[j].Caption.ToUpper() == item.FieldValue.ToString().ToUpper())
+                                        if (items[j].Caption.ToUpper() == item.FieldValue.ToUpper())
                                         {
 
                                             sql = sql + items[j].Id.ToString() + ",";
@@ -417,7 +417,7 @@ namespace velveRex
                                     // case the raw value is used and must be numeric.
                                     if (!(j < items.Count))
                                     {
-                                        sql = sql + NumericSql(item.FieldValue.ToString()) + ",";
+                                        sql = sql + NumericSql(item.FieldValue) + ",";
                                     }
                                 }
                                 else
@@ -433,7 +433,7 @@ namespace velveRex
                                     if (item.FieldName.Trim().ToUpper() == "LABEL1")
                                     {
                                         // 如果是 LABEL1 需要转化
-                                        if (bOldData)
+                                        if (isTxp)
                                         {
                                             // For TXP/TXU data the LABEL1 value in the file is not
                                             // used. The label style is derived from UNITWEIGHT
@@ -442,7 +442,7 @@ namespace velveRex
                                             // This reads the UNITWEIGHT value set in the first
                                             // pass for the current row, so the first pass must
                                             // finish before this point.
-                                            FieldItem fi = GetFieldValue("UNITWEIGHT");
+                                            FieldItem fi = FindField("UNITWEIGHT");
                                             if (fi != null)
                                             {
                                                 // A unit weight of "A" or "9" selects label style 2.
@@ -450,17 +450,17 @@ namespace velveRex
                                                     s = "2"; // 价格标签为 2 
                                             }
 
-                                            sql = sql + s.ToString()+ ",";
+                                            sql = sql + s+ ",";
 
                                         }
                                         else
                                         {
-                                            sql = sql + NumericSql(item.FieldValue.ToString()) + ",";
+                                            sql = sql + NumericSql(item.FieldValue) + ",";
                                         }
                                     }
                                     else
                                     {
-                                        string s = item.FieldValue.ToString();
+                                        string s = item.FieldValue;
                                         if (s.Trim() == "")
                                             s = "0";
                                         sql = sql + NumericSql(s) + ",";
@@ -470,7 +470,7 @@ namespace velveRex
                         }
                     }
                     sql = sql.Substring(0, sql.Length - 1) + ")";
-                    // The return value of PostRow is passed back to the caller. ImportFormText
+                    // The return value of PostRow is passed back to the caller. ImportFromText
                     // counts only a result of 1 as an imported line.
                     return db1.PostRow(sql);
 
@@ -544,7 +544,7 @@ namespace velveRex
                         catch (Exception e1)
                         {
                             MessageBox.Show(e1.Message);
-                            // On failure null is returned. ImportFormText then throws when it
+                            // On failure null is returned. ImportFromText then throws when it
                             // reads Tables[0] and goes to its catch.
                             return null;
                         }
@@ -585,10 +585,9 @@ namespace velveRex
             public void LoadDb(int id)
             {
                 this.Clear();
-                DataTable dt = new DataTable();
                 // Items are read in the order the database returns them, which sets the insert
                 // column order. ExteriorFieldName is always left empty.
-                dt = db1.ReadRowsDataTable("select * from ConvertDataItem where parentid = " + id.ToString());
+                DataTable dt = db1.ReadRowsDataTable("select * from ConvertDataItem where parentid = " + id.ToString());
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow dr = dt.Rows[i];
@@ -732,8 +731,7 @@ namespace velveRex
             public void Load()
             {
                 this.Clear();
-                DataTable dt = new DataTable();
-                dt = db1.ReadRowsDataTable("select * from ConvertDataMain order by id");
+                DataTable dt = db1.ReadRowsDataTable("select * from ConvertDataMain order by id");
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow dr = dt.Rows[i];
@@ -753,7 +751,7 @@ namespace velveRex
                         FieldItems item = this[i];
                         // Each item adds "caption|*.ext|". For example, "Text" with "txt" gives
                         // "Text|*.txt".
-                        s = s + item.Caption + "|*." + item.Ext.ToString() + "|";
+                        s = s + item.Caption + "|*." + item.Ext + "|";
                     }
                     // Removes the final "|". The list must hold at least one item, otherwise
                     // Substring(-1) throws.
@@ -943,7 +941,7 @@ namespace velveRex
                 p.StartInfo.RedirectStandardInput = true;
                 p.StartInfo.RedirectStandardOutput = true;
                 p.StartInfo.CreateNoWindow = true;
-                p.StartInfo.Arguments = par.ToString();
+                p.StartInfo.Arguments = par;
                 p.Start();
                 // "&exit" is written to the helper's standard input before its output is read.
                 p.StandardInput.WriteLine("&exit");
@@ -1106,16 +1104,14 @@ namespace velveRex
             public void Load()
             {
                 this.Clear();
-                DataTable dt = new DataTable();
-                dt = db1.ReadRowsDataTable("select * from GridColumnItems order by id");
+                DataTable dt = db1.ReadRowsDataTable("select * from GridColumnItems order by id");
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow dr = dt.Rows[i];
                     int id = Convert.ToInt32(dr["id"].ToString(),10);
                     string tablename = dr["tablename"].ToString();
-                    DataTable dtt = new DataTable();
                     // One query is run per grid entry to load its columns in id order.
-                    dtt = db1.ReadRowsDataTable("select * from GridColumnItem where tablename = " + PublicDefine.QuotedStr(tablename) + " order by id");
+                    DataTable dtt = db1.ReadRowsDataTable("select * from GridColumnItem where tablename = " + PublicDefine.QuotedStr(tablename) + " order by id");
                     LoadGridColumnItems(id, tablename, dtt);
                 }
             }
@@ -1243,7 +1239,7 @@ namespace velveRex
         {
             // Values longer than 254 characters are truncated by the 255-character buffer.
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
+            GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
             string value = temp.ToString();
             // An empty value falls back to the default, so a key set to empty cannot be told apart
             // from a missing key.
@@ -1341,17 +1337,14 @@ namespace velveRex
             this.Clear();
             inifiles f = new inifiles(PublicDefine.engendertmpfile("Language", "Config.ini"));
             // A missing or empty "count" throws here because Convert.ToInt32 cannot parse "".
-            int lngcount = Convert.ToInt32(f.IniReadValue("Default", "count", ""));
-            for (int i = 0; i < lngcount; i++)
+            int count = Convert.ToInt32(f.IniReadValue("Default", "count", ""));
+            for (int i = 0; i < count; i++)
             {
-                int vi = 0;
                 // Sections are numbered from 1: Country1 through CountryN for a count of N.
-                vi = i + 1;
-                int id = Convert.ToInt32(f.IniReadValue("Country" + vi.ToString(), "id", ""));
-                vi = i + 1;
-                string caption = f.IniReadValue("Country" + vi.ToString(), "caption", "");
-                vi = i + 1;
-                string filename = f.IniReadValue("Country" + vi.ToString(), "languagefile", "");
+                int n = i + 1;
+                int id = Convert.ToInt32(f.IniReadValue("Country" + n.ToString(), "id", ""));
+                string caption = f.IniReadValue("Country" + n.ToString(), "caption", "");
+                string filename = f.IniReadValue("Country" + n.ToString(), "languagefile", "");
                 AddLanguage(id, filename, caption);
 
             }
