@@ -89,11 +89,9 @@ namespace velveRex.Class
 
         public static void ExportExcel(string fileName, DataGridView myDGV)
         {
-            string saveFileName = "";
-            saveFileName = fileName; 
             // A path without a drive colon is treated as a cancelled save dialog, so relative
             // paths are never exported.
-            if (saveFileName.IndexOf(":") < 0) return; //被点了取消
+            if (fileName.IndexOf(":") < 0) return; //被点了取消
             Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
             if (xlApp == null)
             {
@@ -121,14 +119,14 @@ namespace velveRex.Class
                 System.Windows.Forms.Application.DoEvents();
             }
             worksheet.Columns.EntireColumn.AutoFit();//列宽自适应
-            if (saveFileName != "")
+            if (fileName != "")
             {
                 try
                 {
                    // Marking the workbook as saved stops Quit from prompting. SaveCopyAs writes
                    // the file without changing the workbook's own saved state.
                    workbook.Saved = true;
-                   workbook.SaveCopyAs(saveFileName);
+                   workbook.SaveCopyAs(fileName);
                 }
                 catch (Exception ex)
                 {
@@ -150,10 +148,9 @@ namespace velveRex.Class
         /// <returns></returns>
         static public bool IsNum(string value)
         {
-            double r = 0;
             try
             {
-                r = Convert.ToDouble(value);
+                Convert.ToDouble(value);
                 return true;
             }
             catch
@@ -193,7 +190,7 @@ namespace velveRex.Class
                     {
                       string value = g.Columns[i].Name.ToString() + "," + g.Columns[i].Width.ToString() +
                             "," + g.Columns[i].HeaderText.ToString();
-                      wr.WriteLine((value));
+                      wr.WriteLine(value);
                     }
                 }
            
@@ -292,27 +289,25 @@ namespace velveRex.Class
                 }
                 //用excel打开文本文件,然后再保存就行了
 
-                object Nothing = System.Reflection.Missing.Value;
+                object missing = System.Reflection.Missing.Value;
                 Microsoft.Office.Interop.Excel.Application mexcel = new Microsoft.Office.Interop.Excel.Application();
                 Microsoft.Office.Interop.Excel.Workbook mBook =mexcel.Workbooks.Open(filename,
-                    Nothing, Nothing,Nothing,Nothing,Nothing,Nothing,Nothing,Nothing,Nothing,Nothing,Nothing,
-                    Nothing,Nothing,Nothing);
+                    missing, missing,missing,missing,missing,missing,missing,missing,missing,missing,missing,
+                    missing,missing,missing);
                 try
                 {
-                    object saveFormat;
-                    saveFormat = Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal;
                     // Without this, Excel would ask before overwriting the text file it just
                     // opened.
                     mexcel.DisplayAlerts = false;//关闭提示
-                    mBook.SaveAs(filename, saveFormat, Nothing, Nothing, Nothing, Nothing,
-                        Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Nothing, Nothing, Nothing, Nothing, Nothing);
+                    mBook.SaveAs(filename, Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing,
+                        Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show("导出文件时出错,文件可能正被打开！\n" + ex.Message);
                     saved = false;
                 }
-                mBook.Close(Nothing, Nothing, Nothing);
+                mBook.Close(missing, missing, missing);
                 mexcel.Quit();
             }
             return saved;
@@ -350,14 +345,13 @@ namespace velveRex.Class
             get
             {
                 inifiles con = new inifiles(Application.StartupPath + "\\Config.ini");
-                int id = Convert.ToInt32(con.IniReadValue("default", "Languageid", "0"));
-                return id;
+                return Convert.ToInt32(con.IniReadValue("default", "Languageid", "0"));
             }
             set
             {
                 inifiles con = new inifiles(Application.StartupPath + "\\Config.ini");
                 // The value is written immediately, but a TranslateLanguage keeps its old file
-                // until GetLanguageName is called.
+                // until ReloadLanguageFile is called.
                 con.IniWriteValue("default", "Languageid", value.ToString());
             }
         }
@@ -392,11 +386,11 @@ namespace velveRex.Class
         private DbClass db1 = new DbClass();
         private void AddItems(int id, string caption, string description)
         {
-            UnitWeightItem lit = new UnitWeightItem();
-            lit.Id = id;
-            lit.Caption = caption;
-            lit.Description = description;
-            this.Add(lit);
+            UnitWeightItem item = new UnitWeightItem();
+            item.Id = id;
+            item.Caption = caption;
+            item.Description = description;
+            this.Add(item);
         }
 
         public void Load()
@@ -404,16 +398,15 @@ namespace velveRex.Class
             // Load replaces the list rather than appending to it.
             this.Clear();
             //读取语言项的定义文件
-            DataTable tmp = new DataTable();
-            tmp = db1.ReadRowsDataTable("select * from WeightEx");
-            for (int r = 0; r < tmp.Rows.Count; r++)
+            DataTable table = db1.ReadRowsDataTable("select * from WeightEx");
+            for (int r = 0; r < table.Rows.Count; r++)
             {
-                DataRow DR = tmp.Rows[r];
+                DataRow row = table.Rows[r];
                 // WeightNo must parse as an integer. Otherwise Load throws and leaves the list
                 // holding only the rows before it.
-                int id = Convert.ToInt32(DR["WeightNo"].ToString());
-                string caption = DR["WeightName"].ToString();
-                string description = DR["description"].ToString();
+                int id = Convert.ToInt32(row["WeightNo"].ToString());
+                string caption = row["WeightName"].ToString();
+                string description = row["description"].ToString();
                 // Rows with a blank WeightName are skipped.
                 if (caption.Trim() != "")
                 {
@@ -439,8 +432,7 @@ namespace velveRex.Class
         public TranslateLanguage()
         {
             //默认使用
-            string inifilename = PublicDefine.CurrentlyLanguage;
-            inifile = new inifiles(inifilename);
+            inifile = new inifiles(PublicDefine.CurrentlyLanguage);
         }
 
         private void AddControl(object obj)
@@ -545,13 +537,13 @@ namespace velveRex.Class
         /// 生成控件列表
         /// </summary>
         /// <param name="c"></param>
-        private void engendercontrol(Control c)
+        private void CollectControls(Control c)
         {
             this.AddControl(c);
 
             foreach (Control c1 in c.Controls)
             {
-                this.engendercontrol(c1);
+                this.CollectControls(c1);
             }
         }
 
@@ -579,16 +571,16 @@ namespace velveRex.Class
         public void Execute(string name,string thisname, Control c)
         {
             this.lists.Clear();
-            this.sectionname = name + "."+thisname.ToString();
+            this.sectionname = name + "."+thisname;
             // The flag is read once and decides the whole pass. "1" applies the stored
             // translations to every collected item; anything else records the current texts as
             // source texts for translators.
-            string buff = this.inifile.IniReadValue(sectionname, "Changeed", "0");
+            string recorded = this.inifile.IniReadValue(sectionname, "Changeed", "0");
             //生成控件列表
-            engendercontrol(c);
+            CollectControls(c);
             for (int i = 0; i < this.lists.Count; i++)
             {
-                if (buff == "1")
+                if (recorded == "1")
                 {
                     // A section with no collected items never gets its flag set, so it stays in
                     // record mode.
@@ -611,12 +603,12 @@ namespace velveRex.Class
             // The section is "name.ControlName", e.g. "Main.FormOrders". The other overload takes
             // the second part explicitly.
             this.sectionname = name + "." + c.Name.ToString();
-            string buff = this.inifile.IniReadValue(sectionname, "Changeed", "0");
+            string recorded = this.inifile.IniReadValue(sectionname, "Changeed", "0");
             //生成控件列表
-            engendercontrol(c);
+            CollectControls(c);
             for (int i = 0; i < this.lists.Count; i++)
             {
-                if (buff == "1")
+                if (recorded == "1")
                 {
                     this.SetText(lists[i]);
                 }
@@ -629,13 +621,11 @@ namespace velveRex.Class
         /// <summary>
         /// 重新从文件读取设置
         /// </summary>
-        public void GetLanguageName()
+        public void ReloadLanguageFile()
         {
-            string inifilename;
-            inifilename = PublicDefine.CurrentlyLanguage;
             // The constructor caches the language file, so this must run after the language id
             // changes for new texts to take effect.
-            this.inifile = new inifiles(inifilename);
+            this.inifile = new inifiles(PublicDefine.CurrentlyLanguage);
 
         }
 
@@ -646,8 +636,7 @@ namespace velveRex.Class
         /// <returns></returns>
         public string GetMsg(int id)
         {
-            string buff = inifile.IniReadValue("PublicMessage", id.ToString(), "");
-            return buff;
+            return inifile.IniReadValue("PublicMessage", id.ToString(), "");
         }
 
         /// <summary>
@@ -675,10 +664,10 @@ namespace velveRex.Class
         {
             if (obj is Control)
             {
-                Control k = (Control)obj;
+                Control control = (Control)obj;
                 // Controls tagged "99" are left untranslated. WriteText skips them too, so no key
                 // is written for them.
-                if (k.Tag !=null && k.Tag.ToString() =="99")
+                if (control.Tag !=null && control.Tag.ToString() =="99")
                 {
                     return;
                 }
@@ -686,41 +675,39 @@ namespace velveRex.Class
             switch (obj.GetType().ToString())
             { 
                 case "System.Windows.Forms.ToolStripDropDownButton":
-                    ToolStripDropDownItem tm = (ToolStripDropDownItem)obj;
-                    tm.Text = inifile.IniReadValue(sectionname, tm.Name + ".Text", tm.Text);
-                    for (int i = 0; i < tm.DropDownItems.Count; i++)
+                    ToolStripDropDownItem dropDown = (ToolStripDropDownItem)obj;
+                    dropDown.Text = inifile.IniReadValue(sectionname, dropDown.Name + ".Text", dropDown.Text);
+                    for (int i = 0; i < dropDown.DropDownItems.Count; i++)
                     {
-                        ToolStripItem t = tm.DropDownItems[i];
+                        ToolStripItem t = dropDown.DropDownItems[i];
                         t.Text = inifile.IniReadValue(sectionname, t.Name + ".Text", t.Text);
                     }
                     return;
 
                 case "System.Windows.Forms.ToolStripMenuItem":
-                    ToolStripMenuItem tt = (ToolStripMenuItem)obj;
-                    tt.Text = inifile.IniReadValue(sectionname, tt.Name + ".Text", tt.Text);
+                    ToolStripMenuItem menuItem = (ToolStripMenuItem)obj;
+                    menuItem.Text = inifile.IniReadValue(sectionname, menuItem.Name + ".Text", menuItem.Text);
                     return;
 
                 case "System.Windows.Forms.ToolStripLabel":
                     // Tool strip labels and combo boxes share the "ControlBar" section across all
                     // forms, not the per-form section.
-                    string xt = "ControlBar";
-                    ToolStripLabel tt2 = (ToolStripLabel)obj;
-                    tt2.Text = inifile.IniReadValue(xt, tt2.Name + ".Text", tt2.Text);
+                    ToolStripLabel label = (ToolStripLabel)obj;
+                    label.Text = inifile.IniReadValue("ControlBar", label.Name + ".Text", label.Text);
                     return;
                 
                 case "System.Windows.Forms.ToolStripButton":
-                    ToolStripButton tt3 = (ToolStripButton)obj;
-                    tt3.Text = inifile.IniReadValue(sectionname, tt3.Name + ".Text", tt3.Text);
+                    ToolStripButton button = (ToolStripButton)obj;
+                    button.Text = inifile.IniReadValue(sectionname, button.Name + ".Text", button.Text);
                     return;
                 case "System.Windows.Forms.ToolStripComboBox":
-                    string xt2 = "ControlBar";
                     try
                     {
-                        ToolStripComboBox tt4 = (ToolStripComboBox)obj;
-                        tt4.Items.Clear();
+                        ToolStripComboBox combo = (ToolStripComboBox)obj;
+                        combo.Items.Clear();
                         // Exactly two entries are rebuilt, whatever the combo box held before.
-                        tt4.Items.Add(inifile.IniReadValue(xt2, tt4.Name + ".Items[0]", ""));
-                        tt4.Items.Add(inifile.IniReadValue(xt2, tt4.Name + ".Items[1]", ""));
+                        combo.Items.Add(inifile.IniReadValue("ControlBar", combo.Name + ".Items[0]", ""));
+                        combo.Items.Add(inifile.IniReadValue("ControlBar", combo.Name + ".Items[1]", ""));
                     }
                     catch
                     {
@@ -763,16 +750,16 @@ namespace velveRex.Class
                 default:
                     try
                     {
-                        Control cxt = (Control)obj;
-                        if (cxt.Name == "clearAllHotKeyToolStripMenuItem")
+                        Control control = (Control)obj;
+                        if (control.Name == "clearAllHotKeyToolStripMenuItem")
                         {
-                            cxt.Text = "aa";
+                            control.Text = "aa";
                         }
                 
-                      cxt.Text = inifile.IniReadValue(sectionname, cxt .Name + ".Text", cxt.Text);
+                      control.Text = inifile.IniReadValue(sectionname, control.Name + ".Text", control.Text);
                         // The label is resized after the new text is set, so the measurement uses
                         // the translated caption.
-                        this.AdjustSize(cxt);
+                        this.AdjustSize(control);
                     }
                     catch
                     {
@@ -796,8 +783,8 @@ namespace velveRex.Class
 
             if (obj is Control)
             {
-                Control k = (Control)obj;
-                if (k.Tag != null && k.Tag.ToString() == "99")
+                Control control = (Control)obj;
+                if (control.Tag != null && control.Tag.ToString() == "99")
                 {
                     return;
                 }
@@ -806,11 +793,11 @@ namespace velveRex.Class
             switch (obj.GetType().ToString())
             {
                 case "System.Windows.Forms.ToolStripDropDownButton":
-                    ToolStripDropDownItem tm = (ToolStripDropDownItem)obj;
-                    inifile.IniWriteValue(sectionname, tm.Name + ".Text", tm.Text);
-                    for (int i = 0; i < tm.DropDownItems.Count; i++)
+                    ToolStripDropDownItem dropDown = (ToolStripDropDownItem)obj;
+                    inifile.IniWriteValue(sectionname, dropDown.Name + ".Text", dropDown.Text);
+                    for (int i = 0; i < dropDown.DropDownItems.Count; i++)
                     {
-                        ToolStripItem t = tm.DropDownItems[i];
+                        ToolStripItem t = dropDown.DropDownItems[i];
                         inifile.IniWriteValue(sectionname, t.Name + ".Text", t.Text);
                     }
                     return;
@@ -818,30 +805,28 @@ namespace velveRex.Class
 
                 case "System.Windows.Forms.ToolStripItem":
                 case "System.Windows.Forms.ToolStripMenuItem":
-                    ToolStripMenuItem tt = (ToolStripMenuItem)obj;
-                    inifile.IniWriteValue(sectionname, tt.Name + ".Text", tt.Text);
+                    ToolStripMenuItem menuItem = (ToolStripMenuItem)obj;
+                    inifile.IniWriteValue(sectionname, menuItem.Name + ".Text", menuItem.Text);
                     return;
 
                 case "System.Windows.Forms.ToolStripLabel":
-                    string xt = "ControlBar";
-                    ToolStripLabel tt2 = (ToolStripLabel)obj;
-                    inifile.IniWriteValue(xt, tt2.Name + ".Text", tt2.Text);
+                    ToolStripLabel label = (ToolStripLabel)obj;
+                    inifile.IniWriteValue("ControlBar", label.Name + ".Text", label.Text);
                     return;
 
                 case "System.Windows.Forms.ToolStripButton":
-                    ToolStripButton tt3 = (ToolStripButton)obj;
-                    inifile.IniWriteValue(sectionname, tt3.Name + ".Text", tt3.Text);
+                    ToolStripButton button = (ToolStripButton)obj;
+                    inifile.IniWriteValue(sectionname, button.Name + ".Text", button.Text);
                     return;
 
                 case "System.Windows.Forms.ToolStripComboBox":
-                    string xt2 = "ControlBar";
                     try
                     {
-                        ToolStripComboBox tt4 = (ToolStripComboBox)obj;
+                        ToolStripComboBox combo = (ToolStripComboBox)obj;
                         // With fewer than two items the exception is swallowed, so only the
                         // entries before it are written.
-                        inifile.IniWriteValue(xt2, tt4.Name + ".Items[0]", tt4.Items[0].ToString());
-                        inifile.IniWriteValue(xt2, tt4.Name + ".Items[1]", tt4.Items[1].ToString());
+                        inifile.IniWriteValue("ControlBar", combo.Name + ".Items[0]", combo.Items[0].ToString());
+                        inifile.IniWriteValue("ControlBar", combo.Name + ".Items[1]", combo.Items[1].ToString());
                     }
                     catch
                     {
