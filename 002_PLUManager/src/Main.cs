@@ -626,7 +626,7 @@ namespace PLUManager
                     if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         string filename = o.FileName;
-                        DataPackageClass.ProgressPg(deviceids, filename);
+                        DataPackageClass.ProgramPackage(deviceids, filename);
                         pluform1_OnCommunicateView(sender, e);
                     }
                 }
@@ -647,7 +647,7 @@ namespace PLUManager
                     if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         string filename = o.FileName;
-                        DataPackageClass.ProgressFont(deviceids, filename);
+                        DataPackageClass.FontPackage(deviceids, filename);
                         pluform1_OnCommunicateView(sender, e);
                     }
                 }

@@ -305,7 +305,7 @@ namespace PLUManager
                 var dataTable = new DataTable();
                 dataTable = db1.ReadRowsDataTable("select * from taretable");
                 // The communication view is shown only when packaging reports success.
-                if (DataPackageClass.TarttbPackage(
+                if (DataPackageClass.TareTablePackage(
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
                         DeviceInterfaceOption.diOTareTable), dataTable))
                 {

@@ -8,27 +8,27 @@ using velrilia;
 namespace velveRex.Class
 {
     /// <summary>
-    /// 光标标签控制方式
+    /// How an imported field value is changed (ExpressionsManager)
     /// </summary>
     public enum ExpressionsOption
     {
         /// <summary>
-        /// 加价标签
+        /// Multiplied by 10 to the power Multiple
         /// </summary>
         eoExpressionsRide,
 
         /// <summary>
-        /// 减价标签
+        /// Divided by 10 to the power Multiple
         /// </summary>
         eoExpressionsExcept,
 
         /// <summary>
-        /// 进价(+)
+        /// Multiple added
         /// </summary>
         eoExpressionsPlus,
 
         /// <summary>
-        /// 进价(-)
+        /// Multiple subtracted
         /// </summary>
         eoExpressionsDecrease,
 
@@ -39,9 +39,9 @@ namespace velveRex.Class
     }
 
     /// <summary>
-    /// 进度条更新事件委托，显示当前对象的位置(position)，总共有多少需要同步的(max),isTermianl是否终止同步
+    /// 进度条更新事件委托，显示当前对象的位置(position)，总共有多少需要同步的(max),cancel是否终止同步
     /// </summary>
-    public delegate void OnEventPosition(int position, int max, ref bool isTermianl);
+    public delegate void OnEventPosition(int position, int max, ref bool cancel);
 
     #region 同步设备事件
 
@@ -249,7 +249,7 @@ namespace velveRex.Class
             return Package(items, DeviceInterfaceOption.diOTHotKey, typeof(THotKey), dt);
         }
 
-        public static bool TarttbPackage(devices items, DataTable dt)
+        public static bool TareTablePackage(devices items, DataTable dt)
         {
             return Package(items, DeviceInterfaceOption.diOTareTable, typeof(TTaretable), dt);
         }
@@ -296,7 +296,7 @@ namespace velveRex.Class
         /// <summary>
         /// 程序文件
         /// </summary>
-        public static void ProgressPg(devices items, string file)
+        public static void ProgramPackage(devices items, string file)
         {
             bool terminal = false;
             foreach (devicesitem e in items)
@@ -310,7 +310,7 @@ namespace velveRex.Class
         /// <summary>
         /// 字库文件
         /// </summary>
-        public static void ProgressFont(devices items, string file)
+        public static void FontPackage(devices items, string file)
         {
             bool terminal = false;
             foreach (devicesitem e in items)
