@@ -94,17 +94,17 @@ namespace velveRex.Class
         
 
 
-        public barcodeitem(int idx, byte cmd,int mlen,bool useed, bool shifted, string cap,byte val,bool chksum,bool Isvalue)
+        public barcodeitem(int idx, byte cmd,int mlen,bool used, bool shifted, string cap,byte val,bool chksum,bool isValue)
         {
             id = idx;
             command = cmd;
             maxlen = mlen;
-            isuse = useed;
+            isuse = used;
             isshift = shifted;
             caption = cap;
             valuedef = val;
             ischecksum = chksum;
-            isvalue = Isvalue;
+            isvalue = isValue;
         }
     }
 }

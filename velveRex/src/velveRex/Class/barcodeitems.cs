@@ -52,9 +52,9 @@ namespace velveRex.Class
         /// Adds one field and returns it so a caller can adjust it further; note the constructor
         /// takes val before ischecksum, unlike this method's parameter order.
         /// </summary>
-        public barcodeitem AddItem(int idx,byte cmd, int mlen, bool useed, bool shifted, string cap, bool ischecksum = false,byte val=0,bool IsValue=false)
+        public barcodeitem AddItem(int idx,byte cmd, int mlen, bool used, bool shifted, string cap, bool ischecksum = false,byte val=0,bool isValue=false)
         {
-            barcodeitem item = new barcodeitem(idx,cmd, mlen, useed, shifted, cap,val, ischecksum,IsValue);
+            barcodeitem item = new barcodeitem(idx,cmd, mlen, used, shifted, cap,val, ischecksum,isValue);
             this.Add(item);
             return item;
         }
