@@ -311,11 +311,11 @@ namespace velveRex.Class
                     ee.Next(i);
                     sql = " insert into PLU (lfcode,code,barcode,dept,name1,name2,price,packagetype,barcode1,barcode2,packagedate,vailddate,SaleDate,packagetime,SaleTime,label1,label2,unitweight,Overprice,Ingredients,OtherMsg,Discount,tareweight,icetbl,limtMaxPrice,PrintVaildDate,PrintPackageDate,PrintPackageTime,PrintSaleDate,PrintSaleTime,overdiscount,fixWeight,tareidx,tarechk,FixPrice,groupid) Values(";
                     sql = sql + (String.IsNullOrEmpty(ee.lfCode.ToString()) ? "0" : ee.lfCode.ToString()) + ",";
-                    sql = sql + PublicDefine.QuotedStr(ee.code == null ? "" : ee.code.ToString()) + ",";
-                    sql = sql + PublicDefine.QuotedStr(ee.barcode == null ? "" : ee.barcode.ToString()) + ",";
+                    sql = sql + PublicDefine.QuotedStr(ee.code == null ? "" : ee.code) + ",";
+                    sql = sql + PublicDefine.QuotedStr(ee.barcode == null ? "" : ee.barcode) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.dept.ToString()) ? "0" : ee.dept.ToString()) + ",";
-                    sql = sql + PublicDefine.QuotedStr(ee.name1 == null ? "" : ee.name1.ToString()) +",";
-                    sql = sql + PublicDefine.QuotedStr(ee.name2 == null ? "" : ee.name2.ToString()) + ",";
+                    sql = sql + PublicDefine.QuotedStr(ee.name1 == null ? "" : ee.name1) +",";
+                    sql = sql + PublicDefine.QuotedStr(ee.name2 == null ? "" : ee.name2) + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.price.ToString()) ? "0" : ee.price.ToString(CultureInfo.InvariantCulture)) + ",";
                     sql = sql + ee.pricetype.ToString() + ",";
                     sql = sql + (String.IsNullOrEmpty(ee.barcode1.ToString()) ? "0" : ee.barcode1.ToString()) + ",";
