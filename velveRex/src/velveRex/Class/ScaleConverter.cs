@@ -580,21 +580,21 @@ namespace velveRex.Class
         /// 换成灰度图片
         /// </summary>
         /// <param name="img"></param>
-        public static void ToGrey(Bitmap img1)
+        public static void ToGrey(Bitmap img)
         {
             // This works in place, and alpha becomes 255. The weights sum to 1, so the result
             // stays within 0 to 255: white stays 255.
-            for (int i = 0; i < img1.Width; i++)
+            for (int i = 0; i < img.Width; i++)
             {
-                for (int j = 0; j < img1.Height; j++)
+                for (int j = 0; j < img.Height; j++)
                 {
-                    Color pixelColor = img1.GetPixel(i, j);//获取指定象素的颜色
+                    Color pixelColor = img.GetPixel(i, j);//获取指定象素的颜色
 
                     int avg = (int)(0.299 * pixelColor.R + 0.587 * pixelColor.G + 0.114 * pixelColor.B);//进行灰度转换
 
                     Color newColor = Color.FromArgb(avg, avg, avg);//获得灰度图后的颜色
 
-                    img1.SetPixel(i, j, newColor);//设置对应象素点的颜色
+                    img.SetPixel(i, j, newColor);//设置对应象素点的颜色
                 }
             }
         }
