@@ -185,7 +185,7 @@ namespace PLUManager
         public bool PostData()
         {
             batchfield1.Clear();
-            batchfield1.engendercontrol(this);
+            batchfield1.CollectControls(this);
            
             if (barcode1.Checked==true||defbarcode1.Checked==true)
             {

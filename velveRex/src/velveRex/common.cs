@@ -875,7 +875,7 @@ namespace velveRex
             /// 本函数循环添加控件标签
             /// </summary>
             /// <param name="c"></param>
-            public void engendercontrol(Control c)
+            public void CollectControls(Control c)
             {
                 // The Tag holds the column name. Untagged controls are not added, but their
                 // children are still visited.
@@ -886,7 +886,7 @@ namespace velveRex
                 }
                 foreach (Control cl in c.Controls)
                 {
-                    engendercontrol(cl);
+                    CollectControls(cl);
                 }
             }
 
