@@ -20,14 +20,14 @@ namespace velveRex.Class
         }
 
         public delegate void ExceptionHandler(string strMessage);
-        public delegate void FindADviceHandler(Byte[] buffer, int Count);
+        public delegate void FindADeviceHandler(Byte[] buffer, int Count);
         public delegate void SearchProgressChangedHandler(UInt32 iProgress);
         public delegate void SendDataErrorHandler(DataBag objDataBag);
         public delegate void SendDataHandler(DataBag objDataBag);
         public delegate void ReceiveUnknownDataHandler(DataBag objDataBag);
 
         public event ExceptionHandler OnException;
-        public event FindADviceHandler OnFindADvice;
+        public event FindADeviceHandler OnFindADevice;
         public event ReceiveUnknownDataHandler OnReceiveUnknownData;
 
         public event SearchProgressChangedHandler OnSearchProgressChanged;
@@ -52,7 +52,7 @@ namespace velveRex.Class
         readonly int _SendInterval = 10;
         readonly int _SinglecastTimes = 1;
 
-        readonly int _TagetDevicePort = 5001;
+        readonly int _TargetDevicePort = 5001;
         UdpClient _UDPClient;
 
 
@@ -64,7 +64,7 @@ namespace velveRex.Class
         /// <summary>
         /// 要搜索的IP地址
         /// </summary>
-        string ObjIP = string.Empty;
+        string targetIP = string.Empty;
 
         List<string> finddevs = new List<string>();
 
@@ -76,7 +76,7 @@ namespace velveRex.Class
 
         private void BeginSearch(Object state)
         { 
-            if(string.IsNullOrEmpty(ObjIP))
+            if(string.IsNullOrEmpty(targetIP))
             {  string strIP = String.Empty;
                     StopSearch();
                     Thread.Sleep(100);
@@ -120,9 +120,8 @@ namespace velveRex.Class
             }
                 else
                 {
-                    string deletediwhere = string.Empty;
-                deletediwhere = "Delete from MachineManger where mode = 0 and host = " + PublicDefine.QuotedStr(ObjIP);
-                db1.PostRow(deletediwhere);
+                string deleteSql = "Delete from MachineManger where mode = 0 and host = " + PublicDefine.QuotedStr(targetIP);
+                db1.PostRow(deleteSql);
                 StopSearch();
                 Thread.Sleep(100);
 
@@ -143,7 +142,7 @@ namespace velveRex.Class
                         {
                             return;
                         }
-                        SendDataByIP(arrTemp, ObjIP);
+                        SendDataByIP(arrTemp, targetIP);
                         if (OnSearchProgressChanged != null) OnSearchProgressChanged(Convert.ToUInt32(Math.Floor(fUnitProgress * iStep)));
                         iStep++;
 
@@ -168,13 +167,13 @@ namespace velveRex.Class
 
         private bool CheckData(byte[] arrTemp)
         {
-            bool boolRet = true;
+            bool ok = true;
             try
             {
 
                 if (!CRC16.DataCRC(ref arrTemp, (Byte)arrTemp.Length))
                 {
-                    boolRet = false;
+                    ok = false;
                 }
 
 
@@ -182,10 +181,10 @@ namespace velveRex.Class
             catch (Exception)
             {
 
-                boolRet = false;
+                ok = false;
             }
 
-            return boolRet;
+            return ok;
         }
 
 
@@ -400,7 +399,7 @@ namespace velveRex.Class
                     return;
                 }
 
-                if (arrData[0] == (Byte)0x03)
+                if (arrData[0] == 0x03)
                 {
                     byte[] newBytes = new Byte[0x74];
                     Array.Copy(arrData, 17, newBytes, 0, newBytes.Length);
@@ -418,184 +417,184 @@ namespace velveRex.Class
                        
                         int i = 17;
 
-                        byte[] byMacNum = new Byte[8];
-                        Array.Copy(arrData, i, byMacNum, 0, byMacNum.Length);
-                        long lmacid = IPAddress.NetworkToHostOrder(BitConverter.ToInt64(byMacNum, 0));
-                        i += byMacNum.Length;
+                        byte[] byMachineNum = new Byte[8];
+                        Array.Copy(arrData, i, byMachineNum, 0, byMachineNum.Length);
+                        long machineNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt64(byMachineNum, 0));
+                        i += byMachineNum.Length;
 
 
-                        byte[] byModelName = new Byte[60];
-                        Array.Copy(arrData, i, byModelName, 0, byModelName.Length);
-                        String modelName = byModelName.Length > 0 ? ScaleConverter.AscByteArrStr(byModelName) : "";
-                        int zindex = modelName.IndexOf("\0");
-                        if (zindex > -1) modelName = modelName.Substring(0, zindex);
-                        i += byModelName.Length;
+                        byte[] byName = new Byte[60];
+                        Array.Copy(arrData, i, byName, 0, byName.Length);
+                        String name = byName.Length > 0 ? ScaleConverter.AscByteArrStr(byName) : "";
+                        int zindex = name.IndexOf("\0");
+                        if (zindex > -1) name = name.Substring(0, zindex);
+                        i += byName.Length;
 
 
-                        byte[] byiphost = new Byte[4];
-                        Array.Copy(arrData, i, byiphost, 0, byiphost.Length);
-                        string shost = byiphost.Length > 0 ? ScaleToIP(byiphost) : "";
-                        i += byiphost.Length;
+                        byte[] byHost = new Byte[4];
+                        Array.Copy(arrData, i, byHost, 0, byHost.Length);
+                        string host = byHost.Length > 0 ? ScaleToIP(byHost) : "";
+                        i += byHost.Length;
 
-                        byte[] byipvalid = new Byte[4];
-                        Array.Copy(arrData, i, byipvalid, 0, byipvalid.Length);
-                        int ipvalid = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(byipvalid, 0));
-                        i += byipvalid.Length;
+                        byte[] byBaudRate = new Byte[4];
+                        Array.Copy(arrData, i, byBaudRate, 0, byBaudRate.Length);
+                        int baudRate = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(byBaudRate, 0));
+                        i += byBaudRate.Length;
 
-                        byte[] byport = new Byte[2];
-                        Array.Copy(arrData, i, byport, 0, byport.Length);
-                        int iport = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(byport, 0));
-                        i += byport.Length;
-
-
-                        byte[] bsoftver = new Byte[1];
-                        Array.Copy(arrData, i, bsoftver, 0, bsoftver.Length);
-                        Int32 softver = (int)bsoftver[0];
-                        i += bsoftver.Length;
+                        byte[] byScaleNum = new Byte[2];
+                        Array.Copy(arrData, i, byScaleNum, 0, byScaleNum.Length);
+                        int scaleNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(byScaleNum, 0));
+                        i += byScaleNum.Length;
 
 
-
-                        byte[] bfunctionmode = new Byte[1];
-                        Array.Copy(arrData, i, bfunctionmode, 0, bfunctionmode.Length);
-                        Int32 functionmode = (int)bfunctionmode[0];
-                        i += bfunctionmode.Length;
-
-
-                        byte[] blabeltype = new Byte[1];
-                        Array.Copy(arrData, i, blabeltype, 0, blabeltype.Length);
-                        Int32 labeltype = (int)blabeltype[0];
-                        i += blabeltype.Length;
+                        byte[] bPaperType = new Byte[1];
+                        Array.Copy(arrData, i, bPaperType, 0, bPaperType.Length);
+                        Int32 paperType = bPaperType[0];
+                        i += bPaperType.Length;
 
 
-                        byte[] bcurlabel = new Byte[1];
-                        Array.Copy(arrData, i, bcurlabel, 0, bcurlabel.Length);
-                        Int32 curlabel = (int)bcurlabel[0];
-                        i += bcurlabel.Length;
+
+                        byte[] bDefaultLabel = new Byte[1];
+                        Array.Copy(arrData, i, bDefaultLabel, 0, bDefaultLabel.Length);
+                        Int32 defaultLabel = bDefaultLabel[0];
+                        i += bDefaultLabel.Length;
 
 
-                        byte[] bLCDDensity = new Byte[1];
-                        Array.Copy(arrData, i, bLCDDensity, 0, bLCDDensity.Length);
-                        Int32 LCDDensity = (int)bLCDDensity[0];
-                        i += bLCDDensity.Length;
+                        byte[] bLcdDensity = new Byte[1];
+                        Array.Copy(arrData, i, bLcdDensity, 0, bLcdDensity.Length);
+                        Int32 lcdDensity = bLcdDensity[0];
+                        i += bLcdDensity.Length;
 
 
-                        byte[] bLabelAdjust = new Byte[1];
-                        Array.Copy(arrData, i, bLabelAdjust, 0, bLabelAdjust.Length);
-                        Int32 LabelAdjust = (int)bLabelAdjust[0];
-                        i += bLabelAdjust.Length;
+                        byte[] bPreprintMode = new Byte[1];
+                        Array.Copy(arrData, i, bPreprintMode, 0, bPreprintMode.Length);
+                        Int32 preprintMode = bPreprintMode[0];
+                        i += bPreprintMode.Length;
 
 
-                        byte[] bLeadValue = new Byte[1];
-                        Array.Copy(arrData, i, bLeadValue, 0, bLeadValue.Length);
-                        Int32 LeadValue = (int)bLeadValue[0];
-                        i += bLeadValue.Length;
-
-
-                        byte[] bPrePrintCommand = new Byte[1];
-                        Array.Copy(arrData, i, bPrePrintCommand, 0, bPrePrintCommand.Length);
-                        Int32 PrePrintCommand = (int)bPrePrintCommand[0];
-                        i += bPrePrintCommand.Length;
-
-
-                        byte[] bPrePrintLen = new Byte[1];
-                        Array.Copy(arrData, i, bPrePrintLen, 0, bPrePrintLen.Length);
-                        Int32 PrePrintLen = (int)bPrePrintLen[0];
-                        i += bPrePrintLen.Length;
+                        byte[] bPreprintLen = new Byte[1];
+                        Array.Copy(arrData, i, bPreprintLen, 0, bPreprintLen.Length);
+                        Int32 preprintLen = bPreprintLen[0];
+                        i += bPreprintLen.Length;
 
 
                         byte[] bPluNameAlign = new Byte[1];
                         Array.Copy(arrData, i, bPluNameAlign, 0, bPluNameAlign.Length);
-                        Int32 PluNameAlign = (int)bPluNameAlign[0];
+                        Int32 pluNameAlign = bPluNameAlign[0];
                         i += bPluNameAlign.Length;
 
 
                         byte[] bIsZeroPrint = new Byte[1];
                         Array.Copy(arrData, i, bIsZeroPrint, 0, bIsZeroPrint.Length);
-                        Int32 IsZeroPrint = (int)bIsZeroPrint[0];
+                        Int32 isZeroPrint = bIsZeroPrint[0];
                         i += bIsZeroPrint.Length;
+
+
+                        byte[] bAmountDotBits = new Byte[1];
+                        Array.Copy(arrData, i, bAmountDotBits, 0, bAmountDotBits.Length);
+                        Int32 amountDotBits = bAmountDotBits[0];
+                        i += bAmountDotBits.Length;
+
+
+                        byte[] bInputDotBits = new Byte[1];
+                        Array.Copy(arrData, i, bInputDotBits, 0, bInputDotBits.Length);
+                        Int32 inputDotBits = bInputDotBits[0];
+                        i += bInputDotBits.Length;
+
+
+                        byte[] bWeiUnit = new Byte[1];
+                        Array.Copy(arrData, i, bWeiUnit, 0, bWeiUnit.Length);
+                        Int32 weiUnit = bWeiUnit[0];
+                        i += bWeiUnit.Length;
+
+
+                        byte[] bLabelAdjust = new Byte[1];
+                        Array.Copy(arrData, i, bLabelAdjust, 0, bLabelAdjust.Length);
+                        Int32 labelAdjust = bLabelAdjust[0];
+                        i += bLabelAdjust.Length;
 
                         byte[] bMacAddr = new Byte[6];
                         Array.Copy(arrData, i, bMacAddr, 0, bMacAddr.Length);
                         string macaddr = ScaleConverter.StrToMac(bMacAddr);
                         i += bMacAddr.Length;
 
-                        byte[] bIPAddr = new Byte[4];
-                        Array.Copy(arrData, i, bIPAddr, 0, bIPAddr.Length);
-                        string ipaddr = bIPAddr.Length > 0 ? ScaleToIP(bIPAddr) : "";
-                        i += bIPAddr.Length;
+                        byte[] bSubMask = new Byte[4];
+                        Array.Copy(arrData, i, bSubMask, 0, bSubMask.Length);
+                        string subMask = bSubMask.Length > 0 ? ScaleToIP(bSubMask) : "";
+                        i += bSubMask.Length;
 
-                        byte[] bSubMast = new Byte[4];
-                        Array.Copy(arrData, i, bSubMast, 0, bSubMast.Length);
-                        string submast = bSubMast.Length > 0 ? ScaleToIP(bSubMast) : "";
-                        i += bSubMast.Length;
+                        byte[] bGateway = new Byte[4];
+                        Array.Copy(arrData, i, bGateway, 0, bGateway.Length);
+                        string gateway = bGateway.Length > 0 ? ScaleToIP(bGateway) : "";
+                        i += bGateway.Length;
 
-
-                        byte[] bGateWayt = new Byte[1];
-                        Array.Copy(arrData, i, bGateWayt, 0, bGateWayt.Length);
-                        Int32 gateway = (int)bGateWayt[0];
-                        i += bGateWayt.Length;
 
                         byte[] bRoundType = new Byte[1];
                         Array.Copy(arrData, i, bRoundType, 0, bRoundType.Length);
-                        Int32 roundtype = (int)bRoundType[0];
+                        Int32 roundType = bRoundType[0];
                         i += bRoundType.Length;
 
                         byte[] bRoundBits = new Byte[1];
                         Array.Copy(arrData, i, bRoundBits, 0, bRoundBits.Length);
-                        Int32 roundbits = (int)bRoundBits[0];
+                        Int32 roundBits = bRoundBits[0];
                         i += bRoundBits.Length;
 
-
-                        byte[] bReserved1 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved1, 0, bReserved1.Length);
-                        Int32 Reserved1 = (int)bReserved1[0];
-                        i += bReserved1.Length;
-
-
-                        byte[] bReserved2 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved2, 0, bReserved2.Length);
-                        Int32 Reserved2 = (int)bReserved2[0];
-                        i += bReserved2.Length;
+                        byte[] bYearBit = new Byte[1];
+                        Array.Copy(arrData, i, bYearBit, 0, bYearBit.Length);
+                        Int32 yearBit = bYearBit[0];
+                        i += bYearBit.Length;
 
 
-                        byte[] bReserved3 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved3, 0, bReserved3.Length);
-                        Int32 Reserved3 = (int)bReserved3[0];
-                        i += bReserved3.Length;
+                        byte[] bPackageWeightPercent = new Byte[1];
+                        Array.Copy(arrData, i, bPackageWeightPercent, 0, bPackageWeightPercent.Length);
+                        Int32 packageWeightPercent = bPackageWeightPercent[0];
+                        i += bPackageWeightPercent.Length;
 
 
-                        byte[] bReserved4 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved4, 0, bReserved4.Length);
-                        Int32 Reserved4 = (int)bReserved4[0];
-                        i += bReserved4.Length;
+                        byte[] bPackagePricePercent = new Byte[1];
+                        Array.Copy(arrData, i, bPackagePricePercent, 0, bPackagePricePercent.Length);
+                        Int32 packagePricePercent = bPackagePricePercent[0];
+                        i += bPackagePricePercent.Length;
 
 
-                        byte[] bReserved5 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved5, 0, bReserved5.Length);
-                        Int32 Reserved5 = (int)bReserved5[0];
-                        i += bReserved5.Length;
+                        byte[] bPrinterDensity = new Byte[1];
+                        Array.Copy(arrData, i, bPrinterDensity, 0, bPrinterDensity.Length);
+                        Int32 printerDensity = bPrinterDensity[0];
+                        i += bPrinterDensity.Length;
 
 
-                        byte[] bReserved6 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved6, 0, bReserved6.Length);
-                        Int32 Reserved6 = (int)bReserved6[0];
-                        i += bReserved6.Length;
+                        byte[] bPrinterSpeed = new Byte[1];
+                        Array.Copy(arrData, i, bPrinterSpeed, 0, bPrinterSpeed.Length);
+                        Int32 printerSpeed = bPrinterSpeed[0];
+                        i += bPrinterSpeed.Length;
 
 
-                        byte[] bReserved7 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved7, 0, bReserved7.Length);
-                        Int32 Reserved7 = (int)bReserved7[0];
-                        i += bReserved7.Length;
+                        byte[] bMinWeightAllow = new Byte[1];
+                        Array.Copy(arrData, i, bMinWeightAllow, 0, bMinWeightAllow.Length);
+                        Int32 minWeightAllow = bMinWeightAllow[0];
+                        i += bMinWeightAllow.Length;
 
 
-                        byte[] bReserved8 = new Byte[1];
-                        Array.Copy(arrData, i, bReserved8, 0, bReserved8.Length);
-                        Int32 Reserved8 = (int)bReserved8[0];
+                        byte[] bTakePaperAlert = new Byte[1];
+                        Array.Copy(arrData, i, bTakePaperAlert, 0, bTakePaperAlert.Length);
+                        Int32 takePaperAlert = bTakePaperAlert[0];
+                        i += bTakePaperAlert.Length;
+
+
+                        byte[] bIsContinueTare = new Byte[1];
+                        Array.Copy(arrData, i, bIsContinueTare, 0, bIsContinueTare.Length);
+                        Int32 isContinueTare = bIsContinueTare[0];
+                        i += bIsContinueTare.Length;
+
+
+                        byte[] bDisplayTimeOut = new Byte[1];
+                        Array.Copy(arrData, i, bDisplayTimeOut, 0, bDisplayTimeOut.Length);
+                        Int32 displayTimeOut = bDisplayTimeOut[0];
                         
                         
-                        if(!string.IsNullOrEmpty(shost))
+                        if(!string.IsNullOrEmpty(host))
                         {
-                            if (AddDevs(shost))
+                            if (AddDevs(host))
                             {
                                 // Replies are handled on pool threads at once: one at a time checks the
                                 // table, takes max(id) and inserts.
@@ -605,9 +604,9 @@ namespace velveRex.Class
                                     try
                                     {
 
-                                        if (db1.ReadRowsCount("Select *  from MachineManger where host=" + PublicDefine.QuotedStr(shost)) <= 0)
+                                        if (db1.ReadRowsCount("Select *  from MachineManger where host=" + PublicDefine.QuotedStr(host)) <= 0)
                                         {
-                                            if (OnFindADvice != null) OnFindADvice(arrData, finddevs.Count);
+                                            if (OnFindADevice != null) OnFindADevice(arrData, finddevs.Count);
                                             string sql = string.Empty;
                                             int maxid = 0;
                                             try
@@ -625,12 +624,12 @@ namespace velveRex.Class
                                                 maxid = 1;
                                             }
                                             sql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo,\r\n PaperType, \r\n  DefaultLabel, \r\n  LcdDensity, \r\n  PrePrintMode, \r\n  PrePrintLen, \r\n  PluNameForceAlign, \r\n  IsZeroPrint, \r\n  AmountDotBits, \r\n  InputDotBits, \r\n  WeiUnit, \r\n  LabelAjust, \r\n  Mac, \r\n  SubMask, \r\n  GateWay, \r\n  RoundType, \r\n  RoundBits, \r\n  YearBit, \r\n  PackageWeightPercent, \r\n  PackagePricePercent, \r\n  PrinterDesity, \r\n  PrinterSpeed, \r\n  MinWeightAllow, \r\n  TakePaperAlert, \r\n  IsContinueTare, \r\n  DisplayTimeOut,\r\n  OldIP) " +
-                                                "Values(" + maxid.ToString() + "," + PublicDefine.QuotedStr(modelName) + ",0,0,''," + ipvalid.ToString() + "," + PublicDefine.QuotedStr(shost) + "," + lmacid.ToString() + "," + iport.ToString() +
-                                                "," + softver.ToString() + "," + functionmode.ToString() + "," + labeltype.ToString() + "," + curlabel.ToString() + "," + LCDDensity.ToString() + "," + LabelAdjust.ToString() + "," + LeadValue.ToString() +
-                                                "," + PrePrintCommand.ToString() + "," + PrePrintLen.ToString() + "," + PluNameAlign.ToString() + "," + IsZeroPrint.ToString() +
-                                                "," + PublicDefine.QuotedStr(macaddr) + "," + PublicDefine.QuotedStr(ipaddr) + "," + PublicDefine.QuotedStr(submast) + "," + gateway.ToString() +
-                                                "," + roundtype.ToString() + "," + roundbits.ToString() + "," + Reserved1.ToString() + "," + Reserved2.ToString() + "," + Reserved3.ToString() + "," + Reserved4.ToString() +
-                                                "," + Reserved5.ToString() + "," + Reserved6.ToString() + "," + Reserved7.ToString() + "," + Reserved8.ToString() + "," + PublicDefine.QuotedStr(shost) + ")";
+                                                "Values(" + maxid.ToString() + "," + PublicDefine.QuotedStr(name) + ",0,0,''," + baudRate.ToString() + "," + PublicDefine.QuotedStr(host) + "," + machineNum.ToString() + "," + scaleNum.ToString() +
+                                                "," + paperType.ToString() + "," + defaultLabel.ToString() + "," + lcdDensity.ToString() + "," + preprintMode.ToString() + "," + preprintLen.ToString() + "," + pluNameAlign.ToString() + "," + isZeroPrint.ToString() +
+                                                "," + amountDotBits.ToString() + "," + inputDotBits.ToString() + "," + weiUnit.ToString() + "," + labelAdjust.ToString() +
+                                                "," + PublicDefine.QuotedStr(macaddr) + "," + PublicDefine.QuotedStr(subMask) + "," + PublicDefine.QuotedStr(gateway) + "," + roundType.ToString() +
+                                                "," + roundBits.ToString() + "," + yearBit.ToString() + "," + packageWeightPercent.ToString() + "," + packagePricePercent.ToString() + "," + printerDensity.ToString() + "," + printerSpeed.ToString() +
+                                                "," + minWeightAllow.ToString() + "," + takePaperAlert.ToString() + "," + isContinueTare.ToString() + "," + displayTimeOut.ToString() + "," + PublicDefine.QuotedStr(host) + ")";
 
                                             db1.PostRow(sql);
                                         }
@@ -708,7 +707,7 @@ namespace velveRex.Class
             {
                 finddevs.Clear();
             }
-            ObjIP = IP;
+            targetIP = IP;
             StopSearch();
 
             _DeviceList.Clear();
@@ -722,14 +721,14 @@ namespace velveRex.Class
             objDataBag.FromPort = _LocalPort;
             objDataBag.Buffer = bArrSend;
             objDataBag.TargetIP = strDeviceIP;
-            objDataBag.TargetPort = _TagetDevicePort;
+            objDataBag.TargetPort = _TargetDevicePort;
             objDataBag.GTime = DateTime.Now;
             OnSendData(objDataBag);
 
             try
             {
                 IPAddress ipTarget = ((String.IsNullOrEmpty(strDeviceIP) == false) && (!strDeviceIP.Equals(""))) ? IPAddress.Parse(strDeviceIP) : IPAddress.Broadcast;
-                _UDPClient.Send(bArrSend, bArrSend.Length, new IPEndPoint(ipTarget, _TagetDevicePort));
+                _UDPClient.Send(bArrSend, bArrSend.Length, new IPEndPoint(ipTarget, _TargetDevicePort));
             }
             catch (Exception ex)
             {
