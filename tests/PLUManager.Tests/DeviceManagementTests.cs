@@ -79,7 +79,7 @@ namespace PLUManager.Tests
         {
             DataGridView grid = Field<DataGridView>(devices, "GridView1");
             grid.CurrentCell = grid.Rows[index].Cells[2];
-            Call(devices, "SGridView1_DoubleClick");
+            Call(devices, "Editbtn_Click");
         }
 
         // A device kept with its IP settings, opened in the property grid.
@@ -109,7 +109,7 @@ namespace PLUManager.Tests
         [Fact]
         public void PropertyEditSavedByPostLandsInMachineManger()
         {
-            Call(devices, "appendbutton_Click");   // new device in the property grid
+            Call(devices, "Addbtn_Click");   // new device in the property grid
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             Edit(device, "DeviceName", "Counter 2");
             Edit(device, "Type", "电子秤");
@@ -165,7 +165,7 @@ namespace PLUManager.Tests
         [Fact]
         public void RestartSendsAScaleAddedByHandItsParameters()
         {
-            Call(devices, "appendbutton_Click");
+            Call(devices, "Addbtn_Click");
             EDeviceInfo device = Field<EDeviceInfo>(devices, "NewDevice");
             string[] values = { "DeviceName", "Counter 3", "Type", "电子秤", "Mode", "Ethernet", "DeviceIP", "127.0.0.1",
                 "OldDeviceIP", "127.0.0.1", "SubMask", "255.255.255.0", "Gateway", "127.0.0.1", "ScaleNo", "3",
@@ -203,7 +203,7 @@ namespace PLUManager.Tests
         public void AGridRowAddedIsWrittenWhenTheGridIsLeftWithYes()
         {
             OpenedDevice();
-            Call(devices, "Addbtn_Click");
+            Call(devices, "appendbutton_Click");
             DataGridView grid = Field<DataGridView>(devices, "GridView1");
             grid.Rows[1].Cells[2].Value = "Counter 4";
             grid.Rows[1].Cells[3].Value = "127.0.0.2";

@@ -101,7 +101,7 @@ namespace PLUManager
         /// RefreshCmmMode. Empty strings rather than null keep the ToString calls in SPost and
         /// GridView1_Leave from throwing. Markid 1 makes Save run SPost.
         /// </summary>
-        private void Addbtn_Click(object sender, EventArgs e)
+        private void appendbutton_Click(object sender, EventArgs e)
         {
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(GridView1);
@@ -170,7 +170,7 @@ namespace PLUManager
         /// Handles Addbtn and starts a new device in the property grid. Markid 2 makes Save run
         /// Post.
         /// </summary>
-        private void appendbutton_Click(object sender, EventArgs e)
+        private void Addbtn_Click(object sender, EventArgs e)
         {
             // Resets NewDevice by copying a fresh EDeviceInfo's defaults into it. The object
             // itself is kept, so the property grid shows the new values after the refresh below.
@@ -734,9 +734,7 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Designer code. The wiring crosses the field names: appendbutton runs Addbtn_Click,
-        /// Addbtn runs appendbutton_Click, Editbtn runs SGridView1_DoubleClick, and FoldBtn runs
-        /// toolStripButton1_Click. Upbtn, Addbtn, Editbtn and Initbtn start hidden.
+        /// Designer code. Upbtn, Addbtn, Editbtn and Initbtn start hidden.
         /// </summary>
         private void InitializeComponent()
         {
@@ -857,7 +855,7 @@ namespace PLUManager
             this.FoldBtn.Text = "收缩/展开";
             this.FoldBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.FoldBtn.ToolTipText = "收缩/展开";
-            this.FoldBtn.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.FoldBtn.Click += new System.EventHandler(this.FoldBtn_Click);
             // 
             // toolStripSeparator2
             // 
@@ -1033,7 +1031,7 @@ namespace PLUManager
             this.appendbutton.Size = new System.Drawing.Size(60, 37);
             this.appendbutton.Text = "新增设备";
             this.appendbutton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.appendbutton.Click += new System.EventHandler(this.Addbtn_Click);
+            this.appendbutton.Click += new System.EventHandler(this.appendbutton_Click);
             // 
             // deletebutton
             // 
@@ -1097,7 +1095,7 @@ namespace PLUManager
             this.Addbtn.Text = "新增参数";
             this.Addbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.Addbtn.Visible = false;
-            this.Addbtn.Click += new System.EventHandler(this.appendbutton_Click);
+            this.Addbtn.Click += new System.EventHandler(this.Addbtn_Click);
             // 
             // Editbtn
             // 
@@ -1109,7 +1107,7 @@ namespace PLUManager
             this.Editbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.Editbtn.ToolTipText = "修改参数";
             this.Editbtn.Visible = false;
-            this.Editbtn.Click += new System.EventHandler(this.SGridView1_DoubleClick);
+            this.Editbtn.Click += new System.EventHandler(this.Editbtn_Click);
             // 
             // Initbtn
             // 
@@ -1302,7 +1300,7 @@ namespace PLUManager
                     {
                         strCommand += ",";
                     }
-                    // Captions become codes here, and SGridView1_DoubleClick turns the codes back
+                    // Captions become codes here, and Editbtn_Click turns the codes back
                     // into the same captions, so the two must stay in step. Mode "Ethernet" is 0
                     // and anything else 1. PaperType "Receiptpaper" is 0 and anything else 1. An
                     // empty BaudRate is written as 9600.
@@ -1441,7 +1439,7 @@ namespace PLUManager
 
                     db1.PostRow(strCommand);
                     // After a successful save, nothing is pending. Every property goes back to
-                    // read-only until SGridView1_DoubleClick or appendbutton_Click unlocks them.
+                    // read-only until Editbtn_Click or Addbtn_Click unlocks them.
                     Markid = 0;
                     PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(NewDevice);
                     foreach (PropertyDescriptor pd in pdc)
@@ -1712,7 +1710,7 @@ namespace PLUManager
         /// give an empty string. The numeric columns read through Convert.ToInt16 throw on empty
         /// values.
         /// </summary>
-        private void SGridView1_DoubleClick(object sender, EventArgs e)
+        private void Editbtn_Click(object sender, EventArgs e)
         {
             DataGridViewRow currentRow = GridView1.CurrentRow;
             if (currentRow != null)
@@ -2383,7 +2381,7 @@ namespace PLUManager
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void FoldBtn_Click(object sender, EventArgs e)
         {
             // A null Tag counts as expanded, so the first click collapses.
             if ((this.propertyGrid1.Tag == null) || this.propertyGrid1.Tag.ToString().Equals("Expand"))
