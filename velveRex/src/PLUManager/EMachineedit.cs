@@ -2109,18 +2109,17 @@ namespace PLUManager
             {
                 bool isCRC = false;
                 //获得数据
-                int count = num;
                 // With num at 0, or fewer than 9 bytes, the copy below throws, and the outer catch
                 // only closes the port.
-                byte[] buffer = new byte[count];
-                sptMain.Read(buffer, 0, count);
+                byte[] buffer = new byte[num];
+                sptMain.Read(buffer, 0, num);
                 //判断命令类型
-                byte[] mn = new byte[4];
+                byte[] tag = new byte[4];
                 // Bytes 5 to 8 select the command. Any other value skips parsing, but the grid is
                 // still reloaded and the port closed.
-                Array.Copy(buffer, 5, mn, 0, mn.Length);
-                string strMN = ScaleConverter.ByteArr2HexStr(mn).Replace(" ", "");
-                if (strMN != null && strMN == "000B8004")
+                Array.Copy(buffer, 5, tag, 0, tag.Length);
+                string tagHex = ScaleConverter.ByteArr2HexStr(tag).Replace(" ", "");
+                if (tagHex != null && tagHex == "000B8004")
                 {
                     if (buffer.Length == 133)
                     {
@@ -2132,9 +2131,9 @@ namespace PLUManager
                         {
                             // The 116 bytes from offset 17 are the 114 field bytes plus the
                             // trailing 2 CRC bytes, which CheckData verifies together.
-                            byte[] lenth = new byte[116];
-                            Array.Copy(buffer, 17, lenth, 0, lenth.Length);
-                            isCRC = CheckData(lenth);
+                            byte[] block = new byte[116];
+                            Array.Copy(buffer, 17, block, 0, block.Length);
+                            isCRC = CheckData(block);
                         }
                     }
                     if (isCRC)
@@ -2142,35 +2141,35 @@ namespace PLUManager
                         try
                         {
                             int m = 17;
-                            byte[] fanghao = new byte[8];
-                            Array.Copy(buffer, m, fanghao, 0, fanghao.Length);
-                            long hao = (Int64)IPAddress.NetworkToHostOrder(BitConverter.ToInt64(fanghao, 0));
-                            m += fanghao.Length;
-                            byte[] mingchen = new byte[60];
-                            Array.Copy(buffer, m, mingchen, 0, mingchen.Length);
+                            byte[] machineNumBytes = new byte[8];
+                            Array.Copy(buffer, m, machineNumBytes, 0, machineNumBytes.Length);
+                            long machineNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt64(machineNumBytes, 0));
+                            m += machineNumBytes.Length;
+                            byte[] nameBytes = new byte[60];
+                            Array.Copy(buffer, m, nameBytes, 0, nameBytes.Length);
                             // The 60-byte name slot is zero-padded, so the text is cut at the
                             // first NUL.
-                            string ming = (mingchen.Length != 0) ? ScaleConverter.AscByteArrStr(mingchen) : "";
-                            int n = ming.IndexOf("\0");
+                            string name = (nameBytes.Length != 0) ? ScaleConverter.AscByteArrStr(nameBytes) : "";
+                            int n = name.IndexOf("\0");
                             if (n > -1)
                             {
-                                ming = ming.Substring(0, n);
+                                name = name.Substring(0, n);
                             }
-                            m += mingchen.Length;
+                            m += nameBytes.Length;
                             byte[] ip = new byte[4];
                             Array.Copy(buffer, m, ip, 0, ip.Length);
-                            string sip = (ip.Length != 0) ? this.ScaleToIP(ip) : "";
+                            string host = (ip.Length != 0) ? this.ScaleToIP(ip) : "";
                             m += ip.Length;
 
-                            byte[] bote = new byte[4];
-                            Array.Copy(buffer, m, bote, 0, bote.Length);
-                            int lbote = (Int32)IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bote, 0));
-                            m += bote.Length;
+                            byte[] baudBytes = new byte[4];
+                            Array.Copy(buffer, m, baudBytes, 0, baudBytes.Length);
+                            int baudRate = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(baudBytes, 0));
+                            m += baudBytes.Length;
 
-                            byte[] zhihao = new byte[2];
-                            Array.Copy(buffer, m, zhihao, 0, zhihao.Length);
-                            int lzhihao = (Int16)IPAddress.NetworkToHostOrder(BitConverter.ToInt16(zhihao, 0));
-                            m += zhihao.Length;
+                            byte[] scaleNumBytes = new byte[2];
+                            Array.Copy(buffer, m, scaleNumBytes, 0, scaleNumBytes.Length);
+                            int scaleNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(scaleNumBytes, 0));
+                            m += scaleNumBytes.Length;
 
                             byte[] _Paper = new byte[1];
                             Array.Copy(buffer, m, _Paper, 0, _Paper.Length);
@@ -2247,15 +2246,15 @@ namespace PLUManager
                             m += _Gateway.Length;
 
 
-                            byte[] _Rounding = new byte[1];
-                            Array.Copy(buffer, m, _Rounding, 0, _Rounding.Length);
-                            int l_Rounding = (byte)_Rounding[0];
-                            m += _Rounding.Length;
+                            byte[] _RoundType = new byte[1];
+                            Array.Copy(buffer, m, _RoundType, 0, _RoundType.Length);
+                            int l_RoundType = _RoundType[0];
+                            m += _RoundType.Length;
 
-                            byte[] _RoundPrecision = new byte[1];
-                            Array.Copy(buffer, m, _RoundPrecision, 0, _RoundPrecision.Length);
-                            int l_RoundPrecision = (byte)_RoundPrecision[0];
-                            m += _RoundPrecision.Length;
+                            byte[] _RoundBits = new byte[1];
+                            Array.Copy(buffer, m, _RoundBits, 0, _RoundBits.Length);
+                            int l_RoundBits = _RoundBits[0];
+                            m += _RoundBits.Length;
 
                             byte[] _YearBit = new byte[1];
                             Array.Copy(buffer, m, _YearBit, 0, _YearBit.Length);
@@ -2282,28 +2281,28 @@ namespace PLUManager
                             int l_PrinterSpeed = (byte)_PrinterSpeed[0];
                             m += _PrinterSpeed.Length;
 
-                            byte[] _ZeroPrintMode = new byte[1];
-                            Array.Copy(buffer, m, _ZeroPrintMode, 0, _ZeroPrintMode.Length);
-                            int l_ZeroPrintMode = (byte)_ZeroPrintMode[0];
-                            m += _ZeroPrintMode.Length;
+                            byte[] _MinWeightAllow = new byte[1];
+                            Array.Copy(buffer, m, _MinWeightAllow, 0, _MinWeightAllow.Length);
+                            int l_MinWeightAllow = _MinWeightAllow[0];
+                            m += _MinWeightAllow.Length;
 
-                            byte[] _RemindtPaper = new byte[1];
-                            Array.Copy(buffer, m, _RemindtPaper, 0, _RemindtPaper.Length);
-                            int l_RemindtPaper = (byte)_RemindtPaper[0];
-                            m += _RemindtPaper.Length;
+                            byte[] _TakePaperAlert = new byte[1];
+                            Array.Copy(buffer, m, _TakePaperAlert, 0, _TakePaperAlert.Length);
+                            int l_TakePaperAlert = _TakePaperAlert[0];
+                            m += _TakePaperAlert.Length;
 
-                            byte[] _ContinueWeight = new byte[1];
-                            Array.Copy(buffer, m, _ContinueWeight, 0, _ContinueWeight.Length);
-                            int l_ContinueWeight = (byte)_ContinueWeight[0];
-                            m += _ContinueWeight.Length;
+                            byte[] _IsContinueTare = new byte[1];
+                            Array.Copy(buffer, m, _IsContinueTare, 0, _IsContinueTare.Length);
+                            int l_IsContinueTare = _IsContinueTare[0];
+                            m += _IsContinueTare.Length;
 
-                            byte[] _Backlight = new byte[1];
-                            Array.Copy(buffer, m, _Backlight, 0, _Backlight.Length);
+                            byte[] _DisplayTimeOut = new byte[1];
+                            Array.Copy(buffer, m, _DisplayTimeOut, 0, _DisplayTimeOut.Length);
                             // This is the last field, at offset 130. m is not advanced because
                             // nothing follows.
-                            int l_Backlight = (byte)_Backlight[0];
+                            int l_DisplayTimeOut = _DisplayTimeOut[0];
 
-                            if (!String.IsNullOrEmpty(sip))
+                            if (!String.IsNullOrEmpty(host))
                             {
                                 string strCmmAdd = string.Empty;
                                 int id = 0;
@@ -2329,12 +2328,9 @@ namespace PLUManager
                                 // is written as 0 and mode as 1 (serial). comname is the port the
                                 // reply came in on, and the reported IP fills both host and OldIP.
                                 strCmmAdd = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo,\r\n PaperType, \r\n  DefaultLabel, \r\n  LcdDensity, \r\n  PrePrintMode, \r\n  PrePrintLen, \r\n  PluNameForceAlign, \r\n  IsZeroPrint, \r\n  AmountDotBits, \r\n  InputDotBits, \r\n  WeiUnit, \r\n  LabelAjust, \r\n  Mac, \r\n  SubMask, \r\n  GateWay, \r\n  RoundType, \r\n  RoundBits, \r\n  YearBit, \r\n  PackageWeightPercent, \r\n  PackagePricePercent, \r\n  PrinterDesity, \r\n  PrinterSpeed, \r\n  MinWeightAllow, \r\n  TakePaperAlert, \r\n  IsContinueTare, \r\n  DisplayTimeOut,\r\n  OldIP) Values(";
-                                // Values are matched to columns by position. l_ZeroPrintMode lands
-                                // in MinWeightAllow, l_RemindtPaper in TakePaperAlert,
-                                // l_ContinueWeight in IsContinueTare and l_Backlight in
-                                // DisplayTimeOut. Keep this list in step with the column list
-                                // above.
-                                strCmmAdd = strCmmAdd + id.ToString() + "," + PublicDefine.QuotedStr(ming) + "," + "0,1," + PublicDefine.QuotedStr(this.sptMain.PortName.ToString()) + "," + lbote.ToString() + "," + PublicDefine.QuotedStr(sip) + "," + hao.ToString() + "," + lzhihao.ToString() +
+                                // Values are matched to columns by position. Keep this list in step
+                                // with the column list above.
+                                strCmmAdd = strCmmAdd + id.ToString() + "," + PublicDefine.QuotedStr(name) + "," + "0,1," + PublicDefine.QuotedStr(this.sptMain.PortName) + "," + baudRate.ToString() + "," + PublicDefine.QuotedStr(host) + "," + machineNum.ToString() + "," + scaleNum.ToString() +
                                  "," + l_Paper.ToString() +
                                  "," + l_DefaultLabel.ToString() +
                                  "," + l_LcdDensity.ToString() +
@@ -2349,18 +2345,18 @@ namespace PLUManager
                                  "," + PublicDefine.QuotedStr(l_MAC) +
                                  "," + PublicDefine.QuotedStr(l_SubMask) +
                                  "," + PublicDefine.QuotedStr(l_Gateway) +
-                                 "," + l_Rounding.ToString() +
-                                 "," + l_RoundPrecision.ToString() +
+                                 "," + l_RoundType.ToString() +
+                                 "," + l_RoundBits.ToString() +
                                  "," + l_YearBit.ToString() +
                                  "," + l_WeightPercent.ToString() +
                                  "," + l_PricePercent.ToString() +
                                  "," + l_PrintDesity.ToString() +
                                  "," + l_PrinterSpeed.ToString() +
-                                 "," + l_ZeroPrintMode.ToString() +
-                                 "," + l_RemindtPaper.ToString() +
-                                 "," + l_ContinueWeight.ToString() +
-                                 "," + l_Backlight.ToString() +
-                                 "," + PublicDefine.QuotedStr(sip) + ")";
+                                 "," + l_MinWeightAllow.ToString() +
+                                 "," + l_TakePaperAlert.ToString() +
+                                 "," + l_IsContinueTare.ToString() +
+                                 "," + l_DisplayTimeOut.ToString() +
+                                 "," + PublicDefine.QuotedStr(host) + ")";
                                 db1.PostRow(strCmmAdd);
                             }
                         }
