@@ -52,7 +52,7 @@ namespace PLUManager
         /// All code addresses grid columns by index, in this order: 0 type caption, 1 mcvalid, 2
         /// name, 3 host, 4 serial port, 5 baud rate, 6 mode caption, 7 hidden type id, 8 hidden
         /// mode id, 9 hidden row id, 10 ScaleNo. The read-only caption columns 0 and 6 are filled
-        /// by b_Click together with their hidden id columns.
+        /// by MenuItem_Click together with their hidden id columns.
         /// </summary>
         private DataGridViewTextBoxColumn Mctypelst;
         private DataGridViewTextBoxColumn Column3;
@@ -84,14 +84,14 @@ namespace PLUManager
         /// means grid rows were edited (SPost), and 2 means the property grid was edited (Post). It
         /// is static, so all open instances of this form share it.
         /// </summary>
-        private static int Markid = 0;
+        private static int pendingSave = 0;
         private TPLU tplu = new TPLUClass();
 
         public EMachineedit()
         {
             InitializeComponent();
             // The handler is attached before Init, so events raised during Init already reach it.
-            DeviceConfiger.GetInstance().OnSendData += new DeviceConfiger.SendDataHandler(xwcdd);
+            DeviceConfiger.GetInstance().OnSendData += new DeviceConfiger.SendDataHandler(Configer_OnSendData);
             DeviceConfiger.GetInstance().Init();
         }
 
@@ -99,7 +99,7 @@ namespace PLUManager
         /// Handles appendbutton and adds an unsaved grid row. The hidden id -1 marks the row as not
         /// yet in the table, so SPost inserts it. Mode id "0" matches the Ethernet tag from
         /// RefreshCmmMode. Empty strings rather than null keep the ToString calls in SPost and
-        /// GridView1_Leave from throwing. Markid 1 makes Save run SPost.
+        /// GridView1_Leave from throwing. pendingSave 1 makes Save run SPost.
         /// </summary>
         private void appendbutton_Click(object sender, EventArgs e)
         {
@@ -114,12 +114,12 @@ namespace PLUManager
             row.Cells[5].Value = "115200";
             row.Cells[6].Value = "Ethernet";
             row.Cells[7].Value = "";
-            row.Cells[8].Value = "0";
+            row.Cells[8].Value = ((int)deviceoption.doUDP).ToString();
             row.Cells[9].Value = "-1";
             row.Cells[10].Value = "1";
             GridView1.Rows.Add(row);
             ControlButtons(ButtonOption.boAppend);
-            Markid = 1;
+            pendingSave = 1;
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace PLUManager
             dev.BaudRate = 115200;
             if (row.Cells[4].Value != null)
                 dev.CommName = row.Cells[4].Value.ToString();
-            dev.Mode = 0;
+            dev.Mode = (int)deviceoption.doUDP;
 
             if (row.Cells[8].Value != null)
                 dev.Mode = int.Parse(row.Cells[8].Value.ToString());
@@ -167,8 +167,8 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Handles Addbtn and starts a new device in the property grid. Markid 2 makes Save run
-        /// Post.
+        /// Handles Addbtn and starts a new device in the property grid. pendingSave 2 makes Save
+        /// run Post.
         /// </summary>
         private void Addbtn_Click(object sender, EventArgs e)
         {
@@ -192,7 +192,7 @@ namespace PLUManager
             }
             RefreshPropertyGrid();
             ControlButtons(ButtonOption.boAdd);
-            Markid = 2;
+            pendingSave = 2;
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace PLUManager
         /// column is current are ignored. Each item's Tag carries the id written to the hidden
         /// column.
         /// </summary>
-        private void b_Click(object sender, EventArgs e)
+        private void MenuItem_Click(object sender, EventArgs e)
         {
             ToolStripButton cmd = (ToolStripButton)sender;
             DataGridViewRow row = GridView1.CurrentRow;
@@ -213,11 +213,11 @@ namespace PLUManager
             switch (GridView1.CurrentCell.ColumnIndex)
             {
                 case 0:
-                    row.Cells[0].Value = cmd.Text.ToString();
+                    row.Cells[0].Value = cmd.Text;
                     row.Cells[7].Value = cmd.Tag.ToString();
                     break;
                 case 6:
-                    row.Cells[6].Value = cmd.Text.ToString();
+                    row.Cells[6].Value = cmd.Text;
                     row.Cells[8].Value = cmd.Tag.ToString();
                     break;
             }
@@ -336,10 +336,10 @@ namespace PLUManager
         {
             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("DeleteMessage", "确定要删除?"), PublicDefine.translatelanguage1.GetMsg("DeleteHint", "删除提示"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                int iRow = this.GridView1.SelectedRows.Count;
-                if (iRow > 0) //选中行数
+                int selectedCount = this.GridView1.SelectedRows.Count;
+                if (selectedCount > 0) //选中行数
                 {
-                    for (int i = 0; i < iRow; i++)
+                    for (int i = 0; i < selectedCount; i++)
                     {
                         db1.DeleteRows("delete from MachineManger where id = " + ToSqlInteger(GridView1.SelectedRows[i].Cells["idColumn"].Value));
                     }
@@ -371,7 +371,7 @@ namespace PLUManager
                     DataGridViewRow rowGrid = new DataGridViewRow();
                     rowGrid.CreateCells(this.GridView1);
                     rowGrid.HeaderCell.Value = (i + 1).ToString();
-                    // GetCaption and GetEth fall back to the raw id when their menu has no
+                    // GetCaption and GetModeCaption fall back to the raw id when their menu has no
                     // matching tag, so the menus should be filled before this runs. Initbtn_Click
                     // and Upbtn_Click compare column 6 with the caption "Ethernet" or
                     // "Serialport".
@@ -387,7 +387,7 @@ namespace PLUManager
                         rowGrid.Cells[4].Value = strTemp;
                     }
                     rowGrid.Cells[5].Value = row["baudrate"].ToString();
-                    rowGrid.Cells[6].Value = GetEth(row["mode"].ToString());
+                    rowGrid.Cells[6].Value = GetModeCaption(row["mode"].ToString());
                     rowGrid.Cells[7].Value = row["MachineTypeid"].ToString();
                     rowGrid.Cells[8].Value = row["mode"].ToString();
                     rowGrid.Cells[9].Value = row["id"].ToString();
@@ -457,19 +457,16 @@ namespace PLUManager
                 // that are not yet saved are not sent. ReStartBtn_Click calls savebutton_Click
                 // before this for that reason.
                 String strSql = "select * from MachineManger where id ='" + NewDevice.ID + "'";
-                DataTable db = new DataTable();
-                db = db1.ReadRowsDataTable(strSql);
+                DataTable db = db1.ReadRowsDataTable(strSql);
                 // If no row exists for NewDevice.ID, as for an ID of 0 on a device never posted,
                 // this returns null and callers send nothing.
                 if (db.Rows.Count > 0)
                 {
-                    byte[] arrtemp = new byte[8];
                     // An empty mcvalid is sent as 0. Anything that is not a whole number fitting
                     // Int64 throws.
-                    arrtemp = ScaleConverter.SmallToMaxType(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
+                    byte[] arrtemp = ScaleConverter.SmallToMaxType(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 8;
-                    arrtemp = new byte[60];
                     // The name slot is 60 bytes at offset 25. The name must encode to at most 60
                     // bytes in the system default code page. Shorter names leave the tail zero,
                     // and the reader uses that zero as the terminator.
@@ -550,23 +547,23 @@ namespace PLUManager
                 ToolStripItem cmd = this.MctypeMenuStrip.Items[i];
                 if (cmd.Tag.ToString() == idx)
                 {
-                    return cmd.Text.ToString();
+                    return cmd.Text;
                 }
             }
-            return idx.ToString();
+            return idx;
         }
 
-        private string GetEth(string idx)
+        private string GetModeCaption(string idx)
         {
             for (int i = 0; i < this.CmmModeMenuStrip.Items.Count; i++)
             {
                 ToolStripItem cmd = this.CmmModeMenuStrip.Items[i];
                 if (cmd.Tag.ToString() == idx)
                 {
-                    return cmd.Text.ToString();
+                    return cmd.Text;
                 }
             }
-            return idx.ToString();
+            return idx;
         }
 
         private string GetLocalIpAddress()
@@ -583,7 +580,7 @@ namespace PLUManager
         /// <summary>
         /// Returns true when the user answers No, meaning do not save.
         /// </summary>
-        private bool GetResult()
+        private bool UserDeclinedSave()
         {
             bool bret = false;
             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("SaveAsAsk", "Save?"), PublicDefine.translatelanguage1.GetMsg("SaveBoxTitle", "Save"), MessageBoxButtons.YesNo) == DialogResult.No)
@@ -595,7 +592,7 @@ namespace PLUManager
 
         /// <summary>
         /// Opens the type or mode menu at the last mouse-down point, CurPoint, which is in grid
-        /// coordinates. Markid 1 is set even when there is no current row.
+        /// coordinates. pendingSave 1 is set even when there is no current row.
         /// </summary>
         private void GridView1_DoubleClick(object sender, EventArgs e)
         {
@@ -614,7 +611,7 @@ namespace PLUManager
                 }
                 ControlButtons(ButtonOption.boEdit);
             }
-            Markid = 1;
+            pendingSave = 1;
         }
 
         private void GridView1_Leave(object sender, EventArgs e)
@@ -623,9 +620,9 @@ namespace PLUManager
             // The count check comes first, so an empty grid never reads row -1.
             if ((db1.ReadRowsCount("select * from MachineManger order by id") < this.GridView1.Rows.Count) && (!string.IsNullOrEmpty(this.GridView1.Rows[this.GridView1.Rows.Count - 1].Cells[2].Value.ToString())))
             {
-                // GetResult returns true for No, so SPost writes the grid rows on Yes; the grid
-                // is then reloaded as Save does, so the new rows carry their ids.
-                if (!this.GetResult())
+                // UserDeclinedSave returns true for No, so SPost writes the grid rows on Yes; the
+                // grid is then reloaded as Save does, so the new rows carry their ids.
+                if (!this.UserDeclinedSave())
                 {
                     this.SPost();
                     this.Display();
@@ -1291,10 +1288,10 @@ namespace PLUManager
                     strCommand += NewDevice.ID.ToString() + "," + PublicDefine.QuotedStr(NewDevice.DeviceName) + ",";
                     // The type is stored as the MachineType id, looked up by the display name in
                     // NewDevice.Type.
-                    DataTable db = db1.ReadRowsDataTable("select * from MachineType where name = " + PublicDefine.QuotedStr(NewDevice.Type));
-                    if (db.Rows.Count > 0)
+                    DataTable typeRows = db1.ReadRowsDataTable("select * from MachineType where name = " + PublicDefine.QuotedStr(NewDevice.Type));
+                    if (typeRows.Rows.Count > 0)
                     {
-                        strCommand += db.Rows[0]["id"].ToString() + ",";
+                        strCommand += typeRows.Rows[0]["id"].ToString() + ",";
                     }
                     else
                     {
@@ -1304,7 +1301,7 @@ namespace PLUManager
                     // into the same captions, so the two must stay in step. Mode "Ethernet" is 0
                     // and anything else 1. PaperType "Receiptpaper" is 0 and anything else 1. An
                     // empty BaudRate is written as 9600.
-                    strCommand += (NewDevice.Mode.Equals("Ethernet") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.ComName) + "," + (NewDevice.BaudRate.Equals("") ? "9600" : PublicDefine.QuotedStr(NewDevice.BaudRate)) + "," + PublicDefine.QuotedStr(NewDevice.DeviceIP) + "," + PublicDefine.QuotedStr(NewDevice.Mcvalid) + "," + PublicDefine.QuotedStr(NewDevice.ScaleNo) + "," + (NewDevice.PaperType.Equals("Receiptpaper") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.DefaultLabel) + "," + NewDevice.Lcddensity.ToString() + ",";
+                    strCommand += (NewDevice.Mode.Equals("Ethernet") ? ((int)deviceoption.doUDP).ToString() : ((int)deviceoption.doCOM).ToString()) + "," + PublicDefine.QuotedStr(NewDevice.ComName) + "," + (NewDevice.BaudRate.Equals("") ? "9600" : PublicDefine.QuotedStr(NewDevice.BaudRate)) + "," + PublicDefine.QuotedStr(NewDevice.DeviceIP) + "," + PublicDefine.QuotedStr(NewDevice.Mcvalid) + "," + PublicDefine.QuotedStr(NewDevice.ScaleNo) + "," + (NewDevice.PaperType.Equals("Receiptpaper") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.DefaultLabel) + "," + NewDevice.Lcddensity.ToString() + ",";
 
                     // Normal is 0, Prespit is 1, and any other value is 2.
                     if (NewDevice.PreprintMode.ToString() == "Normal")
@@ -1440,7 +1437,7 @@ namespace PLUManager
                     db1.PostRow(strCommand);
                     // After a successful save, nothing is pending. Every property goes back to
                     // read-only until Editbtn_Click or Addbtn_Click unlocks them.
-                    Markid = 0;
+                    pendingSave = 0;
                     PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(NewDevice);
                     foreach (PropertyDescriptor pd in pdc)
                     {
@@ -1452,7 +1449,7 @@ namespace PLUManager
                 }
                 catch
                 {
-                    // Markid keeps its value here, so pressing Save again retries Post.
+                    // pendingSave keeps its value here, so pressing Save again retries Post.
                     db1.DataLayer1.RollbackTransaction();
                     MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("SaveFailMessage", "保存失败"));
                     return;
@@ -1505,7 +1502,7 @@ namespace PLUManager
 
         /// <summary>
         /// Discards pending edits: NewDevice goes back to defaults, the grid is reloaded, all
-        /// properties are locked and Markid is set to 0.
+        /// properties are locked and pendingSave is set to 0.
         /// </summary>
         private void RefreshButton_Click(object sender, EventArgs e)
         {
@@ -1520,7 +1517,7 @@ namespace PLUManager
             }
             RefreshPropertyGrid();
             ControlButtons(ButtonOption.boNull);
-            Markid = 0;
+            pendingSave = 0;
         }
 
         /// <summary>
@@ -1532,18 +1529,18 @@ namespace PLUManager
             this.CmmModeMenuStrip.Items.Clear();
             ToolStripButton cmd = null;
             cmd = new ToolStripButton("Ethernet");
-            cmd.Click += new EventHandler(this.b_Click);
-            cmd.Tag = "0";
+            cmd.Click += new EventHandler(this.MenuItem_Click);
+            cmd.Tag = ((int)deviceoption.doUDP).ToString();
             CmmModeMenuStrip.Items.Add(cmd);
             cmd = new ToolStripButton("Serialport");
-            cmd.Click += new EventHandler(this.b_Click);
-            cmd.Tag = "1";
+            cmd.Click += new EventHandler(this.MenuItem_Click);
+            cmd.Tag = ((int)deviceoption.doCOM).ToString();
             CmmModeMenuStrip.Items.Add(cmd);
         }
 
         /// <summary>
         /// Types with empty names are left out. Each Tag holds the MachineType id used by
-        /// GetCaption and b_Click.
+        /// GetCaption and MenuItem_Click.
         /// </summary>
         private void RefreshMctype()
         {
@@ -1556,7 +1553,7 @@ namespace PLUManager
                 if (!string.IsNullOrEmpty(row["name"].ToString()))
                 {
                     ToolStripButton cmd = new ToolStripButton(row["name"].ToString());
-                    cmd.Click += new EventHandler(this.b_Click);
+                    cmd.Click += new EventHandler(this.MenuItem_Click);
                     cmd.Tag = row["id"].ToString();
                     this.MctypeMenuStrip.Items.Add(cmd);
                 }
@@ -1595,8 +1592,8 @@ namespace PLUManager
             // Saves first, because GetBuffer reads the device's parameters from the table, not
             // from NewDevice.
             savebutton_Click(sender, e);
-            // A save that failed has said so and left Markid at 2; nothing is sent then.
-            if (Markid == 2)
+            // A save that failed has said so and left pendingSave at 2; nothing is sent then.
+            if (pendingSave == 2)
             {
                 return;
             }
@@ -1649,16 +1646,16 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// The two checks run in order. A successful Post resets Markid to 0, so SPost does not
-        /// also run. Display always reloads at the end, discarding grid rows that were not saved.
+        /// The two checks run in order. A successful Post resets pendingSave to 0, so SPost does
+        /// not also run. Display always reloads at the end, discarding grid rows that were not saved.
         /// </summary>
         private void savebutton_Click(object sender, EventArgs e)
         {
-            if (Markid == 2)
+            if (pendingSave == 2)
             {
                 Post();
             }
-            if (Markid == 1)
+            if (pendingSave == 1)
             {
                 SPost();
                 ControlButtons(ButtonOption.boNull);
@@ -1721,12 +1718,12 @@ namespace PLUManager
                     NewDevice.DeviceName = DBSetTemp.Rows[0]["name"].ToString();
                     NewDevice.Mcvalid = DBSetTemp.Rows[0]["mcvalid"].ToString();
                     NewDevice.ScaleNo = DBSetTemp.Rows[0]["ScaleNo"].ToString();
-                    DataTable db = db1.ReadRowsDataTable("select * from MachineType where id = '" + DBSetTemp.Rows[0]["MachineTypeid"].ToString() + "'");
-                    if (db.Rows.Count > 0)
+                    DataTable typeRows = db1.ReadRowsDataTable("select * from MachineType where id = '" + DBSetTemp.Rows[0]["MachineTypeid"].ToString() + "'");
+                    if (typeRows.Rows.Count > 0)
                     {
-                        NewDevice.Type = db.Rows[0]["Name"].ToString();
+                        NewDevice.Type = typeRows.Rows[0]["Name"].ToString();
                     }
-                    if (DBSetTemp.Rows[0]["Mode"].ToString() == "0")
+                    if (DBSetTemp.Rows[0]["Mode"].ToString() == ((int)deviceoption.doUDP).ToString())
                     {
                         NewDevice.Mode = "Ethernet";
                     }
@@ -1937,7 +1934,7 @@ namespace PLUManager
                 ControlButtons(ButtonOption.boAEdit);
             }
             // Set even when no row is current, so the next Save runs Post.
-            Markid = 2;
+            pendingSave = 2;
         }
 
         /// <summary>
@@ -1981,7 +1978,7 @@ namespace PLUManager
                     string sname = row.Cells[2].Value.ToString();
                     string sip = row.Cells[3].Value.ToString();
                     // A row with both name and IP empty stops the whole save with a message. Rows
-                    // before it are already written, and Markid stays 1.
+                    // before it are already written, and pendingSave stays 1.
                     if (!(string.IsNullOrEmpty(sname) && string.IsNullOrEmpty(sip)))
                     {
                         string strCommand;
@@ -2041,19 +2038,19 @@ namespace PLUManager
                                 MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("ScaleNoEmpty", "称号不能为空"));
                                 return;
                             }
-                            string strscalevalue = "";
+                            string typeCaption = "";
                             if ((row.Cells[0].Value != null))
                             {
-                                strscalevalue = row.Cells[0].Value.ToString();
+                                typeCaption = row.Cells[0].Value.ToString();
                             }
-                            if (string.IsNullOrEmpty(strscalevalue))
+                            if (string.IsNullOrEmpty(typeCaption))
                             {
                                 MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("ScaleTypeEmpty", "称类型不能为空"));
                                 return;
                             }
                             // Without a hidden type id, the column 0 text is used as the id, and
                             // it must then parse as a number.
-                            string strtypeid = (row.Cells[7].Value == null || string.IsNullOrEmpty(row.Cells[7].Value.ToString())) ? strscalevalue : row.Cells[7].Value.ToString();
+                            string strtypeid = (row.Cells[7].Value == null || string.IsNullOrEmpty(row.Cells[7].Value.ToString())) ? typeCaption : row.Cells[7].Value.ToString();
                             strCommand = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo) Values(";
                             strCommand = strCommand + id.ToString() + "," + PublicDefine.QuotedStr(sname) + "," + ToSqlInteger(strtypeid) + "," + ToSqlInteger(row.Cells[8].Value) + "," + PublicDefine.QuotedStr(strcom) + "," + ToSqlInteger(row.Cells[5].Value) + "," + PublicDefine.QuotedStr(row.Cells[3].Value.ToString()) + "," + PublicDefine.QuotedStr(row.Cells[1].Value.ToString()) + "," + PublicDefine.QuotedStr(row.Cells[10].Value.ToString()) + ")";
                             db1.PostRow(strCommand);
@@ -2066,8 +2063,8 @@ namespace PLUManager
                         return;
                     }
                 }
-                // Markid is cleared only when every row was written.
-                Markid = 0;
+                // pendingSave is cleared only when every row was written.
+                pendingSave = 0;
             }
             catch
             {
@@ -2432,7 +2429,7 @@ namespace PLUManager
             this.Display();
         }
 
-        private void xwcdd(DataBag aa)
+        private void Configer_OnSendData(DataBag bag)
         {
         }
 
