@@ -27,29 +27,29 @@ namespace PLUManager
         /// <summary>
         /// 用于记录当前的IP地址
         /// </summary>
-        private string _objIp=string.Empty;
+        private string targetIp=string.Empty;
         DbClass db1 = new DbClass();
-        broadcaststocket bstocker1 = new broadcaststocket();
+        broadcaststocket search = new broadcaststocket();
 
         public SearchProgressForm(string objIp)
         { 
             this.InitializeComponent();
             
-            this.bstocker1.OnData += new OnReviceData(Bstocker1_OnData);
-            this.bstocker1.OnProgress += new OnReviceProgressData(Bstocker1_OnProgress);
-            this.bstocker1.OnComplete += new OnReviceComplete(Bstocker1_OnComplete);
+            this.search.OnData += new OnReceiveData(Search_OnData);
+            this.search.OnProgress += new OnReceiveProgressData(Search_OnProgress);
+            this.search.OnComplete += new OnReceiveComplete(Search_OnComplete);
 
             // This value is also the progress bar's Maximum, so the progress values reported are
             // expected to lie between 0 and this value.
-            this.bstocker1.Timeout = 3;
+            this.search.Timeout = 3;
             this.isComplete = false; 
             this.timer1.Enabled = true;
 
 			this.StartPosition = FormStartPosition.CenterParent;
-			this._objIp = objIp;//记录当前的IP地址
+			this.targetIp = objIp;//记录当前的IP地址
             // 指定了IP时只查这一台, 否则发往 Config.ini [net] SearchAddress (未设时为广播地址)
             inifiles con = new inifiles(Application.StartupPath + "\\Config.ini");
-            this.bstocker1.Address = string.IsNullOrEmpty(objIp) ? con.IniReadValue("net", "SearchAddress", "255.255.255.255") : objIp;
+            this.search.Address = string.IsNullOrEmpty(objIp) ? con.IniReadValue("net", "SearchAddress", "255.255.255.255") : objIp;
 
 			this.Text = PublicDefine.translatelanguage1.GetMsg("查找设备", "MachineSearch");
             this.lbDeviceNumDesc.TextAlign = ContentAlignment.MiddleLeft;
@@ -60,35 +60,35 @@ namespace PLUManager
         /// This only sets a flag. timer1_Tick reads it on the UI thread within 200 ms and does the
         /// saving and closing there.
         /// </summary>
-        private void Bstocker1_OnComplete()
+        private void Search_OnComplete()
         {
             isComplete = true;
         }
 
-        void Bstocker1_OnProgress(int N)
+        void Search_OnProgress(int round)
         {
             // When the event is raised off the UI thread, the same handler is invoked again on the
             // UI thread, which needs the window handle to exist.
             if (this.pbSearch.InvokeRequired == true)
             {
-                OnReviceProgressData progress = new OnReviceProgressData(Bstocker1_OnProgress);
-                this.Invoke(progress, N);
+                OnReceiveProgressData progress = new OnReceiveProgressData(Search_OnProgress);
+                this.Invoke(progress, round);
             }
             else
             {
                 // Maximum is set before Value because ProgressBar throws if Value falls outside
                 // Minimum..Maximum.
-                this.pbSearch.Maximum = this.bstocker1.Timeout;
-                this.pbSearch.Value = N;
+                this.pbSearch.Maximum = this.search.Timeout;
+                this.pbSearch.Value = round;
             }
         }
 
-        void Bstocker1_OnData(object sender)
+        void Search_OnData(object devices)
         {
             if (this.lbDeviceNumDesc.InvokeRequired == true)
             {
-                OnReviceData data = new OnReviceData(Bstocker1_OnData);
-                this.Invoke(data, sender);
+                OnReceiveData data = new OnReceiveData(Search_OnData);
+                this.Invoke(data, devices);
             }
             else
             {
@@ -96,11 +96,11 @@ namespace PLUManager
                 // mirrors Devs, including devices reported earlier.
                 listBox1.Items.Clear();
 
-                for (int i = 0; i < bstocker1.Devs.Count; i++)
+                for (int i = 0; i < search.Devs.Count; i++)
                 {
-                    listBox1.Items.Add(bstocker1.Devs[i].ipaddr.ToString());
+                    listBox1.Items.Add(search.Devs[i].ipaddr);
                 }
-                this.lbDeviceNumDesc.Text = string.Format(PublicDefine.translatelanguage1.GetMsg("SearchDevice", "共搜索到 {0} 个设备"), (this.bstocker1.Devs.Count));
+                this.lbDeviceNumDesc.Text = string.Format(PublicDefine.translatelanguage1.GetMsg("SearchDevice", "共搜索到 {0} 个设备"), (this.search.Devs.Count));
                 this.lbDeviceNumDesc.TextAlign = ContentAlignment.MiddleLeft;
             }
         }
@@ -210,7 +210,7 @@ namespace PLUManager
 
         private void SearchProgressForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bstocker1.Stop();
+            search.Stop();
         }
 
         private void SearchProgressForm_Load(object sender, EventArgs e)
@@ -223,7 +223,7 @@ namespace PLUManager
             listBox1.Items.Clear();
             // The search starts only after the form is shown, so the handle exists before any
             // Invoke from the event handlers.
-            this.bstocker1.Start();
+            this.search.Start();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -266,11 +266,11 @@ namespace PLUManager
                     id = 1;
                 }
 
-                for (int i = 0; i < bstocker1.Devs.Count; i++)
+                for (int i = 0; i < search.Devs.Count; i++)
                 {
                     id = id + i;
     
-                    var item = bstocker1.Devs[i];
+                    var item = search.Devs[i];
 
                     // Matching is by host IP only, so repeating a search adds no duplicate rows
                     // for known devices.

@@ -6,9 +6,9 @@ using System.Threading;
 
 namespace velveRex.Class
 {
-    public delegate void OnReviceData(FindDevices items);//发现秤时侯触发的事件
-    public delegate void OnReviceProgressData(int newProgress);//查找进度 
-    public delegate void OnReviceComplete();//查找完成
+    public delegate void OnReceiveData(FindDevices items);//发现秤时侯触发的事件
+    public delegate void OnReceiveProgressData(int newProgress);//查找进度 
+    public delegate void OnReceiveComplete();//查找完成
 
     /// <summary>
     /// Runs a UDP broadcast search: one thread sends the query once per second, another collects
@@ -16,17 +16,17 @@ namespace velveRex.Class
     /// </summary>
     public class broadcaststocket
     {
-        public event OnReviceData OnData;
-        public event OnReviceProgressData OnProgress;
-        public event OnReviceComplete OnComplete;//完成时侯触发的事件
+        public event OnReceiveData OnData;
+        public event OnReceiveProgressData OnProgress;
+        public event OnReceiveComplete OnComplete;//完成时侯触发的事件
 
        
-        private FindDevices fdevs = new FindDevices();
-        private Thread workthread = null;
-        private Thread listenthread = null;
+        private FindDevices found = new FindDevices();
+        private Thread recvThread = null;
+        private Thread sendThread = null;
         private UdpClient client = null;
 
-        public FindDevices Devs { get { return fdevs; } }
+        public FindDevices Devs { get { return found; } }
 
         private int port = 5001;
         private int timeout = 10;
@@ -80,7 +80,7 @@ namespace velveRex.Class
             // replies sent to that port reach RecvThread. A search still running is stopped
             // first.
             Stop();
-            fdevs.Clear();
+            found.Clear();
             try
             {
                 if (client != null)
@@ -92,10 +92,10 @@ namespace velveRex.Class
             client = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
             client.EnableBroadcast = true;
             //启动搜索线程
-            listenthread = new Thread(ListenThread);
-            listenthread.Start();
-            workthread = new Thread(RecvThread);
-            workthread.Start();
+            sendThread = new Thread(SendThread);
+            sendThread.Start();
+            recvThread = new Thread(RecvThread);
+            recvThread.Start();
         }
 
         /// <summary>
@@ -110,11 +110,11 @@ namespace velveRex.Class
             }
             // The client is closed first so a blocked Receive in RecvThread ends with an exception
             // before the threads are aborted.
-            if (workthread != null) workthread.Abort();
-            if (listenthread != null) listenthread.Abort();
+            if (recvThread != null) recvThread.Abort();
+            if (sendThread != null) sendThread.Abort();
         } 
 
-        private void ListenThread()
+        private void SendThread()
         {
             try
             {
@@ -127,7 +127,7 @@ namespace velveRex.Class
                 {
                     try
                     {
-                        if (listenthread.ThreadState != System.Threading.ThreadState.Running) break;
+                        if (sendThread.ThreadState != System.Threading.ThreadState.Running) break;
                         client.Send(buff, buff.Length, ipe);
                         Thread.Sleep(1000);
                         // OnProgress and the other events run on these worker threads, so form
@@ -155,12 +155,12 @@ namespace velveRex.Class
             {
                 try
                 {
-                    if (workthread.ThreadState != System.Threading.ThreadState.Running) return;
+                    if (recvThread.ThreadState != System.Threading.ThreadState.Running) return;
                     // Blocks until a reply arrives; any failure, including the socket being
                     // closed, ends the thread.
-                    byte[] backBinStr = client.Receive(ref ipe);
-                    fdevs.AddItems(backBinStr);
-                    if (OnData != null) OnData(fdevs);
+                    byte[] reply = client.Receive(ref ipe);
+                    found.AddItems(reply);
+                    if (OnData != null) OnData(found);
                 }
                 catch { return; }
             }
