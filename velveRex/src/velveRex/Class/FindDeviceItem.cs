@@ -30,7 +30,7 @@ namespace velveRex.Class
         public int package_weight_percent;        // 包装重量百分百
         public int package_price_percent;         // 包装价格百分百
         public int printer_desity;                // 打印机浓度
-        public int printer_speed;                 // 通讯速率
+        public int printer_speed;                 // 打印速度
         public int min_weight_allow;              // 最小检量
         public int take_paper_alert;              // 取纸提示
         public int is_continue_tare;              // 是否清除皮重
@@ -81,19 +81,19 @@ namespace velveRex.Class
                     Array.Copy(sourceArray, x, sourceBin, 0, sourceBin.Length);
                     // The name is a fixed 60-byte slot padded with NUL characters; the text is cut
                     // at the first NUL.
-                    String sip = sourceBin.Length != 0 ? ScaleConverter.AscByteArrStr(sourceBin) : "";
-                    int epos = sip.IndexOf("\0");
+                    String name = sourceBin.Length != 0 ? ScaleConverter.AscByteArrStr(sourceBin) : "";
+                    int epos = name.IndexOf("\0");
                     if (epos > -1)
                     {
-                        sip = sip.Substring(0, epos);
+                        name = name.Substring(0, epos);
                     }
-                    this.name = sip;
+                    this.name = name;
                     x += sourceBin.Length;
                     sourceBin = new byte[4];
                     Array.Copy(sourceArray, x, sourceBin, 0, sourceBin.Length);
                     // The IPv4 address is four raw bytes, not text.
-                    sip = sourceBin.Length != 0 ? ScaleToIP(sourceBin) : "";
-                    this.ipaddr = sip;
+                    string ip = sourceBin.Length != 0 ? ScaleToIP(sourceBin) : "";
+                    this.ipaddr = ip;
                     x += sourceBin.Length;
                     sourceBin = new byte[4];
                     Array.Copy(sourceArray, x, sourceBin, 0, sourceBin.Length);

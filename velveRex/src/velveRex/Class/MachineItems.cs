@@ -73,7 +73,7 @@ namespace velveRex.Class
             set { scalenum = value; }
         }
 
-        public void Assing(MachineItem e)
+        public void Assign(MachineItem e)
         {
             port = e.port;
             portname = e.PortName;
@@ -89,16 +89,16 @@ namespace velveRex.Class
             id = e.ID;;
         }
 
-        public void Set( int p, int m_baudrate,string m_c, string n_ame, 
-            string adr, deviceoption option,string port_naem )
+        public void Set( int port, int baudRate,string mc, string name, 
+            string address, deviceoption mode,string portName )
         {
-            port = p;
-            portname= port_naem;
-            mc = m_c;
-            name = n_ame;
-            address = adr;
-            mode = option;
-            baudrate = m_baudrate;
+            this.port = port;
+            portname= portName;
+            this.mc = mc;
+            this.name = name;
+            this.address = address;
+            this.mode = mode;
+            baudrate = baudRate;
         }
 
         public string ID
@@ -174,25 +174,25 @@ namespace velveRex.Class
         public void AddDevice(MachineItem e)
         {
             MachineItem m = new MachineItem();
-            m.Assing(e);
+            m.Assign(e);
             Add(m);
         } 
 
-        public MachineItem IndexOf(int hrCode)
+        public MachineItem IndexOf(int hashCode)
         {
             for (int i = 0; i < this.Count; i++)
-                if (this[i].GetHashCode() == hrCode)
+                if (this[i].GetHashCode() == hashCode)
                     return this[i];
             return null;
         }
 
-        public void DeleteDevice(int hrCode)
+        public void DeleteDevice(int hashCode)
         {
             MachineItem e = null;
             for (int i = 0; i < this.Count; i++)
             {
                 e = this[i];
-                if (e.GetHashCode() == hrCode)
+                if (e.GetHashCode() == hashCode)
                 {
                     Remove(e);
                     break;
@@ -202,18 +202,16 @@ namespace velveRex.Class
 
         public void loadDevice()
         {
-            DataTable obits = new DataTable();
-
-            obits = db1.ReadRowsDataTable("select * from MachineManger order by id");
+            DataTable table = db1.ReadRowsDataTable("select * from MachineManger order by id");
 
             this.Clear();
 
-            for (int i = 0; i < obits.Rows.Count; i++)
+            for (int i = 0; i < table.Rows.Count; i++)
             {
-                DataRow rows = obits.Rows[i];
+                DataRow rows = table.Rows[i];
 
                 string name = rows["name"].ToString() ;
-                string wlip = rows["host"].ToString() ;
+                string host = rows["host"].ToString() ;
                 int port = 5001;
 
                 int baud = Convert.ToInt32(rows["baudrate"].ToString(), 10);
@@ -221,11 +219,11 @@ namespace velveRex.Class
 
                 deviceoption mode = deviceoption.doUDP;
 
-                if (rows["Mode"].ToString().ToUpper() == "1")
+                if (rows["Mode"].ToString() == ((int)deviceoption.doCOM).ToString())
                     mode = deviceoption.doCOM;
 
                 MachineItem e = new MachineItem();
-                e.Set(port,baud,name,name,wlip,mode,ComNum);
+                e.Set(port,baud,name,name,host,mode,ComNum);
                 e.ScaleNum = rows["mcvalid"].ToString() ;
                 e.ID = rows["id"].ToString();
                 this.Add(e); 
@@ -246,7 +244,7 @@ namespace velveRex.Class
             }
         }
         
-        public void LoadToFile(string filename)
+        public void LoadFromFile(string filename)
         {
             Clear();
             using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
