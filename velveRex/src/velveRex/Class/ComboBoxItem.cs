@@ -26,7 +26,7 @@ namespace velveRex.Class
     /// <summary>
     /// Baud rates offered in the property grid; exclusive means only these values may be entered.
     /// </summary>
-    public class BauteConverter : StringConverter
+    public class BaudRateConverter : StringConverter
     {
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
@@ -46,7 +46,7 @@ namespace velveRex.Class
         }
     }
 
-    public class ClassConverter : StringConverter
+    public class MachineTypeConverter : StringConverter
     {
         private DbClass db1 = new DbClass();
 
@@ -55,9 +55,8 @@ namespace velveRex.Class
         /// </summary>
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            DataTable dt = new DataTable();
             string[] list = null;
-            dt = db1.ReadRowsDataTable("select * from MachineType order by id");
+            DataTable dt = db1.ReadRowsDataTable("select * from MachineType order by id");
             if (dt.Rows.Count > 0)
             {
                 list = new string[dt.Rows.Count];

@@ -180,7 +180,7 @@ namespace velveRex.Class
 
         [Browsable(true)]
         [Category("03.Device's SerialInfo")]
-        [TypeConverter(typeof(BauteConverter))]
+        [TypeConverter(typeof(BaudRateConverter))]
         [DisplayName("BaudRate")]
         [Description("BaudRate")]
         [ReadOnly(true)]
@@ -327,7 +327,7 @@ namespace velveRex.Class
         [Browsable(false)]
         [Description("ID")]
         [Category("01.Basic Info")]
-        [TypeConverter(typeof(ClassConverter))]
+        [TypeConverter(typeof(MachineTypeConverter))]
         [DisplayName("ID")]
         public int ID
         {
@@ -583,11 +583,10 @@ namespace velveRex.Class
             }
             set
             {
-                int tmp = value;
                 // Both ends are allowed, so 0 and 100 are valid values.
-                if ((tmp > 100) || (tmp < 0))
+                if ((value > 100) || (value < 0))
                     throw (new Exception("Percent between 0 and 100!"));
-                _PricePercent = tmp;
+                _PricePercent = value;
             }
         }
 
@@ -712,7 +711,7 @@ namespace velveRex.Class
 
         [Category("01.Basic Info")]
         [Browsable(true)]
-        [TypeConverter(typeof(ClassConverter))]
+        [TypeConverter(typeof(MachineTypeConverter))]
         [DisplayName("Type")]
         [Description("Type")]
         [ReadOnly(true)]
@@ -741,11 +740,10 @@ namespace velveRex.Class
             }
             set
             {
-                int tmp = value;
                 // Same 0 to 100 rule as PricePercent.
-                if ((tmp > 100) || (tmp < 0))
+                if ((value > 100) || (value < 0))
                     throw (new Exception("Percent between 0 and 100!"));
-                _WeightPercent = tmp;
+                _WeightPercent = value;
             }
         }
 
