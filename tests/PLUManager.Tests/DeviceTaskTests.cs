@@ -139,7 +139,7 @@ namespace PLUManager.Tests
             Assert.Equal(devicestatusoption.dtoNULL, tasks[1].Status);
             Assert.False(File.Exists(Path.Combine(TInterfaceBaseClass.Folder(num), "UnitWeight.txt")));
             PublicDefine.TaskManager1.Stop();
-            Assert.True(PublicDefine.TaskManager1.IsCloseed);
+            Assert.True(PublicDefine.TaskManager1.IsClosed);
             Directory.Delete(TInterfaceBaseClass.Folder(num), true);
         }
 

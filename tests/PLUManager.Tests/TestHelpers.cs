@@ -66,8 +66,8 @@ namespace PLUManager.Tests
         internal static void RunTasks()
         {
             PublicDefine.TaskManager1.Start();
-            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsCloseed; i++) System.Threading.Thread.Sleep(50);
-            Assert.True(PublicDefine.TaskManager1.IsCloseed);
+            for (int i = 0; i < 200 && !PublicDefine.TaskManager1.IsClosed; i++) System.Threading.Thread.Sleep(50);
+            Assert.True(PublicDefine.TaskManager1.IsClosed);
         }
 
         private static readonly Random random = new Random();
@@ -104,7 +104,7 @@ namespace PLUManager.Tests
         // after it get a fresh task manager and view.
         internal static void EndTasks(Form view)
         {
-            for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsCloseed); i++)
+            for (int i = 0; i < 400 && (PublicDefine.TaskManager1.Items.Count > 0 || !PublicDefine.TaskManager1.IsClosed); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(25);

@@ -24,7 +24,7 @@ namespace velveRex.Class
 
         public string TaskCaption { get; set; }
         public devicestatusoption Status { get; set; }
-        public MachineItem SocketItem { get; set; }
+        public MachineItem Machine { get; set; }
         public TaskOption Option { get; set; }
         public DeviceInterfaceOption InterfaceOption { get; set; }
 
@@ -75,7 +75,7 @@ namespace velveRex.Class
         /// <summary>
         /// True while idle: it turns true only after the last OnComplete of a run has returned.
         /// </summary>
-        public bool IsCloseed
+        public bool IsClosed
         {
             get { return closed; }
         }
@@ -112,7 +112,7 @@ namespace velveRex.Class
                     devicesitem e = new devicesitem();
                     e.TaskCaption = OptionCaptions[(int)option] + " " + InterfaceCaptions[(int)di];
                     e.Status = devicestatusoption.dtoNULL;
-                    e.SocketItem = m;
+                    e.Machine = m;
                     e.Option = option;
                     e.InterfaceOption = di;
                     e.Dev = dev;
@@ -181,7 +181,7 @@ namespace velveRex.Class
         }
 
         /// <summary>
-        /// Aborts the running tasks and skips the rest; returns at once, IsCloseed tells when the run
+        /// Aborts the running tasks and skips the rest; returns at once, IsClosed tells when the run
         /// has ended.
         /// </summary>
         public void Stop()
@@ -211,25 +211,25 @@ namespace velveRex.Class
                     }
                     if (OnRefresh != null) OnRefresh(e);
 
-                    bool t = false;
+                    bool ok = false;
                     try
                     {
-                        t = Perform(e);
+                        ok = Perform(e);
                     }
                     catch (Exception ex)
                     {
                         e.ErrorId = -1;
                         e.ErrorMessage = ex.Message;
                     }
-                    if (!t && e.ErrorMessage == "")
+                    if (!ok && e.ErrorMessage == "")
                     {
                         e.ErrorId = -1;
                         e.ErrorMessage = "通讯失败";
                     }
-                    e.Status = t ? devicestatusoption.dtoOK : devicestatusoption.dtoFail;
+                    e.Status = ok ? devicestatusoption.dtoOK : devicestatusoption.dtoFail;
                     try
                     {
-                        if (OnComplete != null) OnComplete(e, e.SocketItem.ScaleNum, t);
+                        if (OnComplete != null) OnComplete(e, e.Machine.ScaleNum, ok);
                     }
                     catch (Exception ex)
                     {
@@ -237,7 +237,7 @@ namespace velveRex.Class
                         e.Status = devicestatusoption.dtoFail;
                         e.ErrorId = -1;
                         e.ErrorMessage = ex.GetBaseException().Message;
-                        if (OnError != null) OnError(e, e.SocketItem.ScaleNum, e.ErrorId, e.ErrorMessage);
+                        if (OnError != null) OnError(e, e.Machine.ScaleNum, e.ErrorId, e.ErrorMessage);
                     }
                     lock (currentlyItems)
                     {
@@ -284,7 +284,7 @@ namespace velveRex.Class
                 case TaskOption.toRead: return dev.Read(0);
                 case TaskOption.toUpdate: return dev.UpDate();
                 case TaskOption.toSyncDatetime: return dev.SyncDateTime();
-                case TaskOption.toPing: return dev.CheckStatus(e.SocketItem.ScaleNum);
+                case TaskOption.toPing: return dev.CheckStatus(e.Machine.ScaleNum);
                 case TaskOption.toClearData: return dev.ClearPLU();
             }
             return false;

@@ -57,38 +57,30 @@ namespace velveRex.Controls
                 row.Cells[0].Value = e.TaskCaption;
                 row.Cells[1].Value = e.Status.ToString();
                 row.Cells[2].Value = "";
-                string TempString = "";
+                string deviceText = "";
                 // A mode other than UDP or COM leaves the device column empty.
-                switch (e.SocketItem.Mode)
+                switch (e.Machine.Mode)
                 {
                     case deviceoption.doUDP:
-                        TempString = e.SocketItem.ScaleNum.ToString() + " UDP:(" + e.SocketItem.Address.ToString() + ") " + e.SocketItem.Name.ToString();
+                        deviceText = e.Machine.ScaleNum + " UDP:(" + e.Machine.Address + ") " + e.Machine.Name;
                         break;
                     case deviceoption.doCOM:
-                        TempString = e.SocketItem.ScaleNum.ToString() + " COM:(" + e.SocketItem.PortName.ToString() + ") " + e.SocketItem.Name.ToString();
+                        deviceText = e.Machine.ScaleNum + " COM:(" + e.Machine.PortName + ") " + e.Machine.Name;
                         break;
                 }
-                row.Cells[3].Value = TempString;
-                row.Cells[4].Value = e.SocketItem.Mode.ToString();
+                row.Cells[3].Value = deviceText;
+                row.Cells[4].Value = e.Machine.Mode.ToString();
                 row.Cells[5].Value = "";
                 row.Cells[6].Value = "";
                 GridView1.Rows.Add(row);
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
-        {
-            button1.Enabled = false;
-            PublicDefine.TaskManager1.Items.Clear();
-            PublicDefine.TaskManager1.Stop();
-            timer2.Enabled = true;
-        }
-
         /// <summary>
         /// Stop is only requested here. timer2 polls until the manager reports closed and then
         /// closes the form.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             label1.Text = PublicDefine.translatelanguage1.GetMsg("exittasking", "正在退出任务，请稍等...");
             PublicDefine.TaskManager1.Stop();
@@ -99,7 +91,7 @@ namespace velveRex.Controls
         {
             // Closing is refused, including from the window's close box, until the task manager
             // reports closed. timer2 then calls Close again once that holds.
-            if (!PublicDefine.TaskManager1.IsCloseed)
+            if (!PublicDefine.TaskManager1.IsClosed)
             {
                 e.Cancel = true;
             }
@@ -183,7 +175,7 @@ namespace velveRex.Controls
             for (int i = 0; i < grid.Rows.Count; i++)
             {
                 System.Windows.Forms.DataGridViewRow row = grid.Rows[i];
-                if (row.HeaderCell.Value.ToString() == id.ToString())
+                if (row.HeaderCell.Value.ToString() == id)
                 {
                     return row;
                 }
@@ -273,7 +265,7 @@ namespace velveRex.Controls
             this.button1.TabIndex = 0;
             this.button1.Text = "关闭";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // timer2
             // 
@@ -395,25 +387,25 @@ namespace velveRex.Controls
         /// <summary>
         /// Hiding the tab strip also hides the status label and the close button.
         /// </summary>
-        public void SetVisible(bool t)
+        public void SetVisible(bool visible)
         {
-            tabControl1.Visible = t;
+            tabControl1.Visible = visible;
         }
 
         /// <summary>
         /// A single saver serves every task. Its ID is set just before each save so that its
         /// progress events find the right row through IndexOf.
         /// </summary>
-        SavePackageClass spc1 = new SavePackageClass();
+        SavePackageClass saver = new SavePackageClass();
         /// <summary>
         /// Save progress shares the progress column with device progress as "Value/Max", for
         /// example 3 of 10 shows as "3/10".
         /// </summary>
-        private void spc1_OnProgress(string id, int Max, int Value, bool iStatus, ref bool Terminal)
+        private void Saver_OnProgress(string id, int Max, int Value, bool iStatus, ref bool Terminal)
         {
             if (GridView1.InvokeRequired)
             {
-                SavePackageOnProgress onF = new SavePackageOnProgress(spc1_OnProgress);
+                SavePackageOnProgress onF = new SavePackageOnProgress(Saver_OnProgress);
                 GridView1.Invoke(onF, new object[] { id, Max, Value, iStatus, Terminal });
                 return;
             }
@@ -434,7 +426,7 @@ namespace velveRex.Controls
         /// </summary>
         private void TaskManager1_OnComplete(object e, string macid, bool t)
         {
-            if (!PublicDefine.TaskManager1.IsCloseed)
+            if (!PublicDefine.TaskManager1.IsClosed)
             {
                 if (GridView1.InvokeRequired)
                 {
@@ -448,7 +440,7 @@ namespace velveRex.Controls
                     devicesitem deviceitem = (devicesitem)e;
                     // Report saves take this scale id so the stored reports are kept per scale.
                     // Items, labels and machine settings are saved without it.
-                    string Scalenum = deviceitem.SocketItem.ID;
+                    string machineId = deviceitem.Machine.ID;
                     System.Windows.Forms.DataGridViewRow row = IndexOf(GridView1, deviceitem.ID.ToString());
                     if (row != null)
                     {
@@ -461,80 +453,80 @@ namespace velveRex.Controls
                                 // the row.
                                 if (deviceitem.Option == TaskOption.toRead)
                                 {
-                                    spc1.OnProgress += new SavePackageOnProgress(this.spc1_OnProgress);
+                                    saver.OnProgress += new SavePackageOnProgress(this.Saver_OnProgress);
                                     switch (deviceitem.InterfaceOption)
                                     {
                                         case DeviceInterfaceOption.diOTPLU:
                                             TPLU pluitem = (TPLU)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.PLUSave(pluitem);
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.PLUSave(pluitem);
                                             break;
                                         case DeviceInterfaceOption.diOTDanRe:
-                                            IDanRe TDanRe = (IDanRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.DanReSave(TDanRe, Scalenum);
+                                            IDanRe danRe = (IDanRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.DanReSave(danRe, machineId);
                                             // Each report save is followed by a 100 ms pause on
                                             // the UI thread, during which the grid does not
                                             // repaint.
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.diOTZuRe:
-                                            IZuRe TZuRe = (IZuRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.ZuReSave(TZuRe, Scalenum);
+                                            IZuRe zuRe = (IZuRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.ZuReSave(zuRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.diOTBuRe:
-                                            IBuReClass TBuRe = (IBuReClass)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.BuReSave(TBuRe, Scalenum);
+                                            IBuReClass buRe = (IBuReClass)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.BuReSave(buRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.diOTLinRe:
-                                            ILinRe TLinRe = (ILinRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.LinReSave(TLinRe, Scalenum);
+                                            ILinRe linRe = (ILinRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.LinReSave(linRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.dioTTotalRe:
-                                            ITotalRe TTotalRe = (ITotalRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.TotalReSave(TTotalRe, Scalenum);
+                                            ITotalRe totalRe = (ITotalRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.TotalReSave(totalRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.dioTMonthRe:
-                                            IMonthRe TMonthRe = (IMonthRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.MonthReSave(TMonthRe, Scalenum);
+                                            IMonthRe monthRe = (IMonthRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.MonthReSave(monthRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.dioTDayRe:
-                                            IDayRe TDayRe = (IDayRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.DayReSave(TDayRe, Scalenum);
+                                            IDayRe dayRe = (IDayRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.DayReSave(dayRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.dioTWeekRe:
-                                            IWeekRe TWeekRe = (IWeekRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.WeekReSave(TWeekRe, Scalenum);
+                                            IWeekRe weekRe = (IWeekRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.WeekReSave(weekRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.dioTHourRe:
-                                            IHourRe THourRe = (IHourRe)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.HourReSave(THourRe, Scalenum);
+                                            IHourRe hourRe = (IHourRe)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.HourReSave(hourRe, machineId);
                                             System.Threading.Thread.Sleep(100);
                                             break;
                                         case DeviceInterfaceOption.diOTXcLabel:
-                                            TXcLabel XcLabel = (TXcLabel)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.LabelSave(XcLabel);
+                                            TXcLabel label = (TXcLabel)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.LabelSave(label);
                                             break;
                                         case DeviceInterfaceOption.diOTJiQi:
-                                            IJiQi JiQi = (IJiQi)deviceitem.Dev;
-                                            spc1.ID = deviceitem.ID.ToString();
-                                            spc1.JiQiSave(JiQi);
+                                            IJiQi scale = (IJiQi)deviceitem.Dev;
+                                            saver.ID = deviceitem.ID.ToString();
+                                            saver.JiQiSave(scale);
                                             break;
                                     }
                                 }
@@ -563,7 +555,7 @@ namespace velveRex.Controls
         /// </summary>
         private void TaskManager1_OnError(object e, string macid,int ErrId,string ErrMessage)
         {
-            if (!PublicDefine.TaskManager1.IsCloseed)
+            if (!PublicDefine.TaskManager1.IsClosed)
             {
                 if (GridView1.InvokeRequired)
                 {
@@ -588,7 +580,7 @@ namespace velveRex.Controls
 
         private void TaskManager1_OnProgress(object e, string macid, int Max, int Value)
         {
-            if (!PublicDefine.TaskManager1.IsCloseed)
+            if (!PublicDefine.TaskManager1.IsClosed)
             {
                 if (GridView1.InvokeRequired)
                 {
@@ -610,7 +602,7 @@ namespace velveRex.Controls
 
         private void TaskManager1_OnRefresh(object e)
         {
-            if (!PublicDefine.TaskManager1.IsCloseed)
+            if (!PublicDefine.TaskManager1.IsClosed)
             {
                 if (GridView1.InvokeRequired)
                 {
@@ -638,7 +630,7 @@ namespace velveRex.Controls
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            bool t = false;
+            bool closed = false;
             // timer2 is stopped while this tick runs and is turned back on in finally unless the
             // manager has closed. Stop is therefore asked again on every tick until the manager
             // reports closed, even after an exception.
@@ -646,15 +638,15 @@ namespace velveRex.Controls
             try
             {
                 PublicDefine.TaskManager1.Stop();
-                t = PublicDefine.TaskManager1.IsCloseed;
-                if (t == true)
+                closed = PublicDefine.TaskManager1.IsClosed;
+                if (closed)
                 {
                     Application.DoEvents();
-                    // Close only runs once IsCloseed is true, so FormClosing lets it through.
+                    // Close only runs once IsClosed is true, so FormClosing lets it through.
                     this.Close();
                 }
             }
-            finally { timer2.Enabled = !t; }
+            finally { timer2.Enabled = !closed; }
         }
     }
 }
