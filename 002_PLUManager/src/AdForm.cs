@@ -30,7 +30,7 @@ namespace PLUManager
             {
                 DataPackageClass.AdMessagePackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite,
                     new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTADMessage }), txtMsg.Text);
-                base.PrintCommunicateView();
+                base.RaiseCommunicateView();
             }
         }
     }

@@ -857,7 +857,7 @@ namespace PLUManager
 
                 DataPackageClass.DefBarCodePackage(PublicDefine.TaskManager1.AddTask(winForm.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTDefBarCode }),dt);
 
-                PrintCommunicateView();
+                RaiseCommunicateView();
             }
 
         }

@@ -104,7 +104,7 @@ namespace PLUManager
                         new DeviceInterfaceOption[] {DeviceInterfaceOption.diOTDepartment}),
                     dataTable1);
 
-                PrintCommunicateView();
+                RaiseCommunicateView();
             }
         }
     }

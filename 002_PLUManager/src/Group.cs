@@ -268,7 +268,7 @@ namespace PLUManager
                         new DeviceInterfaceOption[] {DeviceInterfaceOption.diOTGroup}),
                     dataTable1);
 
-                PrintCommunicateView();
+                RaiseCommunicateView();
             }
         }
     }

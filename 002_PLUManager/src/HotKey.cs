@@ -746,7 +746,7 @@ namespace PLUManager
 					// The whole table is packaged as one write task of hot keys.
 					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTHotKey }), dt);
 
-                PrintCommunicateView();
+                RaiseCommunicateView();
             }
         }
 

@@ -121,10 +121,10 @@ namespace PLUManager
                 // attached does nothing, so the first open is unaffected.
                 f1.OnCommunicateView -= pluform1_OnCommunicateView;
                 f1.OnShowFont -= ShowFont;
-                f1.OnShowDan -= ShowDan;
+                f1.OnToggleImport -= ShowDan;
                 f1.OnCommunicateView += pluform1_OnCommunicateView;
                 f1.OnShowFont += ShowFont;
-                f1.OnShowDan += ShowDan;
+                f1.OnToggleImport += ShowDan;
             }
             AddFormlst(f);
             formStripStatusLabel.Text = f.Text.ToString();
@@ -150,7 +150,7 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Raised through OnShowDan. Each call flips the import item's visibility.
+        /// Raised through OnToggleImport. Each call flips the import item's visibility.
         /// </summary>
         private void ShowDan(object sender,EventArgs e)
         {

@@ -669,7 +669,7 @@ namespace PLUManager
                     devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toClearData,
                                                                       DeviceInterfaceOption.dioPLUClear);
                 }
-                PrintCommunicateView();
+                RaiseCommunicateView();
             }
         }
         /// <summary>

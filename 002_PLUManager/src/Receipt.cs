@@ -83,7 +83,7 @@ namespace PLUManager
             {
                 DataPackageClass.ReceiptPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite,
                     new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTReceipt }), ReceiptTable());
-                base.PrintCommunicateView();
+                base.RaiseCommunicateView();
             }
         }
     }

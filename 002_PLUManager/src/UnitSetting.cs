@@ -204,7 +204,7 @@ namespace PLUManager
                 DataPackageClass.UnitWeightPackage(
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
                         DeviceInterfaceOption.diOTUnitWeight), dataTable);
-                base.PrintCommunicateView();
+                base.RaiseCommunicateView();
             }
         }
 

@@ -309,7 +309,7 @@ namespace PLUManager
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
                         DeviceInterfaceOption.diOTareTable), dataTable))
                 {
-                    base.PrintCommunicateView();
+                    base.RaiseCommunicateView();
                 }
             }
         }

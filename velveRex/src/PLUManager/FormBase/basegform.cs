@@ -7,13 +7,13 @@ using velveRex.Class;
 namespace PLUManager.FormBase
 {
     /// <summary>
-    /// Base form: Enter moves to the next control, Ctrl+Shift+8 and Ctrl+Shift+9 raise OnShowDan
-    /// and OnShowFont, and control texts are translated under "MANAGER" on load.
+    /// Base form: Enter moves to the next control, Ctrl+Shift+8 and Ctrl+Shift+9 raise
+    /// OnToggleImport and OnShowFont, and control texts are translated under "MANAGER" on load.
     /// </summary>
     public class basegform : Form
     {
         public event EventHandler OnCommunicateView;
-        public event EventHandler OnShowDan;
+        public event EventHandler OnToggleImport;
         public event EventHandler OnShowFont;
 
         private System.ComponentModel.IContainer components = null;
@@ -28,9 +28,9 @@ namespace PLUManager.FormBase
             {
                 // The key is consumed even when nobody subscribes.
                 e.Handled = true;
-                if (OnShowDan != null)
+                if (OnToggleImport != null)
                 {
-                    this.OnShowDan(this, null);
+                    this.OnToggleImport(this, null);
                 }
             }
             if (e.KeyCode == Keys.D9 && e.Control == true && e.Shift==true)
@@ -101,7 +101,7 @@ namespace PLUManager.FormBase
         }
 
         #endregion
-        public void PrintCommunicateView()
+        public void RaiseCommunicateView()
         {
             if (this.OnCommunicateView != null)
             {
