@@ -37,7 +37,7 @@ namespace PLUManager
             InitializeComponent();
         }
 
-        private void b_Click(object sender, EventArgs e)
+        private void MenuItem_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.ToolStripButton b = (System.Windows.Forms.ToolStripButton)sender;
             DataGridViewRow Row = GridView1.CurrentRow;
@@ -46,26 +46,26 @@ namespace PLUManager
                 switch (GridView1.CurrentCell.ColumnIndex)
                 {
                     case 0:
-                        Row.Cells[0].Value = b.Text.ToString();
+                        Row.Cells[0].Value = b.Text;
                         Row.Cells[7].Value = b.Tag.ToString();
                         break;
                     case 6:
-                        Row.Cells[6].Value = b.Text.ToString();
+                        Row.Cells[6].Value = b.Text;
                         Row.Cells[8].Value = b.Tag.ToString();
                         break;
                 }
             }
         }
 
-        private string GetEth(string idx)
+        private string GetModeCaption(string idx)
         {
             for (int i = 0; i < CmmModeMenuStrip.Items.Count; i++)
             {
                 ToolStripItem it = CmmModeMenuStrip.Items[i];
                 if (it.Tag.ToString() == idx)
-                    return it.Text.ToString();
+                    return it.Text;
             }
-            return idx.ToString();
+            return idx;
         }
 
 
@@ -75,40 +75,40 @@ namespace PLUManager
             {
                 ToolStripItem it = MctypeMenuStrip.Items[i];
                 if (it.Tag.ToString() == idx)
-                    return it.Text.ToString();
+                    return it.Text;
             }
-            return idx.ToString();
+            return idx;
         }
 
         private void Display()
         {
             GridView1.Rows.Clear();
-            DataTable LsData = db1.ReadRowsDataTable("select * from MachineManger order by id");
-            for (int i = 0; i < LsData.Rows.Count; i++)
+            DataTable table = db1.ReadRowsDataTable("select * from MachineManger order by id");
+            for (int i = 0; i < table.Rows.Count; i++)
             {
-                DataRow LsRow = LsData.Rows[i];
+                DataRow record = table.Rows[i];
                 DataGridViewRow Row = new DataGridViewRow();
                 Row.CreateCells(GridView1);
                 Row.HeaderCell.Value = (i + 1).ToString();
-                Row.Cells[0].Value = GetCaption(LsRow["MachineTypeid"].ToString());
-                Row.Cells[1].Value = LsRow["mcvalid"].ToString();
-                Row.Cells[2].Value = LsRow["name"].ToString();
-                Row.Cells[3].Value = LsRow["host"].ToString();
-                string s = LsRow["comname"].ToString();
+                Row.Cells[0].Value = GetCaption(record["MachineTypeid"].ToString());
+                Row.Cells[1].Value = record["mcvalid"].ToString();
+                Row.Cells[2].Value = record["name"].ToString();
+                Row.Cells[3].Value = record["host"].ToString();
+                string s = record["comname"].ToString();
                 if (SerialPortlst.Items.IndexOf(s) != -1)
                     Row.Cells[4].Value = s;
-                Row.Cells[5].Value = LsRow["baudrate"].ToString();
-                Row.Cells[6].Value = GetEth(LsRow["mode"].ToString());
-                Row.Cells[7].Value = LsRow["MachineTypeid"].ToString();
-                Row.Cells[8].Value = LsRow["mode"].ToString();
-                Row.Cells[9].Value = LsRow["id"].ToString();
+                Row.Cells[5].Value = record["baudrate"].ToString();
+                Row.Cells[6].Value = GetModeCaption(record["mode"].ToString());
+                Row.Cells[7].Value = record["MachineTypeid"].ToString();
+                Row.Cells[8].Value = record["mode"].ToString();
+                Row.Cells[9].Value = record["id"].ToString();
                 GridView1.Rows.Add(Row);
             }
         }
 
         private void Post()
         {
-            int Idx = 0;
+            int nextId = 0;
             GridView1.EndEdit();
             // All rows are rewritten in one transaction: a row that fails to insert leaves the
             // saved devices as they were.
@@ -118,23 +118,23 @@ namespace PLUManager
                 db1.DeleteRows("delete from MachineManger");
                 for (int i = 0; i < GridView1.Rows.Count; i++)
                 {
-                    DataGridViewRow LsRow = GridView1.Rows[i];
-                    string Name = LsRow.Cells[2].Value.ToString();
-                    if (string.IsNullOrEmpty(Name)) continue;
+                    DataGridViewRow row = GridView1.Rows[i];
+                    string deviceName = row.Cells[2].Value.ToString();
+                    if (string.IsNullOrEmpty(deviceName)) continue;
                     string s = "";
-                    if (LsRow.Cells[4].Value != null)
-                        s = LsRow.Cells[4].Value.ToString();
-                    string IsSql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(";
-                    IsSql = IsSql + Idx.ToString() + ",";
-                    IsSql = IsSql + PublicDefine.QuotedStr(Name) + ",";
-                    IsSql = IsSql + LsRow.Cells[7].Value.ToString() + ",";
-                    IsSql = IsSql + LsRow.Cells[8].Value.ToString() + ",";
-                    IsSql = IsSql + PublicDefine.QuotedStr(s) + ",";
-                    IsSql = IsSql + LsRow.Cells[5].Value.ToString() + ",";
-                    IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[3].Value.ToString()) + ",";
-                    IsSql = IsSql + PublicDefine.QuotedStr(LsRow.Cells[1].Value.ToString()) + ")";
-                    db1.PostRow(IsSql);
-                    Idx++;
+                    if (row.Cells[4].Value != null)
+                        s = row.Cells[4].Value.ToString();
+                    string sql = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid) Values(";
+                    sql = sql + nextId.ToString() + ",";
+                    sql = sql + PublicDefine.QuotedStr(deviceName) + ",";
+                    sql = sql + row.Cells[7].Value.ToString() + ",";
+                    sql = sql + row.Cells[8].Value.ToString() + ",";
+                    sql = sql + PublicDefine.QuotedStr(s) + ",";
+                    sql = sql + row.Cells[5].Value.ToString() + ",";
+                    sql = sql + PublicDefine.QuotedStr(row.Cells[3].Value.ToString()) + ",";
+                    sql = sql + PublicDefine.QuotedStr(row.Cells[1].Value.ToString()) + ")";
+                    db1.PostRow(sql);
+                    nextId++;
                 }
             }
             catch (Exception ex)
@@ -151,16 +151,15 @@ namespace PLUManager
         private void RefreshMctype()
         {
             MctypeMenuStrip.Items.Clear();
-            DataTable LsData = new DataTable();
-            LsData = db1.ReadRowsDataTable("select * from MachineType order by id");
-            for (int i = 0; i < LsData.Rows.Count; i++)
+            DataTable table = db1.ReadRowsDataTable("select * from MachineType order by id");
+            for (int i = 0; i < table.Rows.Count; i++)
             {
-                DataRow LsRow = LsData.Rows[i];
-                string Name = LsRow["name"].ToString();
-                if (string.IsNullOrEmpty(Name)) continue;
-                ToolStripButton Lsbt = new ToolStripButton(LsRow["name"].ToString());
-                Lsbt.Click += new EventHandler(b_Click);
-                Lsbt.Tag = LsRow["id"].ToString();
+                DataRow row = table.Rows[i];
+                string typeName = row["name"].ToString();
+                if (string.IsNullOrEmpty(typeName)) continue;
+                ToolStripButton Lsbt = new ToolStripButton(row["name"].ToString());
+                Lsbt.Click += new EventHandler(MenuItem_Click);
+                Lsbt.Tag = row["id"].ToString();
                 MctypeMenuStrip.Items.Add(Lsbt);
             }
         }
@@ -173,13 +172,13 @@ namespace PLUManager
             CmmModeMenuStrip.Items.Clear();
             ToolStripButton Sbt;
             Sbt = new ToolStripButton("以太网");
-            Sbt.Click += new EventHandler(b_Click);
-            Sbt.Tag = "0";
+            Sbt.Click += new EventHandler(MenuItem_Click);
+            Sbt.Tag = ((int)deviceoption.doUDP).ToString();
             CmmModeMenuStrip.Items.Add(Sbt);
 
             Sbt = new ToolStripButton("串口");
-            Sbt.Click += new EventHandler(b_Click);
-            Sbt.Tag = "1";
+            Sbt.Click += new EventHandler(MenuItem_Click);
+            Sbt.Tag = ((int)deviceoption.doCOM).ToString();
             CmmModeMenuStrip.Items.Add(Sbt);
         }
 
@@ -220,7 +219,7 @@ namespace PLUManager
             Row.Cells[5].Value = "115200";
             Row.Cells[6].Value = "以太网";
             Row.Cells[7].Value = "";
-            Row.Cells[8].Value = "0";
+            Row.Cells[8].Value = ((int)deviceoption.doUDP).ToString();
             Row.Cells[9].Value = "-1";
             GridView1.Rows.Add(Row);
         }

@@ -28,34 +28,34 @@ namespace PLUManager
         private void Display()
         {
             GridView1.Rows.Clear();
-            DataTable LsData = db1.ReadRowsDataTable("select * from MachineType order by id");
-            for (int i = 0; i < LsData.Rows.Count; i++)
+            DataTable table = db1.ReadRowsDataTable("select * from MachineType order by id");
+            for (int i = 0; i < table.Rows.Count; i++)
             {
-                DataRow LsRow = LsData.Rows[i];
+                DataRow record = table.Rows[i];
                 DataGridViewRow Row = new DataGridViewRow();
                 Row.CreateCells(GridView1);
                 Row.HeaderCell.Value = (i + 1).ToString();
-                Row.Cells[0].Value = LsRow["name"].ToString();
-                Row.Cells[1].Value = LsRow["id"].ToString();
+                Row.Cells[0].Value = record["name"].ToString();
+                Row.Cells[1].Value = record["id"].ToString();
                 GridView1.Rows.Add(Row);
             }
         }
 
         private void Post()
         {
-            int Idx = 0;
+            int nextId = 0;
             GridView1.EndEdit();
             db1.DeleteRows("delete from MachineType");
             for (int i = 0; i < GridView1.Rows.Count; i++)
             {
-                DataGridViewRow LsRow = GridView1.Rows[i];
-                string Name = LsRow.Cells[0].Value.ToString();
-                if (string.IsNullOrEmpty(Name)) continue;
-                string IsSql = "insert into MachineType (id,name) Values(";
-                IsSql = IsSql + Idx.ToString() + ",";
-                IsSql = IsSql + PublicDefine.QuotedStr(Name) + ")";
-                db1.PostRow(IsSql);
-                Idx++;
+                DataGridViewRow row = GridView1.Rows[i];
+                string typeName = row.Cells[0].Value.ToString();
+                if (string.IsNullOrEmpty(typeName)) continue;
+                string sql = "insert into MachineType (id,name) Values(";
+                sql = sql + nextId.ToString() + ",";
+                sql = sql + PublicDefine.QuotedStr(typeName) + ")";
+                db1.PostRow(sql);
+                nextId++;
             }
         }
 
