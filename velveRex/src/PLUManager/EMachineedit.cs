@@ -2170,58 +2170,58 @@ namespace PLUManager
 
                             byte[] _Paper = new byte[1];
                             Array.Copy(buffer, m, _Paper, 0, _Paper.Length);
-                            int l_Paper = (byte)_Paper[0];
+                            int l_Paper = _Paper[0];
                             m += _Paper.Length;
 
                             byte[] _DefaultLabel = new byte[1];
                             Array.Copy(buffer, m, _DefaultLabel, 0, _DefaultLabel.Length);
-                            int l_DefaultLabel = (byte)_DefaultLabel[0];
+                            int l_DefaultLabel = _DefaultLabel[0];
                             m += _DefaultLabel.Length;
 
                             byte[] _LcdDensity = new byte[1];
                             Array.Copy(buffer, m, _LcdDensity, 0, _LcdDensity.Length);
-                            int l_LcdDensity = (byte)_LcdDensity[0];
+                            int l_LcdDensity = _LcdDensity[0];
                             m += _LcdDensity.Length;
 
                             byte[] _PreprintMode = new byte[1];
                             Array.Copy(buffer, m, _PreprintMode, 0, _PreprintMode.Length);
-                            int l_PreprintMode = (byte)_PreprintMode[0];
+                            int l_PreprintMode = _PreprintMode[0];
                             m += _PreprintMode.Length;
 
                             byte[] _PreprintLen = new byte[1];
                             Array.Copy(buffer, m, _PreprintLen, 0, _PreprintLen.Length);
-                            int l_PreprintLen = (byte)_PreprintLen[0];
+                            int l_PreprintLen = _PreprintLen[0];
                             m += _PreprintLen.Length;
 
                             byte[] _PLUNameFA = new byte[1];
                             Array.Copy(buffer, m, _PLUNameFA, 0, _PLUNameFA.Length);
-                            int l_PLUNameFA = (byte)_PLUNameFA[0];
+                            int l_PLUNameFA = _PLUNameFA[0];
                             m += _PLUNameFA.Length;
 
                             byte[] _ZeroPrint = new byte[1];
                             Array.Copy(buffer, m, _ZeroPrint, 0, _ZeroPrint.Length);
-                            int l_ZeroPrint = (byte)_ZeroPrint[0];
+                            int l_ZeroPrint = _ZeroPrint[0];
                             m += _ZeroPrint.Length;
 
                             byte[] _AmountDot = new byte[1];
                             Array.Copy(buffer, m, _AmountDot, 0, _AmountDot.Length);
-                            int l_AmountDot = (byte)_AmountDot[0];
+                            int l_AmountDot = _AmountDot[0];
                             m += _AmountDot.Length;
 
                             byte[] _InputDot = new byte[1];
                             Array.Copy(buffer, m, _InputDot, 0, _InputDot.Length);
-                            int l_InputDot = (byte)_InputDot[0];
+                            int l_InputDot = _InputDot[0];
                             m += _InputDot.Length;
 
 
                             byte[] _WeiUnit = new byte[1];
                             Array.Copy(buffer, m, _WeiUnit, 0, _WeiUnit.Length);
-                            int l_WeiUnit = (byte)_WeiUnit[0];
+                            int l_WeiUnit = _WeiUnit[0];
                             m += _WeiUnit.Length;
 
                             byte[] _LabelAjust = new byte[1];
                             Array.Copy(buffer, m, _LabelAjust, 0, _LabelAjust.Length);
-                            int l_LabelAjust = (byte)_LabelAjust[0];
+                            int l_LabelAjust = _LabelAjust[0];
                             m += _LabelAjust.Length;
 
                             byte[] _MAC = new byte[6];
@@ -2255,27 +2255,27 @@ namespace PLUManager
 
                             byte[] _YearBit = new byte[1];
                             Array.Copy(buffer, m, _YearBit, 0, _YearBit.Length);
-                            int l_YearBit = (byte)_YearBit[0];
+                            int l_YearBit = _YearBit[0];
                             m += _YearBit.Length;
 
                             byte[] _WeightPercent = new byte[1];
                             Array.Copy(buffer, m, _WeightPercent, 0, _WeightPercent.Length);
-                            int l_WeightPercent = (byte)_WeightPercent[0];
+                            int l_WeightPercent = _WeightPercent[0];
                             m += _WeightPercent.Length;
 
                             byte[] _PricePercent = new byte[1];
                             Array.Copy(buffer, m, _PricePercent, 0, _PricePercent.Length);
-                            int l_PricePercent = (byte)_PricePercent[0];
+                            int l_PricePercent = _PricePercent[0];
                             m += _PricePercent.Length;
 
                             byte[] _PrintDesity = new byte[1];
                             Array.Copy(buffer, m, _PrintDesity, 0, _PrintDesity.Length);
-                            int l_PrintDesity = (byte)_PrintDesity[0];
+                            int l_PrintDesity = _PrintDesity[0];
                             m += _PrintDesity.Length;
 
                             byte[] _PrinterSpeed = new byte[1];
                             Array.Copy(buffer, m, _PrinterSpeed, 0, _PrinterSpeed.Length);
-                            int l_PrinterSpeed = (byte)_PrinterSpeed[0];
+                            int l_PrinterSpeed = _PrinterSpeed[0];
                             m += _PrinterSpeed.Length;
 
                             byte[] _MinWeightAllow = new byte[1];
