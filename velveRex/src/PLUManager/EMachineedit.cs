@@ -52,7 +52,7 @@ namespace PLUManager
         /// All code addresses grid columns by index, in this order: 0 type caption, 1 mcvalid, 2
         /// name, 3 host, 4 serial port, 5 baud rate, 6 mode caption, 7 hidden type id, 8 hidden
         /// mode id, 9 hidden row id, 10 ScaleNo. The read-only caption columns 0 and 6 are filled
-        /// by b_Click together with their hidden id columns.
+        /// by MenuItem_Click together with their hidden id columns.
         /// </summary>
         private DataGridViewTextBoxColumn Mctypelst;
         private DataGridViewTextBoxColumn Column3;
@@ -84,14 +84,14 @@ namespace PLUManager
         /// means grid rows were edited (SPost), and 2 means the property grid was edited (Post). It
         /// is static, so all open instances of this form share it.
         /// </summary>
-        private static int Markid = 0;
+        private static int pendingSave = 0;
         private TPLU tplu = new TPLUClass();
 
         public EMachineedit()
         {
             InitializeComponent();
             // The handler is attached before Init, so events raised during Init already reach it.
-            DeviceConfiger.GetInstance().OnSendData += new DeviceConfiger.SendDataHandler(xwcdd);
+            DeviceConfiger.GetInstance().OnSendData += new DeviceConfiger.SendDataHandler(Configer_OnSendData);
             DeviceConfiger.GetInstance().Init();
         }
 
@@ -99,9 +99,9 @@ namespace PLUManager
         /// Handles appendbutton and adds an unsaved grid row. The hidden id -1 marks the row as not
         /// yet in the table, so SPost inserts it. Mode id "0" matches the Ethernet tag from
         /// RefreshCmmMode. Empty strings rather than null keep the ToString calls in SPost and
-        /// GridView1_Leave from throwing. Markid 1 makes Save run SPost.
+        /// GridView1_Leave from throwing. pendingSave 1 makes Save run SPost.
         /// </summary>
-        private void Addbtn_Click(object sender, EventArgs e)
+        private void appendbutton_Click(object sender, EventArgs e)
         {
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(GridView1);
@@ -114,12 +114,12 @@ namespace PLUManager
             row.Cells[5].Value = "115200";
             row.Cells[6].Value = "Ethernet";
             row.Cells[7].Value = "";
-            row.Cells[8].Value = "0";
+            row.Cells[8].Value = ((int)deviceoption.doUDP).ToString();
             row.Cells[9].Value = "-1";
             row.Cells[10].Value = "1";
             GridView1.Rows.Add(row);
             ControlButtons(ButtonOption.boAppend);
-            Markid = 1;
+            pendingSave = 1;
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace PLUManager
             dev.BaudRate = 115200;
             if (row.Cells[4].Value != null)
                 dev.CommName = row.Cells[4].Value.ToString();
-            dev.Mode = 0;
+            dev.Mode = (int)deviceoption.doUDP;
 
             if (row.Cells[8].Value != null)
                 dev.Mode = int.Parse(row.Cells[8].Value.ToString());
@@ -167,10 +167,10 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Handles Addbtn and starts a new device in the property grid. Markid 2 makes Save run
-        /// Post.
+        /// Handles Addbtn and starts a new device in the property grid. pendingSave 2 makes Save
+        /// run Post.
         /// </summary>
-        private void appendbutton_Click(object sender, EventArgs e)
+        private void Addbtn_Click(object sender, EventArgs e)
         {
             // Resets NewDevice by copying a fresh EDeviceInfo's defaults into it. The object
             // itself is kept, so the property grid shows the new values after the refresh below.
@@ -192,7 +192,7 @@ namespace PLUManager
             }
             RefreshPropertyGrid();
             ControlButtons(ButtonOption.boAdd);
-            Markid = 2;
+            pendingSave = 2;
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace PLUManager
         /// column is current are ignored. Each item's Tag carries the id written to the hidden
         /// column.
         /// </summary>
-        private void b_Click(object sender, EventArgs e)
+        private void MenuItem_Click(object sender, EventArgs e)
         {
             ToolStripButton cmd = (ToolStripButton)sender;
             DataGridViewRow row = GridView1.CurrentRow;
@@ -213,11 +213,11 @@ namespace PLUManager
             switch (GridView1.CurrentCell.ColumnIndex)
             {
                 case 0:
-                    row.Cells[0].Value = cmd.Text.ToString();
+                    row.Cells[0].Value = cmd.Text;
                     row.Cells[7].Value = cmd.Tag.ToString();
                     break;
                 case 6:
-                    row.Cells[6].Value = cmd.Text.ToString();
+                    row.Cells[6].Value = cmd.Text;
                     row.Cells[8].Value = cmd.Tag.ToString();
                     break;
             }
@@ -336,10 +336,10 @@ namespace PLUManager
         {
             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("DeleteMessage", "确定要删除?"), PublicDefine.translatelanguage1.GetMsg("DeleteHint", "删除提示"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                int iRow = this.GridView1.SelectedRows.Count;
-                if (iRow > 0) //选中行数
+                int selectedCount = this.GridView1.SelectedRows.Count;
+                if (selectedCount > 0) //选中行数
                 {
-                    for (int i = 0; i < iRow; i++)
+                    for (int i = 0; i < selectedCount; i++)
                     {
                         db1.DeleteRows("delete from MachineManger where id = " + ToSqlInteger(GridView1.SelectedRows[i].Cells["idColumn"].Value));
                     }
@@ -371,7 +371,7 @@ namespace PLUManager
                     DataGridViewRow rowGrid = new DataGridViewRow();
                     rowGrid.CreateCells(this.GridView1);
                     rowGrid.HeaderCell.Value = (i + 1).ToString();
-                    // GetCaption and GetEth fall back to the raw id when their menu has no
+                    // GetCaption and GetModeCaption fall back to the raw id when their menu has no
                     // matching tag, so the menus should be filled before this runs. Initbtn_Click
                     // and Upbtn_Click compare column 6 with the caption "Ethernet" or
                     // "Serialport".
@@ -387,7 +387,7 @@ namespace PLUManager
                         rowGrid.Cells[4].Value = strTemp;
                     }
                     rowGrid.Cells[5].Value = row["baudrate"].ToString();
-                    rowGrid.Cells[6].Value = GetEth(row["mode"].ToString());
+                    rowGrid.Cells[6].Value = GetModeCaption(row["mode"].ToString());
                     rowGrid.Cells[7].Value = row["MachineTypeid"].ToString();
                     rowGrid.Cells[8].Value = row["mode"].ToString();
                     rowGrid.Cells[9].Value = row["id"].ToString();
@@ -457,19 +457,16 @@ namespace PLUManager
                 // that are not yet saved are not sent. ReStartBtn_Click calls savebutton_Click
                 // before this for that reason.
                 String strSql = "select * from MachineManger where id ='" + NewDevice.ID + "'";
-                DataTable db = new DataTable();
-                db = db1.ReadRowsDataTable(strSql);
+                DataTable db = db1.ReadRowsDataTable(strSql);
                 // If no row exists for NewDevice.ID, as for an ID of 0 on a device never posted,
                 // this returns null and callers send nothing.
                 if (db.Rows.Count > 0)
                 {
-                    byte[] arrtemp = new byte[8];
                     // An empty mcvalid is sent as 0. Anything that is not a whole number fitting
                     // Int64 throws.
-                    arrtemp = ScaleConverter.ReverseBytes(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
+                    byte[] arrtemp = ScaleConverter.ReverseBytes(BitConverter.GetBytes(Int64.Parse(db.Rows[0]["mcvalid"].ToString().Equals("") ? "0" : db.Rows[0]["mcvalid"].ToString())));
                     Array.Copy(arrtemp, 0, buffer, m, arrtemp.Length);
                     m += 8;
-                    arrtemp = new byte[60];
                     // The name slot is 60 bytes at offset 25. The name must encode to at most 60
                     // bytes in the system default code page. Shorter names leave the tail zero,
                     // and the reader uses that zero as the terminator.
@@ -550,23 +547,23 @@ namespace PLUManager
                 ToolStripItem cmd = this.MctypeMenuStrip.Items[i];
                 if (cmd.Tag.ToString() == idx)
                 {
-                    return cmd.Text.ToString();
+                    return cmd.Text;
                 }
             }
-            return idx.ToString();
+            return idx;
         }
 
-        private string GetEth(string idx)
+        private string GetModeCaption(string idx)
         {
             for (int i = 0; i < this.CmmModeMenuStrip.Items.Count; i++)
             {
                 ToolStripItem cmd = this.CmmModeMenuStrip.Items[i];
                 if (cmd.Tag.ToString() == idx)
                 {
-                    return cmd.Text.ToString();
+                    return cmd.Text;
                 }
             }
-            return idx.ToString();
+            return idx;
         }
 
         private string GetLocalIpAddress()
@@ -583,7 +580,7 @@ namespace PLUManager
         /// <summary>
         /// Returns true when the user answers No, meaning do not save.
         /// </summary>
-        private bool GetResult()
+        private bool UserDeclinedSave()
         {
             bool bret = false;
             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("SaveAsAsk", "Save?"), PublicDefine.translatelanguage1.GetMsg("SaveBoxTitle", "Save"), MessageBoxButtons.YesNo) == DialogResult.No)
@@ -595,7 +592,7 @@ namespace PLUManager
 
         /// <summary>
         /// Opens the type or mode menu at the last mouse-down point, CurPoint, which is in grid
-        /// coordinates. Markid 1 is set even when there is no current row.
+        /// coordinates. pendingSave 1 is set even when there is no current row.
         /// </summary>
         private void GridView1_DoubleClick(object sender, EventArgs e)
         {
@@ -614,7 +611,7 @@ namespace PLUManager
                 }
                 ControlButtons(ButtonOption.boEdit);
             }
-            Markid = 1;
+            pendingSave = 1;
         }
 
         private void GridView1_Leave(object sender, EventArgs e)
@@ -623,9 +620,9 @@ namespace PLUManager
             // The count check comes first, so an empty grid never reads row -1.
             if ((db1.ReadRowsCount("select * from MachineManger order by id") < this.GridView1.Rows.Count) && (!string.IsNullOrEmpty(this.GridView1.Rows[this.GridView1.Rows.Count - 1].Cells[2].Value.ToString())))
             {
-                // GetResult returns true for No, so SPost writes the grid rows on Yes; the grid
-                // is then reloaded as Save does, so the new rows carry their ids.
-                if (!this.GetResult())
+                // UserDeclinedSave returns true for No, so SPost writes the grid rows on Yes; the
+                // grid is then reloaded as Save does, so the new rows carry their ids.
+                if (!this.UserDeclinedSave())
                 {
                     this.SPost();
                     this.Display();
@@ -734,9 +731,7 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// Designer code. The wiring crosses the field names: appendbutton runs Addbtn_Click,
-        /// Addbtn runs appendbutton_Click, Editbtn runs SGridView1_DoubleClick, and FoldBtn runs
-        /// toolStripButton1_Click. Upbtn, Addbtn, Editbtn and Initbtn start hidden.
+        /// Designer code. Upbtn, Addbtn, Editbtn and Initbtn start hidden.
         /// </summary>
         private void InitializeComponent()
         {
@@ -857,7 +852,7 @@ namespace PLUManager
             this.FoldBtn.Text = "收缩/展开";
             this.FoldBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.FoldBtn.ToolTipText = "收缩/展开";
-            this.FoldBtn.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.FoldBtn.Click += new System.EventHandler(this.FoldBtn_Click);
             // 
             // toolStripSeparator2
             // 
@@ -1033,7 +1028,7 @@ namespace PLUManager
             this.appendbutton.Size = new System.Drawing.Size(60, 37);
             this.appendbutton.Text = "新增设备";
             this.appendbutton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.appendbutton.Click += new System.EventHandler(this.Addbtn_Click);
+            this.appendbutton.Click += new System.EventHandler(this.appendbutton_Click);
             // 
             // deletebutton
             // 
@@ -1097,7 +1092,7 @@ namespace PLUManager
             this.Addbtn.Text = "新增参数";
             this.Addbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.Addbtn.Visible = false;
-            this.Addbtn.Click += new System.EventHandler(this.appendbutton_Click);
+            this.Addbtn.Click += new System.EventHandler(this.Addbtn_Click);
             // 
             // Editbtn
             // 
@@ -1109,7 +1104,7 @@ namespace PLUManager
             this.Editbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.Editbtn.ToolTipText = "修改参数";
             this.Editbtn.Visible = false;
-            this.Editbtn.Click += new System.EventHandler(this.SGridView1_DoubleClick);
+            this.Editbtn.Click += new System.EventHandler(this.Editbtn_Click);
             // 
             // Initbtn
             // 
@@ -1293,20 +1288,20 @@ namespace PLUManager
                     strCommand += NewDevice.ID.ToString() + "," + PublicDefine.QuotedStr(NewDevice.DeviceName) + ",";
                     // The type is stored as the MachineType id, looked up by the display name in
                     // NewDevice.Type.
-                    DataTable db = db1.ReadRowsDataTable("select * from MachineType where name = " + PublicDefine.QuotedStr(NewDevice.Type));
-                    if (db.Rows.Count > 0)
+                    DataTable typeRows = db1.ReadRowsDataTable("select * from MachineType where name = " + PublicDefine.QuotedStr(NewDevice.Type));
+                    if (typeRows.Rows.Count > 0)
                     {
-                        strCommand += db.Rows[0]["id"].ToString() + ",";
+                        strCommand += typeRows.Rows[0]["id"].ToString() + ",";
                     }
                     else
                     {
                         strCommand += ",";
                     }
-                    // Captions become codes here, and SGridView1_DoubleClick turns the codes back
+                    // Captions become codes here, and Editbtn_Click turns the codes back
                     // into the same captions, so the two must stay in step. Mode "Ethernet" is 0
                     // and anything else 1. PaperType "Receiptpaper" is 0 and anything else 1. An
                     // empty BaudRate is written as 9600.
-                    strCommand += (NewDevice.Mode.Equals("Ethernet") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.ComName) + "," + (NewDevice.BaudRate.Equals("") ? "9600" : PublicDefine.QuotedStr(NewDevice.BaudRate)) + "," + PublicDefine.QuotedStr(NewDevice.DeviceIP) + "," + PublicDefine.QuotedStr(NewDevice.Mcvalid) + "," + PublicDefine.QuotedStr(NewDevice.ScaleNo) + "," + (NewDevice.PaperType.Equals("Receiptpaper") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.DefaultLabel) + "," + NewDevice.Lcddensity.ToString() + ",";
+                    strCommand += (NewDevice.Mode.Equals("Ethernet") ? ((int)deviceoption.doUDP).ToString() : ((int)deviceoption.doCOM).ToString()) + "," + PublicDefine.QuotedStr(NewDevice.ComName) + "," + (NewDevice.BaudRate.Equals("") ? "9600" : PublicDefine.QuotedStr(NewDevice.BaudRate)) + "," + PublicDefine.QuotedStr(NewDevice.DeviceIP) + "," + PublicDefine.QuotedStr(NewDevice.Mcvalid) + "," + PublicDefine.QuotedStr(NewDevice.ScaleNo) + "," + (NewDevice.PaperType.Equals("Receiptpaper") ? "0" : "1") + "," + PublicDefine.QuotedStr(NewDevice.DefaultLabel) + "," + NewDevice.Lcddensity.ToString() + ",";
 
                     // Normal is 0, Prespit is 1, and any other value is 2.
                     if (NewDevice.PreprintMode.ToString() == "Normal")
@@ -1441,8 +1436,8 @@ namespace PLUManager
 
                     db1.PostRow(strCommand);
                     // After a successful save, nothing is pending. Every property goes back to
-                    // read-only until SGridView1_DoubleClick or appendbutton_Click unlocks them.
-                    Markid = 0;
+                    // read-only until Editbtn_Click or Addbtn_Click unlocks them.
+                    pendingSave = 0;
                     PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(NewDevice);
                     foreach (PropertyDescriptor pd in pdc)
                     {
@@ -1454,7 +1449,7 @@ namespace PLUManager
                 }
                 catch
                 {
-                    // Markid keeps its value here, so pressing Save again retries Post.
+                    // pendingSave keeps its value here, so pressing Save again retries Post.
                     db1.DataLayer1.RollbackTransaction();
                     MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("SaveFailMessage", "保存失败"));
                     return;
@@ -1507,7 +1502,7 @@ namespace PLUManager
 
         /// <summary>
         /// Discards pending edits: NewDevice goes back to defaults, the grid is reloaded, all
-        /// properties are locked and Markid is set to 0.
+        /// properties are locked and pendingSave is set to 0.
         /// </summary>
         private void RefreshButton_Click(object sender, EventArgs e)
         {
@@ -1522,7 +1517,7 @@ namespace PLUManager
             }
             RefreshPropertyGrid();
             ControlButtons(ButtonOption.boNull);
-            Markid = 0;
+            pendingSave = 0;
         }
 
         /// <summary>
@@ -1534,18 +1529,18 @@ namespace PLUManager
             this.CmmModeMenuStrip.Items.Clear();
             ToolStripButton cmd = null;
             cmd = new ToolStripButton("Ethernet");
-            cmd.Click += new EventHandler(this.b_Click);
-            cmd.Tag = "0";
+            cmd.Click += new EventHandler(this.MenuItem_Click);
+            cmd.Tag = ((int)deviceoption.doUDP).ToString();
             CmmModeMenuStrip.Items.Add(cmd);
             cmd = new ToolStripButton("Serialport");
-            cmd.Click += new EventHandler(this.b_Click);
-            cmd.Tag = "1";
+            cmd.Click += new EventHandler(this.MenuItem_Click);
+            cmd.Tag = ((int)deviceoption.doCOM).ToString();
             CmmModeMenuStrip.Items.Add(cmd);
         }
 
         /// <summary>
         /// Types with empty names are left out. Each Tag holds the MachineType id used by
-        /// GetCaption and b_Click.
+        /// GetCaption and MenuItem_Click.
         /// </summary>
         private void RefreshMctype()
         {
@@ -1558,7 +1553,7 @@ namespace PLUManager
                 if (!string.IsNullOrEmpty(row["name"].ToString()))
                 {
                     ToolStripButton cmd = new ToolStripButton(row["name"].ToString());
-                    cmd.Click += new EventHandler(this.b_Click);
+                    cmd.Click += new EventHandler(this.MenuItem_Click);
                     cmd.Tag = row["id"].ToString();
                     this.MctypeMenuStrip.Items.Add(cmd);
                 }
@@ -1597,8 +1592,8 @@ namespace PLUManager
             // Saves first, because GetBuffer reads the device's parameters from the table, not
             // from NewDevice.
             savebutton_Click(sender, e);
-            // A save that failed has said so and left Markid at 2; nothing is sent then.
-            if (Markid == 2)
+            // A save that failed has said so and left pendingSave at 2; nothing is sent then.
+            if (pendingSave == 2)
             {
                 return;
             }
@@ -1651,16 +1646,16 @@ namespace PLUManager
         }
 
         /// <summary>
-        /// The two checks run in order. A successful Post resets Markid to 0, so SPost does not
-        /// also run. Display always reloads at the end, discarding grid rows that were not saved.
+        /// The two checks run in order. A successful Post resets pendingSave to 0, so SPost does
+        /// not also run. Display always reloads at the end, discarding grid rows that were not saved.
         /// </summary>
         private void savebutton_Click(object sender, EventArgs e)
         {
-            if (Markid == 2)
+            if (pendingSave == 2)
             {
                 Post();
             }
-            if (Markid == 1)
+            if (pendingSave == 1)
             {
                 SPost();
                 ControlButtons(ButtonOption.boNull);
@@ -1712,7 +1707,7 @@ namespace PLUManager
         /// give an empty string. The numeric columns read through Convert.ToInt16 throw on empty
         /// values.
         /// </summary>
-        private void SGridView1_DoubleClick(object sender, EventArgs e)
+        private void Editbtn_Click(object sender, EventArgs e)
         {
             DataGridViewRow currentRow = GridView1.CurrentRow;
             if (currentRow != null)
@@ -1723,12 +1718,12 @@ namespace PLUManager
                     NewDevice.DeviceName = DBSetTemp.Rows[0]["name"].ToString();
                     NewDevice.Mcvalid = DBSetTemp.Rows[0]["mcvalid"].ToString();
                     NewDevice.ScaleNo = DBSetTemp.Rows[0]["ScaleNo"].ToString();
-                    DataTable db = db1.ReadRowsDataTable("select * from MachineType where id = '" + DBSetTemp.Rows[0]["MachineTypeid"].ToString() + "'");
-                    if (db.Rows.Count > 0)
+                    DataTable typeRows = db1.ReadRowsDataTable("select * from MachineType where id = '" + DBSetTemp.Rows[0]["MachineTypeid"].ToString() + "'");
+                    if (typeRows.Rows.Count > 0)
                     {
-                        NewDevice.Type = db.Rows[0]["Name"].ToString();
+                        NewDevice.Type = typeRows.Rows[0]["Name"].ToString();
                     }
-                    if (DBSetTemp.Rows[0]["Mode"].ToString() == "0")
+                    if (DBSetTemp.Rows[0]["Mode"].ToString() == ((int)deviceoption.doUDP).ToString())
                     {
                         NewDevice.Mode = "Ethernet";
                     }
@@ -1939,7 +1934,7 @@ namespace PLUManager
                 ControlButtons(ButtonOption.boAEdit);
             }
             // Set even when no row is current, so the next Save runs Post.
-            Markid = 2;
+            pendingSave = 2;
         }
 
         /// <summary>
@@ -1983,7 +1978,7 @@ namespace PLUManager
                     string sname = row.Cells[2].Value.ToString();
                     string sip = row.Cells[3].Value.ToString();
                     // A row with both name and IP empty stops the whole save with a message. Rows
-                    // before it are already written, and Markid stays 1.
+                    // before it are already written, and pendingSave stays 1.
                     if (!(string.IsNullOrEmpty(sname) && string.IsNullOrEmpty(sip)))
                     {
                         string strCommand;
@@ -2043,19 +2038,19 @@ namespace PLUManager
                                 MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("ScaleNoEmpty", "称号不能为空"));
                                 return;
                             }
-                            string strscalevalue = "";
+                            string typeCaption = "";
                             if ((row.Cells[0].Value != null))
                             {
-                                strscalevalue = row.Cells[0].Value.ToString();
+                                typeCaption = row.Cells[0].Value.ToString();
                             }
-                            if (string.IsNullOrEmpty(strscalevalue))
+                            if (string.IsNullOrEmpty(typeCaption))
                             {
                                 MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("ScaleTypeEmpty", "称类型不能为空"));
                                 return;
                             }
                             // Without a hidden type id, the column 0 text is used as the id, and
                             // it must then parse as a number.
-                            string strtypeid = (row.Cells[7].Value == null || string.IsNullOrEmpty(row.Cells[7].Value.ToString())) ? strscalevalue : row.Cells[7].Value.ToString();
+                            string strtypeid = (row.Cells[7].Value == null || string.IsNullOrEmpty(row.Cells[7].Value.ToString())) ? typeCaption : row.Cells[7].Value.ToString();
                             strCommand = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo) Values(";
                             strCommand = strCommand + id.ToString() + "," + PublicDefine.QuotedStr(sname) + "," + ToSqlInteger(strtypeid) + "," + ToSqlInteger(row.Cells[8].Value) + "," + PublicDefine.QuotedStr(strcom) + "," + ToSqlInteger(row.Cells[5].Value) + "," + PublicDefine.QuotedStr(row.Cells[3].Value.ToString()) + "," + PublicDefine.QuotedStr(row.Cells[1].Value.ToString()) + "," + PublicDefine.QuotedStr(row.Cells[10].Value.ToString()) + ")";
                             db1.PostRow(strCommand);
@@ -2068,8 +2063,8 @@ namespace PLUManager
                         return;
                     }
                 }
-                // Markid is cleared only when every row was written.
-                Markid = 0;
+                // pendingSave is cleared only when every row was written.
+                pendingSave = 0;
             }
             catch
             {
@@ -2111,18 +2106,17 @@ namespace PLUManager
             {
                 bool isCRC = false;
                 //获得数据
-                int count = num;
                 // With num at 0, or fewer than 9 bytes, the copy below throws, and the outer catch
                 // only closes the port.
-                byte[] buffer = new byte[count];
-                sptMain.Read(buffer, 0, count);
+                byte[] buffer = new byte[num];
+                sptMain.Read(buffer, 0, num);
                 //判断命令类型
-                byte[] mn = new byte[4];
+                byte[] tag = new byte[4];
                 // Bytes 5 to 8 select the command. Any other value skips parsing, but the grid is
                 // still reloaded and the port closed.
-                Array.Copy(buffer, 5, mn, 0, mn.Length);
-                string strMN = ScaleConverter.ByteArr2HexStr(mn).Replace(" ", "");
-                if (strMN != null && strMN == "000B8004")
+                Array.Copy(buffer, 5, tag, 0, tag.Length);
+                string tagHex = ScaleConverter.ByteArr2HexStr(tag).Replace(" ", "");
+                if (tagHex != null && tagHex == "000B8004")
                 {
                     if (buffer.Length == 133)
                     {
@@ -2134,9 +2128,9 @@ namespace PLUManager
                         {
                             // The 116 bytes from offset 17 are the 114 field bytes plus the
                             // trailing 2 CRC bytes, which CheckData verifies together.
-                            byte[] lenth = new byte[116];
-                            Array.Copy(buffer, 17, lenth, 0, lenth.Length);
-                            isCRC = CheckData(lenth);
+                            byte[] block = new byte[116];
+                            Array.Copy(buffer, 17, block, 0, block.Length);
+                            isCRC = CheckData(block);
                         }
                     }
                     if (isCRC)
@@ -2144,90 +2138,90 @@ namespace PLUManager
                         try
                         {
                             int m = 17;
-                            byte[] fanghao = new byte[8];
-                            Array.Copy(buffer, m, fanghao, 0, fanghao.Length);
-                            long hao = (Int64)IPAddress.NetworkToHostOrder(BitConverter.ToInt64(fanghao, 0));
-                            m += fanghao.Length;
-                            byte[] mingchen = new byte[60];
-                            Array.Copy(buffer, m, mingchen, 0, mingchen.Length);
+                            byte[] machineNumBytes = new byte[8];
+                            Array.Copy(buffer, m, machineNumBytes, 0, machineNumBytes.Length);
+                            long machineNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt64(machineNumBytes, 0));
+                            m += machineNumBytes.Length;
+                            byte[] nameBytes = new byte[60];
+                            Array.Copy(buffer, m, nameBytes, 0, nameBytes.Length);
                             // The 60-byte name slot is zero-padded, so the text is cut at the
                             // first NUL.
-                            string ming = (mingchen.Length != 0) ? ScaleConverter.AscByteArrStr(mingchen) : "";
-                            int n = ming.IndexOf("\0");
+                            string name = (nameBytes.Length != 0) ? ScaleConverter.AscByteArrStr(nameBytes) : "";
+                            int n = name.IndexOf("\0");
                             if (n > -1)
                             {
-                                ming = ming.Substring(0, n);
+                                name = name.Substring(0, n);
                             }
-                            m += mingchen.Length;
+                            m += nameBytes.Length;
                             byte[] ip = new byte[4];
                             Array.Copy(buffer, m, ip, 0, ip.Length);
-                            string sip = (ip.Length != 0) ? this.ScaleToIP(ip) : "";
+                            string host = (ip.Length != 0) ? this.ScaleToIP(ip) : "";
                             m += ip.Length;
 
-                            byte[] bote = new byte[4];
-                            Array.Copy(buffer, m, bote, 0, bote.Length);
-                            int lbote = (Int32)IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bote, 0));
-                            m += bote.Length;
+                            byte[] baudBytes = new byte[4];
+                            Array.Copy(buffer, m, baudBytes, 0, baudBytes.Length);
+                            int baudRate = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(baudBytes, 0));
+                            m += baudBytes.Length;
 
-                            byte[] zhihao = new byte[2];
-                            Array.Copy(buffer, m, zhihao, 0, zhihao.Length);
-                            int lzhihao = (Int16)IPAddress.NetworkToHostOrder(BitConverter.ToInt16(zhihao, 0));
-                            m += zhihao.Length;
+                            byte[] scaleNumBytes = new byte[2];
+                            Array.Copy(buffer, m, scaleNumBytes, 0, scaleNumBytes.Length);
+                            int scaleNum = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(scaleNumBytes, 0));
+                            m += scaleNumBytes.Length;
 
                             byte[] _Paper = new byte[1];
                             Array.Copy(buffer, m, _Paper, 0, _Paper.Length);
-                            int l_Paper = (byte)_Paper[0];
+                            int l_Paper = _Paper[0];
                             m += _Paper.Length;
 
                             byte[] _DefaultLabel = new byte[1];
                             Array.Copy(buffer, m, _DefaultLabel, 0, _DefaultLabel.Length);
-                            int l_DefaultLabel = (byte)_DefaultLabel[0];
+                            int l_DefaultLabel = _DefaultLabel[0];
                             m += _DefaultLabel.Length;
 
                             byte[] _LcdDensity = new byte[1];
                             Array.Copy(buffer, m, _LcdDensity, 0, _LcdDensity.Length);
-                            int l_LcdDensity = (byte)_LcdDensity[0];
+                            int l_LcdDensity = _LcdDensity[0];
                             m += _LcdDensity.Length;
 
                             byte[] _PreprintMode = new byte[1];
                             Array.Copy(buffer, m, _PreprintMode, 0, _PreprintMode.Length);
-                            int l_PreprintMode = (byte)_PreprintMode[0];
+                            int l_PreprintMode = _PreprintMode[0];
                             m += _PreprintMode.Length;
 
                             byte[] _PreprintLen = new byte[1];
                             Array.Copy(buffer, m, _PreprintLen, 0, _PreprintLen.Length);
-                            int l_PreprintLen = (byte)_PreprintLen[0];
+                            int l_PreprintLen = _PreprintLen[0];
                             m += _PreprintLen.Length;
 
                             byte[] _PLUNameFA = new byte[1];
                             Array.Copy(buffer, m, _PLUNameFA, 0, _PLUNameFA.Length);
-                            int l_PLUNameFA = (byte)_PLUNameFA[0];
+                            int l_PLUNameFA = _PLUNameFA[0];
                             m += _PLUNameFA.Length;
 
                             byte[] _ZeroPrint = new byte[1];
                             Array.Copy(buffer, m, _ZeroPrint, 0, _ZeroPrint.Length);
-                            int l_ZeroPrint = (byte)_ZeroPrint[0];
+                            int l_ZeroPrint = _ZeroPrint[0];
                             m += _ZeroPrint.Length;
 
                             byte[] _AmountDot = new byte[1];
                             Array.Copy(buffer, m, _AmountDot, 0, _AmountDot.Length);
-                            int l_AmountDot = (byte)_AmountDot[0];
+                            int l_AmountDot = _AmountDot[0];
                             m += _AmountDot.Length;
 
                             byte[] _InputDot = new byte[1];
                             Array.Copy(buffer, m, _InputDot, 0, _InputDot.Length);
-                            int l_InputDot = (byte)_InputDot[0];
+                            int l_InputDot = _InputDot[0];
                             m += _InputDot.Length;
 
 
                             byte[] _WeiUnit = new byte[1];
                             Array.Copy(buffer, m, _WeiUnit, 0, _WeiUnit.Length);
-                            int l_WeiUnit = (byte)_WeiUnit[0];
+                            int l_WeiUnit = _WeiUnit[0];
                             m += _WeiUnit.Length;
 
                             byte[] _LabelAjust = new byte[1];
                             Array.Copy(buffer, m, _LabelAjust, 0, _LabelAjust.Length);
-                            int l_LabelAjust = (byte)_LabelAjust[0];
+                            int l_LabelAjust = _LabelAjust[0];
                             m += _LabelAjust.Length;
 
                             byte[] _MAC = new byte[6];
@@ -2249,63 +2243,63 @@ namespace PLUManager
                             m += _Gateway.Length;
 
 
-                            byte[] _Rounding = new byte[1];
-                            Array.Copy(buffer, m, _Rounding, 0, _Rounding.Length);
-                            int l_Rounding = (byte)_Rounding[0];
-                            m += _Rounding.Length;
+                            byte[] _RoundType = new byte[1];
+                            Array.Copy(buffer, m, _RoundType, 0, _RoundType.Length);
+                            int l_RoundType = _RoundType[0];
+                            m += _RoundType.Length;
 
-                            byte[] _RoundPrecision = new byte[1];
-                            Array.Copy(buffer, m, _RoundPrecision, 0, _RoundPrecision.Length);
-                            int l_RoundPrecision = (byte)_RoundPrecision[0];
-                            m += _RoundPrecision.Length;
+                            byte[] _RoundBits = new byte[1];
+                            Array.Copy(buffer, m, _RoundBits, 0, _RoundBits.Length);
+                            int l_RoundBits = _RoundBits[0];
+                            m += _RoundBits.Length;
 
                             byte[] _YearBit = new byte[1];
                             Array.Copy(buffer, m, _YearBit, 0, _YearBit.Length);
-                            int l_YearBit = (byte)_YearBit[0];
+                            int l_YearBit = _YearBit[0];
                             m += _YearBit.Length;
 
                             byte[] _WeightPercent = new byte[1];
                             Array.Copy(buffer, m, _WeightPercent, 0, _WeightPercent.Length);
-                            int l_WeightPercent = (byte)_WeightPercent[0];
+                            int l_WeightPercent = _WeightPercent[0];
                             m += _WeightPercent.Length;
 
                             byte[] _PricePercent = new byte[1];
                             Array.Copy(buffer, m, _PricePercent, 0, _PricePercent.Length);
-                            int l_PricePercent = (byte)_PricePercent[0];
+                            int l_PricePercent = _PricePercent[0];
                             m += _PricePercent.Length;
 
                             byte[] _PrintDesity = new byte[1];
                             Array.Copy(buffer, m, _PrintDesity, 0, _PrintDesity.Length);
-                            int l_PrintDesity = (byte)_PrintDesity[0];
+                            int l_PrintDesity = _PrintDesity[0];
                             m += _PrintDesity.Length;
 
                             byte[] _PrinterSpeed = new byte[1];
                             Array.Copy(buffer, m, _PrinterSpeed, 0, _PrinterSpeed.Length);
-                            int l_PrinterSpeed = (byte)_PrinterSpeed[0];
+                            int l_PrinterSpeed = _PrinterSpeed[0];
                             m += _PrinterSpeed.Length;
 
-                            byte[] _ZeroPrintMode = new byte[1];
-                            Array.Copy(buffer, m, _ZeroPrintMode, 0, _ZeroPrintMode.Length);
-                            int l_ZeroPrintMode = (byte)_ZeroPrintMode[0];
-                            m += _ZeroPrintMode.Length;
+                            byte[] _MinWeightAllow = new byte[1];
+                            Array.Copy(buffer, m, _MinWeightAllow, 0, _MinWeightAllow.Length);
+                            int l_MinWeightAllow = _MinWeightAllow[0];
+                            m += _MinWeightAllow.Length;
 
-                            byte[] _RemindtPaper = new byte[1];
-                            Array.Copy(buffer, m, _RemindtPaper, 0, _RemindtPaper.Length);
-                            int l_RemindtPaper = (byte)_RemindtPaper[0];
-                            m += _RemindtPaper.Length;
+                            byte[] _TakePaperAlert = new byte[1];
+                            Array.Copy(buffer, m, _TakePaperAlert, 0, _TakePaperAlert.Length);
+                            int l_TakePaperAlert = _TakePaperAlert[0];
+                            m += _TakePaperAlert.Length;
 
-                            byte[] _ContinueWeight = new byte[1];
-                            Array.Copy(buffer, m, _ContinueWeight, 0, _ContinueWeight.Length);
-                            int l_ContinueWeight = (byte)_ContinueWeight[0];
-                            m += _ContinueWeight.Length;
+                            byte[] _IsContinueTare = new byte[1];
+                            Array.Copy(buffer, m, _IsContinueTare, 0, _IsContinueTare.Length);
+                            int l_IsContinueTare = _IsContinueTare[0];
+                            m += _IsContinueTare.Length;
 
-                            byte[] _Backlight = new byte[1];
-                            Array.Copy(buffer, m, _Backlight, 0, _Backlight.Length);
+                            byte[] _DisplayTimeOut = new byte[1];
+                            Array.Copy(buffer, m, _DisplayTimeOut, 0, _DisplayTimeOut.Length);
                             // This is the last field, at offset 130. m is not advanced because
                             // nothing follows.
-                            int l_Backlight = (byte)_Backlight[0];
+                            int l_DisplayTimeOut = _DisplayTimeOut[0];
 
-                            if (!String.IsNullOrEmpty(sip))
+                            if (!String.IsNullOrEmpty(host))
                             {
                                 string strCmmAdd = string.Empty;
                                 int id = 0;
@@ -2331,12 +2325,9 @@ namespace PLUManager
                                 // is written as 0 and mode as 1 (serial). comname is the port the
                                 // reply came in on, and the reported IP fills both host and OldIP.
                                 strCmmAdd = "insert into MachineManger (id,name,MachineTypeid,mode,comname,baudrate,host,mcvalid,ScaleNo,\r\n PaperType, \r\n  DefaultLabel, \r\n  LcdDensity, \r\n  PrePrintMode, \r\n  PrePrintLen, \r\n  PluNameForceAlign, \r\n  IsZeroPrint, \r\n  AmountDotBits, \r\n  InputDotBits, \r\n  WeiUnit, \r\n  LabelAjust, \r\n  Mac, \r\n  SubMask, \r\n  GateWay, \r\n  RoundType, \r\n  RoundBits, \r\n  YearBit, \r\n  PackageWeightPercent, \r\n  PackagePricePercent, \r\n  PrinterDesity, \r\n  PrinterSpeed, \r\n  MinWeightAllow, \r\n  TakePaperAlert, \r\n  IsContinueTare, \r\n  DisplayTimeOut,\r\n  OldIP) Values(";
-                                // Values are matched to columns by position. l_ZeroPrintMode lands
-                                // in MinWeightAllow, l_RemindtPaper in TakePaperAlert,
-                                // l_ContinueWeight in IsContinueTare and l_Backlight in
-                                // DisplayTimeOut. Keep this list in step with the column list
-                                // above.
-                                strCmmAdd = strCmmAdd + id.ToString() + "," + PublicDefine.QuotedStr(ming) + "," + "0,1," + PublicDefine.QuotedStr(this.sptMain.PortName.ToString()) + "," + lbote.ToString() + "," + PublicDefine.QuotedStr(sip) + "," + hao.ToString() + "," + lzhihao.ToString() +
+                                // Values are matched to columns by position. Keep this list in step
+                                // with the column list above.
+                                strCmmAdd = strCmmAdd + id.ToString() + "," + PublicDefine.QuotedStr(name) + "," + "0,1," + PublicDefine.QuotedStr(this.sptMain.PortName) + "," + baudRate.ToString() + "," + PublicDefine.QuotedStr(host) + "," + machineNum.ToString() + "," + scaleNum.ToString() +
                                  "," + l_Paper.ToString() +
                                  "," + l_DefaultLabel.ToString() +
                                  "," + l_LcdDensity.ToString() +
@@ -2351,18 +2342,18 @@ namespace PLUManager
                                  "," + PublicDefine.QuotedStr(l_MAC) +
                                  "," + PublicDefine.QuotedStr(l_SubMask) +
                                  "," + PublicDefine.QuotedStr(l_Gateway) +
-                                 "," + l_Rounding.ToString() +
-                                 "," + l_RoundPrecision.ToString() +
+                                 "," + l_RoundType.ToString() +
+                                 "," + l_RoundBits.ToString() +
                                  "," + l_YearBit.ToString() +
                                  "," + l_WeightPercent.ToString() +
                                  "," + l_PricePercent.ToString() +
                                  "," + l_PrintDesity.ToString() +
                                  "," + l_PrinterSpeed.ToString() +
-                                 "," + l_ZeroPrintMode.ToString() +
-                                 "," + l_RemindtPaper.ToString() +
-                                 "," + l_ContinueWeight.ToString() +
-                                 "," + l_Backlight.ToString() +
-                                 "," + PublicDefine.QuotedStr(sip) + ")";
+                                 "," + l_MinWeightAllow.ToString() +
+                                 "," + l_TakePaperAlert.ToString() +
+                                 "," + l_IsContinueTare.ToString() +
+                                 "," + l_DisplayTimeOut.ToString() +
+                                 "," + PublicDefine.QuotedStr(host) + ")";
                                 db1.PostRow(strCmmAdd);
                             }
                         }
@@ -2383,7 +2374,7 @@ namespace PLUManager
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void FoldBtn_Click(object sender, EventArgs e)
         {
             // A null Tag counts as expanded, so the first click collapses.
             if ((this.propertyGrid1.Tag == null) || this.propertyGrid1.Tag.ToString().Equals("Expand"))
@@ -2438,7 +2429,7 @@ namespace PLUManager
             this.Display();
         }
 
-        private void xwcdd(DataBag aa)
+        private void Configer_OnSendData(DataBag bag)
         {
         }
 
