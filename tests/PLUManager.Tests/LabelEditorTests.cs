@@ -281,7 +281,7 @@ namespace PLUManager.Tests
             string file = Path.Combine(NewFolder(), "label.lab");
 
             pages.Packagefile(page, file, Path.ChangeExtension(file, ".map"));
-            Assert.Equal(0, File.ReadAllBytes(file)[48 + 12] & 0x80);    // flag1's print bit
+            Assert.Equal(0, File.ReadAllBytes(file)[48 + 12] & 0x80);    // alignPrintFlags' print bit
         }
 
         [Fact]

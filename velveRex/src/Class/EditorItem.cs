@@ -26,9 +26,9 @@ namespace Class
         /// </summary>
         public EventHandler OnRefresh;
         //原始条码角度
-        private EddyOption b_eddy=EddyOption.eoNull;
+        private EddyOption previousEddy=EddyOption.eoNull;
         
-        BarcodeLib.Barcode barcode1 = new Barcode();
+        BarcodeLib.Barcode barcodeEncoder = new Barcode();
         BarcodeSizeOption barcodesize = BarcodeSizeOption.WidthInt;
         BarcodeTypeOption barcodetype = BarcodeTypeOption.Default;
         string caption = "";
@@ -39,13 +39,13 @@ namespace Class
         String displayname = "";
         EddyOption eddy = EddyOption.eo0;
         [RefreshProperties(RefreshProperties.All)]
-        private Element ele1 = new Element();
+        private Element catalogue = new Element();
         QuanotraEncoding encoding = new QuanotraEncoding();
         FillOption fill = FillOption.None;
         /// <summary>
         /// Bit 7 set means printed, matching the default isprint = true.
         /// </summary>
-        int flag1 = (0x80);
+        int alignPrintFlags = (0x80);
         int flag2 = 0;
         Font font = new Font("Arial", 9);
         int fontsize = 0;
@@ -62,7 +62,7 @@ namespace Class
         bool islabelcorneritemuse = true;
         bool isprint = true;
         labelcorneritems labelcorner = new labelcorneritems();
-        LabelFontDef labelfef = new LabelFontDef();
+        LabelFontDef fontTable = new LabelFontDef();
         LabelDataOption labeloption = LabelDataOption.ldoNULL;
         int linesize = 1;
         MonthFormatOption monthformat = MonthFormatOption.Number;
@@ -98,7 +98,7 @@ namespace Class
         Bitmap barcode0 = null, barcode90 = null, barcode270 = null, qrcode = null;
         public EditorItem()
         {
-            ele1.LoadLanguage();
+            catalogue.LoadLanguage();
         }
 
         /// <summary>
@@ -259,15 +259,15 @@ namespace Class
             horizontalCnt = item.HorizontalCnt;
             verticalCnt = item.VerticalCnt;
             isprint = item.Print == 1;
-            // flag1 goes to the device as is, so its print bit comes along with the print flag.
-            flag1 = item.flag1;
+            // alignPrintFlags goes to the device as is, so its print bit comes along with the print flag.
+            alignPrintFlags = item.alignPrintFlags;
             caption = item.Caption;
             id = item.Id;
             width = item.Width;
             height = item.Height;
             eddy = (EddyOption)item.Eddy;
 
-            b_eddy = (EddyOption)item.B_Eddy;
+            previousEddy = (EddyOption)item.PreviousEddy;
             labeloption = item.Labeloption;
             displayname = item.DisplayName;
             name = item.Name;
@@ -287,8 +287,8 @@ namespace Class
                 {
                     if (qrcode == null)
                     {
-                        int kMoudleSize = 0;
-                        qrcode = (System.Drawing.Bitmap)barcode1.Encode(item.Caption, ThoughtWorks.QRCode.Codec.QRCodeEncoder.ENCODE_MODE.BYTE, 4, kMoudleSize, QRCodeEncoder.ERROR_CORRECTION.L);
+                        int qrVersion = 0;
+                        qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(item.Caption, ThoughtWorks.QRCode.Codec.QRCodeEncoder.ENCODE_MODE.BYTE, 4, qrVersion, QRCodeEncoder.ERROR_CORRECTION.L);
                     }
                     qrcode.Save(System.Windows.Forms.Application.StartupPath + "\\temp\\Eq.bmp");
                 }
@@ -425,7 +425,7 @@ namespace Class
                                 // width becomes the height, undoing the swap made for the rotated
                                 // layout.
                                 int h0 = height;
-                                if (eddy != b_eddy && b_eddy != EddyOption.eoNull) h0 = width;
+                                if (eddy != previousEddy && previousEddy != EddyOption.eoNull) h0 = width;
                                 // The displayed width is fixed by barcode family (226 for
                                 // EAN13/EN8, 288 otherwise) whatever the caption length.
                                 if (BarcodeType == BarcodeTypeOption.EAN13 || BarcodeType == BarcodeTypeOption.EN8)
@@ -434,11 +434,11 @@ namespace Class
                                     width = 288;
                                 height = h0;
 
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 // Every linear family is previewed with a CODE128 encoding of the
                                 // caption. Only the size rule above differs by family.
-                                barcode0 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
-                                b_eddy = eddy;
+                                barcode0 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                previousEddy = eddy;
                                 DrawImageParaRectAttribAbort(e, barcode0, Rect, this, barcode_height);
                                 #endregion
                                 break;
@@ -447,11 +447,11 @@ namespace Class
                                 // QR module size is twodimensioncode * size / 3 with integer
                                 // division. Example: defaults 2 and size 3 give 2. Size is raised
                                 // to at least 1 first.
-                                int oooooo = (int)xgtwodimensioncodesize;
-                                oooooo = System.Math.Max(oooooo, 1);
+                                int codeSize = (int)xgtwodimensioncodesize;
+                                codeSize = System.Math.Max(codeSize, 1);
                                 // This call throws on an empty or unsuitable caption. Nothing here
                                 // catches it, so the paint call fails.
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * oooooo / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
                                 DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
@@ -480,20 +480,20 @@ namespace Class
                                 else
                                     h1 = 288;
 
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 // The rotated bitmap is built once and then cached until a
                                 // property change (PrintRefresh) drops it.
                                 if (barcode90 == null)
                                 {
 
-                                    barcode90 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                    barcode90 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
                                 }
                                 // On the first paint after switching from 0 degrees, width and
                                 // height are swapped, with the new width capped at 226/288. Later
                                 // paints only cap the height.
-                                if (this.b_eddy == EddyOption.eo0)
+                                if (this.previousEddy == EddyOption.eo0)
                                 {
-                                    this.b_eddy = this.eddy;
+                                    this.previousEddy = this.eddy;
                                     SetRect(System.Math.Min(Height, h1), Width);
                                 }
                                 else
@@ -505,11 +505,11 @@ namespace Class
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
-                                int xx = (int)xgtwodimensioncodesize;
+                                int codeSize = (int)xgtwodimensioncodesize;
                                 // Unlike the 0-degree case, size is clamped after encoding. Size 0
                                 // gives module size 0 here, and the clamp has no effect.
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * xx / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                xx = System.Math.Max(xx, 1);
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                codeSize = System.Math.Max(codeSize, 1);
 
                                 DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
                                 break;
@@ -537,15 +537,15 @@ namespace Class
                                     h3 = 226;
                                 else
                                     h3 = 288;
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 if (barcode270 == null)
                                 {
-                                    barcode270 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                    barcode270 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
                                 }
 
-                                if (this.b_eddy == EddyOption.eo0)
+                                if (this.previousEddy == EddyOption.eo0)
                                 {
-                                    this.b_eddy = this.eddy;
+                                    this.previousEddy = this.eddy;
                                     SetRect(System.Math.Min(Height, h3), Width);
                                 }
                                 else
@@ -556,9 +556,9 @@ namespace Class
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
-                                int rt = (int)xgtwodimensioncodesize;
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * rt / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                rt = System.Math.Max(rt, 1);
+                                int codeSize = (int)xgtwodimensioncodesize;
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                codeSize = System.Math.Max(codeSize, 1);
 
                                 DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
                                 break;
@@ -631,14 +631,14 @@ namespace Class
                     break;
                 case FillOption.Fill:
                     {
-                        Brush brushe = new SolidBrush(Color.Black);
+                        Brush brush = new SolidBrush(Color.Black);
                         switch (Shape)
                         {
                             case (int)ShapeOption.Rectangle:
-                                e.FillRectangle(brushe, Rect);
+                                e.FillRectangle(brush, Rect);
                                 break;
                             case (int)ShapeOption.Ellipse:
-                                e.FillEllipse(brushe, Rect);
+                                e.FillEllipse(brush, Rect);
                                 break;
                         }
                     }
@@ -650,7 +650,7 @@ namespace Class
         /// Draws the caption into a local Width x Height surface. It measures the text and places
         /// it for 90, 180 or 270 degrees before drawing.
         /// </summary>
-        private void DisplayString(Graphics e, labeleditor editors, Pen blackPen, bool t)
+        private void DrawCaption(Graphics e, labeleditor editors, Pen blackPen)
         {
             Rectangle rect1 = new Rectangle(0, 0, Width, Height);
             fontRecord fr = GetFontInfo((FontOption)Fonttype);
@@ -818,7 +818,7 @@ namespace Class
             using (Bitmap map = new Bitmap(Width, Height))
             {
                 Graphics g = System.Drawing.Graphics.FromImage(map);
-                DisplayString(g, editors, blackPen, true);
+                DrawCaption(g, editors, blackPen);
                 e.DrawImage(map, Rect);
             }
             // In design mode with no package data the element name is drawn as a gray tag at the
@@ -989,14 +989,10 @@ namespace Class
         /// </summary>
         public string execute()
         {
-            // This local shadows the field flag1; the field itself is written as field 12.
-            int flag1 = 0;
-            string val = "";
-
-            val = ((int)horizontalAlign).ToString() + "," + ((int)verticalAlign).ToString() + "," + ((int)frame).ToString() + ",";
+            string val = ((int)horizontalAlign).ToString() + "," + ((int)verticalAlign).ToString() + "," + ((int)frame).ToString() + ",";
             // Field 3 (option) is written but ignored on load, where selection is always reset.
             val += ((int)option).ToString() + "," + x.ToString() + "," + y.ToString() + "," + fontsize.ToString() + "," + type.ToString() + "," + property.ToString() + ",";
-            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.flag1.ToString() + "," + this.flag2.ToString() + "," + caption.Replace(',', '\x1F') + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
+            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.alignPrintFlags.ToString() + "," + this.flag2.ToString() + "," + caption.Replace(',', '\x1F') + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
             if (strikeout)
                 val += "1,";
             else
@@ -1022,16 +1018,15 @@ namespace Class
             {
                 val += "0,";
             }
-            val += ((int)font.Style).ToString() + "," + font.Size.ToString(CultureInfo.InvariantCulture) + "," + font.Name.ToString() + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.Replace(',', '\x1F') + "," + weightstr.Replace(',', '\x1F') + ",";
-            flag1 = Twodimensioncode; //给二维码抹黑的宽度px
-            val += flag1.ToString();
+            val += ((int)font.Style).ToString() + "," + font.Size.ToString(CultureInfo.InvariantCulture) + "," + font.Name + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.Replace(',', '\x1F') + "," + weightstr.Replace(',', '\x1F') + ",";
+            val += Twodimensioncode.ToString(); //给二维码抹黑的宽度px
             return val;
         }
 
         /// <summary>
         /// Packs this element into the device's binary record. Bytes 0-3 hold type, property2,
         /// barcode type and font type; bytes 4-11 hold x, y, width and height as two bytes each,
-        /// high byte first. Byte 12 is flag1, byte 13 the rotations, byte 14 the strike-out bit and
+        /// high byte first. Byte 12 is alignPrintFlags, byte 13 the rotations, byte 14 the strike-out bit and
         /// byte 15 the date format. Text goes from byte 17, so buf must hold at least 32 bytes for
         /// the ids that write text.
         /// </summary>
@@ -1050,35 +1045,35 @@ namespace Class
             buf[index] = encoding.Lo(Width); index++;
             buf[index] = encoding.Hi(Height); index++;
             buf[index] = encoding.Lo(Height); index++;
-            // Bits 0-1 of flag1 carry horizontal alignment and bits 2-3 vertical alignment. Each
+            // Bits 0-1 of alignPrintFlags carry horizontal alignment and bits 2-3 vertical alignment. Each
             // case clears its own two bits before setting them, so bit 7 (print) and the other
-            // bits keep their value. Example: flag1 0x80 with center and bottom gives 0x80|0x01 =
+            // bits keep their value. Example: alignPrintFlags 0x80 with center and bottom gives 0x80|0x01 =
             // 0x81, then 0x81&0xF3|0x08 = 0x89.
             switch (horizontalAlign)
             {
                 case HorizontalOption.hoLeft:
-                    flag1 = flag1 & (0xFC);
+                    alignPrintFlags = alignPrintFlags & (0xFC);
                     break;
                 case HorizontalOption.hoCenter:
-                    flag1 = flag1 & (0xFC); flag1 = flag1 | (0x01);
+                    alignPrintFlags = alignPrintFlags & (0xFC); alignPrintFlags = alignPrintFlags | (0x01);
                     break;
                 case HorizontalOption.hoRight:
-                    flag1 = flag1 & (0xFC); flag1 = flag1 | (0x02);
+                    alignPrintFlags = alignPrintFlags & (0xFC); alignPrintFlags = alignPrintFlags | (0x02);
                     break;
             }
             switch (verticalAlign)
             {
                 case VerticalOption.hoTop:
-                    flag1 = flag1 & (0xF3);
+                    alignPrintFlags = alignPrintFlags & (0xF3);
                     break;
                 case VerticalOption.hoCenter:
-                    flag1 = flag1 & (0xF3); flag1 = flag1 | (0x04);
+                    alignPrintFlags = alignPrintFlags & (0xF3); alignPrintFlags = alignPrintFlags | (0x04);
                     break;
                 case VerticalOption.hoBottom:
-                    flag1 = flag1 & (0xF3); flag1 = flag1 | (0x08);
+                    alignPrintFlags = alignPrintFlags & (0xF3); alignPrintFlags = alignPrintFlags | (0x08);
                     break;
             }
-            buf[index] = encoding.Lo(flag1); index++;
+            buf[index] = encoding.Lo(alignPrintFlags); index++;
             // Eddy and shape rotation are ORed into one byte, so their values must not share bits
             // for the device to tell them apart.
             buf[index] = (byte)(encoding.Lo((int)eddy) | encoding.Lo((int)shapeeddy)); index++;
@@ -1139,7 +1134,7 @@ namespace Class
 
         public fontRecord GetFontInfo(FontOption fonttype)
         {
-            return labelfef.GetFont(fonttype);
+            return fontTable.GetFont(fonttype);
         }
 
         /// <summary>
@@ -1148,19 +1143,18 @@ namespace Class
         /// </summary>
         public string GetImageData(String imgfilename)
         {
-            string st = "";
+            string base64 = "";
             if (System.IO.File.Exists(imgfilename))
             {
                 using (System.IO.FileStream fs = new System.IO.FileStream(imgfilename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     int count = (int)fs.Length;
-                    int a = count / 16;
-                    byte[] b = new byte[count];
-                    fs.Read(b, 0, count);
-                    st = Convert.ToBase64String(b, 0, count);
+                    byte[] bytes = new byte[count];
+                    fs.Read(bytes, 0, count);
+                    base64 = Convert.ToBase64String(bytes, 0, count);
                 }
             }
-            return st.ToString().Trim();
+            return base64.Trim();
         }
         public labelcorneritem GetLabelCorner(Point p)
         {
@@ -1172,9 +1166,9 @@ namespace Class
         /// </summary>
         private int GetXGCodeWidth()
         {
-            int a = (int)xgtwodimensioncodever;
-            int b = (int)xgtwodimensioncodesize;
-            return (a * 2 + 1) * 6 * b;
+            int version = (int)xgtwodimensioncodever;
+            int size = (int)xgtwodimensioncodesize;
+            return (version * 2 + 1) * 6 * size;
         }
         /// <summary>
         /// Fills type, label kind, defaults and the grid property list from the element catalogue
@@ -1182,7 +1176,7 @@ namespace Class
         /// </summary>
         public void InitProperty(int id)
         {
-            ElementItem item = ele1.IndexOf(id);
+            ElementItem item = catalogue.IndexOf(id);
             if (item != null)
             {
                 type = item.Type;
@@ -1243,22 +1237,21 @@ namespace Class
         /// </summary>
         public string SetImageData(String value, String imagename)
         {
-            string re = "";
             Random rd = new Random();
-            int rd1 = rd.Next(99999999);
-            re = Application.StartupPath + "\\temp\\" + imagename + DateTime.Now.ToString("yyyyMMddHHmmss") + rd1.ToString() + "~tmp";
-            using (FileStream fs = new FileStream(re, FileMode.Create))
+            int suffix = rd.Next(99999999);
+            string path = Application.StartupPath + "\\temp\\" + imagename + DateTime.Now.ToString("yyyyMMddHHmmss") + suffix.ToString() + "~tmp";
+            using (FileStream fs = new FileStream(path, FileMode.Create))
             {
                 byte[] b = Convert.FromBase64String(value);
                 fs.Write(b, 0, b.Length);
             }
-            if (System.IO.File.Exists(re))
+            if (System.IO.File.Exists(path))
             {
-                imagefile = re;
+                imagefile = path;
                 // GDI+ keeps the file locked for as long as this Bitmap is alive.
                 imagemap = new Bitmap(imagefile);
             }
-            return re;
+            return path;
         }
 
         public void SetPoint(int xx, int yy)
@@ -1285,7 +1278,7 @@ namespace Class
             y = yy;
             width = w;
             height = h;
-            labelfef.AdjustFont((FontOption)Fonttype, ref width, ref height);
+            fontTable.AdjustFont((FontOption)Fonttype, ref width, ref height);
         }
 
         /// <summary>
@@ -1298,7 +1291,7 @@ namespace Class
             try
             {
                 int value = 0;
-                string[] str = val.ToString().Split(',');
+                string[] str = val.Split(',');
                 value = Convert.ToInt32(str[0], 10); horizontalAlign = (HorizontalOption)value;
                 value = Convert.ToInt32(str[1], 10); verticalAlign = (VerticalOption)value;
                 value = Convert.ToInt32(str[2], 10); frame = (FrameOption)value;
@@ -1311,9 +1304,9 @@ namespace Class
                 fonttype = (FontOption)Convert.ToInt32(str[9], 10);
                 horizontalCnt = Convert.ToInt32(str[10], 10);
                 verticalCnt = Convert.ToInt32(str[11], 10);
-                flag1 = Convert.ToInt32(str[12], 10);
-                // Bit 7 of flag1 is the print flag, as the Print setter keeps it.
-                isprint = (flag1 & 0x80) != 0;
+                alignPrintFlags = Convert.ToInt32(str[12], 10);
+                // Bit 7 of alignPrintFlags is the print flag, as the Print setter keeps it.
+                isprint = (alignPrintFlags & 0x80) != 0;
                 flag2 = Convert.ToInt32(str[13], 10);
                 caption = str[14].Replace('\x1F', ',');
                 width = Convert.ToInt32(str[15], 10);
@@ -1343,17 +1336,16 @@ namespace Class
                 value = Convert.ToInt32(str[27], 10);
                 double d = Convert.ToDouble(str[28], CultureInfo.InvariantCulture);
                 string fontname = str[29];
-                Font f = new Font(fontname, (float)d, (FontStyle)value);
-                font = f;
+                font = new Font(fontname, (float)d, (FontStyle)value);
                 linesize = Convert.ToInt32(str[30], 10);
                 value = Convert.ToInt32(str[31], 10); fill = (FillOption)value;
                 value = Convert.ToInt32(str[32], 10); shapeeddy = (LabelEddy)value;
                 value = Convert.ToInt32(str[33], 10); barcodetype = (BarcodeTypeOption)value;
                 value = Convert.ToInt32(str[34], 10); shape = (ShapeOption)value;
                 value = Convert.ToInt32(str[35], 10); eddy = (EddyOption)value;
-                // b_eddy is reset so the first paint after loading does not treat the saved
+                // previousEddy is reset so the first paint after loading does not treat the saved
                 // rotation as a change and swap width and height.
-                b_eddy = EddyOption.eoNull;
+                previousEddy = EddyOption.eoNull;
                 countstr = str[36].Replace('\x1F', ',');
                 weightstr = str[37].Replace('\x1F', ',');
                 // Assigning through the property raises OnRefresh once the record is loaded.
@@ -1363,10 +1355,10 @@ namespace Class
             {
             }
         }
-        public int B_Eddy
+        public int PreviousEddy
         {
-            get { return (int)b_eddy; }
-            set { b_eddy = (EddyOption)value; }
+            get { return (int)previousEddy; }
+            set { previousEddy = (EddyOption)value; }
         }
         [Class.SRDescription("EditorItemBarcodeSizeDesc")]
         [SRDisplayName("EditorItemBarcodeSize")]
@@ -1483,7 +1475,7 @@ namespace Class
         }
 
         /// <summary>
-        /// The setter records the previous value in b_eddy before changing it. Display compares the
+        /// The setter records the previous value in previousEddy before changing it. Display compares the
         /// two to decide whether width and height should be swapped.
         /// </summary>
         [Class.SRDescription("EditorItemEddyDesc")]
@@ -1494,7 +1486,7 @@ namespace Class
             get { return (int)eddy; }
             set
             {
-                b_eddy = eddy;
+                previousEddy = eddy;
                 eddy = (EddyOption)value;
                 PrintRefresh();
             }
@@ -1545,7 +1537,7 @@ namespace Class
                 // overwriting a width and height set by hand.
                 fonttype = (FontOption)value;//f6.13
                 
-                labelfef.AdjustFont(fonttype, ref width, ref height);
+                fontTable.AdjustFont(fonttype, ref width, ref height);
                 PrintRefresh();
             }
         }
@@ -1769,18 +1761,18 @@ namespace Class
         public int Print
         {
             get { return (isprint ? 1 : 0); }
-            // Keeps bit 7 of flag1 in step with the print flag, because flag1 is sent to the
+            // Keeps bit 7 of alignPrintFlags in step with the print flag, because alignPrintFlags is sent to the
             // device as is. Any value other than 1 means not printed.
             set
             {
                 isprint = (value == 1);
                 if (isprint)
                 {
-                    flag1 = (flag1 | 0x80);
+                    alignPrintFlags = (alignPrintFlags | 0x80);
                 }
                 else
                 {
-                    flag1 = flag1 & 0x7F;
+                    alignPrintFlags = alignPrintFlags & 0x7F;
                 }
                 PrintRefresh();
             }
