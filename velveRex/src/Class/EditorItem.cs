@@ -390,7 +390,7 @@ namespace Class
             }
             // Barcodes (type 1) are drawn here only while not in package mode. Packaged elements
             // and every other type fall through to the text/image branch below.
-            if ((Type == 1) && (pdataoption == 0))
+            if ((Type == 1) && (pdataoption == PackageDataOption.pdoNULL))
             {
                 // This local shadows the field barcode_height, so the canvas always crops barcodes
                 // to 55 rows whatever BarcodeHeight is set to.
@@ -408,7 +408,7 @@ namespace Class
                 // area with no rotation case run, leaving only the frame.
                 switch (Eddy)
                 {
-                    case 0:
+                    case (int)LabelEddy.Eddy0:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -463,7 +463,7 @@ namespace Class
                                 break;
                         }
                         break;
-                    case 1:
+                    case (int)LabelEddy.Eddy90:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -521,7 +521,7 @@ namespace Class
                                 break;
                         }
                         break;
-                    case 3:
+                    case (int)LabelEddy.Eddy270:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -662,15 +662,15 @@ namespace Class
             StringFormat stringFormat1 = new StringFormat(StringFormatFlags.NoClip);
             switch (HorizontalAlign)
             {
-                case 0: stringFormat1.Alignment = StringAlignment.Near; break;
-                case 1: stringFormat1.Alignment = StringAlignment.Center; break;
-                case 2: stringFormat1.Alignment = StringAlignment.Far; break;
+                case (int)HorizontalOption.hoLeft: stringFormat1.Alignment = StringAlignment.Near; break;
+                case (int)HorizontalOption.hoCenter: stringFormat1.Alignment = StringAlignment.Center; break;
+                case (int)HorizontalOption.hoRight: stringFormat1.Alignment = StringAlignment.Far; break;
             }
             switch (VerticalAlign)
             {
-                case 0: stringFormat1.LineAlignment = StringAlignment.Near; break;
-                case 1: stringFormat1.LineAlignment = StringAlignment.Center; break;
-                case 2: stringFormat1.LineAlignment = StringAlignment.Far; break;
+                case (int)VerticalOption.hoTop: stringFormat1.LineAlignment = StringAlignment.Near; break;
+                case (int)VerticalOption.hoCenter: stringFormat1.LineAlignment = StringAlignment.Center; break;
+                case (int)VerticalOption.hoBottom: stringFormat1.LineAlignment = StringAlignment.Far; break;
             }
 
             #region mirror
@@ -917,7 +917,7 @@ namespace Class
 
                 switch (button.Eddy)
                 {
-                    case 0://显示0度
+                    case (int)LabelEddy.Eddy0://显示0度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
@@ -934,7 +934,7 @@ namespace Class
                         desRect.Width = p5;
                         desRect.Height = p6;
                         break;
-                    case 1://显示90度
+                    case (int)LabelEddy.Eddy90://显示90度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
@@ -948,7 +948,7 @@ namespace Class
                         p5 = map.Height - p2;
                         p6 = map.Width;
                         break;
-                    case 3://显示270度
+                    case (int)LabelEddy.Eddy270://显示270度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
@@ -1480,7 +1480,7 @@ namespace Class
         /// </summary>
         [Class.SRDescription("EditorItemEddyDesc")]
         [SRDisplayName("EditorItemEddy")]
-        [TypeConverter(typeof(PropertyGridComboxItemEddyNNN))]
+        [TypeConverter(typeof(PropertyGridComboxItemBarcodeEddy))]
         public int Eddy
         {
             get { return (int)eddy; }
@@ -1991,7 +1991,7 @@ namespace Class
         /// <summary>
         /// Offers only 0, 90 and 270 degrees, matching the rotations Display handles for barcodes.
         /// </summary>
-        public class PropertyGridComboxItemEddyNNN : ComboboxItemTypeConvert
+        public class PropertyGridComboxItemBarcodeEddy : ComboboxItemTypeConvert
         {
             public override void GetConvertHash()
             {
@@ -2004,8 +2004,8 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, PublicDefine.translatelanguage1.GetMsg("None", "None"));
-                _hash.Add(1, PublicDefine.translatelanguage1.GetMsg("Fill", "Fill"));
+                _hash.Add((int)FillOption.None, PublicDefine.translatelanguage1.GetMsg("None", "None"));
+                _hash.Add((int)FillOption.Fill, PublicDefine.translatelanguage1.GetMsg("Fill", "Fill"));
             }
         }
         /// <summary>
@@ -2043,8 +2043,8 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, PublicDefine.translatelanguage1.GetMsg("foNULL", "foNULL"));
-                _hash.Add(1, PublicDefine.translatelanguage1.GetMsg("foLine", "foLine"));
+                _hash.Add((int)FrameOption.foNULL, PublicDefine.translatelanguage1.GetMsg("foNULL", "foNULL"));
+                _hash.Add((int)FrameOption.foLine, PublicDefine.translatelanguage1.GetMsg("foLine", "foLine"));
             }
         }
         public class PropertyGridComboxItemHorizontalAlign : ComboboxItemTypeConvert
@@ -2060,20 +2060,11 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, "24");
-                _hash.Add(1, "12");
+                _hash.Add((int)HoursClockFormatOption.hcf24, "24");
+                _hash.Add((int)HoursClockFormatOption.hcf12, "12");
             }
         }
         public class PropertyGridComboxItemVerticalAlign : ComboboxItemTypeConvert
-        {
-            public override void GetConvertHash()
-            {
-                _hash.Add((int)VerticalOption.hoTop, PublicDefine.translatelanguage1.GetMsg("hoTop", "hoTop"));
-                _hash.Add((int)VerticalOption.hoCenter, PublicDefine.translatelanguage1.GetMsg("hoCenter", "hoCenter"));
-                _hash.Add((int)VerticalOption.hoBottom, PublicDefine.translatelanguage1.GetMsg("hoBottom", "hoBottom"));
-            }
-        }
-        public class PropertyGridComboxItemVerticalAlignNNN : ComboboxItemTypeConvert
         {
             public override void GetConvertHash()
             {
