@@ -439,7 +439,7 @@ namespace Class
                                 // caption. Only the size rule above differs by family.
                                 barcode0 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
                                 previousEddy = eddy;
-                                DrawImageParaRectAttribAbort(e, barcode0, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, barcode0, Rect, this, barcode_height);
                                 #endregion
                                 break;
                             case BarcodeTypeOption.PlanarCode:
@@ -452,7 +452,7 @@ namespace Class
                                 // This call throws on an empty or unsuitable caption. Nothing here
                                 // catches it, so the paint call fails.
                                 qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -501,7 +501,7 @@ namespace Class
                                     SetRect(Width, System.Math.Min(Height, h1));
                                 }
 
-                                DrawImageParaRectAttribAbort(e, barcode90, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, barcode90, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
@@ -511,7 +511,7 @@ namespace Class
                                 qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
                                 codeSize = System.Math.Max(codeSize, 1);
 
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -552,7 +552,7 @@ namespace Class
                                 {
                                     SetRect(Width, System.Math.Min(Height, h3));
                                 }
-                                DrawImageParaRectAttribAbort(e, barcode270, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, barcode270, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
@@ -560,7 +560,7 @@ namespace Class
                                 qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
                                 codeSize = System.Math.Max(codeSize, 1);
 
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -905,17 +905,16 @@ namespace Class
         /// Renders the barcode bitmap through a 600x600 scratch image, rotated to the element's
         /// Eddy. Content past 600 pixels in either direction is lost.
         /// </summary>
-        private void DrawImageParaRectAttribAbort(Graphics e, Bitmap map, Rectangle Rect, EditorItem button, int barcode_height)
+        private void DrawBarcodeImage(Graphics e, Bitmap map, Rectangle Rect, EditorItem item, int barcode_height)
         {
             int p1 = 0, p2 = 0, p3 = 0, p4 = 0, p5 = 0, p6 = 0;
-            GraphicsUnit graphicsUnit1 = GraphicsUnit.Pixel;
-            using (Bitmap map1 = new Bitmap(600, 600))
+            using (Bitmap rotated = new Bitmap(600, 600))
             {
                 Rectangle desRect = Rect;
-                Graphics bitG2 = Graphics.FromImage(map1);
+                Graphics rotatedGraphics = Graphics.FromImage(rotated);
                 Rectangle srcRect2 = new Rectangle(0, 0, Rect.Width, Rect.Height);
 
-                switch (button.Eddy)
+                switch (item.Eddy)
                 {
                     case (int)LabelEddy.Eddy0://显示0度
                         p3 = 0;
@@ -928,9 +927,9 @@ namespace Class
                         p2 = Math.Abs(map.Height - barcode_height);
                         p5 = map.Width;
                         p6 = Rect.Height;
-                        bitG2.TranslateTransform(0, 0);
-                        bitG2.RotateTransform(0);
-                        bitG2.DrawImage(map/*源图象*/, srcRect2, p1/*X*/, p2/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(0, 0);
+                        rotatedGraphics.RotateTransform(0);
+                        rotatedGraphics.DrawImage(map/*源图象*/, srcRect2, p1/*X*/, p2/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, GraphicsUnit.Pixel);
                         desRect.Width = p5;
                         desRect.Height = p6;
                         break;
@@ -941,9 +940,9 @@ namespace Class
                         p2 = Math.Abs(map.Height - barcode_height);
                         // The shift of 10 pixels less than half the bitmap height places the
                         // rotated image. The 0-degree case instead draws at the origin.
-                        bitG2.TranslateTransform(map.Height / 2 - 10, 0);
-                        bitG2.RotateTransform(90);
-                        bitG2.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(map.Height / 2 - 10, 0);
+                        rotatedGraphics.RotateTransform(90);
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
 
                         p5 = map.Height - p2;
                         p6 = map.Width;
@@ -955,9 +954,9 @@ namespace Class
                         p2 = Math.Abs(map.Height - barcode_height);
                         // A 270-degree rotation about the origin moves content to negative y.
                         // Shifting down by the bitmap width brings it back into view.
-                        bitG2.TranslateTransform(0, map.Width);
-                        bitG2.RotateTransform(270);
-                        bitG2.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(0, map.Width);
+                        rotatedGraphics.RotateTransform(270);
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
                         p5 = map.Height - p2;
                         p6 = map.Width;
                         break;
@@ -965,13 +964,13 @@ namespace Class
 
                 // QR codes (PlanarCode and GS1QR) draw the unrotated source directly, while every
                 // other type uses the rotated scratch image.
-                if (button.BarcodeType == BarcodeTypeOption.PlanarCode || button.BarcodeType == BarcodeTypeOption.GS1QR)
+                if (item.BarcodeType == BarcodeTypeOption.PlanarCode || item.BarcodeType == BarcodeTypeOption.GS1QR)
                 {
-                    e.DrawImage(map, desRect, p3, p4, p5, p6, graphicsUnit1);
+                    e.DrawImage(map, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
                 }
                 else
                 {
-                    e.DrawImage(map1, desRect, p3, p4, p5, p6, graphicsUnit1);
+                    e.DrawImage(rotated, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
                 }
             }
         }
