@@ -2120,141 +2120,141 @@ namespace Class
             {
                 PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, true);
                 List<PropertyDescriptor> ColletionNew = new List<PropertyDescriptor>();
-                EditorItem et = value as EditorItem;
+                EditorItem item = value as EditorItem;
                 #region
-                if (et.Visibles.IndexOf("LabelName"))
+                if (item.Visibles.IsEnabled("LabelName"))
                 {
                     ColletionNew.Add(pdc["LabelName"]);
                 }
-                if (et.Visibles.IndexOf("PrintUnit"))
+                if (item.Visibles.IsEnabled("PrintUnit"))
                 {
                     ColletionNew.Add(pdc["PrintUnit"]);
                 }
-                if (et.Visibles.IndexOf("DateFormatChar"))
+                if (item.Visibles.IsEnabled("DateFormatChar"))
                 {
                     ColletionNew.Add(pdc["DateFormatChar"]);
                 }
-                if (et.Visibles.IndexOf("DateFormat"))
+                if (item.Visibles.IsEnabled("DateFormat"))
                 {
                     ColletionNew.Add(pdc["DateFormat"]);
                 }
-                if (et.Visibles.IndexOf("TimeFormat"))
+                if (item.Visibles.IsEnabled("TimeFormat"))
                 {
                     ColletionNew.Add(pdc["TimeFormat"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeSize"))
+                if (item.Visibles.IsEnabled("BarcodeSize"))
                 {
                     ColletionNew.Add(pdc["BarcodeSize"]);
                 }
-                if (et.Visibles.IndexOf("LineSize"))
+                if (item.Visibles.IsEnabled("LineSize"))
                 {
                     ColletionNew.Add(pdc["LineSize"]);
                 }
-                if (et.Visibles.IndexOf("Eddy"))
+                if (item.Visibles.IsEnabled("Eddy"))
                 {
                     ColletionNew.Add(pdc["Eddy"]);
                 }
-                if (et.Visibles.IndexOf("CountStr"))
+                if (item.Visibles.IsEnabled("CountStr"))
                 {
                     ColletionNew.Add(pdc["CountStr"]);
                 }
-                if (et.Visibles.IndexOf("WeightStr"))
+                if (item.Visibles.IsEnabled("WeightStr"))
                 {
                     ColletionNew.Add(pdc["WeightStr"]);
                 }
-                if (et.Visibles.IndexOf("Print"))
+                if (item.Visibles.IsEnabled("Print"))
                 {
                     ColletionNew.Add(pdc["Print"]);
                 }
-                if (et.Visibles.IndexOf("Height"))
+                if (item.Visibles.IsEnabled("Height"))
                 {
                     ColletionNew.Add(pdc["Height"]);
                 }
-                if (et.Visibles.IndexOf("Width"))
+                if (item.Visibles.IsEnabled("Width"))
                 {
                     ColletionNew.Add(pdc["Width"]);
                 }
-                if (et.Visibles.IndexOf("X"))
+                if (item.Visibles.IsEnabled("X"))
                 {
                     ColletionNew.Add(pdc["X"]);
                 }
-                if (et.Visibles.IndexOf("Y"))
+                if (item.Visibles.IsEnabled("Y"))
                 {
                     ColletionNew.Add(pdc["Y"]);
                 }
-                if (et.Visibles.IndexOf("Caption"))
+                if (item.Visibles.IsEnabled("Caption"))
                 {
                     ColletionNew.Add(pdc["Caption"]);
                 }
-                if (et.Visibles.IndexOf("Fonttype"))
+                if (item.Visibles.IsEnabled("Fonttype"))
                 {
                     ColletionNew.Add(pdc["Fonttype"]);
                 }
-                if (et.Visibles.IndexOf("HorizontalAlign"))
+                if (item.Visibles.IsEnabled("HorizontalAlign"))
                 {
                     ColletionNew.Add(pdc["HorizontalAlign"]);
                 }
-                if (et.Visibles.IndexOf("VerticalAlign"))
+                if (item.Visibles.IsEnabled("VerticalAlign"))
                 {
                     ColletionNew.Add(pdc["VerticalAlign"]);
                 }
-                if (et.Visibles.IndexOf("Frame"))
+                if (item.Visibles.IsEnabled("Frame"))
                 {
                     ColletionNew.Add(pdc["Frame"]);
                 }
-                if (et.Visibles.IndexOf("FontSize"))
+                if (item.Visibles.IsEnabled("FontSize"))
                 {
                     ColletionNew.Add(pdc["FontSize"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeType"))
+                if (item.Visibles.IsEnabled("BarcodeType"))
                 {
                     ColletionNew.Add(pdc["BarcodeType"]);
                 }
-                if (et.Visibles.IndexOf("Shape"))
+                if (item.Visibles.IsEnabled("Shape"))
                 {
                     ColletionNew.Add(pdc["Shape"]);
                 }
-                if (et.Visibles.IndexOf("StrikeOut"))
+                if (item.Visibles.IsEnabled("StrikeOut"))
                 {
                     ColletionNew.Add(pdc["StrikeOut"]);
                 }
-                if (et.Visibles.IndexOf("Font"))
+                if (item.Visibles.IsEnabled("Font"))
                 {
                     ColletionNew.Add(pdc["Font"]);
                 }
-                if (et.Visibles.IndexOf("Fill"))
+                if (item.Visibles.IsEnabled("Fill"))
                 {
                     ColletionNew.Add(pdc["Fill"]);
                 }
-                if (et.Visibles.IndexOf("ShapeEddy"))
+                if (item.Visibles.IsEnabled("ShapeEddy"))
                 {
                     ColletionNew.Add(pdc["ShapeEddy"]);
                 }
-                if (et.Visibles.IndexOf("Twodimensioncode"))
+                if (item.Visibles.IsEnabled("Twodimensioncode"))
                 {
                     ColletionNew.Add(pdc["Twodimensioncode"]);
                 }
-                if (et.Visibles.IndexOf("Xgtwodimensioncodever"))
+                if (item.Visibles.IsEnabled("Xgtwodimensioncodever"))
                 {
                     ColletionNew.Add(pdc["Xgtwodimensioncodever"]);
                 }
-                if (et.Visibles.IndexOf("Xgtwodimensioncodesize"))
+                if (item.Visibles.IsEnabled("Xgtwodimensioncodesize"))
                 {
                     ColletionNew.Add(pdc["Xgtwodimensioncodesize"]);
                 }
-                if (et.Visibles.IndexOf("Monthformat"))
+                if (item.Visibles.IsEnabled("Monthformat"))
                 {
                     ColletionNew.Add(pdc["Monthformat"]);
                 }
-                if (et.Visibles.IndexOf("HoursClock"))
+                if (item.Visibles.IsEnabled("HoursClock"))
                 {
                     ColletionNew.Add(pdc["HoursClock"]);
                 }
-                if (et.Visibles.IndexOf("TextSplitChar"))
+                if (item.Visibles.IsEnabled("TextSplitChar"))
                 {
                     ColletionNew.Add(pdc["TextSplitChar"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeHeight"))
+                if (item.Visibles.IsEnabled("BarcodeHeight"))
                     ColletionNew.Add(pdc["BarcodeHeight"]);
                 #endregion
                 return new PropertyDescriptorCollection(ColletionNew.ToArray());

@@ -251,15 +251,15 @@ namespace Class
                                                                       "Xgtwodimensioncodesize,0","Monthformat,0","HoursClock,0"});
         }
 
-        private void AddPropertyPeriods(ElementLabelType o , string[] strs)
+        private void AddPropertyPeriods(ElementLabelType type , string[] entries)
         {
-            PropertyPeriods item=new PropertyPeriods(o ,strs);
+            PropertyPeriods item=new PropertyPeriods(type ,entries);
             Add(item);
         }
 
         /// <summary>
         /// Linear search. It returns null for a type without a table, such as eltNull, so callers
-        /// must check before calling IndexOf(string) on the result.
+        /// must check before calling IsEnabled on the result.
         /// </summary>
         public PropertyPeriods IndexOf(ElementLabelType option)
         {
@@ -285,17 +285,17 @@ namespace Class
             get { return option; }
         }
 
-        public PropertyPeriods(ElementLabelType o , string []strs)
+        public PropertyPeriods(ElementLabelType type , string []entries)
         {
-            option = o;
-            for (int i = 0; i < strs.Length ; i++ )
+            option = type;
+            for (int i = 0; i < entries.Length ; i++ )
             {
                 // "Eddy,1" splits into "Eddy" and "1". Fields after the flag are ignored, and the
                 // name keeps any spaces, so " Eddy" would not match "Eddy".
-                string[] iTemps=strs[i].Split(new char[]{','});
+                string[] parts=entries[i].Split(new char[]{','});
                 // Only an exact "1" counts; " 1" or "true" gives false.
-                bool il = iTemps[1].ToString() == "1";
-                AddPropertyPeriod(il , iTemps[0]);
+                bool enabled = parts[1] == "1";
+                AddPropertyPeriod(enabled , parts[0]);
             }
 
         }
@@ -311,7 +311,7 @@ namespace Class
         /// Returns the flag of the first entry with this exact, case-sensitive name. A name absent
         /// from the table returns false, the same as a disabled one.
         /// </summary>
-        public bool IndexOf(string value)
+        public bool IsEnabled(string value)
         {
             for (int i = 0; i < this.Count;i++)
             {
