@@ -124,7 +124,7 @@ namespace bltlabel
         private void pasteMenuItem_Click(object sender, EventArgs e)
         {
             if (CurPage == null) return;
-            CurPage.Label.Back();
+            CurPage.Label.SaveUndoState();
             CurPage.Label.PasteLabel();
         }
 
@@ -138,7 +138,7 @@ namespace bltlabel
         private void alignMenuItem_Click(object sender, EventArgs e)
         {
             if (CurPage == null) return;
-            CurPage.Label.Back();
+            CurPage.Label.SaveUndoState();
             CurPage.Label.SetComponentAlign((AlignOption)((ToolStripItem)sender).Tag);
         }
 
@@ -146,7 +146,7 @@ namespace bltlabel
         {
             if (CurPage == null) return;
             object tag = ((ToolStripItem)sender).Tag;
-            CurPage.Label.Back();
+            CurPage.Label.SaveUndoState();
             if (tag is HorizontalOption)
                 CurPage.Label.SetHorizontalAlign((HorizontalOption)tag);
             else
@@ -191,7 +191,7 @@ namespace bltlabel
             ElementItem element = (ElementItem)((ToolStripItem)sender).Tag;
             labeleditor label = CurPage.Label;
             int at = 20 * label.LabelItems.Count;
-            label.Back();
+            label.SaveUndoState();
             EditorItem item = label.AddLabel(element.Id, element.PropertyId, element.Type, at, at, element.Width, element.Height,
                 element.Visibles, element.DisplayName, element.Caption, element.LabelOption);
             label.SetLabelItem(item);

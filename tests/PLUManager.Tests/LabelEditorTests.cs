@@ -180,7 +180,7 @@ namespace PLUManager.Tests
             label.SetLabelItem(text);
 
             label.CopyLabel();                                            // the Edit menu's copy, then its paste
-            label.Back();
+            label.SaveUndoState();
             label.PasteLabel();
 
             Assert.Equal(2, label.LabelItems.Count);

@@ -16,7 +16,7 @@ namespace Class
         /// 
         /// 把一个值备份到集合中
         /// 
-        public void Back(EditorItems items)
+        public void Record(EditorItems items)
         {
             // A new change drops the states that were undone, which can no longer be redone.
             if (index + 1 < Count) RemoveRange(index + 1, Count - index - 1);
@@ -87,11 +87,11 @@ namespace Class
             return ei;
         }
 
-        public void Resume(EditorItems sourceitems, EditorItems descource)
+        public void Resume(EditorItems source, EditorItems target)
         {
             // Assign already clears the target, so this Clear only repeats it.
-            descource.Clear();
-            descource.Assign(sourceitems);
+            target.Clear();
+            target.Assign(source);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace Class
         private int package_db_len = 0x20;
         private EditorItems selectitems = new EditorItems();
         private Point startPoint = new Point(0, 0);
-        public UndoManager undo1 = new UndoManager();
+        public UndoManager undoManager = new UndoManager();
         #endregion
 
         Bitmap b_Bitmap = null;
@@ -101,7 +101,7 @@ namespace Class
             DoubleBuffered = true;
             elelabels.LoadLanguage();
             labelitems.OnRefresh+=new EventHandler(labelitems_OnRefresh);
-            undo1.Onundo = new UndoEvent(undo1_Onundo);
+            undoManager.Onundo = new UndoEvent(undoManager_Onundo);
             leContextMenuStrip = new LEContextMenuStrip();
             leContextMenuStrip.OnNewElement = new EventHandler(leContextMenuStrip_OnNewElement);
             leContextMenuStrip.OnEditElement = new EventHandler(leContextMenuStrip_OnEditElement);
@@ -262,18 +262,18 @@ namespace Class
             }
         }
         /// <summary>
-        /// 撤销
+        /// 记录当前状态,供撤销
         /// </summary>
-        public void Back()
+        public void SaveUndoState()
         {
-            undo1.Back(labelitems);
+            undoManager.Record(labelitems);
         }
         /// <summary>
         /// 清除所有
         /// </summary>
         public void Clear()
         {
-            undo1.Clear();
+            undoManager.Clear();
             labelitems.Clear();
             isMove = false;
             isMousedown = false;
@@ -538,7 +538,7 @@ namespace Class
         /// </summary>
         public void InitLabel()
         {
-            undo1_Onundo(null,UndoOption.uoNULL);
+            undoManager_Onundo(null,UndoOption.uoNULL);
             for (int i = 0; i < labelitems.Count; i++)
             {
                 labelitems[i].OnRefresh +=new EventHandler(labelitems_OnRefresh);
@@ -573,7 +573,7 @@ namespace Class
         public void Delete()
         {
             // The current state is recorded for undo before the selected elements are removed.
-            Back();
+            SaveUndoState();
             for (int i = 0; i < selectitems.Count; i++)
             {
                 labelitems.Remove(selectitems[i]);
@@ -616,22 +616,22 @@ namespace Class
                     case Keys.Left:
                         // Each arrow press records undo state first, then moves the selection by 1
                         // pixel, or resizes it while Ctrl is held. Left and Up move negatively.
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(-step,e);
                         LabelRefresh();
                         break;
                     case Keys.Up:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(-step, e);
                         LabelRefresh();
                         break;
                     case Keys.Right:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(step, e);
                         LabelRefresh();
                         break;
                     case Keys.Down:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(step, e);
                         LabelRefresh();
                         break;
@@ -646,22 +646,22 @@ namespace Class
                 case Keys.Left:
                     // Key release repeats the move, so a single press and release shifts the
                     // selection by 2 pixels in total.
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(-step, e);
                     LabelRefresh();
                     break;
                 case Keys.Up:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(-step, e);
                     LabelRefresh();
                     break;
                 case Keys.Right:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(step, e);
                     LabelRefresh();
                     break;
                 case Keys.Down:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(step, e);
                     LabelRefresh();
                     break;
@@ -973,7 +973,7 @@ namespace Class
                 {
                     // Undo state is recorded before the drag is applied, so the drag can be
                     // undone.
-                    Back();
+                    SaveUndoState();
                         if (isAdjust)
                         {
                             DrawVirtualRect(curItem, true);
@@ -1333,10 +1333,10 @@ namespace Class
         /// </summary>
         public void Redo()
         {
-            EditorItems tem = undo1.Next();
-            if (tem != null)
+            EditorItems state = undoManager.Next();
+            if (state != null)
             {
-                undo1.Resume(tem, labelitems);
+                undoManager.Resume(state, labelitems);
                 selectitems.Clear();
                 LabelRefresh();
             }
@@ -1540,16 +1540,16 @@ namespace Class
         /// </summary>
         public void Undo()
         {
-            EditorItems tem = undo1.Prior(labelitems);
-            if (tem != null)
+            EditorItems state = undoManager.Prior(labelitems);
+            if (state != null)
             {
-                undo1.Resume(tem, labelitems);
+                undoManager.Resume(state, labelitems);
                 selectitems.Clear();
                 LabelRefresh();
             }
         }
 
-        private void undo1_Onundo(object sender, UndoOption mode)
+        private void undoManager_Onundo(object sender, UndoOption mode)
         {
             if (Onundo != null)
             {
