@@ -69,7 +69,7 @@ namespace Class
         /// 标签底图
         /// </summary>
         private string backgroundfile="";
-        private EditorItems backitems = new EditorItems();
+        private EditorItems clipboard = new EditorItems();
         private int coefficient = 1;
         private EditorItem curItem = null;
         private labelcorneritem curlabelcorner = null;
@@ -85,7 +85,6 @@ namespace Class
         private bool isMousedown = false;
         private bool isMove = false;
         private bool isAppend = false;
-        private bool isIntersectsed = false;
         private EditorItems labelitems = new EditorItems();
         private LEContextMenuStrip leContextMenuStrip = null;
         private int package_db_len = 0x20;
@@ -94,7 +93,7 @@ namespace Class
         public UndoManager undoManager = new UndoManager();
         #endregion
 
-        Bitmap b_Bitmap = null;
+        Bitmap backBuffer = null;
         #region public method
         public labeleditor()
         {
@@ -286,12 +285,12 @@ namespace Class
         /// </summary>
         public void CopyLabel()
         {
-            backitems.Clear();
+            clipboard.Clear();
             if (selectitems.Count > 0)
             {
                 for (int i = 0; i < selectitems.Count; i++)
                 {
-                    backitems.Add(selectitems[i]);
+                    clipboard.Add(selectitems[i]);
                 }
             }
         }
@@ -399,20 +398,20 @@ namespace Class
             }
             return new Rectangle(ax,ay,aw,ah);
         }
-        private int LabelItemsCount()
+        private int DataElementCount()
         {
-            int j = 0;
+            int count = 0;
             for (int i = 0; i < labelitems.Count; i++)
             {
                 if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
                 {
-                    j++;
+                    count++;
                 }
             }
-            return j;
+            return count;
         }
 
-        private void execute(ref byte[] buf)
+        private void WriteHeader(ref byte[] buf)
         {
             int index = 0;
             // Layout of the 32-byte header: type, pty, record count, three zero bytes with two
@@ -422,7 +421,7 @@ namespace Class
             index++;
             buf[index] = encoding.Lo(labelitems.Pty);
             index++;
-            buf[index] = encoding.Lo(LabelItemsCount());
+            buf[index] = encoding.Lo(DataElementCount());
             index++;
             buf[index] = 0;
             index++;
@@ -442,12 +441,11 @@ namespace Class
             index++;
             buf[index] = 0;
             index++;
-            int eddy = labelitems.Eddy;
-            buf[index] = encoding.Lo(eddy);
+            buf[index] = encoding.Lo(labelitems.Eddy);
             index++;
         }
 
-        private void executeVer(ref byte[] buf)
+        private void WriteVersion(ref byte[] buf)
         {
             int index = 0;
             // Writes the two-byte version tag. The rest of the 16 bytes written by the caller stay
@@ -479,10 +477,9 @@ namespace Class
                 {
                     using (Bitmap abmp = new Bitmap(backgroundfile))
                     {
-                        GraphicsUnit u = GraphicsUnit.Pixel;
                         // The source rectangle starts at 1,1 while keeping the full image size, so
                         // the background is drawn shifted by one pixel.
-                        gra.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                        gra.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), GraphicsUnit.Pixel);
                     }
                 }
                 int i;
@@ -791,7 +788,7 @@ namespace Class
                 PrDoubleClick(this, selectitems[0]);
             }
         }
-        private bool CheckisIntersectsed(Point p)
+        private bool IsInSelection(Point p)
         {
             for (int i=0;i<selectitems.Count;i++)
             {
@@ -816,7 +813,7 @@ namespace Class
                 // the clicked element is added to the selection.
                 if (!isCtrl)
                 {
-                    if (!CheckisIntersectsed(e.Location))
+                    if (!IsInSelection(e.Location))
                         ClearLabelItems();
                 }
                 startPoint.X = e.X;
@@ -1019,8 +1016,8 @@ namespace Class
             base.OnPaint(e);
             // The back buffer is made at the control size and made again when zoom or loading
             // changes the size. Drawing is done on it before copying it to the screen.
-            if (b_Bitmap == null || b_Bitmap.Size != Size) b_Bitmap = new Bitmap(Width, Height);
-            Graphics g1 = Graphics.FromImage(b_Bitmap);
+            if (backBuffer == null || backBuffer.Size != Size) backBuffer = new Bitmap(Width, Height);
+            Graphics g1 = Graphics.FromImage(backBuffer);
             SolidBrush br =new SolidBrush (Color.White);
             Pen p =new Pen(Color.Black,1);
             g1.FillRectangle(br, 0, 0, Width, Height);
@@ -1029,8 +1026,7 @@ namespace Class
             {
                 using (Bitmap abmp = new Bitmap(backgroundfile))
                 {
-                    GraphicsUnit u = GraphicsUnit.Pixel;
-                    g1.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                    g1.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), GraphicsUnit.Pixel);
                 }
             }
             gridline(g1);
@@ -1062,7 +1058,7 @@ namespace Class
                     selectrect(g1);
                 }
             }
-            e.Graphics.DrawImage(b_Bitmap, 0, 0);
+            e.Graphics.DrawImage(backBuffer, 0, 0);
         }
         /// <summary>
         /// 格式化数据包
@@ -1094,7 +1090,6 @@ namespace Class
         {
             FileStream fs;
             bool r = true;
-            int jj = 0;
             byte[] ver = new byte[package_db_len];
             labelitems.Sort();
             int ls = 0;
@@ -1102,25 +1097,25 @@ namespace Class
             // The two headers (16 + 32 bytes) and the 32-byte records must fit in the 1024 bytes
             // before the bitmap, so at most 30 records; a longer label is refused before the file
             // is made.
-            if (48 + LabelItemsCount() * package_db_len > 1024)
-                throw new InvalidOperationException("A label package holds at most 30 data elements; this label has " + LabelItemsCount() + ".");
+            if (48 + DataElementCount() * package_db_len > 1024)
+                throw new InvalidOperationException("A label package holds at most 30 data elements; this label has " + DataElementCount() + ".");
 
             //创建文件后，执行写HEAD字段
             using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 Array.Clear(ver, 0, package_db_len);
-                executeVer(ref ver);
+                WriteVersion(ref ver);
                 // Only the first 16 bytes of the version buffer are written. The next header
                 // therefore starts at offset 16 and the element records start at offset 48.
                 fs.Write(ver, 0, 16);
                 Array.Clear(ver, 0, package_db_len);
-                execute(ref ver);
+                WriteHeader(ref ver);
                 fs.Write(ver, 0, package_db_len);
                 //执行写DB字段
                 for (int i = 0; i < labelitems.Count; i++)
                 {
                     // Only elements whose data option is ldoNULL get binary records. This has to
-                    // match LabelItemsCount, which supplies the record count written in the
+                    // match DataElementCount, which supplies the record count written in the
                     // header.
                     if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
                     {
@@ -1130,9 +1125,7 @@ namespace Class
                             // still writes the file, but the method then returns false.
                             r = false;
                         }
-                        int j = labelitems[i].Type;
                         Array.Clear(ver, 0, package_db_len);
-                        jj = labelitems[i].Type;
                         labelitems[i].execute(ref ver);
                         if ((labelitems[i].DisplayName.IndexOf("日期") >= 0) || (labelitems[i].DisplayName.IndexOf("date") >= 0))
                         {
@@ -1157,8 +1150,7 @@ namespace Class
                     sw.WriteLine(packageheaddata());
                     for (int i = 0; i < labelitems.Count; i++)
                     {
-                        string s = labelitems[i].execute();
-                        sw.WriteLine(s);
+                        sw.WriteLine(labelitems[i].execute());
                     }
                 }
             }
@@ -1307,16 +1299,16 @@ namespace Class
         /// </summary>
         public void PasteLabel()
         {
-            if (backitems.Count > 0)
+            if (clipboard.Count > 0)
             {
-                for (int i = 0; i < backitems.Count; i++)
+                for (int i = 0; i < clipboard.Count; i++)
                 {
                         // AddLabel skips ids that already exist, so pasting into the same label
                         // adds nothing except for id 7031. AddLabel's DisplayName parameter fills
                         // the element's Caption and its Caption parameter the DisplayName; a new
                         // element then takes the copied one's other properties from its record.
-                        EditorItem pasted = AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].Caption, backitems[i].DisplayName, backitems[i].Labeloption);
-                        if (pasted != backitems[i]) pasted.unexecute(backitems[i].execute());
+                        EditorItem pasted = AddLabel(clipboard[i].Id, clipboard[i].Property2, clipboard[i].Type, clipboard[i].X, clipboard[i].Y, clipboard[i].Width, clipboard[i].Height, clipboard[i].Visibles, clipboard[i].Caption, clipboard[i].DisplayName, clipboard[i].Labeloption);
+                        if (pasted != clipboard[i]) pasted.unexecute(clipboard[i].execute());
                 }
             }
         }
@@ -1363,13 +1355,12 @@ namespace Class
             labelitems.Sort();
             using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                using (StreamWriter sr = new StreamWriter(fs, Encoding.Default))
+                using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
                 {
-                    sr.WriteLine(packageheaddata());
+                    sw.WriteLine(packageheaddata());
                     for (int i = 0; i < labelitems.Count; i++)
                     {
-                        string s = labelitems[i].execute();
-                        sr.WriteLine(s);
+                        sw.WriteLine(labelitems[i].execute());
                     }
                 }
             }
