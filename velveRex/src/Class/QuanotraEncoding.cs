@@ -96,7 +96,7 @@ namespace Class
             for(int i = 0; i < count ; i++)
             {
                 //高位为空时要补充 0
-                str += Convert.ToString(Buf[offset + i],16).PadLeft(2,'0').ToString();
+                str += Convert.ToString(Buf[offset + i],16).PadLeft(2,'0');
             }
 
             // Sixteen hex digits (eight bytes) is the most this parse accepts. A full 16-digit
@@ -158,7 +158,7 @@ namespace Class
                         case DataType.dtTIME:
                             return DataToBufferTime((DateTime)value, ref buf, offset, count);
                         case DataType.dtBCDE:
-                            return DataBufferBCDE((string)value , ref buf ,offset ,count);
+                            return DataToBufferBcde((string)value , ref buf ,offset ,count);
                     }
                     break;
                 case ConvertType.CTBUFFERTODATA:		//字符串转换
@@ -201,7 +201,7 @@ namespace Class
                             break;
                         case DataType.dtDATETIME:
                             dtValue = new DateTime(2000,12,30);
-                            if (DataBufferDateTime(ref dtValue, buf, offset, count))
+                            if (BufferToDataDateTime(ref dtValue, buf, offset, count))
                             {
                                 value = dtValue;
                                 return true;
@@ -209,7 +209,7 @@ namespace Class
                             break;
                         case DataType.dtTIME:
                              dtValue = new DateTime(2000,12,30);
-                            if (DataBufferTime(ref dtValue, buf, offset, count))
+                            if (BufferToDataTime(ref dtValue, buf, offset, count))
                             {
                                 value = dtValue;
                                 return true;
@@ -232,7 +232,7 @@ namespace Class
         /// <summary>
         /// STR 转换成 开始位置buf 到count结束
         /// </summary>
-        bool DataBufferBCDE(string value , ref byte[] Buf , int offset, int count)
+        bool DataToBufferBcde(string value , ref byte[] Buf , int offset, int count)
         {
             //去除 0 ,替代为 F
             char []cc = value.ToCharArray();
@@ -265,30 +265,30 @@ namespace Class
         /// <summary>
         /// 从 Buf 读取 Datetime值  5字节方式
         /// </summary>
-        bool DataBufferDateTime(ref DateTime value, byte[] Buf, int offset, int count)
+        bool BufferToDataDateTime(ref DateTime value, byte[] Buf, int offset, int count)
         {
             // Five BCD bytes in the order year, month, day, hour, minute. Each byte's hex text is
             // parsed as decimal, and seconds are always 0. The year byte holds only the last two
             // digits, so 2000 is added.
             string year = Convert.ToString(Buf[(offset + 0)], 16);
             string month = Convert.ToString(Buf[(offset + 1)], 16);
-            string date = Convert.ToString(Buf[(offset + 2)], 16);
+            string day = Convert.ToString(Buf[(offset + 2)], 16);
             string hour = Convert.ToString(Buf[(offset + 3)], 16);
-            string minutee = Convert.ToString(Buf[(offset + 4)], 16);
-            value = new DateTime(Convert.ToInt32(year, 10) + 2000, Convert.ToInt32(month, 10), Convert.ToInt32(date, 10), Convert.ToInt32(hour, 10), Convert.ToInt32(minutee, 10), 0);
+            string minute = Convert.ToString(Buf[(offset + 4)], 16);
+            value = new DateTime(Convert.ToInt32(year, 10) + 2000, Convert.ToInt32(month, 10), Convert.ToInt32(day, 10), Convert.ToInt32(hour, 10), Convert.ToInt32(minute, 10), 0);
             return true;
         }
 
         /// <summary>
         /// 从 Buf 读取 时间
         /// </summary>
-        bool DataBufferTime(ref DateTime value, byte[] Buf, int offset, int count)
+        bool BufferToDataTime(ref DateTime value, byte[] Buf, int offset, int count)
         {
             // Two BCD bytes, hour then minute. The date part comes from the local clock, and
             // seconds are always 0.
             string hour = Convert.ToString(Buf[(offset + 0)], 16);
-            string minutee = Convert.ToString(Buf[(offset + 1)], 16);
-            value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(hour, 10), Convert.ToInt32(minutee, 10), 0);
+            string minute = Convert.ToString(Buf[(offset + 1)], 16);
+            value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(hour, 10), Convert.ToInt32(minute, 10), 0);
             return true;
         }
 
@@ -327,13 +327,12 @@ namespace Class
             // The padding makes the text at least count*2 long: "1234" with count 3 becomes
             // "001234", written as 0x00 0x12 0x34. value must not be null. Longer text writes only
             // its first count pairs.
-            string mValue = value;
             string tmpStr=null;
             for (int i = 0; i < count; i++)
             {
                 if(i*2>value.Length)
                     break;
-               tmpStr = mValue.Substring(i * 2,2);
+               tmpStr = value.Substring(i * 2,2);
 
                         //将两个字节的十六进制型数 变成 byte
                 Buf[offset + i] = (byte)Convert.ToInt16(tmpStr,16);
@@ -346,14 +345,12 @@ namespace Class
         /// </summary>
         bool DataToBufferBin(Int64 value , ref byte[] Buf , int offset, int count , int iDec)
         {
-            string mValue = null;
-
             string str = null;
 						
             // The value is written big-endian in hex: 1234 gives "4d2", padded to "04d2" for count
             // 2, which writes 0x04 0xD2. If the hex text is longer than count*2, only its leading
             // bytes are written. Negative values format as 16 hex digits. iDec is not used here.
-            mValue = (Convert.ToString(value , 16)).PadLeft(count * 2 , '0').ToString();
+            string mValue = (Convert.ToString(value , 16)).PadLeft(count * 2 , '0');
 
             for(int i = 0 ; i < count ; i++)
             {
@@ -456,10 +453,7 @@ namespace Class
         {
             // The cast keeps only the low 16 bits: 0x12345 becomes 0x2345, so Hi gives 0x23 and Lo
             // gives 0x45.
-            UInt16 lv;
-            lv = (UInt16)val;
-
-            return this.Hi(lv);
+            return Hi((UInt16)val);
         }
         //
         // 摘要:
@@ -488,10 +482,7 @@ namespace Class
         public byte Lo(int val)
         {
             // Same 16-bit truncation as Hi(int).
-            UInt16 lv;
-            lv = (UInt16)val;
-
-            return this.Lo(lv);
+            return Lo((UInt16)val);
         }
         //
         // 摘要:
@@ -505,7 +496,7 @@ namespace Class
         //     整数的低位字节。
         public byte Lo(UInt16 val)
         {
-            return (byte)(val & 0xFF); ;
+            return (byte)(val & 0xFF);
         }
     }
 }
