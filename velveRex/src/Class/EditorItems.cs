@@ -161,14 +161,13 @@ namespace Class
                 // Passing true skips this converter when reading properties, so the call does not
                 // recurse back into GetProperties.
                 PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, true);
-                List<PropertyDescriptor> theols = new List<PropertyDescriptor>();
-                EditorItems theitems = value as EditorItems;
+                List<PropertyDescriptor> shown = new List<PropertyDescriptor>();
 
                 // Only Eddy and Option reach the grid; the other properties are already hidden
                 // with Browsable(false).
-                theols.Add(pdc["Eddy"]);
-                theols.Add(pdc["Option"]);
-                return new PropertyDescriptorCollection(theols.ToArray());
+                shown.Add(pdc["Eddy"]);
+                shown.Add(pdc["Option"]);
+                return new PropertyDescriptorCollection(shown.ToArray());
             }
         }
 
@@ -176,7 +175,7 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, "lvV1000");
+                _hash.Add((int)LabelVersion.lvV1000, "lvV1000");
             }
         }
 
@@ -187,10 +186,10 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, "Eddy0");
-                _hash.Add(1, "Eddy90");
-                _hash.Add(2, "Eddy180");
-                _hash.Add(3, "Eddy270");
+                _hash.Add((int)LabelEddy.Eddy0, "Eddy0");
+                _hash.Add((int)LabelEddy.Eddy90, "Eddy90");
+                _hash.Add((int)LabelEddy.Eddy180, "Eddy180");
+                _hash.Add((int)LabelEddy.Eddy270, "Eddy270");
             }
         }
 
@@ -203,8 +202,8 @@ namespace Class
             {
                 // The combo offers only doNULL and doDesign, so other DesignOption values cannot
                 // be picked from the grid.
-                _hash.Add(0, "doNULL");
-                _hash.Add(1, "doDesign");
+                _hash.Add((int)DesignOption.doNULL, "doNULL");
+                _hash.Add((int)DesignOption.doDesign, "doDesign");
             }
         }
         #endregion
@@ -221,7 +220,7 @@ namespace Class
         /// 
         /// 添加子控件；非正常添加，没有初始化
         /// 
-        public void Additem(EditorItem item)
+        public void AddIfAbsent(EditorItem item)
         {
             //如果新添加的控件不在集合中，则添加
             if (this.IndexOf(item) == -1) Add(item);
@@ -270,7 +269,6 @@ namespace Class
             EditorItem item = null;
             //保存鼠标落在编辑器内一个区域小矩形或多个小矩形
             List<EditorItem> ei = new List<EditorItem>();
-            ei.Clear();
             //遍历EditorItem
             for (int i = 0; i < this.Count; i++)
             {

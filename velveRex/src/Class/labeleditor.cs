@@ -831,7 +831,7 @@ namespace Class
                     }
                     isMousedown=true;
                     curItem = item;
-                    selectitems.Additem(item);
+                    selectitems.AddIfAbsent(item);
                     PrintAlign();
                 }
                 else
