@@ -888,16 +888,16 @@ namespace Class
         /// </summary>
         private void drawcorner(Graphics e)
         {
-            labelcorner.Items(0).execute(Rect.Left, Rect.Top, 5, e);
-            labelcorner.Items(1).execute(Rect.Left + Rect.Width / 2 - 2, Rect.Top, 5, e);
-            labelcorner.Items(2).execute(Rect.Left + Rect.Width - 5, Rect.Top, 5, e);
+            labelcorner.Items(0).Draw(Rect.Left, Rect.Top, 5, e);
+            labelcorner.Items(1).Draw(Rect.Left + Rect.Width / 2 - 2, Rect.Top, 5, e);
+            labelcorner.Items(2).Draw(Rect.Left + Rect.Width - 5, Rect.Top, 5, e);
 
-            labelcorner.Items(3).execute(Rect.Left, Rect.Top + Rect.Height / 2 - 2, 5, e);
-            labelcorner.Items(4).execute(Rect.Left + Width - 5, Rect.Top + Rect.Height / 2 - 2, 5, e);
+            labelcorner.Items(3).Draw(Rect.Left, Rect.Top + Rect.Height / 2 - 2, 5, e);
+            labelcorner.Items(4).Draw(Rect.Left + Width - 5, Rect.Top + Rect.Height / 2 - 2, 5, e);
 
-            labelcorner.Items(5).execute(Rect.Left, Rect.Bottom - 5, 5, e);
-            labelcorner.Items(6).execute(Rect.Left + Rect.Width / 2 - 2, Rect.Bottom - 5, 5, e);
-            labelcorner.Items(7).execute(Rect.Left + Rect.Width - 5, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(5).Draw(Rect.Left, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(6).Draw(Rect.Left + Rect.Width / 2 - 2, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(7).Draw(Rect.Left + Rect.Width - 5, Rect.Bottom - 5, 5, e);
 
         }
 
@@ -2269,17 +2269,17 @@ namespace Class
         public class SRDescriptionAttribute : DescriptionAttribute
         {
             private string DescriptionKey = "";
-            velveRex.Class.inifiles inifile1 = null;
+            velveRex.Class.inifiles languageFile = null;
             public SRDescriptionAttribute(string descriptionKey)
             {
                 DescriptionKey = descriptionKey;
-                inifile1 = new velveRex.Class.inifiles(velveRex.Class.PublicDefine.CurrentlyLanguage);
+                languageFile = new velveRex.Class.inifiles(velveRex.Class.PublicDefine.CurrentlyLanguage);
             }
             public override string Description
             {
                 get
                 {
-                    return inifile1.IniReadValue("SR", DescriptionKey, base.Description);
+                    return languageFile.IniReadValue("SR", DescriptionKey, base.Description);
                 }
             }
         }

@@ -12,11 +12,11 @@ namespace Class
         /// 
         /// 定义菜单项的名称
         /// 
-        private ContextMenuStrip fruitContextMenuStrip = new ContextMenuStrip();
+        private ContextMenuStrip menu = new ContextMenuStrip();
 
-        public ContextMenuStrip FruitContextMenuStrip
+        public ContextMenuStrip Menu
         {
-            get { return fruitContextMenuStrip; }
+            get { return menu; }
         }
 
         public EventHandler OnClick = null;
@@ -62,13 +62,13 @@ namespace Class
         {
             // Every item gets id 0, so Tag cannot tell them apart. Calling Execute twice adds the
             // whole set again.
-            AddContextMenu(0, "New Element", fruitContextMenuStrip.Items, OnNewElement);
-            AddContextMenu(0, "Edit Element", fruitContextMenuStrip.Items, OnEditElement);
-            AddContextMenu(0, "-", fruitContextMenuStrip.Items, null);
-            AddContextMenu(0, "Copy Element", fruitContextMenuStrip.Items, OnCopyElement);
-            AddContextMenu(0, "Paste Element", fruitContextMenuStrip.Items, OnPasteElement);
-            AddContextMenu(0, "-", fruitContextMenuStrip.Items, null);
-            AddContextMenu(0, "Delete", fruitContextMenuStrip.Items, OnDelete);
+            AddContextMenu(0, "New Element", menu.Items, OnNewElement);
+            AddContextMenu(0, "Edit Element", menu.Items, OnEditElement);
+            AddContextMenu(0, "-", menu.Items, null);
+            AddContextMenu(0, "Copy Element", menu.Items, OnCopyElement);
+            AddContextMenu(0, "Paste Element", menu.Items, OnPasteElement);
+            AddContextMenu(0, "-", menu.Items, null);
+            AddContextMenu(0, "Delete", menu.Items, OnDelete);
 
             LoadLanguage();
         }

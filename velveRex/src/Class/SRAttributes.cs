@@ -9,21 +9,21 @@ namespace Class
     public class SRDescriptionAttribute : DescriptionAttribute
     {
         private string DescriptionKey = "";
-        private inifiles inifile1 = null;
+        private inifiles languageFile = null;
 
         public SRDescriptionAttribute(string descriptionKey)
         {
             DescriptionKey = descriptionKey;
             // The language file is fixed when the attribute is constructed. Later changes to
             // PublicDefine.CurrentlyLanguage do not affect this instance.
-            inifile1 = new inifiles(PublicDefine.CurrentlyLanguage);
+            languageFile = new inifiles(PublicDefine.CurrentlyLanguage);
         }
 
         public override string Description
         {
             // The file is read on every access. A missing key falls back to the base description,
             // which this class never sets.
-            get { return inifile1.IniReadValue("SR", DescriptionKey, base.Description); }
+            get { return languageFile.IniReadValue("SR", DescriptionKey, base.Description); }
         }
     }
 
@@ -33,18 +33,18 @@ namespace Class
     public class SRDisplayNameAttribute : DisplayNameAttribute
     {
         private string DisplayKey = "";
-        private inifiles inifile1 = null;
+        private inifiles languageFile = null;
 
         public SRDisplayNameAttribute(string displaykey)
         {
             DisplayKey = displaykey;
-            inifile1 = new inifiles(PublicDefine.CurrentlyLanguage);
+            languageFile = new inifiles(PublicDefine.CurrentlyLanguage);
         }
 
         public override string DisplayName
         {
             // Same lookup in section "SR"; a missing key falls back to the base display name.
-            get { return inifile1.IniReadValue("SR", DisplayKey, base.DisplayName); }
+            get { return languageFile.IniReadValue("SR", DisplayKey, base.DisplayName); }
         }
     }
 
@@ -54,19 +54,19 @@ namespace Class
     public class SRCategoryAttribute : CategoryAttribute
     {
         private string DisplayKey = "";
-        private inifiles inifile1 = null;
+        private inifiles languageFile = null;
 
         public SRCategoryAttribute(string category)
         {
             DisplayKey = category;
-            inifile1 = new inifiles(PublicDefine.CurrentlyLanguage);
+            languageFile = new inifiles(PublicDefine.CurrentlyLanguage);
         }
 
         protected override string GetLocalizedString(string value)
         {
             // The passed value is ignored, and the key serves as both the lookup and the fallback.
             // CategoryAttribute calls this on first use and keeps the result.
-            return inifile1.IniReadValue("SR", DisplayKey, DisplayKey);
+            return languageFile.IniReadValue("SR", DisplayKey, DisplayKey);
         }
     }
 }

@@ -7,12 +7,12 @@ namespace Class
 {
     public class labelcorneritem
     {
-        private Cursor cr;
+        private Cursor cursor;
         private Color canvasColor = Color.GreenYellow;
         private Rectangle rect;
         private int index = 0;
         private bool visible = false;
-        public void execute(int left,int top,int size,Graphics e)
+        public void Draw(int left,int top,int size,Graphics g)
         {
             // Rect is set only here. Before the first draw it is empty, so InRect never matches
             // this handle.
@@ -21,8 +21,8 @@ namespace Class
             using (Pen mypen = new Pen(Color.Black, 1))
             {
                 // The fill is drawn before the outline so the black border stays on top.
-                e.FillRectangle(mybrush, rect);
-                e.DrawRectangle(mypen, rect);
+                g.FillRectangle(mybrush, rect);
+                g.DrawRectangle(mypen, rect);
             }
         }
 
@@ -32,10 +32,10 @@ namespace Class
             set { canvasColor = value; }
         }
 
-        public Cursor Cr
+        public Cursor Cursor
         {
-            get { return cr; }
-            set { cr = value; }
+            get { return cursor; }
+            set { cursor = value; }
         }
 
         public int Index
@@ -74,11 +74,11 @@ namespace Class
             Add(7, Cursors.SizeNS);
             Add(8, Cursors.SizeNWSE);
         }
-        private void Add(int id,Cursor cr)
+        private void Add(int id,Cursor cursor)
         {
             labelcorneritem item = new labelcorneritem();
             item.Index = id;
-            item.Cr = cr;
+            item.Cursor = cursor;
             buttons.Add(item);
         }
         public labelcorneritem InRect(Point p)

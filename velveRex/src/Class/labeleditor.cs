@@ -108,7 +108,7 @@ namespace Class
             leContextMenuStrip.OnPasteElement = new EventHandler(leContextMenuStrip_OnPasteElement);
             leContextMenuStrip.OnDelete = new EventHandler(leContextMenuStrip_OnDelete);
             leContextMenuStrip.Execute();
-            ContextMenuStrip = leContextMenuStrip.FruitContextMenuStrip;
+            ContextMenuStrip = leContextMenuStrip.Menu;
         }
 
         public void SetAppend(bool f)
@@ -896,7 +896,7 @@ namespace Class
                     curlabelcorner = curItem.GetLabelCorner(new Point(e.X, e.Y));
                     if (curlabelcorner != null)
                     {
-                        this.Cursor = curlabelcorner.Cr;
+                        this.Cursor = curlabelcorner.Cursor;
                     }
                 }
             }
