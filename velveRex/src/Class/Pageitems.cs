@@ -93,12 +93,12 @@ namespace Class
 				{
 					// Scales by the lower coefficient over the current one, so a step from 3 to 2
 					// gives two thirds of the size.
-					label.Width=(int)(label.Width   *(this.coefficient-1)/this.coefficient);
-					label.Height=(int)(label.Height *(this.coefficient-1)/this.coefficient);
+					label.Width=label.Width   *(this.coefficient-1)/this.coefficient;
+					label.Height=label.Height *(this.coefficient-1)/this.coefficient;
 				}
 				this.coefficient-=1;
-				hRule.ZoomFactor=(double)coefficient;
-				fRule.ZoomFactor=(double)coefficient;
+				hRule.ZoomFactor=coefficient;
+				fRule.ZoomFactor=coefficient;
 			}
 		}
 		public void Zoom()
@@ -112,11 +112,11 @@ namespace Class
 				// times the coefficient.
 				if ((label!=null)&(hRule!=null)&(fRule!=null))
 				{
-					label.Width=(int)(label.Width*this.coefficient/(this.coefficient-1));
-					label.Height=(int)(label.Height*this.coefficient/(this.coefficient-1));
+					label.Width=label.Width*this.coefficient/(this.coefficient-1);
+					label.Height=label.Height*this.coefficient/(this.coefficient-1);
 				}
-				hRule.ZoomFactor=(double)coefficient;
-				fRule.ZoomFactor=(double)coefficient;
+				hRule.ZoomFactor=coefficient;
+				fRule.ZoomFactor=coefficient;
 				label.Coefficient=this.coefficient;
 			}
 		}
@@ -156,7 +156,7 @@ namespace Class
 			get {return this.label.Width;}
 			// The horizontal ruler is 32 wider than the label; for example, a width of 800 gives a
 			// ruler width of 832.
-			set {int a=value+32;this.hRule.Width=a;this.label.Width=value;}
+			set {this.hRule.Width=value+32;this.label.Width=value;}
 		}
 	}
 	public class PageControls:FarsiLibrary.Win.FATabStrip
@@ -184,8 +184,7 @@ namespace Class
 		public Pageitems Add(LabelVersion ver,int labelindex,int width,int height)
 		{
 			// Tab captions are one-based, while labelindex is zero-based.
-			int a=labelindex+1;
-			Pageitems item = new Pageitems(ver,labelindex,a.ToString());
+			Pageitems item = new Pageitems(ver,labelindex,(labelindex+1).ToString());
 			item.Width=width;
 			item.Height=height;
 			this.pages.Add(item);
@@ -224,7 +223,7 @@ namespace Class
 			Pageitems item=null;
 			return item;
 		}
-		public Pageitems TLoadToFileTxt(string filename)
+		public Pageitems LoadPackageFile(string filename)
 		{
 			// Creates the page at index 0 with zero size. The real index and size come from the
 			// unpacked data and are copied back into the page below.
@@ -256,8 +255,8 @@ namespace Class
 			FileInfo fileinfo = new FileInfo(filename);
 			// The tab caption is the one-based index in brackets followed by the file name without
 			// its folder, for example "(1)label.txt".
-			item.Pagetab.Text="("+(item.Label.LabelItems.LabelIndex+1).ToString()+")"+fileinfo.Name.ToString();
-			item.Pagetab.Caption="("+(item.Label.LabelItems.LabelIndex+1).ToString()+")"+fileinfo.Name.ToString();
+			item.Pagetab.Text="("+(item.Label.LabelItems.LabelIndex+1).ToString()+")"+fileinfo.Name;
+			item.Pagetab.Caption="("+(item.Label.LabelItems.LabelIndex+1).ToString()+")"+fileinfo.Name;
 			return item;
 		}
 		
@@ -285,26 +284,26 @@ namespace Class
 		}
 		#endregion
 		#region 'save file just self style now'
-		public void Packagefile(Pageitems e,string labelfilename,string mapfilename)
+		public void Packagefile(Pageitems page,string labelfilename,string mapfilename)
 		{
-			// The package error flag starts as false and is passed by reference; this method does
-			// not read it afterwards.
-			bool erflag=false;//package not error
-			e.Label.Package(labelfilename,ref erflag);
-			e.Label.PackageMap(mapfilename);
+			// The flag telling whether every element lies inside the label starts as false and is
+			// passed by reference; this method does not read it afterwards.
+			bool allInside=false;
+			page.Label.Package(labelfilename,ref allInside);
+			page.Label.PackageMap(mapfilename);
 		}
-		public void SaveToFileGz(Pageitems e,string filename)
+		public void SaveToFileGz(Pageitems page,string filename)
 		{
-			e.Label.SaveToFile(filename);
+			page.Label.SaveToFile(filename);
 		}
-		public void SaveToFileTxt(Pageitems e,string filename)
+		public void SaveToFileTxt(Pageitems page,string filename)
 		{
-			e.Label.SaveToFile(filename);
+			page.Label.SaveToFile(filename);
 		}
 
-		public void SaveToFileXml(Pageitems e,string filename)
+		public void SaveToFileXml(Pageitems page,string filename)
 		{
-			e.Label.SaveToFileXml(filename);
+			page.Label.SaveToFileXml(filename);
 		}
 
 		#endregion
@@ -337,20 +336,20 @@ namespace Class
 		private bool visible=true;
 		public PropertyPeriods Visibles=null;
 
-		public ElementItem(int n,int mode,int ptyid,string cap,string display,int value,int w,int h,bool mul,LabelDataOption ldop,bool b,PropertyPeriods Viss)
+		public ElementItem(int id,int type,int ptyid,string cap,string display,int value,int w,int h,bool mul,LabelDataOption ldop,bool visible,PropertyPeriods visibles)
 		{
-			this.type=mode;
+			this.type=type;
 			this.propertyid=ptyid;
 			this.caption=cap;
 			this.elvalue=value;
 			this.width=w;
 			this.height=h;
 			this.multinomial=mul;
-			this.id=n;
+			this.id=id;
 			this.labeloption=ldop;
-			this.visible=b;
+			this.visible=visible;
 			this.displayname=display;
-			this.Visibles=Viss;
+			this.Visibles=visibles;
 		}
 
 		public string Caption
@@ -475,10 +474,10 @@ namespace Class
 		/// The parameter order here differs from the ElementItem constructor; the values are passed
 		/// on by name, so callers must follow this method's order.
 		/// </summary>
-		public ElementItem Add(int n,int mode,int ptyid,string cap,string display,int value,PropertyPeriods Viss,bool mul,int w,int h,LabelDataOption ldop,
+		public ElementItem Add(int id,int type,int ptyid,string cap,string display,int value,PropertyPeriods visibles,bool mul,int w,int h,LabelDataOption ldop,
 			                   bool visible)
 		{
-			ElementItem item = new ElementItem(n,mode,ptyid,cap,display,value,w,h,mul,ldop,visible,Viss);
+			ElementItem item = new ElementItem(id,type,ptyid,cap,display,value,w,h,mul,ldop,visible,visibles);
 			base.Add(item);
 			return item;
 		}
@@ -506,7 +505,7 @@ namespace Class
 		{
 			for (int a=0 ;a < Count ; a++)
 			{
-                ElementItem item = (ElementItem)this[a];
+                ElementItem item = this[a];
 				item.PrintUnit=uprint;
 				item.TimeFormat=tftime;
 				item.DateFormat =dfdate;
