@@ -19,7 +19,7 @@ namespace Class
 		private int coefficient=1;
 		
 		private string filename="";
-		private Lyquidity.UtilityLibrary.Controls.RulerControl fRule = null;
+		private Lyquidity.UtilityLibrary.Controls.RulerControl vRule = null;
 		private Lyquidity.UtilityLibrary.Controls.RulerControl hRule = null;
 
 		private labeleditor label=null;
@@ -56,22 +56,22 @@ namespace Class
 			pagetab.Controls.Add(hRule);
 
 
-			fRule = new RulerControl();
-			fRule.ZoomFactor = 0.8;
+			vRule = new RulerControl();
+			vRule.ZoomFactor = 0.8;
 
-			fRule.Left = 5;
-			fRule.Top  = 40;
-			fRule.Height = 800;
-			fRule.Width  = 30;
+			vRule.Left = 5;
+			vRule.Top  = 40;
+			vRule.Height = 800;
+			vRule.Width  = 30;
 
-			fRule.Orientation = Lyquidity.UtilityLibrary.Controls.enumOrientation.orVertical;
-			fRule.ScaleMode = Lyquidity.UtilityLibrary.Controls.enumScaleMode.smPixels;
-			fRule.VerticalNumbers = false;
-			pagetab.Controls.Add(fRule);
+			vRule.Orientation = Lyquidity.UtilityLibrary.Controls.enumOrientation.orVertical;
+			vRule.ScaleMode = Lyquidity.UtilityLibrary.Controls.enumScaleMode.smPixels;
+			vRule.VerticalNumbers = false;
+			pagetab.Controls.Add(vRule);
 
 			// The label is given both rulers so it can update them itself; both must exist before
 			// this call.
-			label.setRule(hRule,fRule);
+			label.setRule(hRule,vRule);
 
 			label.BorderStyle=BorderStyle.FixedSingle;
 			label.Top  =40;
@@ -89,7 +89,7 @@ namespace Class
 				label.Coefficient=this.coefficient-1;
 				// The rulers and label are always created in the constructor, so this check only
 				// guards their sizes. The coefficient change below runs either way.
-				if ((label!=null)&(hRule!=null)&(fRule!=null))
+				if ((label!=null)&(hRule!=null)&(vRule!=null))
 				{
 					// Scales by the lower coefficient over the current one, so a step from 3 to 2
 					// gives two thirds of the size.
@@ -98,7 +98,7 @@ namespace Class
 				}
 				this.coefficient-=1;
 				hRule.ZoomFactor=coefficient;
-				fRule.ZoomFactor=coefficient;
+				vRule.ZoomFactor=coefficient;
 			}
 		}
 		public void Zoom()
@@ -110,13 +110,13 @@ namespace Class
 				this.coefficient+=1;
 				// Scales by the new coefficient over the old one, so the size stays the base size
 				// times the coefficient.
-				if ((label!=null)&(hRule!=null)&(fRule!=null))
+				if ((label!=null)&(hRule!=null)&(vRule!=null))
 				{
 					label.Width=label.Width*this.coefficient/(this.coefficient-1);
 					label.Height=label.Height*this.coefficient/(this.coefficient-1);
 				}
 				hRule.ZoomFactor=coefficient;
-				fRule.ZoomFactor=coefficient;
+				vRule.ZoomFactor=coefficient;
 				label.Coefficient=this.coefficient;
 			}
 		}
@@ -132,7 +132,7 @@ namespace Class
 			get {return this.label.Height;}
 			// Only the vertical ruler follows the label height; the horizontal ruler keeps its
 			// fixed height of 30.
-			set {this.fRule.Height=value;this.label.Height=value;}
+			set {this.vRule.Height=value;this.label.Height=value;}
 		}
 		public labeleditor Label
 		{

@@ -77,7 +77,7 @@ namespace Class
         private Element elelabels = new Element();
         private QuanotraEncoding encoding = new QuanotraEncoding();
         private Point endPoint = new Point(0, 0);
-        private RulerControl fRule = null;
+        private RulerControl vRule = null;
         private RulerControl hRule = null;
         private bool isAdjust = false;
         private bool isCtrl = false;
@@ -1508,10 +1508,10 @@ namespace Class
             }
         }
 
-        public void setRule(RulerControl hrule, RulerControl frule)
+        public void setRule(RulerControl hrule, RulerControl vrule)
         {
             hRule = hrule;
-            fRule = frule;
+            vRule = vrule;
         }
 
         /// <summary>
