@@ -120,9 +120,9 @@ namespace Class
         /// </summary>
         public EditorItem Add()
         {
-            EditorItem tem= labelitems.AddItem(0, 0, 0, 0, 0);
-            tem.OnRefresh+=new EventHandler(labelitems_OnRefresh);
-            return tem;
+            EditorItem item= labelitems.AddItem(0, 0, 0, 0, 0);
+            item.OnRefresh+=new EventHandler(labelitems_OnRefresh);
+            return item;
         }
         /// <summary>
         /// 从文件在载入
@@ -180,8 +180,8 @@ namespace Class
         /// 增加标签
         /// </summary>
         /// <param name="id">标签ID</param>
-        /// <param name="Pty2">二次额外增加ID</param>
-        /// <param name="value">标签所在区域</param>
+        /// <param name="propertyId">二次额外增加ID</param>
+        /// <param name="type">标签所在区域</param>
         /// <param name="x">标签出现的横坐标位置</param>
         /// <param name="y">标签出现的纵坐标位置</param>
         /// <param name="width">标签宽度(条码有效)</param>
@@ -190,14 +190,14 @@ namespace Class
         /// <param name="DisplayName">标签前缀显示文字</param>
         /// <param name="Caption">标签显示文字</param>
         /// <param name="LabelOption">标签存储数据类型</param>
-        public EditorItem AddLabel(int id,int Pty2,int value, int x, int y, int width, int height, PropertyPeriods Visibles, string DisplayName, string Caption,LabelDataOption LabelOption)
+        public EditorItem AddLabel(int id,int propertyId,int type, int x, int y, int width, int height, PropertyPeriods Visibles, string DisplayName, string Caption,LabelDataOption LabelOption)
         {
             EditorItem eitem = labelitems.IndexOf(id);
             if (eitem == null)
             {
                 eitem = Add();
                 eitem.Id = id;
-                eitem.Property2 = Pty2;
+                eitem.Property2 = propertyId;
                 // Elements with id 7031 always get a fixed width of 200, whatever width was passed
                 // in. Other ids keep the width given.
                 if (eitem.Id == 7031)
@@ -211,21 +211,21 @@ namespace Class
                 eitem.Labeloption = LabelOption;
                 eitem.DisplayName = Caption;
                 eitem.Name = Caption;
-                eitem.Type = value;
+                eitem.Type = type;
             }
             else
             if (eitem.Id == 7031)
             {
                 eitem = Add();
                 eitem.Id = id;
-                eitem.Property2 = Pty2;
+                eitem.Property2 = propertyId;
                 eitem.SetRect(x, y, 200, height);
                 eitem.Visibles = Visibles;
                 eitem.Caption = DisplayName;
                 eitem.Labeloption = LabelOption;
                 eitem.DisplayName = Caption;
                 eitem.Name = Caption;
-                eitem.Type = value;
+                eitem.Type = type;
             }
             return eitem;
         }
@@ -307,7 +307,7 @@ namespace Class
             }
         }
 
-        private Rectangle DrawVirtualRect(EditorItem a, bool mode)
+        private Rectangle DrawVirtualRect(EditorItem a, bool commit)
         {
             int ax=0, ay=0, aw=0, ah=0;
             // Called only while a corner handle is being dragged, so curlabelcorner must not be
@@ -390,9 +390,9 @@ namespace Class
                     ah =Math.Abs(endPoint.Y - ay);
                     break;
             }
-            if (mode)
+            if (commit)
             {
-                // With mode set, the dragged rectangle is committed to the element. Without it,
+                // With commit set, the dragged rectangle is committed to the element. Without it,
                 // the rectangle is only returned for preview drawing.
                 a.SetRect(ax, ay, aw, ah);
             }
@@ -464,9 +464,9 @@ namespace Class
         }
         public Bitmap Getmap(string mapfile="")
         {
-            EditorItems tem = new EditorItems();
-            tem.Assign(labelitems);
-            tem.PackageMap();
+            EditorItems packaged = new EditorItems();
+            packaged.Assign(labelitems);
+            packaged.PackageMap();
                 SolidBrush br = new SolidBrush(Color.White);
                 Pen p = new Pen(Color.White, 1);
                 Bitmap bmp = new Bitmap(Width, Height);
@@ -485,10 +485,10 @@ namespace Class
                 int i;
                 // Elements without an image are drawn first from the prepared copy. Image elements
                 // are drawn afterwards from the live list, so images always end up on top.
-                for (i = 0; i < tem.Count; i++)
+                for (i = 0; i < packaged.Count; i++)
                 {
-                    if (string.IsNullOrEmpty(tem[i].Imagefile))
-                        tem[i].Display(gra, this);
+                    if (string.IsNullOrEmpty(packaged[i].Imagefile))
+                        packaged[i].Display(gra, this);
                 }
                 for (i = 0; i < labelitems.Count; i++)
                 {
@@ -1070,16 +1070,16 @@ namespace Class
         }
         private string packageheaddata()
         {
-            EditorItem tee = new EditorItem();
+            EditorItem imageCodec = new EditorItem();
             int version = labelitems.LVersion;
             // Header line format: width, height, pty, element type, eddy, label index, version,
             // background image data, separated by commas. unpackageheaddata reads these fields in
             // the same order.
-            return Width +","+ Height+","+ labelitems.Pty +","+ labelitems.Elementtype +","+ labelitems.Eddy +","+ labelitems.LabelIndex +","+ version +","+ tee.GetImageData(backgroundfile);
+            return Width +","+ Height+","+ labelitems.Pty +","+ labelitems.Elementtype +","+ labelitems.Eddy +","+ labelitems.LabelIndex +","+ version +","+ imageCodec.GetImageData(backgroundfile);
         }
         private void packageheaddatatoxml()
         {
-            EditorItem tee = new EditorItem();
+            EditorItem imageCodec = new EditorItem();
             int version = labelitems.LVersion;
         }
         /// <summary>
@@ -1089,11 +1089,11 @@ namespace Class
         private bool PackageM3Data(string filename)
         {
             FileStream fs;
-            bool r = true;
+            bool allInside = true;
             byte[] ver = new byte[package_db_len];
             labelitems.Sort();
-            int ls = 0;
-            int x = 0;
+            int textLength = 0;
+            int padding = 0;
             // The two headers (16 + 32 bytes) and the 32-byte records must fit in the 1024 bytes
             // before the bitmap, so at most 30 records; a longer label is refused before the file
             // is made.
@@ -1123,7 +1123,7 @@ namespace Class
                         {
                             // An element drawn in red has failed its placement check. Packing
                             // still writes the file, but the method then returns false.
-                            r = false;
+                            allInside = false;
                         }
                         Array.Clear(ver, 0, package_db_len);
                         labelitems[i].execute(ref ver);
@@ -1162,21 +1162,21 @@ namespace Class
                     // bitmap area, so the text section starts at byte 66560 (1024 + 65536). Only
                     // that text is measured here, and its length in bytes comes from a hex round
                     // trip.
-                    ls = ScaleConverter.HexStr2ByteArr(ScaleConverter.StrHexAsc(sr.ReadToEnd().Substring(66560))).Length;
+                    textLength = ScaleConverter.HexStr2ByteArr(ScaleConverter.StrHexAsc(sr.ReadToEnd().Substring(66560))).Length;
                     // Computes the zero padding that brings the text section up to a multiple of
                     // 256 bytes. For example, a 600-byte text gives 256 - 88 = 168 bytes of
                     // padding. When the length is already a multiple of 256, the result is a full
                     // 256 bytes rather than zero.
-                    x = 256 - ls % 256;
+                    padding = 256 - textLength % 256;
                 }
             }
             using (fs = new FileStream(filename, FileMode.Append, FileAccess.Write, FileShare.None))
             {
-                byte[] b2 = new byte[x];
-                Array.Clear(b2, 0, x);
-                fs.Write(b2, 0, x);
+                byte[] b2 = new byte[padding];
+                Array.Clear(b2, 0, padding);
+                fs.Write(b2, 0, padding);
             }
-            return r;
+            return allInside;
         }
 
         public void PackageMap(string filename)
@@ -1552,7 +1552,7 @@ namespace Class
         {
             try
             {
-                EditorItem tee = new EditorItem();
+                EditorItem imageCodec = new EditorItem();
                 string[] ss = s.Split(new char[] { ',' });
                 // Fields are parsed in the order packageheaddata writes them. Any bad or missing
                 // field stops the parse, leaving the earlier fields already applied.
@@ -1563,7 +1563,7 @@ namespace Class
                 labelitems.Eddy = Convert.ToInt32(ss[4], 10);
                 labelitems.LabelIndex = Convert.ToInt32(ss[5], 10);
                 labelitems.LVersion = Convert.ToInt32(ss[6], 10);
-                backgroundfile = tee.SetImageData(ss[7],"bg");
+                backgroundfile = imageCodec.SetImageData(ss[7],"bg");
             }
             catch
             {
