@@ -136,26 +136,25 @@ namespace Class
             {
                 using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                 {
-                    bool t = false;
-                    string s = "";
+                    bool headerRead = false;
                     // The text section begins 0x10000 characters into the file, just past the
                     // bitmap. The Substring throws if the file is shorter than that.
-                    s = sr.ReadToEnd().Substring(0x10000);
+                    string text = sr.ReadToEnd().Substring(0x10000);
                     try
                     {
                         // Splits on CR, LF and NUL so that the zero padding written during packing
                         // produces no entries. The first non-empty line is the header, and each
                         // later line is one element.
-                        string[] ss = s.Split(new char[] { '\x000d', '\x000a', '\0' }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int i = 0; i < ss.Length; i++)
+                        string[] lines = text.Split(new char[] { '\x000d', '\x000a', '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int i = 0; i < lines.Length; i++)
                         {
-                            string m = ss[i].ToString();
-                            if (m.Length > 0)
+                            string line = lines[i];
+                            if (line.Length > 0)
                             {
-                                if (!t)
+                                if (!headerRead)
                                 {
-                                    unpackageheaddata(m);
-                                    t = true;
+                                    unpackageheaddata(line);
+                                    headerRead = true;
                                 }
                                 else
                                 {
@@ -165,7 +164,7 @@ namespace Class
                                         // element list left empty.
                                         return;
                                     }
-                                    Add().unexecute(m);
+                                    Add().unexecute(line);
                                 }
                             }
                         }
@@ -734,16 +733,16 @@ namespace Class
             {
                 using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                 {
-                    bool t = false;
-                    string s = "";
+                    bool headerRead = false;
+                    string line;
                     // Reads the plain text save format: one header line, then one line per
                     // element.
-                    while ((s = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        if (!t)
+                        if (!headerRead)
                         {
-                            unpackageheaddata(s);
-                            t = true;
+                            unpackageheaddata(line);
+                            headerRead = true;
                         }
                         else
                         {
@@ -751,7 +750,7 @@ namespace Class
                             {
                                 return;
                             }
-                            Add().unexecute(s);
+                            Add().unexecute(line);
                         }
                     }
                 }
