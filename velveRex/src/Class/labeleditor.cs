@@ -512,18 +512,16 @@ namespace Class
                 Pen p = new Pen(System.Drawing.Color.Black, 2);
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
                 p.Color = System.Drawing.Color.FromName("Gray");
-                int a = 20;
-                int k = 0;
-                int j = 0;
+                int spacing = 20;
                 // Adding 1 also draws the dots on the last partial row and column. The dots are
                 // placed every 20 pixels, offset by 2.
-                k = Height / a + 1;
-                j = Width / a + 1;
-                for (int i = 0; i < k; i++)
+                int rows = Height / spacing + 1;
+                int cols = Width / spacing + 1;
+                for (int i = 0; i < rows; i++)
                 {
-                    for (int m = 0; m < j; m++)
+                    for (int m = 0; m < cols; m++)
                     {
-                        Rectangle r = new Rectangle(m * a + 2, i * a + 2, 1, 1);
+                        Rectangle r = new Rectangle(m * spacing + 2, i * spacing + 2, 1, 1);
                         e.DrawEllipse(p, r);
                     }
                 }
