@@ -26,9 +26,9 @@ namespace Class
         /// </summary>
         public EventHandler OnRefresh;
         //原始条码角度
-        private EddyOption b_eddy=EddyOption.eoNull;
+        private EddyOption previousEddy=EddyOption.eoNull;
         
-        BarcodeLib.Barcode barcode1 = new Barcode();
+        BarcodeLib.Barcode barcodeEncoder = new Barcode();
         BarcodeSizeOption barcodesize = BarcodeSizeOption.WidthInt;
         BarcodeTypeOption barcodetype = BarcodeTypeOption.Default;
         string caption = "";
@@ -39,13 +39,13 @@ namespace Class
         String displayname = "";
         EddyOption eddy = EddyOption.eo0;
         [RefreshProperties(RefreshProperties.All)]
-        private Element ele1 = new Element();
+        private Element catalogue = new Element();
         QuanotraEncoding encoding = new QuanotraEncoding();
         FillOption fill = FillOption.None;
         /// <summary>
         /// Bit 7 set means printed, matching the default isprint = true.
         /// </summary>
-        int flag1 = (0x80);
+        int alignPrintFlags = (0x80);
         int flag2 = 0;
         Font font = new Font("Arial", 9);
         int fontsize = 0;
@@ -62,7 +62,7 @@ namespace Class
         bool islabelcorneritemuse = true;
         bool isprint = true;
         labelcorneritems labelcorner = new labelcorneritems();
-        LabelFontDef labelfef = new LabelFontDef();
+        LabelFontDef fontTable = new LabelFontDef();
         LabelDataOption labeloption = LabelDataOption.ldoNULL;
         int linesize = 1;
         MonthFormatOption monthformat = MonthFormatOption.Number;
@@ -98,7 +98,7 @@ namespace Class
         Bitmap barcode0 = null, barcode90 = null, barcode270 = null, qrcode = null;
         public EditorItem()
         {
-            ele1.LoadLanguage();
+            catalogue.LoadLanguage();
         }
 
         /// <summary>
@@ -259,15 +259,15 @@ namespace Class
             horizontalCnt = item.HorizontalCnt;
             verticalCnt = item.VerticalCnt;
             isprint = item.Print == 1;
-            // flag1 goes to the device as is, so its print bit comes along with the print flag.
-            flag1 = item.flag1;
+            // alignPrintFlags goes to the device as is, so its print bit comes along with the print flag.
+            alignPrintFlags = item.alignPrintFlags;
             caption = item.Caption;
             id = item.Id;
             width = item.Width;
             height = item.Height;
             eddy = (EddyOption)item.Eddy;
 
-            b_eddy = (EddyOption)item.B_Eddy;
+            previousEddy = (EddyOption)item.PreviousEddy;
             labeloption = item.Labeloption;
             displayname = item.DisplayName;
             name = item.Name;
@@ -287,8 +287,8 @@ namespace Class
                 {
                     if (qrcode == null)
                     {
-                        int kMoudleSize = 0;
-                        qrcode = (System.Drawing.Bitmap)barcode1.Encode(item.Caption, ThoughtWorks.QRCode.Codec.QRCodeEncoder.ENCODE_MODE.BYTE, 4, kMoudleSize, QRCodeEncoder.ERROR_CORRECTION.L);
+                        int qrVersion = 0;
+                        qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(item.Caption, ThoughtWorks.QRCode.Codec.QRCodeEncoder.ENCODE_MODE.BYTE, 4, qrVersion, QRCodeEncoder.ERROR_CORRECTION.L);
                     }
                     qrcode.Save(System.Windows.Forms.Application.StartupPath + "\\temp\\Eq.bmp");
                 }
@@ -390,7 +390,7 @@ namespace Class
             }
             // Barcodes (type 1) are drawn here only while not in package mode. Packaged elements
             // and every other type fall through to the text/image branch below.
-            if ((Type == 1) && (pdataoption == 0))
+            if ((Type == 1) && (pdataoption == PackageDataOption.pdoNULL))
             {
                 // This local shadows the field barcode_height, so the canvas always crops barcodes
                 // to 55 rows whatever BarcodeHeight is set to.
@@ -408,7 +408,7 @@ namespace Class
                 // area with no rotation case run, leaving only the frame.
                 switch (Eddy)
                 {
-                    case 0:
+                    case (int)LabelEddy.Eddy0:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -425,7 +425,7 @@ namespace Class
                                 // width becomes the height, undoing the swap made for the rotated
                                 // layout.
                                 int h0 = height;
-                                if (eddy != b_eddy && b_eddy != EddyOption.eoNull) h0 = width;
+                                if (eddy != previousEddy && previousEddy != EddyOption.eoNull) h0 = width;
                                 // The displayed width is fixed by barcode family (226 for
                                 // EAN13/EN8, 288 otherwise) whatever the caption length.
                                 if (BarcodeType == BarcodeTypeOption.EAN13 || BarcodeType == BarcodeTypeOption.EN8)
@@ -434,12 +434,12 @@ namespace Class
                                     width = 288;
                                 height = h0;
 
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 // Every linear family is previewed with a CODE128 encoding of the
                                 // caption. Only the size rule above differs by family.
-                                barcode0 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
-                                b_eddy = eddy;
-                                DrawImageParaRectAttribAbort(e, barcode0, Rect, this, barcode_height);
+                                barcode0 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                previousEddy = eddy;
+                                DrawBarcodeImage(e, barcode0, Rect, this, barcode_height);
                                 #endregion
                                 break;
                             case BarcodeTypeOption.PlanarCode:
@@ -447,12 +447,12 @@ namespace Class
                                 // QR module size is twodimensioncode * size / 3 with integer
                                 // division. Example: defaults 2 and size 3 give 2. Size is raised
                                 // to at least 1 first.
-                                int oooooo = (int)xgtwodimensioncodesize;
-                                oooooo = System.Math.Max(oooooo, 1);
+                                int codeSize = (int)xgtwodimensioncodesize;
+                                codeSize = System.Math.Max(codeSize, 1);
                                 // This call throws on an empty or unsuitable caption. Nothing here
                                 // catches it, so the paint call fails.
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * oooooo / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -463,7 +463,7 @@ namespace Class
                                 break;
                         }
                         break;
-                    case 1:
+                    case (int)LabelEddy.Eddy90:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -480,20 +480,20 @@ namespace Class
                                 else
                                     h1 = 288;
 
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 // The rotated bitmap is built once and then cached until a
                                 // property change (PrintRefresh) drops it.
                                 if (barcode90 == null)
                                 {
 
-                                    barcode90 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                    barcode90 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
                                 }
                                 // On the first paint after switching from 0 degrees, width and
                                 // height are swapped, with the new width capped at 226/288. Later
                                 // paints only cap the height.
-                                if (this.b_eddy == EddyOption.eo0)
+                                if (this.previousEddy == EddyOption.eo0)
                                 {
-                                    this.b_eddy = this.eddy;
+                                    this.previousEddy = this.eddy;
                                     SetRect(System.Math.Min(Height, h1), Width);
                                 }
                                 else
@@ -501,17 +501,17 @@ namespace Class
                                     SetRect(Width, System.Math.Min(Height, h1));
                                 }
 
-                                DrawImageParaRectAttribAbort(e, barcode90, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, barcode90, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
-                                int xx = (int)xgtwodimensioncodesize;
+                                int codeSize = (int)xgtwodimensioncodesize;
                                 // Unlike the 0-degree case, size is clamped after encoding. Size 0
                                 // gives module size 0 here, and the clamp has no effect.
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * xx / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                xx = System.Math.Max(xx, 1);
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                codeSize = System.Math.Max(codeSize, 1);
 
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -521,7 +521,7 @@ namespace Class
                                 break;
                         }
                         break;
-                    case 3:
+                    case (int)LabelEddy.Eddy270:
                         switch (BarcodeType)
                         {
                             case BarcodeTypeOption.Default:
@@ -537,30 +537,30 @@ namespace Class
                                     h3 = 226;
                                 else
                                     h3 = 288;
-                                barcode1.RawData = Caption;
+                                barcodeEncoder.RawData = Caption;
                                 if (barcode270 == null)
                                 {
-                                    barcode270 = (Bitmap)barcode1.Generate_Labels((Image)barcode1.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
+                                    barcode270 = (Bitmap)barcodeEncoder.Generate_Labels(barcodeEncoder.Encode(BarcodeLib.TYPE.CODE128, Color.Black, Color.White));
                                 }
 
-                                if (this.b_eddy == EddyOption.eo0)
+                                if (this.previousEddy == EddyOption.eo0)
                                 {
-                                    this.b_eddy = this.eddy;
+                                    this.previousEddy = this.eddy;
                                     SetRect(System.Math.Min(Height, h3), Width);
                                 }
                                 else
                                 {
                                     SetRect(Width, System.Math.Min(Height, h3));
                                 }
-                                DrawImageParaRectAttribAbort(e, barcode270, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, barcode270, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.PlanarCode:
                             case BarcodeTypeOption.GS1QR:
-                                int rt = (int)xgtwodimensioncodesize;
-                                qrcode = (System.Drawing.Bitmap)barcode1.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * rt / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
-                                rt = System.Math.Max(rt, 1);
+                                int codeSize = (int)xgtwodimensioncodesize;
+                                qrcode = (System.Drawing.Bitmap)barcodeEncoder.Encode(Caption, QRCodeEncoder.ENCODE_MODE.BYTE, twodimensioncode * codeSize / 3, 7, QRCodeEncoder.ERROR_CORRECTION.L);
+                                codeSize = System.Math.Max(codeSize, 1);
 
-                                DrawImageParaRectAttribAbort(e, qrcode, Rect, this, barcode_height);
+                                DrawBarcodeImage(e, qrcode, Rect, this, barcode_height);
                                 break;
                             case BarcodeTypeOption.XG:
                                 int xgwh = GetXGCodeWidth();
@@ -631,14 +631,14 @@ namespace Class
                     break;
                 case FillOption.Fill:
                     {
-                        Brush brushe = new SolidBrush(Color.Black);
+                        Brush brush = new SolidBrush(Color.Black);
                         switch (Shape)
                         {
                             case (int)ShapeOption.Rectangle:
-                                e.FillRectangle(brushe, Rect);
+                                e.FillRectangle(brush, Rect);
                                 break;
                             case (int)ShapeOption.Ellipse:
-                                e.FillEllipse(brushe, Rect);
+                                e.FillEllipse(brush, Rect);
                                 break;
                         }
                     }
@@ -650,7 +650,7 @@ namespace Class
         /// Draws the caption into a local Width x Height surface. It measures the text and places
         /// it for 90, 180 or 270 degrees before drawing.
         /// </summary>
-        private void DisplayString(Graphics e, labeleditor editors, Pen blackPen, bool t)
+        private void DrawCaption(Graphics e, labeleditor editors, Pen blackPen)
         {
             Rectangle rect1 = new Rectangle(0, 0, Width, Height);
             fontRecord fr = GetFontInfo((FontOption)Fonttype);
@@ -662,15 +662,15 @@ namespace Class
             StringFormat stringFormat1 = new StringFormat(StringFormatFlags.NoClip);
             switch (HorizontalAlign)
             {
-                case 0: stringFormat1.Alignment = StringAlignment.Near; break;
-                case 1: stringFormat1.Alignment = StringAlignment.Center; break;
-                case 2: stringFormat1.Alignment = StringAlignment.Far; break;
+                case (int)HorizontalOption.hoLeft: stringFormat1.Alignment = StringAlignment.Near; break;
+                case (int)HorizontalOption.hoCenter: stringFormat1.Alignment = StringAlignment.Center; break;
+                case (int)HorizontalOption.hoRight: stringFormat1.Alignment = StringAlignment.Far; break;
             }
             switch (VerticalAlign)
             {
-                case 0: stringFormat1.LineAlignment = StringAlignment.Near; break;
-                case 1: stringFormat1.LineAlignment = StringAlignment.Center; break;
-                case 2: stringFormat1.LineAlignment = StringAlignment.Far; break;
+                case (int)VerticalOption.hoTop: stringFormat1.LineAlignment = StringAlignment.Near; break;
+                case (int)VerticalOption.hoCenter: stringFormat1.LineAlignment = StringAlignment.Center; break;
+                case (int)VerticalOption.hoBottom: stringFormat1.LineAlignment = StringAlignment.Far; break;
             }
 
             #region mirror
@@ -818,7 +818,7 @@ namespace Class
             using (Bitmap map = new Bitmap(Width, Height))
             {
                 Graphics g = System.Drawing.Graphics.FromImage(map);
-                DisplayString(g, editors, blackPen, true);
+                DrawCaption(g, editors, blackPen);
                 e.DrawImage(map, Rect);
             }
             // In design mode with no package data the element name is drawn as a gray tag at the
@@ -888,16 +888,16 @@ namespace Class
         /// </summary>
         private void drawcorner(Graphics e)
         {
-            labelcorner.Items(0).execute(Rect.Left, Rect.Top, 5, e);
-            labelcorner.Items(1).execute(Rect.Left + Rect.Width / 2 - 2, Rect.Top, 5, e);
-            labelcorner.Items(2).execute(Rect.Left + Rect.Width - 5, Rect.Top, 5, e);
+            labelcorner.Items(0).Draw(Rect.Left, Rect.Top, 5, e);
+            labelcorner.Items(1).Draw(Rect.Left + Rect.Width / 2 - 2, Rect.Top, 5, e);
+            labelcorner.Items(2).Draw(Rect.Left + Rect.Width - 5, Rect.Top, 5, e);
 
-            labelcorner.Items(3).execute(Rect.Left, Rect.Top + Rect.Height / 2 - 2, 5, e);
-            labelcorner.Items(4).execute(Rect.Left + Width - 5, Rect.Top + Rect.Height / 2 - 2, 5, e);
+            labelcorner.Items(3).Draw(Rect.Left, Rect.Top + Rect.Height / 2 - 2, 5, e);
+            labelcorner.Items(4).Draw(Rect.Left + Width - 5, Rect.Top + Rect.Height / 2 - 2, 5, e);
 
-            labelcorner.Items(5).execute(Rect.Left, Rect.Bottom - 5, 5, e);
-            labelcorner.Items(6).execute(Rect.Left + Rect.Width / 2 - 2, Rect.Bottom - 5, 5, e);
-            labelcorner.Items(7).execute(Rect.Left + Rect.Width - 5, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(5).Draw(Rect.Left, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(6).Draw(Rect.Left + Rect.Width / 2 - 2, Rect.Bottom - 5, 5, e);
+            labelcorner.Items(7).Draw(Rect.Left + Rect.Width - 5, Rect.Bottom - 5, 5, e);
 
         }
 
@@ -905,19 +905,18 @@ namespace Class
         /// Renders the barcode bitmap through a 600x600 scratch image, rotated to the element's
         /// Eddy. Content past 600 pixels in either direction is lost.
         /// </summary>
-        private void DrawImageParaRectAttribAbort(Graphics e, Bitmap map, Rectangle Rect, EditorItem button, int barcode_height)
+        private void DrawBarcodeImage(Graphics e, Bitmap map, Rectangle Rect, EditorItem item, int barcode_height)
         {
             int p1 = 0, p2 = 0, p3 = 0, p4 = 0, p5 = 0, p6 = 0;
-            GraphicsUnit graphicsUnit1 = GraphicsUnit.Pixel;
-            using (Bitmap map1 = new Bitmap(600, 600))
+            using (Bitmap rotated = new Bitmap(600, 600))
             {
                 Rectangle desRect = Rect;
-                Graphics bitG2 = Graphics.FromImage(map1);
+                Graphics rotatedGraphics = Graphics.FromImage(rotated);
                 Rectangle srcRect2 = new Rectangle(0, 0, Rect.Width, Rect.Height);
 
-                switch (button.Eddy)
+                switch (item.Eddy)
                 {
-                    case 0://显示0度
+                    case (int)LabelEddy.Eddy0://显示0度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
@@ -928,36 +927,36 @@ namespace Class
                         p2 = Math.Abs(map.Height - barcode_height);
                         p5 = map.Width;
                         p6 = Rect.Height;
-                        bitG2.TranslateTransform(0, 0);
-                        bitG2.RotateTransform(0);
-                        bitG2.DrawImage(map/*源图象*/, srcRect2, p1/*X*/, p2/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(0, 0);
+                        rotatedGraphics.RotateTransform(0);
+                        rotatedGraphics.DrawImage(map/*源图象*/, srcRect2, p1/*X*/, p2/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, GraphicsUnit.Pixel);
                         desRect.Width = p5;
                         desRect.Height = p6;
                         break;
-                    case 1://显示90度
+                    case (int)LabelEddy.Eddy90://显示90度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
                         p2 = Math.Abs(map.Height - barcode_height);
                         // The shift of 10 pixels less than half the bitmap height places the
                         // rotated image. The 0-degree case instead draws at the origin.
-                        bitG2.TranslateTransform(map.Height / 2 - 10, 0);
-                        bitG2.RotateTransform(90);
-                        bitG2.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(map.Height / 2 - 10, 0);
+                        rotatedGraphics.RotateTransform(90);
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
 
                         p5 = map.Height - p2;
                         p6 = map.Width;
                         break;
-                    case 3://显示270度
+                    case (int)LabelEddy.Eddy270://显示270度
                         p3 = 0;
                         p4 = 0;
                         p1 = 0;
                         p2 = Math.Abs(map.Height - barcode_height);
                         // A 270-degree rotation about the origin moves content to negative y.
                         // Shifting down by the bitmap width brings it back into view.
-                        bitG2.TranslateTransform(0, map.Width);
-                        bitG2.RotateTransform(270);
-                        bitG2.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, graphicsUnit1);
+                        rotatedGraphics.TranslateTransform(0, map.Width);
+                        rotatedGraphics.RotateTransform(270);
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
                         p5 = map.Height - p2;
                         p6 = map.Width;
                         break;
@@ -965,13 +964,13 @@ namespace Class
 
                 // QR codes (PlanarCode and GS1QR) draw the unrotated source directly, while every
                 // other type uses the rotated scratch image.
-                if (button.BarcodeType == BarcodeTypeOption.PlanarCode || button.BarcodeType == BarcodeTypeOption.GS1QR)
+                if (item.BarcodeType == BarcodeTypeOption.PlanarCode || item.BarcodeType == BarcodeTypeOption.GS1QR)
                 {
-                    e.DrawImage(map, desRect, p3, p4, p5, p6, graphicsUnit1);
+                    e.DrawImage(map, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
                 }
                 else
                 {
-                    e.DrawImage(map1, desRect, p3, p4, p5, p6, graphicsUnit1);
+                    e.DrawImage(rotated, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
                 }
             }
         }
@@ -989,14 +988,10 @@ namespace Class
         /// </summary>
         public string execute()
         {
-            // This local shadows the field flag1; the field itself is written as field 12.
-            int flag1 = 0;
-            string val = "";
-
-            val = ((int)horizontalAlign).ToString() + "," + ((int)verticalAlign).ToString() + "," + ((int)frame).ToString() + ",";
+            string val = ((int)horizontalAlign).ToString() + "," + ((int)verticalAlign).ToString() + "," + ((int)frame).ToString() + ",";
             // Field 3 (option) is written but ignored on load, where selection is always reset.
             val += ((int)option).ToString() + "," + x.ToString() + "," + y.ToString() + "," + fontsize.ToString() + "," + type.ToString() + "," + property.ToString() + ",";
-            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.flag1.ToString() + "," + this.flag2.ToString() + "," + caption.Replace(',', '\x1F') + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
+            val += ((int)fonttype).ToString() + "," + horizontalCnt.ToString() + "," + verticalCnt.ToString() + "," + this.alignPrintFlags.ToString() + "," + this.flag2.ToString() + "," + caption.Replace(',', '\x1F') + "," + Width.ToString() + "," + Height.ToString() + "," + id.ToString() + "," + ((int)Labeloption).ToString() + ",";
             if (strikeout)
                 val += "1,";
             else
@@ -1022,16 +1017,15 @@ namespace Class
             {
                 val += "0,";
             }
-            val += ((int)font.Style).ToString() + "," + font.Size.ToString(CultureInfo.InvariantCulture) + "," + font.Name.ToString() + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.Replace(',', '\x1F') + "," + weightstr.Replace(',', '\x1F') + ",";
-            flag1 = Twodimensioncode; //给二维码抹黑的宽度px
-            val += flag1.ToString();
+            val += ((int)font.Style).ToString() + "," + font.Size.ToString(CultureInfo.InvariantCulture) + "," + font.Name + "," + linesize.ToString() + "," + ((int)fill).ToString() + "," + ((int)shapeeddy).ToString() + "," + ((int)barcodetype).ToString() + "," + ((int)shape).ToString() + "," + ((int)eddy).ToString() + "," + countstr.Replace(',', '\x1F') + "," + weightstr.Replace(',', '\x1F') + ",";
+            val += Twodimensioncode.ToString(); //给二维码抹黑的宽度px
             return val;
         }
 
         /// <summary>
         /// Packs this element into the device's binary record. Bytes 0-3 hold type, property2,
         /// barcode type and font type; bytes 4-11 hold x, y, width and height as two bytes each,
-        /// high byte first. Byte 12 is flag1, byte 13 the rotations, byte 14 the strike-out bit and
+        /// high byte first. Byte 12 is alignPrintFlags, byte 13 the rotations, byte 14 the strike-out bit and
         /// byte 15 the date format. Text goes from byte 17, so buf must hold at least 32 bytes for
         /// the ids that write text.
         /// </summary>
@@ -1050,35 +1044,35 @@ namespace Class
             buf[index] = encoding.Lo(Width); index++;
             buf[index] = encoding.Hi(Height); index++;
             buf[index] = encoding.Lo(Height); index++;
-            // Bits 0-1 of flag1 carry horizontal alignment and bits 2-3 vertical alignment. Each
+            // Bits 0-1 of alignPrintFlags carry horizontal alignment and bits 2-3 vertical alignment. Each
             // case clears its own two bits before setting them, so bit 7 (print) and the other
-            // bits keep their value. Example: flag1 0x80 with center and bottom gives 0x80|0x01 =
+            // bits keep their value. Example: alignPrintFlags 0x80 with center and bottom gives 0x80|0x01 =
             // 0x81, then 0x81&0xF3|0x08 = 0x89.
             switch (horizontalAlign)
             {
                 case HorizontalOption.hoLeft:
-                    flag1 = flag1 & (0xFC);
+                    alignPrintFlags = alignPrintFlags & (0xFC);
                     break;
                 case HorizontalOption.hoCenter:
-                    flag1 = flag1 & (0xFC); flag1 = flag1 | (0x01);
+                    alignPrintFlags = alignPrintFlags & (0xFC); alignPrintFlags = alignPrintFlags | (0x01);
                     break;
                 case HorizontalOption.hoRight:
-                    flag1 = flag1 & (0xFC); flag1 = flag1 | (0x02);
+                    alignPrintFlags = alignPrintFlags & (0xFC); alignPrintFlags = alignPrintFlags | (0x02);
                     break;
             }
             switch (verticalAlign)
             {
                 case VerticalOption.hoTop:
-                    flag1 = flag1 & (0xF3);
+                    alignPrintFlags = alignPrintFlags & (0xF3);
                     break;
                 case VerticalOption.hoCenter:
-                    flag1 = flag1 & (0xF3); flag1 = flag1 | (0x04);
+                    alignPrintFlags = alignPrintFlags & (0xF3); alignPrintFlags = alignPrintFlags | (0x04);
                     break;
                 case VerticalOption.hoBottom:
-                    flag1 = flag1 & (0xF3); flag1 = flag1 | (0x08);
+                    alignPrintFlags = alignPrintFlags & (0xF3); alignPrintFlags = alignPrintFlags | (0x08);
                     break;
             }
-            buf[index] = encoding.Lo(flag1); index++;
+            buf[index] = encoding.Lo(alignPrintFlags); index++;
             // Eddy and shape rotation are ORed into one byte, so their values must not share bits
             // for the device to tell them apart.
             buf[index] = (byte)(encoding.Lo((int)eddy) | encoding.Lo((int)shapeeddy)); index++;
@@ -1139,7 +1133,7 @@ namespace Class
 
         public fontRecord GetFontInfo(FontOption fonttype)
         {
-            return labelfef.GetFont(fonttype);
+            return fontTable.GetFont(fonttype);
         }
 
         /// <summary>
@@ -1148,19 +1142,18 @@ namespace Class
         /// </summary>
         public string GetImageData(String imgfilename)
         {
-            string st = "";
+            string base64 = "";
             if (System.IO.File.Exists(imgfilename))
             {
                 using (System.IO.FileStream fs = new System.IO.FileStream(imgfilename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     int count = (int)fs.Length;
-                    int a = count / 16;
-                    byte[] b = new byte[count];
-                    fs.Read(b, 0, count);
-                    st = Convert.ToBase64String(b, 0, count);
+                    byte[] bytes = new byte[count];
+                    fs.Read(bytes, 0, count);
+                    base64 = Convert.ToBase64String(bytes, 0, count);
                 }
             }
-            return st.ToString().Trim();
+            return base64.Trim();
         }
         public labelcorneritem GetLabelCorner(Point p)
         {
@@ -1172,9 +1165,9 @@ namespace Class
         /// </summary>
         private int GetXGCodeWidth()
         {
-            int a = (int)xgtwodimensioncodever;
-            int b = (int)xgtwodimensioncodesize;
-            return (a * 2 + 1) * 6 * b;
+            int version = (int)xgtwodimensioncodever;
+            int size = (int)xgtwodimensioncodesize;
+            return (version * 2 + 1) * 6 * size;
         }
         /// <summary>
         /// Fills type, label kind, defaults and the grid property list from the element catalogue
@@ -1182,7 +1175,7 @@ namespace Class
         /// </summary>
         public void InitProperty(int id)
         {
-            ElementItem item = ele1.IndexOf(id);
+            ElementItem item = catalogue.IndexOf(id);
             if (item != null)
             {
                 type = item.Type;
@@ -1243,22 +1236,21 @@ namespace Class
         /// </summary>
         public string SetImageData(String value, String imagename)
         {
-            string re = "";
             Random rd = new Random();
-            int rd1 = rd.Next(99999999);
-            re = Application.StartupPath + "\\temp\\" + imagename + DateTime.Now.ToString("yyyyMMddHHmmss") + rd1.ToString() + "~tmp";
-            using (FileStream fs = new FileStream(re, FileMode.Create))
+            int suffix = rd.Next(99999999);
+            string path = Application.StartupPath + "\\temp\\" + imagename + DateTime.Now.ToString("yyyyMMddHHmmss") + suffix.ToString() + "~tmp";
+            using (FileStream fs = new FileStream(path, FileMode.Create))
             {
                 byte[] b = Convert.FromBase64String(value);
                 fs.Write(b, 0, b.Length);
             }
-            if (System.IO.File.Exists(re))
+            if (System.IO.File.Exists(path))
             {
-                imagefile = re;
+                imagefile = path;
                 // GDI+ keeps the file locked for as long as this Bitmap is alive.
                 imagemap = new Bitmap(imagefile);
             }
-            return re;
+            return path;
         }
 
         public void SetPoint(int xx, int yy)
@@ -1285,7 +1277,7 @@ namespace Class
             y = yy;
             width = w;
             height = h;
-            labelfef.AdjustFont((FontOption)Fonttype, ref width, ref height);
+            fontTable.AdjustFont((FontOption)Fonttype, ref width, ref height);
         }
 
         /// <summary>
@@ -1298,7 +1290,7 @@ namespace Class
             try
             {
                 int value = 0;
-                string[] str = val.ToString().Split(',');
+                string[] str = val.Split(',');
                 value = Convert.ToInt32(str[0], 10); horizontalAlign = (HorizontalOption)value;
                 value = Convert.ToInt32(str[1], 10); verticalAlign = (VerticalOption)value;
                 value = Convert.ToInt32(str[2], 10); frame = (FrameOption)value;
@@ -1311,9 +1303,9 @@ namespace Class
                 fonttype = (FontOption)Convert.ToInt32(str[9], 10);
                 horizontalCnt = Convert.ToInt32(str[10], 10);
                 verticalCnt = Convert.ToInt32(str[11], 10);
-                flag1 = Convert.ToInt32(str[12], 10);
-                // Bit 7 of flag1 is the print flag, as the Print setter keeps it.
-                isprint = (flag1 & 0x80) != 0;
+                alignPrintFlags = Convert.ToInt32(str[12], 10);
+                // Bit 7 of alignPrintFlags is the print flag, as the Print setter keeps it.
+                isprint = (alignPrintFlags & 0x80) != 0;
                 flag2 = Convert.ToInt32(str[13], 10);
                 caption = str[14].Replace('\x1F', ',');
                 width = Convert.ToInt32(str[15], 10);
@@ -1343,17 +1335,16 @@ namespace Class
                 value = Convert.ToInt32(str[27], 10);
                 double d = Convert.ToDouble(str[28], CultureInfo.InvariantCulture);
                 string fontname = str[29];
-                Font f = new Font(fontname, (float)d, (FontStyle)value);
-                font = f;
+                font = new Font(fontname, (float)d, (FontStyle)value);
                 linesize = Convert.ToInt32(str[30], 10);
                 value = Convert.ToInt32(str[31], 10); fill = (FillOption)value;
                 value = Convert.ToInt32(str[32], 10); shapeeddy = (LabelEddy)value;
                 value = Convert.ToInt32(str[33], 10); barcodetype = (BarcodeTypeOption)value;
                 value = Convert.ToInt32(str[34], 10); shape = (ShapeOption)value;
                 value = Convert.ToInt32(str[35], 10); eddy = (EddyOption)value;
-                // b_eddy is reset so the first paint after loading does not treat the saved
+                // previousEddy is reset so the first paint after loading does not treat the saved
                 // rotation as a change and swap width and height.
-                b_eddy = EddyOption.eoNull;
+                previousEddy = EddyOption.eoNull;
                 countstr = str[36].Replace('\x1F', ',');
                 weightstr = str[37].Replace('\x1F', ',');
                 // Assigning through the property raises OnRefresh once the record is loaded.
@@ -1363,10 +1354,10 @@ namespace Class
             {
             }
         }
-        public int B_Eddy
+        public int PreviousEddy
         {
-            get { return (int)b_eddy; }
-            set { b_eddy = (EddyOption)value; }
+            get { return (int)previousEddy; }
+            set { previousEddy = (EddyOption)value; }
         }
         [Class.SRDescription("EditorItemBarcodeSizeDesc")]
         [SRDisplayName("EditorItemBarcodeSize")]
@@ -1483,18 +1474,18 @@ namespace Class
         }
 
         /// <summary>
-        /// The setter records the previous value in b_eddy before changing it. Display compares the
+        /// The setter records the previous value in previousEddy before changing it. Display compares the
         /// two to decide whether width and height should be swapped.
         /// </summary>
         [Class.SRDescription("EditorItemEddyDesc")]
         [SRDisplayName("EditorItemEddy")]
-        [TypeConverter(typeof(PropertyGridComboxItemEddyNNN))]
+        [TypeConverter(typeof(PropertyGridComboxItemBarcodeEddy))]
         public int Eddy
         {
             get { return (int)eddy; }
             set
             {
-                b_eddy = eddy;
+                previousEddy = eddy;
                 eddy = (EddyOption)value;
                 PrintRefresh();
             }
@@ -1545,7 +1536,7 @@ namespace Class
                 // overwriting a width and height set by hand.
                 fonttype = (FontOption)value;//f6.13
                 
-                labelfef.AdjustFont(fonttype, ref width, ref height);
+                fontTable.AdjustFont(fonttype, ref width, ref height);
                 PrintRefresh();
             }
         }
@@ -1769,18 +1760,18 @@ namespace Class
         public int Print
         {
             get { return (isprint ? 1 : 0); }
-            // Keeps bit 7 of flag1 in step with the print flag, because flag1 is sent to the
+            // Keeps bit 7 of alignPrintFlags in step with the print flag, because alignPrintFlags is sent to the
             // device as is. Any value other than 1 means not printed.
             set
             {
                 isprint = (value == 1);
                 if (isprint)
                 {
-                    flag1 = (flag1 | 0x80);
+                    alignPrintFlags = (alignPrintFlags | 0x80);
                 }
                 else
                 {
-                    flag1 = flag1 & 0x7F;
+                    alignPrintFlags = alignPrintFlags & 0x7F;
                 }
                 PrintRefresh();
             }
@@ -1999,7 +1990,7 @@ namespace Class
         /// <summary>
         /// Offers only 0, 90 and 270 degrees, matching the rotations Display handles for barcodes.
         /// </summary>
-        public class PropertyGridComboxItemEddyNNN : ComboboxItemTypeConvert
+        public class PropertyGridComboxItemBarcodeEddy : ComboboxItemTypeConvert
         {
             public override void GetConvertHash()
             {
@@ -2012,8 +2003,8 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, PublicDefine.translatelanguage1.GetMsg("None", "None"));
-                _hash.Add(1, PublicDefine.translatelanguage1.GetMsg("Fill", "Fill"));
+                _hash.Add((int)FillOption.None, PublicDefine.translatelanguage1.GetMsg("None", "None"));
+                _hash.Add((int)FillOption.Fill, PublicDefine.translatelanguage1.GetMsg("Fill", "Fill"));
             }
         }
         /// <summary>
@@ -2051,8 +2042,8 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, PublicDefine.translatelanguage1.GetMsg("foNULL", "foNULL"));
-                _hash.Add(1, PublicDefine.translatelanguage1.GetMsg("foLine", "foLine"));
+                _hash.Add((int)FrameOption.foNULL, PublicDefine.translatelanguage1.GetMsg("foNULL", "foNULL"));
+                _hash.Add((int)FrameOption.foLine, PublicDefine.translatelanguage1.GetMsg("foLine", "foLine"));
             }
         }
         public class PropertyGridComboxItemHorizontalAlign : ComboboxItemTypeConvert
@@ -2068,20 +2059,11 @@ namespace Class
         {
             public override void GetConvertHash()
             {
-                _hash.Add(0, "24");
-                _hash.Add(1, "12");
+                _hash.Add((int)HoursClockFormatOption.hcf24, "24");
+                _hash.Add((int)HoursClockFormatOption.hcf12, "12");
             }
         }
         public class PropertyGridComboxItemVerticalAlign : ComboboxItemTypeConvert
-        {
-            public override void GetConvertHash()
-            {
-                _hash.Add((int)VerticalOption.hoTop, PublicDefine.translatelanguage1.GetMsg("hoTop", "hoTop"));
-                _hash.Add((int)VerticalOption.hoCenter, PublicDefine.translatelanguage1.GetMsg("hoCenter", "hoCenter"));
-                _hash.Add((int)VerticalOption.hoBottom, PublicDefine.translatelanguage1.GetMsg("hoBottom", "hoBottom"));
-            }
-        }
-        public class PropertyGridComboxItemVerticalAlignNNN : ComboboxItemTypeConvert
         {
             public override void GetConvertHash()
             {
@@ -2138,141 +2120,141 @@ namespace Class
             {
                 PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, true);
                 List<PropertyDescriptor> ColletionNew = new List<PropertyDescriptor>();
-                EditorItem et = value as EditorItem;
+                EditorItem item = value as EditorItem;
                 #region
-                if (et.Visibles.IndexOf("LabelName"))
+                if (item.Visibles.IsEnabled("LabelName"))
                 {
                     ColletionNew.Add(pdc["LabelName"]);
                 }
-                if (et.Visibles.IndexOf("PrintUnit"))
+                if (item.Visibles.IsEnabled("PrintUnit"))
                 {
                     ColletionNew.Add(pdc["PrintUnit"]);
                 }
-                if (et.Visibles.IndexOf("DateFormatChar"))
+                if (item.Visibles.IsEnabled("DateFormatChar"))
                 {
                     ColletionNew.Add(pdc["DateFormatChar"]);
                 }
-                if (et.Visibles.IndexOf("DateFormat"))
+                if (item.Visibles.IsEnabled("DateFormat"))
                 {
                     ColletionNew.Add(pdc["DateFormat"]);
                 }
-                if (et.Visibles.IndexOf("TimeFormat"))
+                if (item.Visibles.IsEnabled("TimeFormat"))
                 {
                     ColletionNew.Add(pdc["TimeFormat"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeSize"))
+                if (item.Visibles.IsEnabled("BarcodeSize"))
                 {
                     ColletionNew.Add(pdc["BarcodeSize"]);
                 }
-                if (et.Visibles.IndexOf("LineSize"))
+                if (item.Visibles.IsEnabled("LineSize"))
                 {
                     ColletionNew.Add(pdc["LineSize"]);
                 }
-                if (et.Visibles.IndexOf("Eddy"))
+                if (item.Visibles.IsEnabled("Eddy"))
                 {
                     ColletionNew.Add(pdc["Eddy"]);
                 }
-                if (et.Visibles.IndexOf("CountStr"))
+                if (item.Visibles.IsEnabled("CountStr"))
                 {
                     ColletionNew.Add(pdc["CountStr"]);
                 }
-                if (et.Visibles.IndexOf("WeightStr"))
+                if (item.Visibles.IsEnabled("WeightStr"))
                 {
                     ColletionNew.Add(pdc["WeightStr"]);
                 }
-                if (et.Visibles.IndexOf("Print"))
+                if (item.Visibles.IsEnabled("Print"))
                 {
                     ColletionNew.Add(pdc["Print"]);
                 }
-                if (et.Visibles.IndexOf("Height"))
+                if (item.Visibles.IsEnabled("Height"))
                 {
                     ColletionNew.Add(pdc["Height"]);
                 }
-                if (et.Visibles.IndexOf("Width"))
+                if (item.Visibles.IsEnabled("Width"))
                 {
                     ColletionNew.Add(pdc["Width"]);
                 }
-                if (et.Visibles.IndexOf("X"))
+                if (item.Visibles.IsEnabled("X"))
                 {
                     ColletionNew.Add(pdc["X"]);
                 }
-                if (et.Visibles.IndexOf("Y"))
+                if (item.Visibles.IsEnabled("Y"))
                 {
                     ColletionNew.Add(pdc["Y"]);
                 }
-                if (et.Visibles.IndexOf("Caption"))
+                if (item.Visibles.IsEnabled("Caption"))
                 {
                     ColletionNew.Add(pdc["Caption"]);
                 }
-                if (et.Visibles.IndexOf("Fonttype"))
+                if (item.Visibles.IsEnabled("Fonttype"))
                 {
                     ColletionNew.Add(pdc["Fonttype"]);
                 }
-                if (et.Visibles.IndexOf("HorizontalAlign"))
+                if (item.Visibles.IsEnabled("HorizontalAlign"))
                 {
                     ColletionNew.Add(pdc["HorizontalAlign"]);
                 }
-                if (et.Visibles.IndexOf("VerticalAlign"))
+                if (item.Visibles.IsEnabled("VerticalAlign"))
                 {
                     ColletionNew.Add(pdc["VerticalAlign"]);
                 }
-                if (et.Visibles.IndexOf("Frame"))
+                if (item.Visibles.IsEnabled("Frame"))
                 {
                     ColletionNew.Add(pdc["Frame"]);
                 }
-                if (et.Visibles.IndexOf("FontSize"))
+                if (item.Visibles.IsEnabled("FontSize"))
                 {
                     ColletionNew.Add(pdc["FontSize"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeType"))
+                if (item.Visibles.IsEnabled("BarcodeType"))
                 {
                     ColletionNew.Add(pdc["BarcodeType"]);
                 }
-                if (et.Visibles.IndexOf("Shape"))
+                if (item.Visibles.IsEnabled("Shape"))
                 {
                     ColletionNew.Add(pdc["Shape"]);
                 }
-                if (et.Visibles.IndexOf("StrikeOut"))
+                if (item.Visibles.IsEnabled("StrikeOut"))
                 {
                     ColletionNew.Add(pdc["StrikeOut"]);
                 }
-                if (et.Visibles.IndexOf("Font"))
+                if (item.Visibles.IsEnabled("Font"))
                 {
                     ColletionNew.Add(pdc["Font"]);
                 }
-                if (et.Visibles.IndexOf("Fill"))
+                if (item.Visibles.IsEnabled("Fill"))
                 {
                     ColletionNew.Add(pdc["Fill"]);
                 }
-                if (et.Visibles.IndexOf("ShapeEddy"))
+                if (item.Visibles.IsEnabled("ShapeEddy"))
                 {
                     ColletionNew.Add(pdc["ShapeEddy"]);
                 }
-                if (et.Visibles.IndexOf("Twodimensioncode"))
+                if (item.Visibles.IsEnabled("Twodimensioncode"))
                 {
                     ColletionNew.Add(pdc["Twodimensioncode"]);
                 }
-                if (et.Visibles.IndexOf("Xgtwodimensioncodever"))
+                if (item.Visibles.IsEnabled("Xgtwodimensioncodever"))
                 {
                     ColletionNew.Add(pdc["Xgtwodimensioncodever"]);
                 }
-                if (et.Visibles.IndexOf("Xgtwodimensioncodesize"))
+                if (item.Visibles.IsEnabled("Xgtwodimensioncodesize"))
                 {
                     ColletionNew.Add(pdc["Xgtwodimensioncodesize"]);
                 }
-                if (et.Visibles.IndexOf("Monthformat"))
+                if (item.Visibles.IsEnabled("Monthformat"))
                 {
                     ColletionNew.Add(pdc["Monthformat"]);
                 }
-                if (et.Visibles.IndexOf("HoursClock"))
+                if (item.Visibles.IsEnabled("HoursClock"))
                 {
                     ColletionNew.Add(pdc["HoursClock"]);
                 }
-                if (et.Visibles.IndexOf("TextSplitChar"))
+                if (item.Visibles.IsEnabled("TextSplitChar"))
                 {
                     ColletionNew.Add(pdc["TextSplitChar"]);
                 }
-                if (et.Visibles.IndexOf("BarcodeHeight"))
+                if (item.Visibles.IsEnabled("BarcodeHeight"))
                     ColletionNew.Add(pdc["BarcodeHeight"]);
                 #endregion
                 return new PropertyDescriptorCollection(ColletionNew.ToArray());
@@ -2287,17 +2269,17 @@ namespace Class
         public class SRDescriptionAttribute : DescriptionAttribute
         {
             private string DescriptionKey = "";
-            velveRex.Class.inifiles inifile1 = null;
+            velveRex.Class.inifiles languageFile = null;
             public SRDescriptionAttribute(string descriptionKey)
             {
                 DescriptionKey = descriptionKey;
-                inifile1 = new velveRex.Class.inifiles(velveRex.Class.PublicDefine.CurrentlyLanguage);
+                languageFile = new velveRex.Class.inifiles(velveRex.Class.PublicDefine.CurrentlyLanguage);
             }
             public override string Description
             {
                 get
                 {
-                    return inifile1.IniReadValue("SR", DescriptionKey, base.Description);
+                    return languageFile.IniReadValue("SR", DescriptionKey, base.Description);
                 }
             }
         }

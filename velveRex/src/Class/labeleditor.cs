@@ -69,7 +69,7 @@ namespace Class
         /// 标签底图
         /// </summary>
         private string backgroundfile="";
-        private EditorItems backitems = new EditorItems();
+        private EditorItems clipboard = new EditorItems();
         private int coefficient = 1;
         private EditorItem curItem = null;
         private labelcorneritem curlabelcorner = null;
@@ -77,7 +77,7 @@ namespace Class
         private Element elelabels = new Element();
         private QuanotraEncoding encoding = new QuanotraEncoding();
         private Point endPoint = new Point(0, 0);
-        private RulerControl fRule = null;
+        private RulerControl vRule = null;
         private RulerControl hRule = null;
         private bool isAdjust = false;
         private bool isCtrl = false;
@@ -85,23 +85,22 @@ namespace Class
         private bool isMousedown = false;
         private bool isMove = false;
         private bool isAppend = false;
-        private bool isIntersectsed = false;
         private EditorItems labelitems = new EditorItems();
         private LEContextMenuStrip leContextMenuStrip = null;
         private int package_db_len = 0x20;
         private EditorItems selectitems = new EditorItems();
         private Point startPoint = new Point(0, 0);
-        public UndoManager undo1 = new UndoManager();
+        public UndoManager undoManager = new UndoManager();
         #endregion
 
-        Bitmap b_Bitmap = null;
+        Bitmap backBuffer = null;
         #region public method
         public labeleditor()
         {
             DoubleBuffered = true;
             elelabels.LoadLanguage();
             labelitems.OnRefresh+=new EventHandler(labelitems_OnRefresh);
-            undo1.Onundo = new UndoEvent(undo1_Onundo);
+            undoManager.Onundo = new UndoEvent(undoManager_Onundo);
             leContextMenuStrip = new LEContextMenuStrip();
             leContextMenuStrip.OnNewElement = new EventHandler(leContextMenuStrip_OnNewElement);
             leContextMenuStrip.OnEditElement = new EventHandler(leContextMenuStrip_OnEditElement);
@@ -109,7 +108,7 @@ namespace Class
             leContextMenuStrip.OnPasteElement = new EventHandler(leContextMenuStrip_OnPasteElement);
             leContextMenuStrip.OnDelete = new EventHandler(leContextMenuStrip_OnDelete);
             leContextMenuStrip.Execute();
-            ContextMenuStrip = leContextMenuStrip.FruitContextMenuStrip;
+            ContextMenuStrip = leContextMenuStrip.Menu;
         }
 
         public void SetAppend(bool f)
@@ -121,9 +120,9 @@ namespace Class
         /// </summary>
         public EditorItem Add()
         {
-            EditorItem tem= labelitems.AddItem(0, 0, 0, 0, 0);
-            tem.OnRefresh+=new EventHandler(labelitems_OnRefresh);
-            return tem;
+            EditorItem item= labelitems.AddItem(0, 0, 0, 0, 0);
+            item.OnRefresh+=new EventHandler(labelitems_OnRefresh);
+            return item;
         }
         /// <summary>
         /// 从文件在载入
@@ -137,26 +136,25 @@ namespace Class
             {
                 using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                 {
-                    bool t = false;
-                    string s = "";
+                    bool headerRead = false;
                     // The text section begins 0x10000 characters into the file, just past the
                     // bitmap. The Substring throws if the file is shorter than that.
-                    s = sr.ReadToEnd().Substring(0x10000);
+                    string text = sr.ReadToEnd().Substring(0x10000);
                     try
                     {
                         // Splits on CR, LF and NUL so that the zero padding written during packing
                         // produces no entries. The first non-empty line is the header, and each
                         // later line is one element.
-                        string[] ss = s.Split(new char[] { '\x000d', '\x000a', '\0' }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int i = 0; i < ss.Length; i++)
+                        string[] lines = text.Split(new char[] { '\x000d', '\x000a', '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int i = 0; i < lines.Length; i++)
                         {
-                            string m = ss[i].ToString();
-                            if (m.Length > 0)
+                            string line = lines[i];
+                            if (line.Length > 0)
                             {
-                                if (!t)
+                                if (!headerRead)
                                 {
-                                    unpackageheaddata(m);
-                                    t = true;
+                                    unpackageheaddata(line);
+                                    headerRead = true;
                                 }
                                 else
                                 {
@@ -166,7 +164,7 @@ namespace Class
                                         // element list left empty.
                                         return;
                                     }
-                                    Add().unexecute(m);
+                                    Add().unexecute(line);
                                 }
                             }
                         }
@@ -181,8 +179,8 @@ namespace Class
         /// 增加标签
         /// </summary>
         /// <param name="id">标签ID</param>
-        /// <param name="Pty2">二次额外增加ID</param>
-        /// <param name="value">标签所在区域</param>
+        /// <param name="propertyId">二次额外增加ID</param>
+        /// <param name="type">标签所在区域</param>
         /// <param name="x">标签出现的横坐标位置</param>
         /// <param name="y">标签出现的纵坐标位置</param>
         /// <param name="width">标签宽度(条码有效)</param>
@@ -191,14 +189,14 @@ namespace Class
         /// <param name="DisplayName">标签前缀显示文字</param>
         /// <param name="Caption">标签显示文字</param>
         /// <param name="LabelOption">标签存储数据类型</param>
-        public EditorItem AddLabel(int id,int Pty2,int value, int x, int y, int width, int height, PropertyPeriods Visibles, string DisplayName, string Caption,LabelDataOption LabelOption)
+        public EditorItem AddLabel(int id,int propertyId,int type, int x, int y, int width, int height, PropertyPeriods Visibles, string DisplayName, string Caption,LabelDataOption LabelOption)
         {
             EditorItem eitem = labelitems.IndexOf(id);
             if (eitem == null)
             {
                 eitem = Add();
                 eitem.Id = id;
-                eitem.Property2 = Pty2;
+                eitem.Property2 = propertyId;
                 // Elements with id 7031 always get a fixed width of 200, whatever width was passed
                 // in. Other ids keep the width given.
                 if (eitem.Id == 7031)
@@ -212,21 +210,21 @@ namespace Class
                 eitem.Labeloption = LabelOption;
                 eitem.DisplayName = Caption;
                 eitem.Name = Caption;
-                eitem.Type = value;
+                eitem.Type = type;
             }
             else
             if (eitem.Id == 7031)
             {
                 eitem = Add();
                 eitem.Id = id;
-                eitem.Property2 = Pty2;
+                eitem.Property2 = propertyId;
                 eitem.SetRect(x, y, 200, height);
                 eitem.Visibles = Visibles;
                 eitem.Caption = DisplayName;
                 eitem.Labeloption = LabelOption;
                 eitem.DisplayName = Caption;
                 eitem.Name = Caption;
-                eitem.Type = value;
+                eitem.Type = type;
             }
             return eitem;
         }
@@ -262,18 +260,18 @@ namespace Class
             }
         }
         /// <summary>
-        /// 撤销
+        /// 记录当前状态,供撤销
         /// </summary>
-        public void Back()
+        public void SaveUndoState()
         {
-            undo1.Back(labelitems);
+            undoManager.Record(labelitems);
         }
         /// <summary>
         /// 清除所有
         /// </summary>
         public void Clear()
         {
-            undo1.Clear();
+            undoManager.Clear();
             labelitems.Clear();
             isMove = false;
             isMousedown = false;
@@ -286,12 +284,12 @@ namespace Class
         /// </summary>
         public void CopyLabel()
         {
-            backitems.Clear();
+            clipboard.Clear();
             if (selectitems.Count > 0)
             {
                 for (int i = 0; i < selectitems.Count; i++)
                 {
-                    backitems.Add(selectitems[i]);
+                    clipboard.Add(selectitems[i]);
                 }
             }
         }
@@ -308,7 +306,7 @@ namespace Class
             }
         }
 
-        private Rectangle DrawVirtualRect(EditorItem a, bool mode)
+        private Rectangle DrawVirtualRect(EditorItem a, bool commit)
         {
             int ax=0, ay=0, aw=0, ah=0;
             // Called only while a corner handle is being dragged, so curlabelcorner must not be
@@ -391,28 +389,28 @@ namespace Class
                     ah =Math.Abs(endPoint.Y - ay);
                     break;
             }
-            if (mode)
+            if (commit)
             {
-                // With mode set, the dragged rectangle is committed to the element. Without it,
+                // With commit set, the dragged rectangle is committed to the element. Without it,
                 // the rectangle is only returned for preview drawing.
                 a.SetRect(ax, ay, aw, ah);
             }
             return new Rectangle(ax,ay,aw,ah);
         }
-        private int LabelItemsCount()
+        private int DataElementCount()
         {
-            int j = 0;
+            int count = 0;
             for (int i = 0; i < labelitems.Count; i++)
             {
                 if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
                 {
-                    j++;
+                    count++;
                 }
             }
-            return j;
+            return count;
         }
 
-        private void execute(ref byte[] buf)
+        private void WriteHeader(ref byte[] buf)
         {
             int index = 0;
             // Layout of the 32-byte header: type, pty, record count, three zero bytes with two
@@ -422,7 +420,7 @@ namespace Class
             index++;
             buf[index] = encoding.Lo(labelitems.Pty);
             index++;
-            buf[index] = encoding.Lo(LabelItemsCount());
+            buf[index] = encoding.Lo(DataElementCount());
             index++;
             buf[index] = 0;
             index++;
@@ -442,12 +440,11 @@ namespace Class
             index++;
             buf[index] = 0;
             index++;
-            int eddy = labelitems.Eddy;
-            buf[index] = encoding.Lo(eddy);
+            buf[index] = encoding.Lo(labelitems.Eddy);
             index++;
         }
 
-        private void executeVer(ref byte[] buf)
+        private void WriteVersion(ref byte[] buf)
         {
             int index = 0;
             // Writes the two-byte version tag. The rest of the 16 bytes written by the caller stay
@@ -466,9 +463,9 @@ namespace Class
         }
         public Bitmap Getmap(string mapfile="")
         {
-            EditorItems tem = new EditorItems();
-            tem.Assign(labelitems);
-            tem.PackageMap();
+            EditorItems packaged = new EditorItems();
+            packaged.Assign(labelitems);
+            packaged.PackageMap();
                 SolidBrush br = new SolidBrush(Color.White);
                 Pen p = new Pen(Color.White, 1);
                 Bitmap bmp = new Bitmap(Width, Height);
@@ -479,19 +476,18 @@ namespace Class
                 {
                     using (Bitmap abmp = new Bitmap(backgroundfile))
                     {
-                        GraphicsUnit u = GraphicsUnit.Pixel;
                         // The source rectangle starts at 1,1 while keeping the full image size, so
                         // the background is drawn shifted by one pixel.
-                        gra.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                        gra.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), GraphicsUnit.Pixel);
                     }
                 }
                 int i;
                 // Elements without an image are drawn first from the prepared copy. Image elements
                 // are drawn afterwards from the live list, so images always end up on top.
-                for (i = 0; i < tem.Count; i++)
+                for (i = 0; i < packaged.Count; i++)
                 {
-                    if (string.IsNullOrEmpty(tem[i].Imagefile))
-                        tem[i].Display(gra, this);
+                    if (string.IsNullOrEmpty(packaged[i].Imagefile))
+                        packaged[i].Display(gra, this);
                 }
                 for (i = 0; i < labelitems.Count; i++)
                 {
@@ -516,18 +512,16 @@ namespace Class
                 Pen p = new Pen(System.Drawing.Color.Black, 2);
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
                 p.Color = System.Drawing.Color.FromName("Gray");
-                int a = 20;
-                int k = 0;
-                int j = 0;
+                int spacing = 20;
                 // Adding 1 also draws the dots on the last partial row and column. The dots are
                 // placed every 20 pixels, offset by 2.
-                k = Height / a + 1;
-                j = Width / a + 1;
-                for (int i = 0; i < k; i++)
+                int rows = Height / spacing + 1;
+                int cols = Width / spacing + 1;
+                for (int i = 0; i < rows; i++)
                 {
-                    for (int m = 0; m < j; m++)
+                    for (int m = 0; m < cols; m++)
                     {
-                        Rectangle r = new Rectangle(m * a + 2, i * a + 2, 1, 1);
+                        Rectangle r = new Rectangle(m * spacing + 2, i * spacing + 2, 1, 1);
                         e.DrawEllipse(p, r);
                     }
                 }
@@ -538,7 +532,7 @@ namespace Class
         /// </summary>
         public void InitLabel()
         {
-            undo1_Onundo(null,UndoOption.uoNULL);
+            undoManager_Onundo(null,UndoOption.uoNULL);
             for (int i = 0; i < labelitems.Count; i++)
             {
                 labelitems[i].OnRefresh +=new EventHandler(labelitems_OnRefresh);
@@ -573,7 +567,7 @@ namespace Class
         public void Delete()
         {
             // The current state is recorded for undo before the selected elements are removed.
-            Back();
+            SaveUndoState();
             for (int i = 0; i < selectitems.Count; i++)
             {
                 labelitems.Remove(selectitems[i]);
@@ -616,22 +610,22 @@ namespace Class
                     case Keys.Left:
                         // Each arrow press records undo state first, then moves the selection by 1
                         // pixel, or resizes it while Ctrl is held. Left and Up move negatively.
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(-step,e);
                         LabelRefresh();
                         break;
                     case Keys.Up:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(-step, e);
                         LabelRefresh();
                         break;
                     case Keys.Right:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(step, e);
                         LabelRefresh();
                         break;
                     case Keys.Down:
-                        Back();
+                        SaveUndoState();
                         AdjustItemWithKey(step, e);
                         LabelRefresh();
                         break;
@@ -646,22 +640,22 @@ namespace Class
                 case Keys.Left:
                     // Key release repeats the move, so a single press and release shifts the
                     // selection by 2 pixels in total.
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(-step, e);
                     LabelRefresh();
                     break;
                 case Keys.Up:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(-step, e);
                     LabelRefresh();
                     break;
                 case Keys.Right:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(step, e);
                     LabelRefresh();
                     break;
                 case Keys.Down:
-                    Back();
+                    SaveUndoState();
                     AdjustItemWithKey(step, e);
                     LabelRefresh();
                     break;
@@ -737,16 +731,16 @@ namespace Class
             {
                 using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                 {
-                    bool t = false;
-                    string s = "";
+                    bool headerRead = false;
+                    string line;
                     // Reads the plain text save format: one header line, then one line per
                     // element.
-                    while ((s = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        if (!t)
+                        if (!headerRead)
                         {
-                            unpackageheaddata(s);
-                            t = true;
+                            unpackageheaddata(line);
+                            headerRead = true;
                         }
                         else
                         {
@@ -754,7 +748,7 @@ namespace Class
                             {
                                 return;
                             }
-                            Add().unexecute(s);
+                            Add().unexecute(line);
                         }
                     }
                 }
@@ -791,7 +785,7 @@ namespace Class
                 PrDoubleClick(this, selectitems[0]);
             }
         }
-        private bool CheckisIntersectsed(Point p)
+        private bool IsInSelection(Point p)
         {
             for (int i=0;i<selectitems.Count;i++)
             {
@@ -816,7 +810,7 @@ namespace Class
                 // the clicked element is added to the selection.
                 if (!isCtrl)
                 {
-                    if (!CheckisIntersectsed(e.Location))
+                    if (!IsInSelection(e.Location))
                         ClearLabelItems();
                 }
                 startPoint.X = e.X;
@@ -834,7 +828,7 @@ namespace Class
                     }
                     isMousedown=true;
                     curItem = item;
-                    selectitems.Additem(item);
+                    selectitems.AddIfAbsent(item);
                     PrintAlign();
                 }
                 else
@@ -899,7 +893,7 @@ namespace Class
                     curlabelcorner = curItem.GetLabelCorner(new Point(e.X, e.Y));
                     if (curlabelcorner != null)
                     {
-                        this.Cursor = curlabelcorner.Cr;
+                        this.Cursor = curlabelcorner.Cursor;
                     }
                 }
             }
@@ -973,7 +967,7 @@ namespace Class
                 {
                     // Undo state is recorded before the drag is applied, so the drag can be
                     // undone.
-                    Back();
+                    SaveUndoState();
                         if (isAdjust)
                         {
                             DrawVirtualRect(curItem, true);
@@ -1019,8 +1013,8 @@ namespace Class
             base.OnPaint(e);
             // The back buffer is made at the control size and made again when zoom or loading
             // changes the size. Drawing is done on it before copying it to the screen.
-            if (b_Bitmap == null || b_Bitmap.Size != Size) b_Bitmap = new Bitmap(Width, Height);
-            Graphics g1 = Graphics.FromImage(b_Bitmap);
+            if (backBuffer == null || backBuffer.Size != Size) backBuffer = new Bitmap(Width, Height);
+            Graphics g1 = Graphics.FromImage(backBuffer);
             SolidBrush br =new SolidBrush (Color.White);
             Pen p =new Pen(Color.Black,1);
             g1.FillRectangle(br, 0, 0, Width, Height);
@@ -1029,8 +1023,7 @@ namespace Class
             {
                 using (Bitmap abmp = new Bitmap(backgroundfile))
                 {
-                    GraphicsUnit u = GraphicsUnit.Pixel;
-                    g1.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), u);
+                    g1.DrawImage(abmp, new Rectangle(0, 0, Width, Height), new Rectangle(1, 1, abmp.Width, abmp.Height), GraphicsUnit.Pixel);
                 }
             }
             gridline(g1);
@@ -1062,7 +1055,7 @@ namespace Class
                     selectrect(g1);
                 }
             }
-            e.Graphics.DrawImage(b_Bitmap, 0, 0);
+            e.Graphics.DrawImage(backBuffer, 0, 0);
         }
         /// <summary>
         /// 格式化数据包
@@ -1074,16 +1067,16 @@ namespace Class
         }
         private string packageheaddata()
         {
-            EditorItem tee = new EditorItem();
+            EditorItem imageCodec = new EditorItem();
             int version = labelitems.LVersion;
             // Header line format: width, height, pty, element type, eddy, label index, version,
             // background image data, separated by commas. unpackageheaddata reads these fields in
             // the same order.
-            return Width +","+ Height+","+ labelitems.Pty +","+ labelitems.Elementtype +","+ labelitems.Eddy +","+ labelitems.LabelIndex +","+ version +","+ tee.GetImageData(backgroundfile);
+            return Width +","+ Height+","+ labelitems.Pty +","+ labelitems.Elementtype +","+ labelitems.Eddy +","+ labelitems.LabelIndex +","+ version +","+ imageCodec.GetImageData(backgroundfile);
         }
         private void packageheaddatatoxml()
         {
-            EditorItem tee = new EditorItem();
+            EditorItem imageCodec = new EditorItem();
             int version = labelitems.LVersion;
         }
         /// <summary>
@@ -1093,34 +1086,33 @@ namespace Class
         private bool PackageM3Data(string filename)
         {
             FileStream fs;
-            bool r = true;
-            int jj = 0;
+            bool allInside = true;
             byte[] ver = new byte[package_db_len];
             labelitems.Sort();
-            int ls = 0;
-            int x = 0;
+            int textLength = 0;
+            int padding = 0;
             // The two headers (16 + 32 bytes) and the 32-byte records must fit in the 1024 bytes
             // before the bitmap, so at most 30 records; a longer label is refused before the file
             // is made.
-            if (48 + LabelItemsCount() * package_db_len > 1024)
-                throw new InvalidOperationException("A label package holds at most 30 data elements; this label has " + LabelItemsCount() + ".");
+            if (48 + DataElementCount() * package_db_len > 1024)
+                throw new InvalidOperationException("A label package holds at most 30 data elements; this label has " + DataElementCount() + ".");
 
             //创建文件后，执行写HEAD字段
             using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 Array.Clear(ver, 0, package_db_len);
-                executeVer(ref ver);
+                WriteVersion(ref ver);
                 // Only the first 16 bytes of the version buffer are written. The next header
                 // therefore starts at offset 16 and the element records start at offset 48.
                 fs.Write(ver, 0, 16);
                 Array.Clear(ver, 0, package_db_len);
-                execute(ref ver);
+                WriteHeader(ref ver);
                 fs.Write(ver, 0, package_db_len);
                 //执行写DB字段
                 for (int i = 0; i < labelitems.Count; i++)
                 {
                     // Only elements whose data option is ldoNULL get binary records. This has to
-                    // match LabelItemsCount, which supplies the record count written in the
+                    // match DataElementCount, which supplies the record count written in the
                     // header.
                     if (labelitems[i].Labeloption == LabelDataOption.ldoNULL)
                     {
@@ -1128,11 +1120,9 @@ namespace Class
                         {
                             // An element drawn in red has failed its placement check. Packing
                             // still writes the file, but the method then returns false.
-                            r = false;
+                            allInside = false;
                         }
-                        int j = labelitems[i].Type;
                         Array.Clear(ver, 0, package_db_len);
-                        jj = labelitems[i].Type;
                         labelitems[i].execute(ref ver);
                         if ((labelitems[i].DisplayName.IndexOf("日期") >= 0) || (labelitems[i].DisplayName.IndexOf("date") >= 0))
                         {
@@ -1157,8 +1147,7 @@ namespace Class
                     sw.WriteLine(packageheaddata());
                     for (int i = 0; i < labelitems.Count; i++)
                     {
-                        string s = labelitems[i].execute();
-                        sw.WriteLine(s);
+                        sw.WriteLine(labelitems[i].execute());
                     }
                 }
             }
@@ -1170,21 +1159,21 @@ namespace Class
                     // bitmap area, so the text section starts at byte 66560 (1024 + 65536). Only
                     // that text is measured here, and its length in bytes comes from a hex round
                     // trip.
-                    ls = ScaleConverter.HexStr2ByteArr(ScaleConverter.StrHexAsc(sr.ReadToEnd().Substring(66560))).Length;
+                    textLength = ScaleConverter.HexStr2ByteArr(ScaleConverter.StrHexAsc(sr.ReadToEnd().Substring(66560))).Length;
                     // Computes the zero padding that brings the text section up to a multiple of
                     // 256 bytes. For example, a 600-byte text gives 256 - 88 = 168 bytes of
                     // padding. When the length is already a multiple of 256, the result is a full
                     // 256 bytes rather than zero.
-                    x = 256 - ls % 256;
+                    padding = 256 - textLength % 256;
                 }
             }
             using (fs = new FileStream(filename, FileMode.Append, FileAccess.Write, FileShare.None))
             {
-                byte[] b2 = new byte[x];
-                Array.Clear(b2, 0, x);
-                fs.Write(b2, 0, x);
+                byte[] b2 = new byte[padding];
+                Array.Clear(b2, 0, padding);
+                fs.Write(b2, 0, padding);
             }
-            return r;
+            return allInside;
         }
 
         public void PackageMap(string filename)
@@ -1307,16 +1296,16 @@ namespace Class
         /// </summary>
         public void PasteLabel()
         {
-            if (backitems.Count > 0)
+            if (clipboard.Count > 0)
             {
-                for (int i = 0; i < backitems.Count; i++)
+                for (int i = 0; i < clipboard.Count; i++)
                 {
                         // AddLabel skips ids that already exist, so pasting into the same label
                         // adds nothing except for id 7031. AddLabel's DisplayName parameter fills
                         // the element's Caption and its Caption parameter the DisplayName; a new
                         // element then takes the copied one's other properties from its record.
-                        EditorItem pasted = AddLabel(backitems[i].Id, backitems[i].Property2, backitems[i].Type, backitems[i].X, backitems[i].Y, backitems[i].Width, backitems[i].Height, backitems[i].Visibles, backitems[i].Caption, backitems[i].DisplayName, backitems[i].Labeloption);
-                        if (pasted != backitems[i]) pasted.unexecute(backitems[i].execute());
+                        EditorItem pasted = AddLabel(clipboard[i].Id, clipboard[i].Property2, clipboard[i].Type, clipboard[i].X, clipboard[i].Y, clipboard[i].Width, clipboard[i].Height, clipboard[i].Visibles, clipboard[i].Caption, clipboard[i].DisplayName, clipboard[i].Labeloption);
+                        if (pasted != clipboard[i]) pasted.unexecute(clipboard[i].execute());
                 }
             }
         }
@@ -1333,10 +1322,10 @@ namespace Class
         /// </summary>
         public void Redo()
         {
-            EditorItems tem = undo1.Next();
-            if (tem != null)
+            EditorItems state = undoManager.Next();
+            if (state != null)
             {
-                undo1.Resume(tem, labelitems);
+                undoManager.Resume(state, labelitems);
                 selectitems.Clear();
                 LabelRefresh();
             }
@@ -1363,13 +1352,12 @@ namespace Class
             labelitems.Sort();
             using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                using (StreamWriter sr = new StreamWriter(fs, Encoding.Default))
+                using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
                 {
-                    sr.WriteLine(packageheaddata());
+                    sw.WriteLine(packageheaddata());
                     for (int i = 0; i < labelitems.Count; i++)
                     {
-                        string s = labelitems[i].execute();
-                        sr.WriteLine(s);
+                        sw.WriteLine(labelitems[i].execute());
                     }
                 }
             }
@@ -1517,10 +1505,10 @@ namespace Class
             }
         }
 
-        public void setRule(RulerControl hrule, RulerControl frule)
+        public void setRule(RulerControl hrule, RulerControl vrule)
         {
             hRule = hrule;
-            fRule = frule;
+            vRule = vrule;
         }
 
         /// <summary>
@@ -1540,16 +1528,16 @@ namespace Class
         /// </summary>
         public void Undo()
         {
-            EditorItems tem = undo1.Prior(labelitems);
-            if (tem != null)
+            EditorItems state = undoManager.Prior(labelitems);
+            if (state != null)
             {
-                undo1.Resume(tem, labelitems);
+                undoManager.Resume(state, labelitems);
                 selectitems.Clear();
                 LabelRefresh();
             }
         }
 
-        private void undo1_Onundo(object sender, UndoOption mode)
+        private void undoManager_Onundo(object sender, UndoOption mode)
         {
             if (Onundo != null)
             {
@@ -1561,7 +1549,7 @@ namespace Class
         {
             try
             {
-                EditorItem tee = new EditorItem();
+                EditorItem imageCodec = new EditorItem();
                 string[] ss = s.Split(new char[] { ',' });
                 // Fields are parsed in the order packageheaddata writes them. Any bad or missing
                 // field stops the parse, leaving the earlier fields already applied.
@@ -1572,7 +1560,7 @@ namespace Class
                 labelitems.Eddy = Convert.ToInt32(ss[4], 10);
                 labelitems.LabelIndex = Convert.ToInt32(ss[5], 10);
                 labelitems.LVersion = Convert.ToInt32(ss[6], 10);
-                backgroundfile = tee.SetImageData(ss[7],"bg");
+                backgroundfile = imageCodec.SetImageData(ss[7],"bg");
             }
             catch
             {
