@@ -106,7 +106,7 @@ namespace PLUManager
             zu1 = new ZuForm ();
         }
 
-        private void Openform(Form f,bool isViTk=false)
+        private void Openform(Form f)
         {
             // Reselecting the form that already fills the panel does nothing. This skips the
             // language reload, the handler rewiring and the re-show.
@@ -119,10 +119,10 @@ namespace PLUManager
                 // Handlers are removed before being added so that opening the same form again
                 // leaves exactly one subscription per event. Removing a handler that was never
                 // attached does nothing, so the first open is unaffected.
-                f1.OnCommunicateView -= pluform1_OnCommunicateView;
+                f1.OnCommunicateView -= ShowCommunicateView;
                 f1.OnShowFont -= ShowFont;
                 f1.OnShowDan -= ShowDan;
-                f1.OnCommunicateView += pluform1_OnCommunicateView;
+                f1.OnCommunicateView += ShowCommunicateView;
                 f1.OnShowFont += ShowFont;
                 f1.OnShowDan += ShowDan;
             }
@@ -188,7 +188,7 @@ namespace PLUManager
             downFontToolStripMenuItem.Visible = true;
         }
 
-        private void pluform1_OnCommunicateView(object sender, EventArgs e)
+        private void ShowCommunicateView(object sender, EventArgs e)
         {
             // The progress view opens only when tasks are queued. It is created on first use and
             // reused afterwards.
@@ -276,7 +276,7 @@ namespace PLUManager
         private void AdValToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AdForm f = new AdForm();
-            f.OnCommunicateView += pluform1_OnCommunicateView;
+            f.OnCommunicateView += ShowCommunicateView;
             DbClass db = new DbClass();
             // Only the first row is read. Saving deletes every row and inserts one, so the table
             // holds a single message after any save.
@@ -295,7 +295,7 @@ namespace PLUManager
         private void ReceiptToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Receipt f= new Receipt ();
-            f.OnCommunicateView += pluform1_OnCommunicateView;
+            f.OnCommunicateView += ShowCommunicateView;
             f.Show();
         }
 
@@ -427,7 +427,7 @@ namespace PLUManager
                 List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toPing, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTJiQi });
                 if (di.Count != 0)
                 {
-                    pluform1_OnCommunicateView(sender, e);
+                    ShowCommunicateView(sender, e);
                 }
             }
 
@@ -627,7 +627,7 @@ namespace PLUManager
                     {
                         string filename = o.FileName;
                         DataPackageClass.ProgressPg(deviceids, filename);
-                        pluform1_OnCommunicateView(sender, e);
+                        ShowCommunicateView(sender, e);
                     }
                 }
             }
@@ -648,7 +648,7 @@ namespace PLUManager
                     {
                         string filename = o.FileName;
                         DataPackageClass.ProgressFont(deviceids, filename);
-                        pluform1_OnCommunicateView(sender, e);
+                        ShowCommunicateView(sender, e);
                     }
                 }
             }
@@ -674,7 +674,7 @@ namespace PLUManager
                 List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toClearData, new DeviceInterfaceOption[] { DeviceInterfaceOption.dioPLUClear });
                 if (di.Count != 0)
                 {
-                    pluform1_OnCommunicateView(sender, e);
+                    ShowCommunicateView(sender, e);
                 }
             }
         }
@@ -696,7 +696,7 @@ namespace PLUManager
                 List<devicesitem> di = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toSyncDatetime, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOSyncDatetime});
                 if(di.Count !=0)
                 {
-                    pluform1_OnCommunicateView(sender, e);
+                    ShowCommunicateView(sender, e);
                 }
             }
         }
@@ -714,7 +714,7 @@ namespace PLUManager
                     devices deviceids = PublicDefine.TaskManager1.AddTask(c.Items, TaskOption.toRead, frm.DeviceOp.ToArray());
                     if (deviceids.Count != 0)
                     {
-                        pluform1_OnCommunicateView(sender, e);
+                        ShowCommunicateView(sender, e);
                     }
                 }
             }
