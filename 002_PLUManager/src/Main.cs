@@ -60,10 +60,10 @@ namespace PLUManager
             // The path stored in Config.ini is used only if that file exists. A missing or empty
             // entry falls back to data\db.db under the program folder.
             string dbPath = Application.StartupPath + "\\data\\db.db";
-            string strPath1 = inifile1.IniReadValue("db", "dbPath", "");
-            if (File.Exists(strPath1))
+            string configuredPath = inifile1.IniReadValue("db", "dbPath", "");
+            if (File.Exists(configuredPath))
             {
-                dbPath = strPath1;
+                dbPath = configuredPath;
             }
 
             // connectionString is static, so every DbClass created afterwards uses this database.
@@ -127,7 +127,7 @@ namespace PLUManager
                 f1.OnShowDan += ShowDan;
             }
             AddFormlst(f);
-            formStripStatusLabel.Text = f.Text.ToString();
+            formStripStatusLabel.Text = f.Text;
             // Clear only detaches the previous form from the panel. The instances live in the
             // fields above and are shown again later.
             mainp.Controls.Clear();
@@ -288,7 +288,7 @@ namespace PLUManager
             if (f.ShowDialog() == DialogResult.OK)
             {
                 db.DeleteRows("delete from AdMessage");
-                db.PostRow("insert into AdMessage (msg) values(" + PublicDefine.QuotedStr(f.AdMessage.ToString()) + ")");
+                db.PostRow("insert into AdMessage (msg) values(" + PublicDefine.QuotedStr(f.AdMessage) + ")");
             }
         }
 
@@ -312,7 +312,7 @@ namespace PLUManager
             if (f.ShowDialog() == DialogResult.OK)
             {
                 db.DeleteRows("delete from EqMessage");
-                db.PostRow("insert into EqMessage (msg) values(" + PublicDefine.QuotedStr(f.EqMessage.ToString()) + ")");
+                db.PostRow("insert into EqMessage (msg) values(" + PublicDefine.QuotedStr(f.EqMessage) + ")");
             }
         }
 
@@ -325,27 +325,27 @@ namespace PLUManager
             {
                 // Opening a file switches the database at once. It is also saved to Config.ini, so
                 // the constructor picks the same file on the next start.
-                DbClass.connectionString  = "Data Source=" + sfd.FileName.ToString();
-                inifile1.IniWriteValue("db", "dbPath", sfd.FileName.ToString());
+                DbClass.connectionString  = "Data Source=" + sfd.FileName;
+                inifile1.IniWriteValue("db", "dbPath", sfd.FileName);
             }
         }
 
         private void 新建ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string Syncpath = "";
+            string dbFile = "";
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "Data file(*.db)|*.db";
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Syncpath = sfd.FileName.ToString();
-                FileInfo fls = new FileInfo(Syncpath);
+                dbFile = sfd.FileName;
+                FileInfo fileInfo = new FileInfo(dbFile);
                 // A name typed without an extension gets ".db" added, so "shop" becomes "shop.db"
                 // in the chosen folder.
-                if (fls.Extension.ToString() == "")
+                if (fileInfo.Extension == "")
                 {
-                    Syncpath = fls.FullName + ".db";
+                    dbFile = fileInfo.FullName + ".db";
                 }
-                SQLiteDBHelper.SyncDb(new DbClass(), Syncpath);
+                SQLiteDBHelper.SyncDb(new DbClass(), dbFile);
                 MessageBox.Show(PublicDefine.translatelanguage1.GetMsg(new string[] { "okMessage", "OK" }));
             }
         }
@@ -363,7 +363,7 @@ namespace PLUManager
         /// </summary>
         private void AddFormlst(Form f)
         {
-            bool bNewForm = false;
+            bool alreadyListed = false;
 
             int index = 0;
             for (int i = 0; i < frmOpenlst.Count; i++)
@@ -374,22 +374,21 @@ namespace PLUManager
                     {
                         pluform1.RefreshCom();
                     }
-                    // Despite its name, the flag is set when the form is already listed.
-                    bNewForm = true;
+                    alreadyListed = true;
                     break;
                 }
             }
 
-            if (!bNewForm)
+            if (!alreadyListed)
             {
                 index = frmOpenlst.Count;
                 frmOpenlst.Add(f);
 
-                ToolStripItem tsi = WindToolStripMenuItem.DropDownItems.Add(f.Text.ToString());
+                ToolStripItem tsi = WindToolStripMenuItem.DropDownItems.Add(f.Text);
                 tsi.Tag = index.ToString();
                 tsi.Click += new EventHandler(item_Click);
 
-                ToolStripItem tsi1 = storymenlist.DropDownItems.Add(f.Text.ToString());
+                ToolStripItem tsi1 = storymenlist.DropDownItems.Add(f.Text);
                 tsi1.Tag = index.ToString();
                 tsi1.Click += new EventHandler(item_Click);
             }
@@ -471,68 +470,68 @@ namespace PLUManager
                     break;
                 // This entry only flips its own check mark and drives no panel.
                 case "tsmProperty":
-                    ToolStripMenuItem tpb = (ToolStripMenuItem)sender;
-                    tpb.Checked = !tpb.Checked;
+                    ToolStripMenuItem propertyItem = (ToolStripMenuItem)sender;
+                    propertyItem.Checked = !propertyItem.Checked;
                     break;
                 case "tsmiTool":
-                    ToolStripMenuItem tpb1 = (ToolStripMenuItem)sender;
-                    tpb1.Checked = !tpb1.Checked;
-                    toolStrip1.Visible = tpb1.Checked;
+                    ToolStripMenuItem toolbarItem = (ToolStripMenuItem)sender;
+                    toolbarItem.Checked = !toolbarItem.Checked;
+                    toolStrip1.Visible = toolbarItem.Checked;
                     break;
                 case "tsmiStatus":
-                    ToolStripMenuItem tpb2 = (ToolStripMenuItem)sender;
-                    tpb2.Checked = !tpb2.Checked;
-                    statusStrip1.Visible = tpb2.Checked;
+                    ToolStripMenuItem statusItem = (ToolStripMenuItem)sender;
+                    statusItem.Checked = !statusItem.Checked;
+                    statusStrip1.Visible = statusItem.Checked;
                     break;
                 case "DelToolStripMenuItem":
                     // This builds one batch with a delete statement for each report table that was
                     // ticked. Options without a report table add nothing. If nothing was added,
                     // the confirmation is never shown.
-                    string s1 = string.Empty;
+                    string deleteSql = string.Empty;
                     syncdatafrm frm = new syncdatafrm();
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK
-                            && frm.DeviceOp.ToArray().Count() > 0)
+                            && frm.DeviceOp.Count > 0)
                     {
-                        for (int i = 0; i < frm.DeviceOp.ToArray().Count(); i++)
+                        for (int i = 0; i < frm.DeviceOp.Count; i++)
                         {
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTBuRe)
                             {
-                                s1 += "delete from BuReport; \r\n";
+                                deleteSql += "delete from BuReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTDanRe)
                             {
-                                s1 += "delete from DanReport; \r\n";
+                                deleteSql += "delete from DanReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTDayRe)
                             {
-                                s1 += "delete from DayReport; \r\n";
+                                deleteSql += "delete from DayReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTHourRe)
                             {
-                                s1 += "delete from HourReport; \r\n";
+                                deleteSql += "delete from HourReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTLinRe)
                             {
-                                s1 += "delete from LinReport; \r\n";
+                                deleteSql += "delete from LinReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTMonthRe)
                             {
-                                s1 += "delete from MonthReport; \r\n";
+                                deleteSql += "delete from MonthReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTTotalRe)
                             {
-                                s1 += "delete from TotalReport; \r\n";
+                                deleteSql += "delete from TotalReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.dioTWeekRe)
                             {
-                                s1 += "delete from WeekReport; \r\n";
+                                deleteSql += "delete from WeekReport; \r\n";
                             }
                             if (frm.DeviceOp[i] == DeviceInterfaceOption.diOTZuRe)
                             {
-                                s1 += "delete from ZuReport; \r\n";
+                                deleteSql += "delete from ZuReport; \r\n";
                             }
                         }
-                        if(!string.IsNullOrEmpty(s1))
+                        if(!string.IsNullOrEmpty(deleteSql))
                         {
                             if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg(new string[] { "DeleteMessage", "确定要删除?" }), PublicDefine.translatelanguage1.GetMsg(new string[] { "DeleteHint", "删除提示" }), MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
@@ -541,7 +540,7 @@ namespace PLUManager
                                 {
                                     // A successful delete that returns zero affected rows shows no
                                     // message. Any exception shows "Fail".
-                                    if (db1.DeleteRows(s1) > 0)
+                                    if (db1.DeleteRows(deleteSql) > 0)
                                     {
                                         MessageBox.Show("OK");
                                     }
@@ -560,8 +559,8 @@ namespace PLUManager
         
         private void 选项ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            SystemOption baseoptf = new SystemOption();
-            int lang = baseoptf.Execute(PublicDefine.CurrentlyLanguageId);
+            SystemOption options = new SystemOption();
+            int lang = options.Execute(PublicDefine.CurrentlyLanguageId);
             // A result of -1, or the language already in use, leaves everything unchanged.
             if (lang != -1 && lang != PublicDefine.CurrentlyLanguageId)
             {
@@ -625,8 +624,7 @@ namespace PLUManager
                     o.Filter = "Program file(*.key;*.bin)|*.key;*.bin";
                     if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        string filename = o.FileName;
-                        DataPackageClass.ProgressPg(deviceids, filename);
+                        DataPackageClass.ProgressPg(deviceids, o.FileName);
                         ShowCommunicateView(sender, e);
                     }
                 }
@@ -646,8 +644,7 @@ namespace PLUManager
                     o.Filter = "Font file(*.hex;*.bin;*.*)|*.hex;*.bin;*.*";
                     if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        string filename = o.FileName;
-                        DataPackageClass.ProgressFont(deviceids, filename);
+                        DataPackageClass.ProgressFont(deviceids, o.FileName);
                         ShowCommunicateView(sender, e);
                     }
                 }
@@ -681,8 +678,7 @@ namespace PLUManager
 
         private void InsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string path = string.Empty;
-            path = Application.StartupPath + "\\Help.chm";
+            string path = Application.StartupPath + "\\Help.chm";
             Help.ShowHelp(this, path);
         }
 
