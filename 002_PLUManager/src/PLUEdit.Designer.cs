@@ -204,7 +204,7 @@ namespace PLUManager
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(36, 22);
             this.toolStripSeparator2.Text = "刷新";
-            this.toolStripSeparator2.Click += new System.EventHandler(this.toolStripSeparator2_Click);
+            this.toolStripSeparator2.Click += new System.EventHandler(this.RefreshButton_Click);
             // 
             // toolStripSeparator1
             // 
@@ -243,7 +243,7 @@ namespace PLUManager
             this.GridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridView1.Size = new System.Drawing.Size(944, 281);
             this.GridView1.TabIndex = 1;
-            this.GridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.toolStripButton2_Click);
+            this.GridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.GridView1_CellDoubleClick);
             // 
             // contextMenuStrip1
             // 

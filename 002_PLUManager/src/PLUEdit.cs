@@ -327,7 +327,7 @@ namespace PLUManager
         private void PLUEdit_Load(object sender, System.EventArgs e)
         {
             // The grid is filled before the column layout and saved configuration are applied.
-            toolStripSeparator2_Click(this.sendbutton, e);
+            RefreshButton_Click(this.sendbutton, e);
             gridcolumnmanager1.Load();
             ConfectGridColumns();
             PublicDefine.translatelanguage1.Execute("MANAGER", this);
@@ -729,7 +729,7 @@ namespace PLUManager
             this.plunumtext1.Focus();
         }
         //修改GridView事件
-        private void toolStripButton2_Click(object sender, DataGridViewCellEventArgs e)
+        private void GridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
         }
 
@@ -788,7 +788,7 @@ namespace PLUManager
                     db1.DataLayer1.CommitTransaction();
                 }
                 // Reloads the grid after the database delete.
-                toolStripSeparator2_Click(this.sendbutton, e);
+                RefreshButton_Click(this.sendbutton, e);
             }
             #endregion
         }
@@ -867,7 +867,7 @@ namespace PLUManager
                 if (isPost)
                 {
                     this.isAppend = false;
-                    toolStripSeparator2_Click(this.sendbutton, e);
+                    RefreshButton_Click(this.sendbutton, e);
                 }
             }
 
@@ -940,7 +940,7 @@ namespace PLUManager
         }
 
         //刷新
-        private void toolStripSeparator2_Click(object sender, EventArgs e)
+        private void RefreshButton_Click(object sender, EventArgs e)
         {
             GridView1.Columns.Clear();
             GridView1.DataSource = db1.ReadRowsDataTable("select * from PLU order by lfcode");
@@ -1134,7 +1134,7 @@ namespace PLUManager
             if (f.ShowDialog() == DialogResult.OK)
             {
                 f.PostData();
-                toolStripSeparator2_Click(sender, e);
+                RefreshButton_Click(sender, e);
             }
         }
 

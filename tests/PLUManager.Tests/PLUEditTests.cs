@@ -121,7 +121,7 @@ namespace PLUManager.Tests
             Clipboard.SetText("104\tC104\t\t2\t0\tDates\r\n105\tC105\t\t3\t0\tFigs\r\n");
             Call(f, "PasetToolStripMenuItem_Click");
             Call(f, "toolStripButton5_Click");
-            Call(f, "toolStripSeparator2_Click");
+            Call(f, "RefreshButton_Click");
 
             DataTable plu = db.ReadRowsDataTable("select * from PLU order by lfcode");
             Assert.Equal(new[] { "Apple", "Dates", "Figs" }, plu.Rows.Cast<DataRow>().Select(r => r["name1"].ToString()));
