@@ -208,17 +208,17 @@ namespace PLUManager
                 }
                 string sqlstr = " update PLU Set " + batchfield1.SqlString;
                 // With a search text, rows must match it in lfcode, code, name1 or name2. If
-                // PluBarCode is also set, rows must also be in that lfcode list. With neither set,
+                // LfCodeList is also set, rows must also be in that lfcode list. With neither set,
                 // no WHERE clause is added and every PLU row is updated.
-                if (PLUEdit.RuleStr.Length > 0)
+                if (PLUEdit.SearchText.Length > 0)
                 {
-                    if (PLUEdit.PluBarCode.Length > 0)
-                        sqlstr += "where  lfcode in (" + PLUEdit.PluBarCode + ") and ((lfcode like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or (code like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or ( name1 like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or (name2 like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + "))";
+                    if (PLUEdit.LfCodeList.Length > 0)
+                        sqlstr += "where  lfcode in (" + PLUEdit.LfCodeList + ") and ((lfcode like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or (code like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or ( name1 like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or (name2 like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + "))";
                     else
-                        sqlstr += "where  (lfcode like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or (code like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or ( name1 like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ") or (name2 like " + PublicDefine.QuotedStr("%" + PLUEdit.RuleStr + "%") + ")";
+                        sqlstr += "where  (lfcode like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or (code like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or ( name1 like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ") or (name2 like " + PublicDefine.QuotedStr("%" + PLUEdit.SearchText + "%") + ")";
                 }
-                else if (PLUEdit.PluBarCode.Length > 0)
-                    sqlstr += " where lfcode in (" + PLUEdit.PluBarCode + ")";
+                else if (PLUEdit.LfCodeList.Length > 0)
+                    sqlstr += " where lfcode in (" + PLUEdit.LfCodeList + ")";
                 // Returns true only when PostRow reports more than zero rows.
                 return db1.PostRow(sqlstr) > 0;
             }

@@ -70,7 +70,7 @@ namespace PLUManager
             this.printsaledate.Checked = false;
             this.printsaletime.Checked = false;
 
-            // The first tare type is the default. Line 82 applies its read-only state without
+            // The first tare type is the default. The call below applies its read-only state without
             // moving focus.
             this.tarechk1.Checked = true;
             this.tarechk2.Checked = false;
@@ -97,12 +97,12 @@ namespace PLUManager
                 DataTable dt = GetDgvToTable(GridView1);
                 // Paste only runs with a current cell and non-blank clipboard text. Otherwise the
                 // grid is left unchanged.
-                if (GridView1.CurrentCell != null && !string.IsNullOrEmpty(Clipboard.GetText().ToString().Trim()))
+                if (GridView1.CurrentCell != null && !string.IsNullOrEmpty(Clipboard.GetText().Trim()))
                 {
                     char[] rowSplitter = new[] { '\r', '\n' };
                     char[] columnSplitter = { '\t' };
                     //从剪切板读取数据保存为IDataObject对象 
-                    var iData = (IDataObject)Clipboard.GetDataObject();
+                    var iData = Clipboard.GetDataObject();
                     var result = (string)iData.GetData(DataFormats.Text);
                     //将已经复制得数据进行一行一行的拆分保存
                     string[] tempRows = result.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
@@ -335,16 +335,6 @@ namespace PLUManager
             PublicDefine.LoadGridConfig(dataGridView1, "PLUGrid.txt");
             RefreshCom();
         }
-        private void pluform1_OnCommunicateView(object sender, System.EventArgs e)
-        {
-            // The view opens only when there are queued tasks. It is created once and reused.
-            if (PublicDefine.TaskManager1.Items.Count != 0)
-            {
-                if (PublicDefine.CmmView == null) PublicDefine.CmmView = new velveRex.Controls.CommunicateView();
-                PublicDefine.CmmView.Execute();
-                PublicDefine.CmmView.ShowDialog();
-            }
-        }
 
         /// <summary>
         /// Normalises an item code typed by staff before it is placed in a query.
@@ -373,7 +363,7 @@ namespace PLUManager
                 // Values are joined in the same order as the column list above, so the two lists
                 // must stay aligned.
                 sSQL = sSQL + code + "," + GetTypeFlag().ToString() + "," +
-                   ConverDToString(tjPrice1.Text) + "," + PublicDefine.QuotedStr(PickerText(tjBdate)) + "," + PublicDefine.QuotedStr(PickerText(tjBtime)) + "," + PublicDefine.QuotedStr(PickerText(tjEdate)) + "," + PublicDefine.QuotedStr(PickerText(tjEtime)) + "," + PublicDefine.QuotedStr(txtName.Text.ToString()) + ")";
+                   ToSqlNumber(tjPrice1.Text) + "," + PublicDefine.QuotedStr(PickerText(tjBdate)) + "," + PublicDefine.QuotedStr(PickerText(tjBtime)) + "," + PublicDefine.QuotedStr(PickerText(tjEdate)) + "," + PublicDefine.QuotedStr(PickerText(tjEtime)) + "," + PublicDefine.QuotedStr(txtName.Text) + ")";
                 db1.PostRow(sSQL);
             }
         }
@@ -404,7 +394,7 @@ namespace PLUManager
                 }
                 // The existence check quotes the raw code, while the update and insert use the
                 // integer form from NumericCode.
-                if (db1.ReadRowsCount("select id from Ingredients where lfcode = " + PublicDefine.QuotedStr(lfcode.ToString()) + "  and id = " + i.ToString()) > 0)
+                if (db1.ReadRowsCount("select id from Ingredients where lfcode = " + PublicDefine.QuotedStr(lfcode) + "  and id = " + i.ToString()) > 0)
                 {
                     string sSQL = "update Ingredients set text = " + PublicDefine.QuotedStr(val) + " where lfcode = " + code + "  and id = " + i.ToString();
                     db1.PostRow(sSQL);
@@ -432,7 +422,7 @@ namespace PLUManager
                 {
                     val = dr.Cells[0].Value.ToString();
                 }
-                if (db1.ReadRowsCount("select id from OtherMessage where lfcode = " + PublicDefine.QuotedStr(lfcode.ToString()) + "  and id = " + i.ToString()) > 0)
+                if (db1.ReadRowsCount("select id from OtherMessage where lfcode = " + PublicDefine.QuotedStr(lfcode) + "  and id = " + i.ToString()) > 0)
                 {
                     string sSQL = "update OtherMessage set text = " + PublicDefine.QuotedStr(val) + " where lfcode = " + code + "  and id = " + i.ToString();
                     db1.PostRow(sSQL);
@@ -445,7 +435,7 @@ namespace PLUManager
                 }
             }
             // The discount is written last, after the ingredient and extra text lines.
-            PostDiscount(lfcode.ToString());
+            PostDiscount(lfcode);
         }
         public void radioBtn_CheckedChange(Object sender, EventArgs e)
         {
@@ -453,7 +443,7 @@ namespace PLUManager
             // which keeps exactly one combo of each pair enabled.
             if (((RadioButton)sender).Checked == true)
             {
-                switch (((RadioButton)sender).Name.ToString())
+                switch (((RadioButton)sender).Name)
                 {
                     case "barcode1":
                         this.combarcode1.BackColor = System.Drawing.Color.White;
@@ -530,14 +520,14 @@ namespace PLUManager
                         string strPath = fiPath.FullName;
                         // A name typed without an extension gets the one for the chosen filter. A
                         // name with any extension is kept as it is.
-                        if (fiPath.Extension.ToString() == "")
+                        if (fiPath.Extension == "")
                             strPath = fiPath.FullName + ".txt";
                         PublicDefine.SaveText(strPath, GridView1);
                         break;
                     case 2:
                         FileInfo fiPath1 = new FileInfo(hSFDlg.FileName);
                         string strPath1 = fiPath1.FullName;
-                        if (fiPath1.Extension.ToString() == "")
+                        if (fiPath1.Extension == "")
                             strPath1 = fiPath1.FullName + ".xls";
                         PublicDefine.SaveXls(strPath1, GridView1);
                         break;
@@ -546,19 +536,19 @@ namespace PLUManager
             }
         }
 
-        private void SelectCom(int Icom)
+        private void SelectCom(int barcodeId)
         {
             ComboBoxItem select;  //这个就是当前要设置为选定的
             // A cuscode match by id wins. DefBarCodeItems is tried only when no cuscode row has
             // this id.
-            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + Icom.ToString() + '\'') > 0)
+            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + barcodeId.ToString() + '\'') > 0)
             {
                 select = null;
                 foreach (ComboBoxItem c in combarcode1.Items)
                 {
-                    if (((ComboBoxItem)c).Value.ToString() == Icom.ToString())
+                    if (c.Value.ToString() == barcodeId.ToString())
                     {
-                        select = (ComboBoxItem)c;
+                        select = c;
                         break;
                     }
                 }
@@ -571,14 +561,14 @@ namespace PLUManager
                 return;
             }
             // Default barcode items are matched by name against the combo text, not by id.
-            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + Icom.ToString() + '\'') > 0)
+            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + barcodeId.ToString() + '\'') > 0)
             {
                 select = null;
                 foreach (ComboBoxItem c in comdefbarcode1.Items)
                 {
-                    if (((ComboBoxItem)c).Text == Icom.ToString())
+                    if (c.Text == barcodeId.ToString())
                     {
-                        select = (ComboBoxItem)c;
+                        select = c;
                         break;
                     }
                 }
@@ -593,17 +583,17 @@ namespace PLUManager
         /// <summary>
         /// Same rules as SelectCom, applied to the second barcode slot.
         /// </summary>
-        private void SelectCom2(int Icom)
+        private void SelectCom2(int barcodeId)
         {
             ComboBoxItem select;  //这个就是当前要设置为选定的
-            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + Icom.ToString() + '\'') > 0)
+            if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + barcodeId.ToString() + '\'') > 0)
             {
                 select = null;
                 foreach (ComboBoxItem c in combarcode2.Items)
                 {
-                    if (((ComboBoxItem)c).Value.ToString() == Icom.ToString())
+                    if (c.Value.ToString() == barcodeId.ToString())
                     {
-                        select = (ComboBoxItem)c;
+                        select = c;
                         break;
                     }
                 }
@@ -614,14 +604,14 @@ namespace PLUManager
                 }
                 return;
             }
-            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + Icom.ToString() + '\'') > 0)
+            if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + barcodeId.ToString() + '\'') > 0)
             {
                 select = null;
                 foreach (ComboBoxItem c in comdefbarcode2.Items)
                 {
-                    if (((ComboBoxItem)c).Text == Icom.ToString())
+                    if (c.Text == barcodeId.ToString())
                     {
-                        select = (ComboBoxItem)c;
+                        select = c;
                         break;
                     }
                 }
@@ -654,8 +644,7 @@ namespace PLUManager
                     if (DataPackageClass.PLUPackage(device, dt, db1))
                     {
 
-                        DataTable dtM = new DataTable();
-                        dtM = db1.ReadRowsDataTable("select * from OtherMessage order by lfcode");
+                        DataTable dtM = db1.ReadRowsDataTable("select * from OtherMessage order by lfcode");
                         DataPackageClass.OtherMessagePackage(device, dtM);
                         dtM = db1.ReadRowsDataTable("select * from Ingredients order by lfcode");
                         DataPackageClass.IngredientsPackage(device, dtM);
@@ -666,7 +655,7 @@ namespace PLUManager
                 else
                 {
                     //删除
-                    devices device = PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toClearData,
+                    PublicDefine.TaskManager1.AddTask(CmmWin.Items, TaskOption.toClearData,
                                                                       DeviceInterfaceOption.dioPLUClear);
                 }
                 PrintCommunicateView();
@@ -678,10 +667,9 @@ namespace PLUManager
         /// <param name="val"></param>
         private void SetTypeFlag(int val)
         {
-            // Only the low 8 bits of val survive the cast. Bit 0 alone sets the checkbox, so 3
+            // Bit 0 alone sets the checkbox, so 3
             // checks it and 2 leaves it cleared.
-            byte bval = (byte)val;
-            tjCheckBox.Checked = ((bval & 1) == 1);
+            tjCheckBox.Checked = ((val & 1) == 1);
         }
         //tarechk1_CheckedChanged皮重类型1改变事件
         private void tarechk1_CheckedChanged(object sender, EventArgs e)
@@ -799,12 +787,12 @@ namespace PLUManager
             db1.DataLayer1.BeginTransaction();
             try
             {
-                var canDel = "";
+                var selectedCode = "";
                 DataGridViewRow dr = GridView1.CurrentRow;
-                // canDel holds the code of the selected row (empty on the new-row placeholder).
+                // selectedCode holds the code of the selected row (empty on the new-row placeholder).
                 // When adding it is blanked, so a new code is always checked for duplicates.
-                if (dr != null) canDel = Convert.ToString(dr.Cells["lfcode"].Value);
-                if (this.isAppend) canDel = "";
+                if (dr != null) selectedCode = Convert.ToString(dr.Cells["lfcode"].Value);
+                if (this.isAppend) selectedCode = "";
 
                 // Only the exact text "0" is refused. "00" passes this check and becomes 0 in
                 // NumericCode.
@@ -817,9 +805,9 @@ namespace PLUManager
                 // The duplicate check is skipped when editing keeps the same code, and in grid
                 // mode, where the rows carry their own codes. A code equal to the selected one in
                 // text but not in form, such as "012", is still checked.
-                if (!isGridEdit && canDel != plunumtext1.Text.ToString())
+                if (!isGridEdit && selectedCode != plunumtext1.Text)
                 {
-                    if (db1.ReadRowsCount("select lfcode from PLU where lfcode = " + NumericCode(plunumtext1.Text.ToString())) > 0)
+                    if (db1.ReadRowsCount("select lfcode from PLU where lfcode = " + NumericCode(plunumtext1.Text)) > 0)
                     {
                         MessageBox.Show("(" + plunumtext1.Text + ")" + PublicDefine.translatelanguage1.GetMsg("plucodeisexits", "单品编码已存在"));
                         return;
@@ -849,7 +837,7 @@ namespace PLUManager
                 // form, not in grid mode.
                 if (isPost && !isGridEdit)
                 {
-                    PostMessage(plunumtext1.Text.ToString());
+                    PostMessage(plunumtext1.Text);
                 }
 
             }
@@ -893,11 +881,11 @@ namespace PLUManager
         /// <summary>
         /// 批量修改的查找文本，空时不按它过滤
         /// </summary>
-        public static string RuleStr = "";
+        public static string SearchText = "";
         /// <summary>
         /// 批量修改限定的单品编码列表（逗号分隔），空时不限定
         /// </summary>
-        public static string PluBarCode = "";
+        public static string LfCodeList = "";
 
         private DbClass db1 = new DbClass();
         private GridColumnManager gridcolumnmanager1 = new GridColumnManager();
@@ -1108,7 +1096,7 @@ namespace PLUManager
         /// <summary>
         /// 数字文本转为 SQL 中的数字，空为 0
         /// </summary>
-        private string ConverDToString(string value)
+        private string ToSqlNumber(string value)
         {
             return N(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
