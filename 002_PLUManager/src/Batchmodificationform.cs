@@ -145,7 +145,7 @@ namespace PLUManager
             PLUT plut = new PLUT();
             if (plut.ShowDialog() == DialogResult.OK)
             {
-                vaildatetext.Text = PLUT.PL.KeepDays.ToString();
+                vaildatetext.Text = PLUT.SelectedPlu.KeepDays.ToString();
             }
         }
         private void button3_Click(object sender, EventArgs e)
@@ -153,7 +153,7 @@ namespace PLUManager
             PLUT plut = new PLUT();
             if (plut.ShowDialog() == DialogResult.OK)
             {
-                vaildatetext.Text = PLUT.PL.KeepDays.ToString();
+                vaildatetext.Text = PLUT.SelectedPlu.KeepDays.ToString();
             }
         }
         private void Batchmodificationform_Load(object sender, EventArgs e)

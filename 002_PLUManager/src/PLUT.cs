@@ -8,14 +8,14 @@ using velveRex.Class;
 namespace PLUManager
 {
     /// <summary>
-    /// 选择单品：OK 时 PL 为所选的单品
+    /// 选择单品：OK 时 SelectedPlu 为所选的单品
     /// </summary>
     public partial class PLUT : basegform
     {
         /// <summary>
         /// 最近一次选中的单品
         /// </summary>
-        public static PLU PL = new PLU();
+        public static PLU SelectedPlu = new PLU();
         private DbClass db1 = new DbClass();
 
         public PLUT()
@@ -36,12 +36,12 @@ namespace PLUManager
                 DialogResult = DialogResult.Cancel;
                 return;
             }
-            PL = new PLU();
-            PL.LfCode = Convert.ToString(row.Cells["lfcode"].Value);
-            PL.Name = Convert.ToString(row.Cells["name1"].Value);
-            PL.FatherID = Convert.ToInt32(Number(row.Cells["dept"].Value));
-            PL.Price = Number(row.Cells["price"].Value);
-            PL.KeepDays = Convert.ToInt32(Number(row.Cells["vailddate"].Value));
+            SelectedPlu = new PLU();
+            SelectedPlu.LfCode = Convert.ToString(row.Cells["lfcode"].Value);
+            SelectedPlu.Name = Convert.ToString(row.Cells["name1"].Value);
+            SelectedPlu.FatherID = Convert.ToInt32(Number(row.Cells["dept"].Value));
+            SelectedPlu.Price = Number(row.Cells["price"].Value);
+            SelectedPlu.KeepDays = Convert.ToInt32(Number(row.Cells["vailddate"].Value));
         }
 
         private void GridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -9,7 +9,7 @@ namespace PLUManager
     /// </summary>
     public partial class PackageWd : basegform
     {
-        private bool terminal = false;
+        private bool cancelled = false;
 
         public PackageWd()
         {
@@ -21,7 +21,7 @@ namespace PLUManager
         /// </summary>
         public void execute()
         {
-            terminal = false;
+            cancelled = false;
             Show();
         }
 
@@ -36,12 +36,12 @@ namespace PLUManager
             progressBar2.Value = Math.Max(0, Math.Min(value2, progressBar2.Maximum));
             label1.Text = value1.ToString() + "/" + max1.ToString();
             Application.DoEvents();
-            return terminal;
+            return cancelled;
         }
 
         private void btncancel_Click(object sender, EventArgs e)
         {
-            terminal = true;
+            cancelled = true;
         }
     }
 }
