@@ -413,7 +413,7 @@ namespace PLUManager
             this.saveButton1.Size = new System.Drawing.Size(36, 37);
             this.saveButton1.Text = "保存";
             this.saveButton1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.saveButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.saveButton1.Click += new System.EventHandler(this.saveButton1_Click);
             // 
             // toolStripSeparator3
             // 
@@ -512,16 +512,16 @@ namespace PLUManager
                         }
                         try
                         {
-                            hotkeyviewer.Buttons[i].UpCaption = Convert.ToString(cols[0]);
-                            hotkeyviewer.Buttons[i].UpCode = Convert.ToString(cols[1]);
+                            hotkeyviewer.Buttons[i].UpCaption = cols[0];
+                            hotkeyviewer.Buttons[i].UpCode = cols[1];
                             hotkeyviewer.Buttons[i].UpPrice = Convert.ToDouble(cols[2]);
-                            String upfontname = Convert.ToString(cols[3]);
+                            String upfontname = cols[3];
                             // A line that throws is reported and skipped without advancing i, so
                             // the next line fills the same button. A bad header line is outside
                             // this try and is not caught here.
                             double upfontsize = Convert.ToDouble(cols[4]);
-                            int upstytle = Convert.ToInt32(cols[5]);
-                            Font upfont = new Font(upfontname, (float)upfontsize, (FontStyle)upstytle);
+                            int upStyle = Convert.ToInt32(cols[5]);
+                            Font upfont = new Font(upfontname, (float)upfontsize, (FontStyle)upStyle);
                             hotkeyviewer.Buttons[i].UpFont = upfont;
                             int upfcolor = Convert.ToInt32(cols[6]);
                             int upbcolor = Convert.ToInt32(cols[7]);
@@ -529,13 +529,13 @@ namespace PLUManager
                             // written as -1 and Color.FromArgb(-1) restores it.
                             hotkeyviewer.Buttons[i].UpFontColor = Color.FromArgb(upfcolor);
                             hotkeyviewer.Buttons[i].UpBackColor = Color.FromArgb(upbcolor);
-                            hotkeyviewer.Buttons[i].DownCaption = Convert.ToString(cols[8]);
-                            hotkeyviewer.Buttons[i].DownCode = Convert.ToString(cols[9]);
+                            hotkeyviewer.Buttons[i].DownCaption = cols[8];
+                            hotkeyviewer.Buttons[i].DownCode = cols[9];
                             hotkeyviewer.Buttons[i].DownPrice = Convert.ToDouble(cols[10]);
-                            String downfontname = Convert.ToString(cols[11]);
+                            String downfontname = cols[11];
                             double downfontsize = Convert.ToDouble(cols[12]);
-                            int downstytle = Convert.ToInt32(cols[13]);
-                            Font downfont = new Font(downfontname, (float)downfontsize, (FontStyle)downstytle);
+                            int downStyle = Convert.ToInt32(cols[13]);
+                            Font downfont = new Font(downfontname, (float)downfontsize, (FontStyle)downStyle);
                             hotkeyviewer.Buttons[i].DownFont = downfont;
                             int downfcolor = Convert.ToInt32(cols[14]);
                             int downbcolor = Convert.ToInt32(cols[15]);
@@ -548,7 +548,7 @@ namespace PLUManager
                             // current BackBmp.
                             if (cols.Length > 19)
                             {
-                                hotkeyviewer.Buttons[i].BackBmp = cols[19].ToString();
+                                hotkeyviewer.Buttons[i].BackBmp = cols[19];
                             }
                             hotkeyviewer.Buttons[i].IsLine = false;
                             if (isline == 1) hotkeyviewer.Buttons[i].IsLine = true;
@@ -558,7 +558,7 @@ namespace PLUManager
                         }
                         catch (Exception ie)
                         {
-                            MessageBox.Show(ie.Message.ToString());
+                            MessageBox.Show(ie.Message);
                         }
                     }
                     sr.Close();
@@ -683,7 +683,7 @@ namespace PLUManager
             int downfcolor = button.DownFontColor.ToArgb();
             int downbcolor = button.DownBackColor.ToArgb();
             sql += PublicDefine.QuotedStr(button.DownCaption) + "," + PublicDefine.QuotedStr(button.DownCode) + "," + PublicDefine.QuotedStr(button.DownPrice.ToString()) + ",";
-            sql += PublicDefine.QuotedStr(button.DownFont.Name.ToString()) + "," + PublicDefine.QuotedStr(button.DownFont.Size.ToString()) + "," + downfontstyle.ToString() + ",";
+            sql += PublicDefine.QuotedStr(button.DownFont.Name) + "," + PublicDefine.QuotedStr(button.DownFont.Size.ToString()) + "," + downfontstyle.ToString() + ",";
             sql += downfcolor.ToString() + "," + downbcolor.ToString() + "," + isline.ToString() + "," + button.UpTypeIndex.ToString() + "," + button.DownTypeIndex.ToString() + ")";
             db1.PostRow(sql);
         }
@@ -735,13 +735,12 @@ namespace PLUManager
         private void sendbutton_Click(object sender, EventArgs e)
         {
             // Saves first, so the Hotkey table read below matches the grid on screen.
-            toolStripButton1_Click(null, null);
+            saveButton1_Click(null, null);
             if (!isSaved) return;
             CommunicateWindow cw = new CommunicateWindow(true);
             if (cw.ShowDialog() == DialogResult.OK)//第一次发送为OK
             {
-                DataTable dt = new DataTable();
-					dt = db1.ReadRowsDataTable("select * from Hotkey order by id");
+                DataTable dt = db1.ReadRowsDataTable("select * from Hotkey order by id");
 
 					// The whole table is packaged as one write task of hot keys.
 					DataPackageClass.HotKeyPackage(PublicDefine.TaskManager1.AddTask(cw.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTHotKey }), dt);
@@ -755,7 +754,7 @@ namespace PLUManager
         /// only the current layout. A null sender means a silent save from sendbutton_Click, and
         /// the success message is skipped.
         /// </summary>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void saveButton1_Click(object sender, EventArgs e)
         {
             db1.DataLayer1.BeginTransaction();
             try
@@ -794,20 +793,19 @@ namespace PLUManager
                 int keyid = 0;
                 foreach (ButtonLayout button in hotkeyviewer.Buttons)
                 {
-                    line = "";
                     int upfontstyle = (int)button.UpFont.Style;
                     int upfcolor = button.UpFontColor.ToArgb();
                     int upfbcolor = button.UpBackColor.ToArgb();
                     int isline = 0;
                     if (button.IsLine) isline = 1;
                     line = button.UpCaption + ";" + button.UpCode + ";" + button.UpPrice.ToString() + ";";
-                    line += button.UpFont.Name.ToString() + ";" + button.UpFont.Size.ToString() + ";" + upfontstyle.ToString() + ";";
+                    line += button.UpFont.Name + ";" + button.UpFont.Size.ToString() + ";" + upfontstyle.ToString() + ";";
                     line += upfcolor.ToString() + ";" + upfbcolor.ToString() + ";";
                     int downfontstyle = (int)button.DownFont.Style;
                     int downfcolor = button.DownFontColor.ToArgb();
                     int downbcolor = button.DownBackColor.ToArgb();
                     line += button.DownCaption + ";" + button.DownCode + ";" + button.DownPrice.ToString() + ";";
-                    line += button.DownFont.Name.ToString() + ";" + button.DownFont.Size.ToString() + ";" + downfontstyle.ToString() + ";";
+                    line += button.DownFont.Name + ";" + button.DownFont.Size.ToString() + ";" + downfontstyle.ToString() + ";";
                     line += downfcolor.ToString() + ";" + downbcolor.ToString() + ";" + isline.ToString() + ";" + button.UpTypeIndex.ToString() + ";" + button.DownTypeIndex.ToString() + ";" + button.BackBmp;
                     sw.WriteLine(line);
                     SaveToDb(keyid++, button);
@@ -853,8 +851,7 @@ namespace PLUManager
         {
             int i = 0;
             String sql = "select * from PLU order by lfcode";
-            DataTable dt = new DataTable();
-            dt = db1.ReadRowsDataTable(sql);
+            DataTable dt = db1.ReadRowsDataTable(sql);
             int count = dt.Rows.Count;
             foreach (ButtonLayout button in hotkeyviewer.SelectedButtons)
             {
@@ -889,20 +886,19 @@ namespace PLUManager
         private void 自动载入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             String sql = "select * from PLU order by lfcode";
-            DataTable dt = new DataTable();
-            dt = db1.ReadRowsDataTable(sql);
-            int bcount = hotkeyviewer.ColumnsCount * hotkeyviewer.RowsCount;
+            DataTable dt = db1.ReadRowsDataTable(sql);
+            int keyCount = hotkeyviewer.ColumnsCount * hotkeyviewer.RowsCount;
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                if (i + 1 > bcount * 2) break;
-                if (i + 1 > bcount)
+                if (i + 1 > keyCount * 2) break;
+                if (i + 1 > keyCount)
                 {
-                    hotkeyviewer.Buttons[i - bcount].DownCaption = dr["name1"].ToString();
-                    hotkeyviewer.Buttons[i - bcount].DownPrice = Convert.ToDouble(dr["price"].ToString());
-                    hotkeyviewer.Buttons[i - bcount].DownCode = dr["lfcode"].ToString();
-                    hotkeyviewer.Buttons[i - bcount].DownTypeIndex = 0;
-                    hotkeyviewer.Buttons[i - bcount].IsLine = true;
+                    hotkeyviewer.Buttons[i - keyCount].DownCaption = dr["name1"].ToString();
+                    hotkeyviewer.Buttons[i - keyCount].DownPrice = Convert.ToDouble(dr["price"].ToString());
+                    hotkeyviewer.Buttons[i - keyCount].DownCode = dr["lfcode"].ToString();
+                    hotkeyviewer.Buttons[i - keyCount].DownTypeIndex = 0;
+                    hotkeyviewer.Buttons[i - keyCount].IsLine = true;
                 }
                 else
                 {
