@@ -150,8 +150,8 @@ namespace PLUManager
         {
             // Passes the clicked segment row to the segment editor, then recomputes the total
             // length.
-            DataGridViewRow m = DefbarCodeGridView1.CurrentRow;
-            defbarcodeedt.Execute(m);
+            DataGridViewRow row = DefbarCodeGridView1.CurrentRow;
+            defbarcodeedt.Execute(row);
             DisplayLabel();
 
         }
@@ -183,15 +183,15 @@ namespace PLUManager
 
                         if (row != null)
                         {
-                            int FItemNo = Convert.ToInt32(row.Cells["id"].Value.ToString());
+                            int layoutId = Convert.ToInt32(row.Cells["id"].Value.ToString());
 
                             // The layout header and its segments share the same id (Pid in
                             // DefBarCodeItem), so both are removed.
-                            SQLStr = "delete from DefBarCodeItems where id = " + FItemNo.ToString();
+                            SQLStr = "delete from DefBarCodeItems where id = " + layoutId.ToString();
 
                             db1.PostRow(SQLStr);
 
-                            SQLStr = "delete from DefBarCodeItem where Pid = " + FItemNo.ToString();
+                            SQLStr = "delete from DefBarCodeItem where Pid = " + layoutId.ToString();
 
                             db1.PostRow(SQLStr);
 
@@ -206,20 +206,20 @@ namespace PLUManager
 
         private void DisplayLabel()
         {
-            int m = 0;
+            int totalLength = 0;
 
             for (int i = 0; i < DefbarCodeGridView1.RowCount; i++)
             {
                 // Every cell must hold a non-null value here. GenerateGridRows, New and the edit
                 // and clear paths always set empty strings, never null.
-                string mtmp = DefbarCodeGridView1.Rows[i].Cells[1].Value.ToString();
+                string len = DefbarCodeGridView1.Rows[i].Cells[1].Value.ToString();
 
                 // Shows the total barcode length as the sum of the segment lengths, with blank
                 // cells counting as 0. Lengths 2, 5 and 5 show 12.
-                m = m + Convert.ToInt32(string.IsNullOrEmpty(mtmp) ? "0" : mtmp);
+                totalLength = totalLength + Convert.ToInt32(string.IsNullOrEmpty(len) ? "0" : len);
             }
 
-            displaylabel.Text = m.ToString();
+            displaylabel.Text = totalLength.ToString();
 
         }
 
@@ -242,13 +242,11 @@ namespace PLUManager
             {
                 int i;
 
-                int FItemNo = Convert.ToInt32(row.Cells["id"].Value.ToString());
+                int layoutId = Convert.ToInt32(row.Cells["id"].Value.ToString());
 
                 nametext1.Text = row.Cells["dataGridViewTextBoxColumn2"].Value.ToString();
 
-                DataTable dt = new DataTable();
-
-                dt = db1.ReadRowsDataTable("select * from DefBarCodeItem where Pid = " + FItemNo.ToString());
+                DataTable dt = db1.ReadRowsDataTable("select * from DefBarCodeItem where Pid = " + layoutId.ToString());
 
                 // Rows are filled by position, so a layout can show at most the six rows created
                 // by GenerateGridRows.
@@ -717,14 +715,14 @@ namespace PLUManager
         {
             for (int i = 0; i < 6; i++)
             {
-                DataGridViewRow newdataGridViewRow = DefbarCodeGridView1.Rows[i];
+                DataGridViewRow row = DefbarCodeGridView1.Rows[i];
 
-                newdataGridViewRow.Cells[0].Value = "";
-                newdataGridViewRow.Cells[1].Value = "";
-                newdataGridViewRow.Cells[2].Value = "";
-                newdataGridViewRow.Cells[3].Value = "";
-                newdataGridViewRow.Cells[4].Value = "";
-                newdataGridViewRow.Cells[5].Value = "0";
+                row.Cells[0].Value = "";
+                row.Cells[1].Value = "";
+                row.Cells[2].Value = "";
+                row.Cells[3].Value = "";
+                row.Cells[4].Value = "";
+                row.Cells[5].Value = "0";
 
             }
 
@@ -745,7 +743,7 @@ namespace PLUManager
 
         private void savebutton_Click(object sender, EventArgs e)
         {
-            int FItemNo = 0;
+            int layoutId = 0;
 
             string SQLStr = "";
 
@@ -755,8 +753,8 @@ namespace PLUManager
             {
                 // Empty input stops here before int.Parse runs. Non-numeric or overflowing text
                 // makes int.Parse throw, and the catch below shows the same range message.
-                if (string.IsNullOrEmpty(nametext1.Text.ToString().Trim()) ||
-                     int.Parse(nametext1.Text.ToString().Trim()) > 109 || int.Parse(nametext1.Text.ToString().Trim()) < 100)
+                if (string.IsNullOrEmpty(nametext1.Text.Trim()) ||
+                     int.Parse(nametext1.Text.Trim()) > 109 || int.Parse(nametext1.Text.Trim()) < 100)
                 {
                     MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("RequireMessage", "编号值输入必须在100～109之间"));
                     return;
@@ -771,7 +769,7 @@ namespace PLUManager
 
             // Layout numbers 100 to 109 map to ids 0 to 9, so entering 105 stores the layout
             // under id 5.
-            FItemNo = Convert.ToInt32(nametext1.Text.ToString().Trim()) - 100;//对编号的值做转换
+            layoutId = Convert.ToInt32(nametext1.Text.Trim()) - 100;//对编号的值做转换
 
             if (GridView1.RowCount > 0)
             {
@@ -783,11 +781,11 @@ namespace PLUManager
                 {
                     // Only new layouts are checked for an existing name. In edit mode the
                     // delete-then-insert below overwrites the layout with the same id.
-                    SQLStr = "select * from DefBarCodeItems where name = " + PublicDefine.QuotedStr(nametext1.Text.ToString());
+                    SQLStr = "select * from DefBarCodeItems where name = " + PublicDefine.QuotedStr(nametext1.Text);
 
                     if (db1.ReadRowsCount(SQLStr) > 0)
                     {
-                        MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("RequireMessage1", "添加的自定义条形码编码已存在") + nametext1.Text.ToString());
+                        MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("RequireMessage1", "添加的自定义条形码编码已存在") + nametext1.Text);
                         return;
                     }
 
@@ -797,15 +795,15 @@ namespace PLUManager
 
             // Any existing layout with this id and all its segments are removed before inserting,
             // so saving an existing number replaces it instead of adding a second copy.
-            SQLStr = "delete from DefBarCodeItems where id = " + FItemNo.ToString();
+            SQLStr = "delete from DefBarCodeItems where id = " + layoutId.ToString();
 
             db1.PostRow(SQLStr);
 
-            SQLStr = "delete from DefBarCodeItem where Pid = " + FItemNo.ToString();
+            SQLStr = "delete from DefBarCodeItem where Pid = " + layoutId.ToString();
 
             db1.PostRow(SQLStr);
 
-            SQLStr = "insert into DefBarCodeItems (id,name) Values(" + FItemNo.ToString() + "," + PublicDefine.QuotedStr(nametext1.Text.ToString()) + ")";
+            SQLStr = "insert into DefBarCodeItems (id,name) Values(" + layoutId.ToString() + "," + PublicDefine.QuotedStr(nametext1.Text) + ")";
 
             db1.PostRow(SQLStr);
 
@@ -813,16 +811,16 @@ namespace PLUManager
             {
                 row = DefbarCodeGridView1.Rows[i];
 
-                string ltemp = string.IsNullOrEmpty(row.Cells["Len1"].Value.ToString()) ? "0" : row.Cells["Len1"].Value.ToString();
+                string len = string.IsNullOrEmpty(row.Cells["Len1"].Value.ToString()) ? "0" : row.Cells["Len1"].Value.ToString();
 
                 // Only segments with a length above zero are stored. Blank rows count as length 0,
                 // so a layout keeps just its filled rows.
-                if (Convert.ToInt32(ltemp) > 0)
+                if (Convert.ToInt32(len) > 0)
                 {
                     SQLStr = "insert into DefBarCodeItem (Pid,BarCodeType,Name,LenVal,ShiftVal,CheckSum,Value) Values(";
                     // The hidden idValue column holds the BarCodeType and goes in unquoted. Blank
                     // length, shift, check or value cells are written as 0.
-                    SQLStr = SQLStr + FItemNo.ToString() + "," +
+                    SQLStr = SQLStr + layoutId.ToString() + "," +
                                       row.Cells["idValue"].Value.ToString() + "," +
                                       PublicDefine.QuotedStr(row.Cells["name1"].Value.ToString()) + "," +
                                       (string.IsNullOrEmpty(row.Cells["Len1"].Value.ToString()) ? "0" : row.Cells["Len1"].Value.ToString()) + "," +
@@ -849,11 +847,9 @@ namespace PLUManager
             // Nothing is queued unless the scale selection dialog returns OK.
             if (winForm.ShowDialog() == DialogResult.OK)
             {
-                DataTable dt = new DataTable();
-
                 // Sends every segment of every stored layout, ordered by Pid, not only the one on
                 // screen.
-                dt = db1.ReadRowsDataTable("select * from DefBarCodeItem order by Pid");
+                DataTable dt = db1.ReadRowsDataTable("select * from DefBarCodeItem order by Pid");
 
                 DataPackageClass.DefBarCodePackage(PublicDefine.TaskManager1.AddTask(winForm.Items, TaskOption.toWrite, new DeviceInterfaceOption[] { DeviceInterfaceOption.diOTDefBarCode }),dt);
 
@@ -870,9 +866,9 @@ namespace PLUManager
             {
                 for (int i = 0; i < count; i++)
                 {
-                    DataGridViewRow newdataGridViewRow = DefbarCodeGridView1.SelectedRows[i];
+                    DataGridViewRow row = DefbarCodeGridView1.SelectedRows[i];
 
-                    if (newdataGridViewRow != null)
+                    if (row != null)
                     {
                         // Clears the segment only in the grid. The database changes only when the
                         // layout is saved again.
