@@ -29,8 +29,8 @@ namespace PLUManager
             for (int i = 0; i < dataTable1.Rows.Count; i++)
             {
                 DataRow row1 = dataTable1.Rows[i];
-                int ID = Convert.ToInt32(row1["deptid"].ToString());
-                GridView1.Rows[ID - 1].Cells[0].Value = row1["deptname"].ToString();
+                int deptId = Convert.ToInt32(row1["deptid"].ToString());
+                GridView1.Rows[deptId - 1].Cells[0].Value = row1["deptname"].ToString();
             }
         }
 

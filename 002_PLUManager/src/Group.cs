@@ -43,10 +43,10 @@ namespace PLUManager
             for (int i = 0; i < dataTable1.Rows.Count; i++)
             {
                 DataRow row1 = dataTable1.Rows[i];
-                int ID = Convert.ToInt32(row1["groupid"].ToString());
-                string DepartmentPackaged = row1["groupname"].ToString();
+                int groupId = Convert.ToInt32(row1["groupid"].ToString());
+                string groupName = row1["groupname"].ToString();
                 // groupid 5 lands in row 5, whose header reads "6".
-                GridView1.Rows[ID].Cells[0].Value = DepartmentPackaged;
+                GridView1.Rows[groupId].Cells[0].Value = groupName;
             }
         }
 
@@ -198,17 +198,17 @@ namespace PLUManager
                 // stored as empty names.
                 for (int i = 0; i < GridView1.Rows.Count; i++)
                 {
-                    string sqlStr1 = "";
+                    string sql = "";
                     DataGridViewRow dataGridViewRow = GridView1.Rows[i];
-                    string DepartmentPackage = string.Empty;
+                    string groupName = string.Empty;
 
                     if (dataGridViewRow.Cells[0].Value == null)
                     {
-                        DepartmentPackage = "";
+                        groupName = "";
                     }
                     else
                     {
-                        DepartmentPackage = dataGridViewRow.Cells[0].Value.ToString();
+                        groupName = dataGridViewRow.Cells[0].Value.ToString();
                     }
 
                     // Updates when the id exists and inserts otherwise, so every row's id ends up
@@ -217,17 +217,17 @@ namespace PLUManager
                         DB1.ReadRowsCount("select groupid from pgroup where groupid = " +
                                         i.ToString()) > 0)
                     {
-                        sqlStr1 = "update pgroup set groupName = " +
-                                    PublicDefine.QuotedStr(DepartmentPackage) +
+                        sql = "update pgroup set groupName = " +
+                                    PublicDefine.QuotedStr(groupName) +
                                     " where groupid = " +
                                     i.ToString();
-                        DB1.PostRow(sqlStr1);
+                        DB1.PostRow(sql);
                     }
                     else
                     {
-                        sqlStr1 = "insert into pgroup (groupid,groupName) Values(";
-                        sqlStr1 = sqlStr1 + i.ToString() + "," + PublicDefine.QuotedStr(DepartmentPackage) + ")";
-                        DB1.PostRow(sqlStr1);
+                        sql = "insert into pgroup (groupid,groupName) Values(";
+                        sql = sql + i.ToString() + "," + PublicDefine.QuotedStr(groupName) + ")";
+                        DB1.PostRow(sql);
                     }
                 }
             }
@@ -259,9 +259,8 @@ namespace PLUManager
 
             if (communicateForm.ShowDialog() == DialogResult.OK)
             {
-                DataTable dataTable1 = new DataTable();
                 // Reads from the database, not the grid, so unsaved edits are not sent.
-                dataTable1 = DB1.ReadRowsDataTable("select * from pgroup order by groupid");
+                DataTable dataTable1 = DB1.ReadRowsDataTable("select * from pgroup order by groupid");
 
                 DataPackageClass.GroupPackage(
                     PublicDefine.TaskManager1.AddTask(communicateForm.Items, TaskOption.toWrite,

@@ -245,19 +245,19 @@ namespace PLUManager
 
         private void Post()
         {
-            int num = 0;
+            int nextId = 0;
             this.GridView1.EndEdit();
             this.db1.DeleteRows("delete from User");
             for (int i = 0; i < this.GridView1.Rows.Count; i++)
             {
                 DataGridViewRow row = this.GridView1.Rows[i];
-                string str = row.Cells[0].Value.ToString();
-                if (!string.IsNullOrEmpty(str))
+                string name = row.Cells[0].Value.ToString();
+                if (!string.IsNullOrEmpty(name))
                 {
                     string psw = row.Cells[1].Value.ToString();
-                    this.db1.PostRow("insert into User (id,name,psw) Values(@id,@name,@psw)", new SQLiteParameter("@id", num), new SQLiteParameter("@name", str),
+                    this.db1.PostRow("insert into User (id,name,psw) Values(@id,@name,@psw)", new SQLiteParameter("@id", nextId), new SQLiteParameter("@name", name),
                         new SQLiteParameter("@psw", (psw == "" && row.Cells[1].Tag != null) ? row.Cells[1].Tag : Login.Hash(psw)));
-                    num++;
+                    nextId++;
                 }
             }
         }

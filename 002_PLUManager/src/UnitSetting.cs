@@ -174,10 +174,10 @@ namespace PLUManager
             for (int i = 0; i < GridView1.Rows.Count; i++)
             {
                 DataGridViewRow dataGridViewRow = GridView1.Rows[i];
-                string str = "insert into Weight (WeightNo,WeightName,description) Values(";
-                str = str + i + "," + PublicDefine.QuotedStr(dataGridViewRow.Cells[0].Value.ToString()) + "," +
+                string sql = "insert into Weight (WeightNo,WeightName,description) Values(";
+                sql = sql + i + "," + PublicDefine.QuotedStr(dataGridViewRow.Cells[0].Value.ToString()) + "," +
                       PublicDefine.QuotedStr(dataGridViewRow.Cells[1].Value.ToString()) + ")";
-                db1.PostRow(str);
+                db1.PostRow(sql);
             }
         }
 
@@ -197,10 +197,9 @@ namespace PLUManager
             var communicateWindow = new CommunicateWindow(true);
             if (communicateWindow.ShowDialog() == DialogResult.OK)
             {
-                var dataTable = new DataTable();
                 // The data comes from the database, so unsaved edits are not sent. The packaging
                 // result is not checked, and the communication view is shown in every case.
-                dataTable = db1.ReadRowsDataTable("select * from Weight order by WeightNo");
+                var dataTable = db1.ReadRowsDataTable("select * from Weight order by WeightNo");
                 DataPackageClass.UnitWeightPackage(
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
                         DeviceInterfaceOption.diOTUnitWeight), dataTable);

@@ -257,22 +257,22 @@ namespace PLUManager
             for (int i = 0; i < GridView1.Rows.Count; i++)
             {
                 DataGridViewRow dataGridViewRow = GridView1.Rows[i];
-                string text = dataGridViewRow.Cells[0].Value.ToString();
+                string id = dataGridViewRow.Cells[0].Value.ToString();
                 // A row is written only when id, name and weight are all non-empty.
-                if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(dataGridViewRow.Cells[2].Value.ToString()) &&
+                if (!string.IsNullOrEmpty(id) && !string.IsNullOrEmpty(dataGridViewRow.Cells[2].Value.ToString()) &&
                     !string.IsNullOrEmpty(dataGridViewRow.Cells[1].Value.ToString()))
                 {
                     string weight = dataGridViewRow.Cells[2].Value.ToString();
                     double tareWeight;
-                    string str = "insert into taretable (id,name,tareweight) Values(";
+                    string sql = "insert into taretable (id,name,tareweight) Values(";
                     // The weight is parsed with invariant culture. "1.5" is written as the number
                     // 1.5, and text that does not parse is written quoted.
-                    str = str + PublicDefine.QuotedStr(text) + "," +
+                    sql = sql + PublicDefine.QuotedStr(id) + "," +
                           PublicDefine.QuotedStr(dataGridViewRow.Cells[1].Value.ToString()) + "," +
                           (double.TryParse(weight, NumberStyles.Float, CultureInfo.InvariantCulture, out tareWeight)
                               ? tareWeight.ToString(CultureInfo.InvariantCulture)
                               : PublicDefine.QuotedStr(weight)) + ")";
-                    db1.PostRow(str);
+                    db1.PostRow(sql);
                 }
             }
         }
@@ -302,8 +302,7 @@ namespace PLUManager
             var communicateWindow = new CommunicateWindow(true);
             if (communicateWindow.ShowDialog() == DialogResult.OK)
             {
-                var dataTable = new DataTable();
-                dataTable = db1.ReadRowsDataTable("select * from taretable");
+                var dataTable = db1.ReadRowsDataTable("select * from taretable");
                 // The communication view is shown only when packaging reports success.
                 if (DataPackageClass.TarttbPackage(
                     PublicDefine.TaskManager1.AddTask(communicateWindow.Items, TaskOption.toWrite,
