@@ -68,26 +68,25 @@ namespace PLUManager
 
         private DataTable GetData(bool Isinit = true)
         {
-            var dataTable = new DataTable();
-            string text = string.Empty;
+            string sql;
             if (Isinit)
             {
                 // "1=2" returns no rows but keeps the columns, so the report opens empty on load.
-                text =
+                sql =
                     " select " + columns + ", b.scaleNo from " + table + " a inner join machineManger b  on a.scaleid=  b.id where 1=2 ";
             }
             else
             {
                 // "1=1" lets the optional filter be appended starting with "and".
-                text =
+                sql =
                     " select " + columns + ", b.scaleNo from " + table + " a inner join machineManger b  on a.scaleid=  b.id where 1=1 ";
                 // An empty box means all scales.
-                if (!string.IsNullOrEmpty(ScaleNotxt.Text.ToString().Trim()))
+                if (!string.IsNullOrEmpty(ScaleNotxt.Text.Trim()))
                 {
-                    text = text + "and b.scaleno = " + PublicDefine.QuotedStr(ScaleNotxt.Text.ToString().Trim());
+                    sql = sql + "and b.scaleno = " + PublicDefine.QuotedStr(ScaleNotxt.Text.Trim());
                 }
             }
-            return db1.ReadRowsDataTable(text);
+            return db1.ReadRowsDataTable(sql);
         }
 
         private void InitializeComponent()
