@@ -460,7 +460,7 @@ namespace PLUManager
             this.defbarcode1.TabStop = true;
             this.defbarcode1.Text = "自定义条码1:";
             this.defbarcode1.UseVisualStyleBackColor = true;
-            this.defbarcode1.CheckedChanged += new System.EventHandler(this.barcode1_CheckedChanged);
+            this.defbarcode1.CheckedChanged += new System.EventHandler(this.barcodeRadio_CheckedChanged);
             // 
             // barcode1
             // 
@@ -472,7 +472,7 @@ namespace PLUManager
             this.barcode1.TabStop = true;
             this.barcode1.Text = "条码1:";
             this.barcode1.UseVisualStyleBackColor = true;
-            this.barcode1.CheckedChanged += new System.EventHandler(this.barcode1_CheckedChanged);
+            this.barcode1.CheckedChanged += new System.EventHandler(this.barcodeRadio_CheckedChanged);
             // 
             // combarcode2
             // 
@@ -494,7 +494,7 @@ namespace PLUManager
             this.defbarcode2.TabStop = true;
             this.defbarcode2.Text = "自定义条码2:";
             this.defbarcode2.UseVisualStyleBackColor = true;
-            this.defbarcode2.CheckedChanged += new System.EventHandler(this.barcode1_CheckedChanged);
+            this.defbarcode2.CheckedChanged += new System.EventHandler(this.barcodeRadio_CheckedChanged);
             // 
             // barcode2
             // 
@@ -506,7 +506,7 @@ namespace PLUManager
             this.barcode2.TabStop = true;
             this.barcode2.Text = "条码2:";
             this.barcode2.UseVisualStyleBackColor = true;
-            this.barcode2.CheckedChanged += new System.EventHandler(this.barcode1_CheckedChanged);
+            this.barcode2.CheckedChanged += new System.EventHandler(this.barcodeRadio_CheckedChanged);
             // 
             // blcgroup
             // 

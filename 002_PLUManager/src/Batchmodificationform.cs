@@ -23,8 +23,7 @@ namespace PLUManager
         /// </summary>
         private int Getbarcode()
         {
-            int barcode;
-            barcode = 0;
+            int barcode = 0;
             try
             {
                 if (barcode1.Checked==true)
@@ -46,8 +45,7 @@ namespace PLUManager
         /// </summary>
         private int Getbarcode2()
         {
-            int barcode;
-            barcode = 0;
+            int barcode = 0;
             try
             {
                 if (barcode2.Checked==true)
@@ -100,11 +98,11 @@ namespace PLUManager
         /// defbarcode1 sit in panel4, so they are exclusive with each other but not with the
         /// barcode2 pair.
         /// </summary>
-        private void barcode1_CheckedChanged(object sender, EventArgs e)
+        private void barcodeRadio_CheckedChanged(object sender, EventArgs e)
         {
             if(((RadioButton)sender).Checked==true)
             {
-                switch (((RadioButton)sender).Name.ToString())
+                switch (((RadioButton)sender).Name)
                 {
                     case "barcode1":
                         combarcode1.BackColor = Color.White;
@@ -148,14 +146,6 @@ namespace PLUManager
                 vaildatetext.Text = PLUT.SelectedPlu.KeepDays.ToString();
             }
         }
-        private void button3_Click(object sender, EventArgs e)
-        {
-            PLUT plut = new PLUT();
-            if (plut.ShowDialog() == DialogResult.OK)
-            {
-                vaildatetext.Text = PLUT.SelectedPlu.KeepDays.ToString();
-            }
-        }
         private void Batchmodificationform_Load(object sender, EventArgs e)
         {
             PublicDefine.translatelanguage1.Execute("MANAGER", "PLUEdit", this);
@@ -175,8 +165,7 @@ namespace PLUManager
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-           string str= new Select().execute("id","id","select * from taretable",tareidxtext1.Text ,"" );
-           tareidxtext1.Text = str;
+           tareidxtext1.Text = new Select().execute("id","id","select * from taretable",tareidxtext1.Text ,"" );
         }
         /// <summary>
         /// Builds one UPDATE from the collected fields. Each barcode field is added only when one
@@ -203,8 +192,8 @@ namespace PLUManager
                 {
                     // "0" means the tare weight box was chosen and "1" means the tare number box
                     // was chosen.
-                    string strtarech=tarechk1.Checked==true?"0":"1";
-                    batchfield1.AddItems("tarechk",strtarech, BatchFieldModel.bfmText);
+                    string tareMode=tarechk1.Checked==true?"0":"1";
+                    batchfield1.AddItems("tarechk",tareMode, BatchFieldModel.bfmText);
                 }
                 string sqlstr = " update PLU Set " + batchfield1.SqlString;
                 // With a search text, rows must match it in lfcode, code, name1 or name2. If
