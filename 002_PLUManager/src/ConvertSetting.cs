@@ -38,7 +38,6 @@ namespace PLUManager
             dataGridView1.AutoGenerateColumns = false;
             this.Text = PublicDefine.translatelanguage1.TrMsg("ConvertSetting", "格式转换");
         }
-        QuanotraConvertFields convertfield1 = new QuanotraConvertFields();
         DbClass db1 = new DbClass();
         FieldManager filem1 = new FieldManager();
 
@@ -228,8 +227,8 @@ namespace PLUManager
             if (e.RowIndex < 0)
                 return;
             DataGridViewRow row = dataGridView1.Rows[e.RowIndex];
-            int coluomIndex = e.ColumnIndex;
-            switch (coluomIndex)
+            int columnIndex = e.ColumnIndex;
+            switch (columnIndex)
             {
                 // Column 3 is the "..." button column.
                 case 3:
@@ -266,9 +265,9 @@ namespace PLUManager
             {
                 if (MessageBox.Show(PublicDefine.translatelanguage1.GetMsg("DelAsAsk", "Delete?"), PublicDefine.translatelanguage1.GetMsg("MessageBoxTitle", "Delete"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    for (int ctrow = 0; ctrow < count; ctrow++)
+                    for (int i = 0; i < count; i++)
                     {
-                        DataGridViewRow row = dataGridView1.SelectedRows[ctrow];
+                        DataGridViewRow row = dataGridView1.SelectedRows[i];
                         // Rows with no id, such as rows not yet saved, are skipped.
                         if (row.Cells[4].Value == null)
                             continue;
