@@ -538,23 +538,23 @@ namespace PLUManager
 
         private void SelectCom(int barcodeId)
         {
-            ComboBoxItem select;  //这个就是当前要设置为选定的
+            ComboBoxItem match;  //这个就是当前要设置为选定的
             // A cuscode match by id wins. DefBarCodeItems is tried only when no cuscode row has
             // this id.
             if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + barcodeId.ToString() + '\'') > 0)
             {
-                select = null;
+                match = null;
                 foreach (ComboBoxItem c in combarcode1.Items)
                 {
                     if (c.Value.ToString() == barcodeId.ToString())
                     {
-                        select = c;
+                        match = c;
                         break;
                     }
                 }
-                if (select != null)
+                if (match != null)
                 {
-                    combarcode1.SelectedItem = select;
+                    combarcode1.SelectedItem = match;
                     barcode1.Checked = true;
                 }
                 // Returns even when no combo item matched, so the radio button is left as it was.
@@ -563,18 +563,18 @@ namespace PLUManager
             // Default barcode items are matched by name against the combo text, not by id.
             if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + barcodeId.ToString() + '\'') > 0)
             {
-                select = null;
+                match = null;
                 foreach (ComboBoxItem c in comdefbarcode1.Items)
                 {
                     if (c.Text == barcodeId.ToString())
                     {
-                        select = c;
+                        match = c;
                         break;
                     }
                 }
-                if (select != null)
+                if (match != null)
                 {
-                    comdefbarcode1.SelectedItem = select;
+                    comdefbarcode1.SelectedItem = match;
                     defbarcode1.Checked = true;
                 }
                 return;
@@ -585,39 +585,39 @@ namespace PLUManager
         /// </summary>
         private void SelectCom2(int barcodeId)
         {
-            ComboBoxItem select;  //这个就是当前要设置为选定的
+            ComboBoxItem match;  //这个就是当前要设置为选定的
             if (db1.ReadRowsCount("select * from cuscode  where id =" + '\'' + barcodeId.ToString() + '\'') > 0)
             {
-                select = null;
+                match = null;
                 foreach (ComboBoxItem c in combarcode2.Items)
                 {
                     if (c.Value.ToString() == barcodeId.ToString())
                     {
-                        select = c;
+                        match = c;
                         break;
                     }
                 }
-                if (select != null)
+                if (match != null)
                 {
-                    combarcode2.SelectedItem = select;
+                    combarcode2.SelectedItem = match;
                     barcode2.Checked = true;
                 }
                 return;
             }
             if (db1.ReadRowsCount("select * from DefBarCodeItems where name = " + '\'' + barcodeId.ToString() + '\'') > 0)
             {
-                select = null;
+                match = null;
                 foreach (ComboBoxItem c in comdefbarcode2.Items)
                 {
                     if (c.Text == barcodeId.ToString())
                     {
-                        select = c;
+                        match = c;
                         break;
                     }
                 }
-                if (select != null)
+                if (match != null)
                 {
-                    comdefbarcode2.SelectedItem = select;
+                    comdefbarcode2.SelectedItem = match;
                     defbarcode2.Checked = true;
                 }
                 return;
