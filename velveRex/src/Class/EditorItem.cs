@@ -2119,145 +2119,145 @@ namespace Class
             public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
             {
                 PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, true);
-                List<PropertyDescriptor> ColletionNew = new List<PropertyDescriptor>();
+                List<PropertyDescriptor> shown = new List<PropertyDescriptor>();
                 EditorItem item = value as EditorItem;
                 #region
                 if (item.Visibles.IsEnabled("LabelName"))
                 {
-                    ColletionNew.Add(pdc["LabelName"]);
+                    shown.Add(pdc["LabelName"]);
                 }
                 if (item.Visibles.IsEnabled("PrintUnit"))
                 {
-                    ColletionNew.Add(pdc["PrintUnit"]);
+                    shown.Add(pdc["PrintUnit"]);
                 }
                 if (item.Visibles.IsEnabled("DateFormatChar"))
                 {
-                    ColletionNew.Add(pdc["DateFormatChar"]);
+                    shown.Add(pdc["DateFormatChar"]);
                 }
                 if (item.Visibles.IsEnabled("DateFormat"))
                 {
-                    ColletionNew.Add(pdc["DateFormat"]);
+                    shown.Add(pdc["DateFormat"]);
                 }
                 if (item.Visibles.IsEnabled("TimeFormat"))
                 {
-                    ColletionNew.Add(pdc["TimeFormat"]);
+                    shown.Add(pdc["TimeFormat"]);
                 }
                 if (item.Visibles.IsEnabled("BarcodeSize"))
                 {
-                    ColletionNew.Add(pdc["BarcodeSize"]);
+                    shown.Add(pdc["BarcodeSize"]);
                 }
                 if (item.Visibles.IsEnabled("LineSize"))
                 {
-                    ColletionNew.Add(pdc["LineSize"]);
+                    shown.Add(pdc["LineSize"]);
                 }
                 if (item.Visibles.IsEnabled("Eddy"))
                 {
-                    ColletionNew.Add(pdc["Eddy"]);
+                    shown.Add(pdc["Eddy"]);
                 }
                 if (item.Visibles.IsEnabled("CountStr"))
                 {
-                    ColletionNew.Add(pdc["CountStr"]);
+                    shown.Add(pdc["CountStr"]);
                 }
                 if (item.Visibles.IsEnabled("WeightStr"))
                 {
-                    ColletionNew.Add(pdc["WeightStr"]);
+                    shown.Add(pdc["WeightStr"]);
                 }
                 if (item.Visibles.IsEnabled("Print"))
                 {
-                    ColletionNew.Add(pdc["Print"]);
+                    shown.Add(pdc["Print"]);
                 }
                 if (item.Visibles.IsEnabled("Height"))
                 {
-                    ColletionNew.Add(pdc["Height"]);
+                    shown.Add(pdc["Height"]);
                 }
                 if (item.Visibles.IsEnabled("Width"))
                 {
-                    ColletionNew.Add(pdc["Width"]);
+                    shown.Add(pdc["Width"]);
                 }
                 if (item.Visibles.IsEnabled("X"))
                 {
-                    ColletionNew.Add(pdc["X"]);
+                    shown.Add(pdc["X"]);
                 }
                 if (item.Visibles.IsEnabled("Y"))
                 {
-                    ColletionNew.Add(pdc["Y"]);
+                    shown.Add(pdc["Y"]);
                 }
                 if (item.Visibles.IsEnabled("Caption"))
                 {
-                    ColletionNew.Add(pdc["Caption"]);
+                    shown.Add(pdc["Caption"]);
                 }
                 if (item.Visibles.IsEnabled("Fonttype"))
                 {
-                    ColletionNew.Add(pdc["Fonttype"]);
+                    shown.Add(pdc["Fonttype"]);
                 }
                 if (item.Visibles.IsEnabled("HorizontalAlign"))
                 {
-                    ColletionNew.Add(pdc["HorizontalAlign"]);
+                    shown.Add(pdc["HorizontalAlign"]);
                 }
                 if (item.Visibles.IsEnabled("VerticalAlign"))
                 {
-                    ColletionNew.Add(pdc["VerticalAlign"]);
+                    shown.Add(pdc["VerticalAlign"]);
                 }
                 if (item.Visibles.IsEnabled("Frame"))
                 {
-                    ColletionNew.Add(pdc["Frame"]);
+                    shown.Add(pdc["Frame"]);
                 }
                 if (item.Visibles.IsEnabled("FontSize"))
                 {
-                    ColletionNew.Add(pdc["FontSize"]);
+                    shown.Add(pdc["FontSize"]);
                 }
                 if (item.Visibles.IsEnabled("BarcodeType"))
                 {
-                    ColletionNew.Add(pdc["BarcodeType"]);
+                    shown.Add(pdc["BarcodeType"]);
                 }
                 if (item.Visibles.IsEnabled("Shape"))
                 {
-                    ColletionNew.Add(pdc["Shape"]);
+                    shown.Add(pdc["Shape"]);
                 }
                 if (item.Visibles.IsEnabled("StrikeOut"))
                 {
-                    ColletionNew.Add(pdc["StrikeOut"]);
+                    shown.Add(pdc["StrikeOut"]);
                 }
                 if (item.Visibles.IsEnabled("Font"))
                 {
-                    ColletionNew.Add(pdc["Font"]);
+                    shown.Add(pdc["Font"]);
                 }
                 if (item.Visibles.IsEnabled("Fill"))
                 {
-                    ColletionNew.Add(pdc["Fill"]);
+                    shown.Add(pdc["Fill"]);
                 }
                 if (item.Visibles.IsEnabled("ShapeEddy"))
                 {
-                    ColletionNew.Add(pdc["ShapeEddy"]);
+                    shown.Add(pdc["ShapeEddy"]);
                 }
                 if (item.Visibles.IsEnabled("Twodimensioncode"))
                 {
-                    ColletionNew.Add(pdc["Twodimensioncode"]);
+                    shown.Add(pdc["Twodimensioncode"]);
                 }
                 if (item.Visibles.IsEnabled("Xgtwodimensioncodever"))
                 {
-                    ColletionNew.Add(pdc["Xgtwodimensioncodever"]);
+                    shown.Add(pdc["Xgtwodimensioncodever"]);
                 }
                 if (item.Visibles.IsEnabled("Xgtwodimensioncodesize"))
                 {
-                    ColletionNew.Add(pdc["Xgtwodimensioncodesize"]);
+                    shown.Add(pdc["Xgtwodimensioncodesize"]);
                 }
                 if (item.Visibles.IsEnabled("Monthformat"))
                 {
-                    ColletionNew.Add(pdc["Monthformat"]);
+                    shown.Add(pdc["Monthformat"]);
                 }
                 if (item.Visibles.IsEnabled("HoursClock"))
                 {
-                    ColletionNew.Add(pdc["HoursClock"]);
+                    shown.Add(pdc["HoursClock"]);
                 }
                 if (item.Visibles.IsEnabled("TextSplitChar"))
                 {
-                    ColletionNew.Add(pdc["TextSplitChar"]);
+                    shown.Add(pdc["TextSplitChar"]);
                 }
                 if (item.Visibles.IsEnabled("BarcodeHeight"))
-                    ColletionNew.Add(pdc["BarcodeHeight"]);
+                    shown.Add(pdc["BarcodeHeight"]);
                 #endregion
-                return new PropertyDescriptorCollection(ColletionNew.ToArray());
+                return new PropertyDescriptorCollection(shown.ToArray());
             }
         }
 
