@@ -149,7 +149,7 @@ namespace Class
         /// One property source serves every item; IndexOf picks the property set for the element
         /// type.
         /// </summary>
-        PropertyPeriodBars ppbar1 = new PropertyPeriodBars();
+        PropertyPeriodBars propertyTables = new PropertyPeriodBars();
         
         //无参数构造方法
         public Element()
@@ -157,69 +157,69 @@ namespace Class
         {
             //set 条码元素
             ElementItems items = Add(ElementLabelType.eltBarcode, "Code", 2, 0);
-            ElementItem item = items.Add(10001, 1, 1, "Barcode(1)", "201001100090000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(10001, 1, 1, "Barcode(1)", "201001100090000", 0, propertyTables.IndexOf(ElementLabelType.eltBarcode), true, 50, 30, LabelDataOption.ldoNULL, true);
            
-            item = items.Add(10002, 1, 2, "Barcode(2)", "201001100090000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(10002, 1, 2, "Barcode(2)", "201001100090000", 0, propertyTables.IndexOf(ElementLabelType.eltBarcode), true, 50, 30, LabelDataOption.ldoNULL, true);
            
             //set 文本元素
             items = Add(ElementLabelType.eltTextCode, "TextCode", 6, 0);
-            item = items.Add(20001, 2, 1, "LFCode", "123001", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(20002, 2, 2, "Code", "3210002", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(20003, 2, 3, "Dept. No.", "2", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(20004, 2, 4, "Scale. No.", "101", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(20005, 2, 5, "Receipt. No.", "#0001", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(20001, 2, 1, "LFCode", "123001", 0, propertyTables.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(20002, 2, 2, "Code", "3210002", 0, propertyTables.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(20003, 2, 3, "Dept. No.", "2", 0, propertyTables.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(20004, 2, 4, "Scale. No.", "101", 0, propertyTables.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(20005, 2, 5, "Receipt. No.", "#0001", 0, propertyTables.IndexOf(ElementLabelType.eltTextCode), true, 50, 30, LabelDataOption.ldoNULL, true);
             
             //set 文本元素
             items = Add(ElementLabelType.eltText, "Name", 6, 0);
-            item = items.Add(60001, 6, 1, "Name(1)", "Bill01", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(60002, 6, 2, "Name(2)", "Bill02", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(60001, 6, 1, "Name(1)", "Bill01", 0, propertyTables.IndexOf(ElementLabelType.eltText), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(60002, 6, 2, "Name(2)", "Bill02", 0, propertyTables.IndexOf(ElementLabelType.eltText), true, 50, 30, LabelDataOption.ldoNULL, true);
             
             //set 重量元素
             items = Add(ElementLabelType.eltWeight, "Weight", 4, 0);
-            item = items.Add(40001, 4, 1, "Weight", "22222.222kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(40002, 4, 2, "Ice content", "33333.333kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(40003, 4, 3, "Gross Weight", "44444.444kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(40004, 4, 4, "Tare", "55555.555kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(40001, 4, 1, "Weight", "22222.222kg", 0, propertyTables.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(40002, 4, 2, "Ice content", "33333.333kg", 0, propertyTables.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(40003, 4, 3, "Gross Weight", "44444.444kg", 0, propertyTables.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(40004, 4, 4, "Tare", "55555.555kg", 0, propertyTables.IndexOf(ElementLabelType.eltWeight), true, 50, 30, LabelDataOption.ldoNULL, true);
             // Weight and price groups get their properties initialised after their items are
             // added.
             items.InitProperty(true, TimeFormatOption.NULL, DateFormatOption.YYYYMMDD);
 
             //set 价格元素
             items = Add(ElementLabelType.eltPrice, "Price", 4, 0);
-            item = items.Add(30001, 3, 1, "Price", "66666.66/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(30002, 3, 2, "Non-discout price", "55555.55/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(30003, 3, 3, "Total non-discout price", "99999.99/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(30004, 3, 4, "Total price", "88888.88/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(30001, 3, 1, "Price", "66666.66/kg", 0, propertyTables.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(30002, 3, 2, "Non-discout price", "55555.55/kg", 0, propertyTables.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(30003, 3, 3, "Total non-discout price", "99999.99/kg", 0, propertyTables.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(30004, 3, 4, "Total price", "88888.88/kg", 0, propertyTables.IndexOf(ElementLabelType.eltPrice), true, 50, 30, LabelDataOption.ldoNULL, true);
             items.InitProperty(true, TimeFormatOption.NULL, DateFormatOption.YYYYMMDD);
             
             //set 时间元素
             items = Add(ElementLabelType.eltDate, "Date", 5, 0);
-            item = items.Add(50001, 5, 1, "Validity date", "YYYYMMDD", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(50002, 5, 2, "Package date", "YYYYMMDD", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(50003, 5, 3, "Sale date", "YYYYMMDD", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50001, 5, 1, "Validity date", "YYYYMMDD", 0, propertyTables.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50002, 5, 2, "Package date", "YYYYMMDD", 0, propertyTables.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50003, 5, 3, "Sale date", "YYYYMMDD", 0, propertyTables.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
 
             // Items 50004 to 50006 share the Date group; 50005 and 50006 take time-element
             // properties, and 50006 sits at index 22 rather than 6.
-            item = items.Add(50004, 5, 4, "出售日期", "YYYYMMDD", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(50005, 5, 5, "出售时间", "00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(50006, 5, 22, "天数", "DDD", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50004, 5, 4, "出售日期", "YYYYMMDD", 0, propertyTables.IndexOf(ElementLabelType.eltDate), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50005, 5, 5, "出售时间", "00:00", 0, propertyTables.IndexOf(ElementLabelType.eltTime), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(50006, 5, 22, "天数", "DDD", 0, propertyTables.IndexOf(ElementLabelType.eltTime), true, 50, 30, LabelDataOption.ldoNULL, true);
             
             //set 其它元素
             items = Add(ElementLabelType.eltMltOther, "Other text", 6, 0);
             // Items in this group take text or other-caption properties per item, not the group's
             // own type; 7031 uses group 7 numbering.
-            item = items.Add(90001, 9, 1, "Weight", "Weight", 0, ppbar1.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90002, 9, 2, "Tare", "Tare", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90003, 9, 3, "Price", "Price", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90004, 9, 4, "Total Price", "Total Price", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90005, 9, 5, "Validity Date", "Validity Date", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90006, 9, 6, "Recommend Date", "Recommend Date", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90007, 9, 7, "Package Date", "Package Date", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90008, 9, 8, "Weight Unit", "Weight Unit", 0, ppbar1.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90009, 9, 9, "Price Unit", "Price Unit", 0, ppbar1.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90010, 9, 10, "Totalprice Unit", "Totalprice Unit", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(90011, 9, 11, "Special Offer", "Special Offer", 0, ppbar1.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
-            item = items.Add(7031, 7, 1, "Text1", "Custom Text", 0, ppbar1.IndexOf(ElementLabelType.eltMltOther), true, 50, 30, LabelDataOption.ldoText, true);
+            items.Add(90001, 9, 1, "Weight", "Weight", 0, propertyTables.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90002, 9, 2, "Tare", "Tare", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90003, 9, 3, "Price", "Price", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90004, 9, 4, "Total Price", "Total Price", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90005, 9, 5, "Validity Date", "Validity Date", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90006, 9, 6, "Recommend Date", "Recommend Date", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90007, 9, 7, "Package Date", "Package Date", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90008, 9, 8, "Weight Unit", "Weight Unit", 0, propertyTables.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90009, 9, 9, "Price Unit", "Price Unit", 0, propertyTables.IndexOf(ElementLabelType.eltCText), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90010, 9, 10, "Totalprice Unit", "Totalprice Unit", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(90011, 9, 11, "Special Offer", "Special Offer", 0, propertyTables.IndexOf(ElementLabelType.eltCltOther), true, 50, 30, LabelDataOption.ldoNULL, true);
+            items.Add(7031, 7, 1, "Text1", "Custom Text", 0, propertyTables.IndexOf(ElementLabelType.eltMltOther), true, 50, 30, LabelDataOption.ldoText, true);
             
             //set 成分内容元素
             items = Add(ElementLabelType.eltIngredientsText, "Ingredients-Text", 6, 0);
@@ -227,22 +227,22 @@ namespace Class
             // 80020 the same way.
             for (int i = 1; i <= 20; i++)
             {
-                item = items.Add(70000 + i, 7, i, "Ingredients Text" + i, "Text", 0, ppbar1.IndexOf(ElementLabelType.eltIngredientsText), true, 50, 30, LabelDataOption.ldoNULL, true);
+                items.Add(70000 + i, 7, i, "Ingredients Text" + i, "Text", 0, propertyTables.IndexOf(ElementLabelType.eltIngredientsText), true, 50, 30, LabelDataOption.ldoNULL, true);
             }
 
             //set 其它内容元素
             items = Add(ElementLabelType.eltOtherText, "Other-Text", 6, 0);
             for (int i = 1; i <= 20; i++)
             {
-                item = items.Add(80000 + i, 8, i, "Other Text" + i, "Text", 0, ppbar1.IndexOf(ElementLabelType.eltOtherText), true, 50, 30, LabelDataOption.ldoNULL, true);
+                items.Add(80000 + i, 8, i, "Other Text" + i, "Text", 0, propertyTables.IndexOf(ElementLabelType.eltOtherText), true, 50, 30, LabelDataOption.ldoNULL, true);
             }
 
             //set 图像元素
             items = Add(ElementLabelType.eltImage, "Image", 6, 0);
-            item = items.Add(99, 241, 1, "Image", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltImage), true, 50, 30, LabelDataOption.ldoImage, true);
+            items.Add(99, 241, 1, "Image", "Text", 0, propertyTables.IndexOf(ElementLabelType.eltImage), true, 50, 30, LabelDataOption.ldoImage, true);
             // The second image element's default text comes from the database when the catalogue
             // is built, so each new Element reads the database.
-            item = items.Add(100, 241, 2, "Image", GetEqMsg(), 0, ppbar1.IndexOf(ElementLabelType.eltImage), true, 50, 30, LabelDataOption.ldoImage, true);
+            items.Add(100, 241, 2, "Image", GetEqMsg(), 0, propertyTables.IndexOf(ElementLabelType.eltImage), true, 50, 30, LabelDataOption.ldoImage, true);
         }
     }
 }
