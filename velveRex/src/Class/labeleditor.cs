@@ -306,7 +306,7 @@ namespace Class
             }
         }
 
-        private Rectangle DrawVirtualRect(EditorItem a, bool commit)
+        private Rectangle DrawVirtualRect(EditorItem item, bool commit)
         {
             int ax=0, ay=0, aw=0, ah=0;
             // Called only while a corner handle is being dragged, so curlabelcorner must not be
@@ -320,71 +320,71 @@ namespace Class
                     // For handle 1, the top-left corner moves. Moving it up or left grows the size
                     // by the distance moved, and moving it down or right shrinks it. For example,
                     // X 10 and width 50 dragged to X 4 gives width 56.
-                    aw = Math.Abs(ax - a.X) + a.Width;
-                    ah = Math.Abs(ay - a.Y) + a.Height;
-                    if (ax > a.X)
+                    aw = Math.Abs(ax - item.X) + item.Width;
+                    ah = Math.Abs(ay - item.Y) + item.Height;
+                    if (ax > item.X)
                     {
-                        aw = a.Width - Math.Abs(ax - a.X);
+                        aw = item.Width - Math.Abs(ax - item.X);
                     }
-                    if (ay > a.Y)
+                    if (ay > item.Y)
                     {
-                        ah= a.Height - Math.Abs(ay - a.Y);
+                        ah= item.Height - Math.Abs(ay - item.Y);
                     }
                     break;
                 case 2:
-                    ax = a.X;
+                    ax = item.X;
                     ay = endPoint.Y;
-                    aw = a.Width;
-                    ah = a.Height- Math.Abs(ay - a.Y);
-                    if (ay < a.Y) ah = Math.Abs(ay - a.Y) + a.Height;
+                    aw = item.Width;
+                    ah = item.Height- Math.Abs(ay - item.Y);
+                    if (ay < item.Y) ah = Math.Abs(ay - item.Y) + item.Height;
                     break;
                 case 3:
-                    ax = a.X;
+                    ax = item.X;
                     ay = endPoint.Y;
                     aw = Math.Abs(endPoint.X - ax);
-                    ah = Math.Abs(ay - a.Y) + a.Height;
-                    if (ax > a.X)
+                    ah = Math.Abs(ay - item.Y) + item.Height;
+                    if (ax > item.X)
                         {
-                            aw = a.Width - Math.Abs(ax - a.X);
+                            aw = item.Width - Math.Abs(ax - item.X);
                         }
-                        if (ay > a.Y)
+                        if (ay > item.Y)
                         {
-                            ah = a.Height - Math.Abs(ay - a.Y);
+                            ah = item.Height - Math.Abs(ay - item.Y);
                         }
                     break;
                 case 4:
                     ax = endPoint.X;
-                    ay = a.Y;
-                    ah = a.Height;
-                    aw = Math.Abs(ax - a.X) + a.Width;
-                    if (ax > a.X)
+                    ay = item.Y;
+                    ah = item.Height;
+                    aw = Math.Abs(ax - item.X) + item.Width;
+                    if (ax > item.X)
                     {
-                        aw = a.Width - Math.Abs(ax - a.X);
+                        aw = item.Width - Math.Abs(ax - item.X);
                     }
                     break;
                 case 5:
-                    ax = a.X;
-                    ay = a.Y;
-                    ah = a.Height;
+                    ax = item.X;
+                    ay = item.Y;
+                    ah = item.Height;
                     aw = Math.Abs(ax - endPoint.X);
                     break;
                 case 6:
-                    ay = a.Y;
+                    ay = item.Y;
                     ax = endPoint.X;
                     // Handle 6 uses a signed difference, so dragging past the right edge gives a
                     // negative width.
-                    aw =a.X- endPoint.X + a.Width;
-                    ah=Math.Abs(endPoint.Y - a.Y);
+                    aw =item.X- endPoint.X + item.Width;
+                    ah=Math.Abs(endPoint.Y - item.Y);
                     break;
                 case 7:
-                    ax = a.X;
-                    ay = a.Y;
-                    aw = a.Width;
+                    ax = item.X;
+                    ay = item.Y;
+                    aw = item.Width;
                     ah = Math.Abs(ay - endPoint.Y);
                     break;
                 case 8:
-                    ax = a.X;
-                    ay = a.Y;
+                    ax = item.X;
+                    ay = item.Y;
                     aw = Math.Abs(endPoint.X - ax);
                     ah =Math.Abs(endPoint.Y - ay);
                     break;
@@ -393,7 +393,7 @@ namespace Class
             {
                 // With commit set, the dragged rectangle is committed to the element. Without it,
                 // the rectangle is only returned for preview drawing.
-                a.SetRect(ax, ay, aw, ah);
+                item.SetRect(ax, ay, aw, ah);
             }
             return new Rectangle(ax,ay,aw,ah);
         }
