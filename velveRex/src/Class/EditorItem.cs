@@ -907,7 +907,7 @@ namespace Class
         /// </summary>
         private void DrawBarcodeImage(Graphics e, Bitmap map, Rectangle Rect, EditorItem item, int barcode_height)
         {
-            int p1 = 0, p2 = 0, p3 = 0, p4 = 0, p5 = 0, p6 = 0;
+            int cropX = 0, cropY = 0, srcX = 0, srcY = 0, srcWidth = 0, srcHeight = 0;
             using (Bitmap rotated = new Bitmap(600, 600))
             {
                 Rectangle desRect = Rect;
@@ -917,48 +917,48 @@ namespace Class
                 switch (item.Eddy)
                 {
                     case (int)LabelEddy.Eddy0://显示0度
-                        p3 = 0;
-                        p4 = 0;
-                        p1 = 0;
-                        // p2 skips the top rows so that only the bottom barcode_height rows are
+                        srcX = 0;
+                        srcY = 0;
+                        cropX = 0;
+                        // cropY skips the top rows so that only the bottom barcode_height rows are
                         // kept. Example: a 100-row bitmap with height 55 starts at row 45.
-                        // Math.Abs keeps p2 positive when the bitmap is shorter than the crop
+                        // Math.Abs keeps cropY positive when the bitmap is shorter than the crop
                         // height.
-                        p2 = Math.Abs(map.Height - barcode_height);
-                        p5 = map.Width;
-                        p6 = Rect.Height;
+                        cropY = Math.Abs(map.Height - barcode_height);
+                        srcWidth = map.Width;
+                        srcHeight = Rect.Height;
                         rotatedGraphics.TranslateTransform(0, 0);
                         rotatedGraphics.RotateTransform(0);
-                        rotatedGraphics.DrawImage(map/*源图象*/, srcRect2, p1/*X*/, p2/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, GraphicsUnit.Pixel);
-                        desRect.Width = p5;
-                        desRect.Height = p6;
+                        rotatedGraphics.DrawImage(map/*源图象*/, srcRect2, cropX/*X*/, cropY/*Y*/, map.Width/*宽*/, Rect.Height/*高*/, GraphicsUnit.Pixel);
+                        desRect.Width = srcWidth;
+                        desRect.Height = srcHeight;
                         break;
                     case (int)LabelEddy.Eddy90://显示90度
-                        p3 = 0;
-                        p4 = 0;
-                        p1 = 0;
-                        p2 = Math.Abs(map.Height - barcode_height);
+                        srcX = 0;
+                        srcY = 0;
+                        cropX = 0;
+                        cropY = Math.Abs(map.Height - barcode_height);
                         // The shift of 10 pixels less than half the bitmap height places the
                         // rotated image. The 0-degree case instead draws at the origin.
                         rotatedGraphics.TranslateTransform(map.Height / 2 - 10, 0);
                         rotatedGraphics.RotateTransform(90);
-                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - cropY), cropX/*X*/, cropY/*Y*/, map.Width/*宽*/, map.Height - cropY/*高*/, GraphicsUnit.Pixel);
 
-                        p5 = map.Height - p2;
-                        p6 = map.Width;
+                        srcWidth = map.Height - cropY;
+                        srcHeight = map.Width;
                         break;
                     case (int)LabelEddy.Eddy270://显示270度
-                        p3 = 0;
-                        p4 = 0;
-                        p1 = 0;
-                        p2 = Math.Abs(map.Height - barcode_height);
+                        srcX = 0;
+                        srcY = 0;
+                        cropX = 0;
+                        cropY = Math.Abs(map.Height - barcode_height);
                         // A 270-degree rotation about the origin moves content to negative y.
                         // Shifting down by the bitmap width brings it back into view.
                         rotatedGraphics.TranslateTransform(0, map.Width);
                         rotatedGraphics.RotateTransform(270);
-                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - p2), p1/*X*/, p2/*Y*/, map.Width/*宽*/, map.Height - p2/*高*/, GraphicsUnit.Pixel);
-                        p5 = map.Height - p2;
-                        p6 = map.Width;
+                        rotatedGraphics.DrawImage(map/*源图象*/, new Rectangle(0, 0, map.Width, map.Height - cropY), cropX/*X*/, cropY/*Y*/, map.Width/*宽*/, map.Height - cropY/*高*/, GraphicsUnit.Pixel);
+                        srcWidth = map.Height - cropY;
+                        srcHeight = map.Width;
                         break;
                 }
 
@@ -966,11 +966,11 @@ namespace Class
                 // other type uses the rotated scratch image.
                 if (item.BarcodeType == BarcodeTypeOption.PlanarCode || item.BarcodeType == BarcodeTypeOption.GS1QR)
                 {
-                    e.DrawImage(map, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
+                    e.DrawImage(map, desRect, srcX, srcY, srcWidth, srcHeight, GraphicsUnit.Pixel);
                 }
                 else
                 {
-                    e.DrawImage(rotated, desRect, p3, p4, p5, p6, GraphicsUnit.Pixel);
+                    e.DrawImage(rotated, desRect, srcX, srcY, srcWidth, srcHeight, GraphicsUnit.Pixel);
                 }
             }
         }
