@@ -1087,7 +1087,7 @@ namespace Class
         {
             FileStream fs;
             bool allInside = true;
-            byte[] ver = new byte[package_db_len];
+            byte[] record = new byte[package_db_len];
             labelitems.Sort();
             int textLength = 0;
             int padding = 0;
@@ -1100,14 +1100,14 @@ namespace Class
             //创建文件后，执行写HEAD字段
             using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                Array.Clear(ver, 0, package_db_len);
-                WriteVersion(ref ver);
+                Array.Clear(record, 0, package_db_len);
+                WriteVersion(ref record);
                 // Only the first 16 bytes of the version buffer are written. The next header
                 // therefore starts at offset 16 and the element records start at offset 48.
-                fs.Write(ver, 0, 16);
-                Array.Clear(ver, 0, package_db_len);
-                WriteHeader(ref ver);
-                fs.Write(ver, 0, package_db_len);
+                fs.Write(record, 0, 16);
+                Array.Clear(record, 0, package_db_len);
+                WriteHeader(ref record);
+                fs.Write(record, 0, package_db_len);
                 //执行写DB字段
                 for (int i = 0; i < labelitems.Count; i++)
                 {
@@ -1122,17 +1122,17 @@ namespace Class
                             // still writes the file, but the method then returns false.
                             allInside = false;
                         }
-                        Array.Clear(ver, 0, package_db_len);
-                        labelitems[i].execute(ref ver);
+                        Array.Clear(record, 0, package_db_len);
+                        labelitems[i].execute(ref record);
                         if ((labelitems[i].DisplayName.IndexOf("日期") >= 0) || (labelitems[i].DisplayName.IndexOf("date") >= 0))
                         {
                             // Byte 16 of an element record is overwritten with the date format
                             // only when the display name contains the date keyword. This runs
                             // after execute, so it replaces whatever execute wrote at that
                             // position.
-                            ver[16] = (byte)(((int)labelitems[i].DateFormat) & 0xFF);
+                            record[16] = (byte)(((int)labelitems[i].DateFormat) & 0xFF);
                         }
-                        fs.Write(ver, 0, package_db_len);
+                        fs.Write(record, 0, package_db_len);
                     }
                 }
                 // The header and element records fill the first 1024 bytes, checked above; the
