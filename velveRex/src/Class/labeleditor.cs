@@ -1191,39 +1191,39 @@ namespace Class
                 // Each row is packed one bit per pixel and rounded up to whole bytes. For example,
                 // a width of 100 gives 13 bytes per row, and the last 4 bits of each row stay
                 // zero.
-                int ll = Width / 8;
+                int bytesPerRow = Width / 8;
                 if ((Width % 8) != 0)
                 {
-                    ll = Width / 8 + 1;
+                    bytesPerRow = Width / 8 + 1;
                 }
-                byte[] bb = new byte[ll];
+                byte[] rowBytes = new byte[bytesPerRow];
                 // The label is rendered to a bitmap, which is also saved as 1.bmp in the startup
                 // folder.
                 Bitmap bmp = Getmap(Application.StartupPath + "\\1.bmp");
                 for (int j = 0; j < bmp.Height; j++)
                 {
                     int ii = 0;
-                    Array.Clear(bb, 0, ll);
-                    for (int i = 0; i < ll; i++)
+                    Array.Clear(rowBytes, 0, bytesPerRow);
+                    for (int i = 0; i < bytesPerRow; i++)
                     {
-                        byte m = 0;
+                        byte bits = 0;
                         for (int k = 0; k < 8; k++)
                         {
                             // Bits are filled starting from the most significant bit, so the
                             // leftmost pixel of each group of 8 ends up in bit 7.
-                            m *= 2;
-                            int kk = i * 8 + k;
+                            bits *= 2;
+                            int column = i * 8 + k;
                             // Any pixel that is not pure opaque white counts as a set bit. Columns
                             // past the bitmap width always stay 0.
-                            if (kk < bmp.Width && bmp.GetPixel(kk, j) != Color.FromArgb(0xff, 0xff, 0xff))
+                            if (column < bmp.Width && bmp.GetPixel(column, j) != Color.FromArgb(0xff, 0xff, 0xff))
                             {
-                                m |= 1;
+                                bits |= 1;
                             }
                         }
-                        bb[ii] = m;
+                        rowBytes[ii] = bits;
                         ii++;
                     }
-                    stream.Write(bb, 0, ll);
+                    stream.Write(rowBytes, 0, bytesPerRow);
                 }
                 // Pads the bitmap area out to exactly 65536 bytes counted from offset. If the rows
                 // already fill more than that, len is negative and the array allocation throws.
