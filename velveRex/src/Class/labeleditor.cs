@@ -306,7 +306,7 @@ namespace Class
             }
         }
 
-        private Rectangle DrawVirtualRect(EditorItem a, bool commit)
+        private Rectangle DrawVirtualRect(EditorItem item, bool commit)
         {
             int ax=0, ay=0, aw=0, ah=0;
             // Called only while a corner handle is being dragged, so curlabelcorner must not be
@@ -320,71 +320,71 @@ namespace Class
                     // For handle 1, the top-left corner moves. Moving it up or left grows the size
                     // by the distance moved, and moving it down or right shrinks it. For example,
                     // X 10 and width 50 dragged to X 4 gives width 56.
-                    aw = Math.Abs(ax - a.X) + a.Width;
-                    ah = Math.Abs(ay - a.Y) + a.Height;
-                    if (ax > a.X)
+                    aw = Math.Abs(ax - item.X) + item.Width;
+                    ah = Math.Abs(ay - item.Y) + item.Height;
+                    if (ax > item.X)
                     {
-                        aw = a.Width - Math.Abs(ax - a.X);
+                        aw = item.Width - Math.Abs(ax - item.X);
                     }
-                    if (ay > a.Y)
+                    if (ay > item.Y)
                     {
-                        ah= a.Height - Math.Abs(ay - a.Y);
+                        ah= item.Height - Math.Abs(ay - item.Y);
                     }
                     break;
                 case 2:
-                    ax = a.X;
+                    ax = item.X;
                     ay = endPoint.Y;
-                    aw = a.Width;
-                    ah = a.Height- Math.Abs(ay - a.Y);
-                    if (ay < a.Y) ah = Math.Abs(ay - a.Y) + a.Height;
+                    aw = item.Width;
+                    ah = item.Height- Math.Abs(ay - item.Y);
+                    if (ay < item.Y) ah = Math.Abs(ay - item.Y) + item.Height;
                     break;
                 case 3:
-                    ax = a.X;
+                    ax = item.X;
                     ay = endPoint.Y;
                     aw = Math.Abs(endPoint.X - ax);
-                    ah = Math.Abs(ay - a.Y) + a.Height;
-                    if (ax > a.X)
+                    ah = Math.Abs(ay - item.Y) + item.Height;
+                    if (ax > item.X)
                         {
-                            aw = a.Width - Math.Abs(ax - a.X);
+                            aw = item.Width - Math.Abs(ax - item.X);
                         }
-                        if (ay > a.Y)
+                        if (ay > item.Y)
                         {
-                            ah = a.Height - Math.Abs(ay - a.Y);
+                            ah = item.Height - Math.Abs(ay - item.Y);
                         }
                     break;
                 case 4:
                     ax = endPoint.X;
-                    ay = a.Y;
-                    ah = a.Height;
-                    aw = Math.Abs(ax - a.X) + a.Width;
-                    if (ax > a.X)
+                    ay = item.Y;
+                    ah = item.Height;
+                    aw = Math.Abs(ax - item.X) + item.Width;
+                    if (ax > item.X)
                     {
-                        aw = a.Width - Math.Abs(ax - a.X);
+                        aw = item.Width - Math.Abs(ax - item.X);
                     }
                     break;
                 case 5:
-                    ax = a.X;
-                    ay = a.Y;
-                    ah = a.Height;
+                    ax = item.X;
+                    ay = item.Y;
+                    ah = item.Height;
                     aw = Math.Abs(ax - endPoint.X);
                     break;
                 case 6:
-                    ay = a.Y;
+                    ay = item.Y;
                     ax = endPoint.X;
                     // Handle 6 uses a signed difference, so dragging past the right edge gives a
                     // negative width.
-                    aw =a.X- endPoint.X + a.Width;
-                    ah=Math.Abs(endPoint.Y - a.Y);
+                    aw =item.X- endPoint.X + item.Width;
+                    ah=Math.Abs(endPoint.Y - item.Y);
                     break;
                 case 7:
-                    ax = a.X;
-                    ay = a.Y;
-                    aw = a.Width;
+                    ax = item.X;
+                    ay = item.Y;
+                    aw = item.Width;
                     ah = Math.Abs(ay - endPoint.Y);
                     break;
                 case 8:
-                    ax = a.X;
-                    ay = a.Y;
+                    ax = item.X;
+                    ay = item.Y;
                     aw = Math.Abs(endPoint.X - ax);
                     ah =Math.Abs(endPoint.Y - ay);
                     break;
@@ -393,7 +393,7 @@ namespace Class
             {
                 // With commit set, the dragged rectangle is committed to the element. Without it,
                 // the rectangle is only returned for preview drawing.
-                a.SetRect(ax, ay, aw, ah);
+                item.SetRect(ax, ay, aw, ah);
             }
             return new Rectangle(ax,ay,aw,ah);
         }
@@ -1087,7 +1087,7 @@ namespace Class
         {
             FileStream fs;
             bool allInside = true;
-            byte[] ver = new byte[package_db_len];
+            byte[] record = new byte[package_db_len];
             labelitems.Sort();
             int textLength = 0;
             int padding = 0;
@@ -1100,14 +1100,14 @@ namespace Class
             //创建文件后，执行写HEAD字段
             using (fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                Array.Clear(ver, 0, package_db_len);
-                WriteVersion(ref ver);
+                Array.Clear(record, 0, package_db_len);
+                WriteVersion(ref record);
                 // Only the first 16 bytes of the version buffer are written. The next header
                 // therefore starts at offset 16 and the element records start at offset 48.
-                fs.Write(ver, 0, 16);
-                Array.Clear(ver, 0, package_db_len);
-                WriteHeader(ref ver);
-                fs.Write(ver, 0, package_db_len);
+                fs.Write(record, 0, 16);
+                Array.Clear(record, 0, package_db_len);
+                WriteHeader(ref record);
+                fs.Write(record, 0, package_db_len);
                 //执行写DB字段
                 for (int i = 0; i < labelitems.Count; i++)
                 {
@@ -1122,17 +1122,17 @@ namespace Class
                             // still writes the file, but the method then returns false.
                             allInside = false;
                         }
-                        Array.Clear(ver, 0, package_db_len);
-                        labelitems[i].execute(ref ver);
+                        Array.Clear(record, 0, package_db_len);
+                        labelitems[i].execute(ref record);
                         if ((labelitems[i].DisplayName.IndexOf("日期") >= 0) || (labelitems[i].DisplayName.IndexOf("date") >= 0))
                         {
                             // Byte 16 of an element record is overwritten with the date format
                             // only when the display name contains the date keyword. This runs
                             // after execute, so it replaces whatever execute wrote at that
                             // position.
-                            ver[16] = (byte)(((int)labelitems[i].DateFormat) & 0xFF);
+                            record[16] = (byte)(((int)labelitems[i].DateFormat) & 0xFF);
                         }
-                        fs.Write(ver, 0, package_db_len);
+                        fs.Write(record, 0, package_db_len);
                     }
                 }
                 // The header and element records fill the first 1024 bytes, checked above; the
@@ -1191,39 +1191,39 @@ namespace Class
                 // Each row is packed one bit per pixel and rounded up to whole bytes. For example,
                 // a width of 100 gives 13 bytes per row, and the last 4 bits of each row stay
                 // zero.
-                int ll = Width / 8;
+                int bytesPerRow = Width / 8;
                 if ((Width % 8) != 0)
                 {
-                    ll = Width / 8 + 1;
+                    bytesPerRow = Width / 8 + 1;
                 }
-                byte[] bb = new byte[ll];
+                byte[] rowBytes = new byte[bytesPerRow];
                 // The label is rendered to a bitmap, which is also saved as 1.bmp in the startup
                 // folder.
                 Bitmap bmp = Getmap(Application.StartupPath + "\\1.bmp");
                 for (int j = 0; j < bmp.Height; j++)
                 {
                     int ii = 0;
-                    Array.Clear(bb, 0, ll);
-                    for (int i = 0; i < ll; i++)
+                    Array.Clear(rowBytes, 0, bytesPerRow);
+                    for (int i = 0; i < bytesPerRow; i++)
                     {
-                        byte m = 0;
+                        byte bits = 0;
                         for (int k = 0; k < 8; k++)
                         {
                             // Bits are filled starting from the most significant bit, so the
                             // leftmost pixel of each group of 8 ends up in bit 7.
-                            m *= 2;
-                            int kk = i * 8 + k;
+                            bits *= 2;
+                            int column = i * 8 + k;
                             // Any pixel that is not pure opaque white counts as a set bit. Columns
                             // past the bitmap width always stay 0.
-                            if (kk < bmp.Width && bmp.GetPixel(kk, j) != Color.FromArgb(0xff, 0xff, 0xff))
+                            if (column < bmp.Width && bmp.GetPixel(column, j) != Color.FromArgb(0xff, 0xff, 0xff))
                             {
-                                m |= 1;
+                                bits |= 1;
                             }
                         }
-                        bb[ii] = m;
+                        rowBytes[ii] = bits;
                         ii++;
                     }
-                    stream.Write(bb, 0, ll);
+                    stream.Write(rowBytes, 0, bytesPerRow);
                 }
                 // Pads the bitmap area out to exactly 65536 bytes counted from offset. If the rows
                 // already fill more than that, len is negative and the array allocation throws.
