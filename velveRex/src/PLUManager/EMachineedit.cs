@@ -1213,7 +1213,7 @@ namespace PLUManager
         /// <summary>
         /// Runs only when the task list has items. The shared view is created once and then reused.
         /// </summary>
-        private void pluform1_OnCommunicateView(object sender, EventArgs e)
+        private void ShowCommunicateView(object sender, EventArgs e)
         {
             if (PublicDefine.TaskManager1.Items.Count != 0)
             {
